@@ -1,0 +1,36 @@
+using System.Runtime.CompilerServices;
+
+namespace FishStructs
+{
+    /// <summary>
+    /// Reply to the older password-recovery code request; carries a single signed result code.
+    /// </summary>
+    public class FindPasswdVerifyCodeRespone : MsgHead
+    {
+
+        public int result;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void packData(ByteArray ba)
+        {
+            while (true)
+            {
+                packHeader(ba);
+                // The result is an int, matching the newer reply, so reads must use the signed
+                // form.
+                ba.write(result);
+                packTail(ba);
+                return;
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void getData(ByteArray ba)
+        {
+            while (true)
+            {
+                getHeader(ba);
+                ba.read(ref result);
+                return;
+            }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace FishStructs
+{
+    /// <summary>
+    /// Tutorial completion message that carries only uin.
+    /// </summary>
+    public class NewbieCompleteRequest : MsgHead
+    {
+        public uint uin;
+
+        public override void packData(ByteArray ba)
+        {
+            this.packHeader(ba);
+            // The only body field between header and tail.
+            ba.write(this.uin);
+            this.packTail(ba);
+        }
+
+        public override void getData(ByteArray ba)
+        {
+            this.getHeader(ba);
+            ba.read(ref this.uin);
+        }
+    }
+}

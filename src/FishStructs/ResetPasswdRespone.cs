@@ -1,0 +1,26 @@
+using System.Runtime.CompilerServices;
+
+namespace FishStructs
+{
+	/// <summary>
+	/// Reply to ResetPasswdRequest, holding a single signed int result.
+	/// </summary>
+	public class ResetPasswdRespone : MsgHead {
+		public ResetPasswdRespone():base(){
+		}
+		public int result;
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public override void packData(ByteArray ba)
+	{
+		packHeader(ba);
+		ba.write(result);
+		packTail(ba);
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public override void getData(ByteArray ba)
+	{
+		getHeader(ba);
+		ba.read(ref result);
+	}
+	}
+}

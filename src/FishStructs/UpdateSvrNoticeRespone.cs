@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+
+
+namespace FishStructs
+{
+	public class UpdateSvrNoticeRespone : MsgHead
+	{
+		public List<NoticeData> data;
+
+		public override void packData(ByteArray ba) 
+		{ 
+			packHeader(ba);
+			ba.write((UInt32)data.Count);
+			foreach(NoticeData val in data)
+			{
+				ba.write(val.level);
+				ba.write(val.title);
+				ba.write(val.note);
+				ba.write(val.time);
+			}
+			packTail(ba);
+		}
+		
+		public override void getData(ByteArray ba)
+		{	
+			NoticeData val;
+			UInt32 count;
+			getHeader(ba);
+			ba.read(out count);
+			for(UInt32 i = 0; i < count; i++)
+			{
+				val = new NoticeData();
+				ba.read(out val.level);
+				ba.read(out val.title);
+				ba.read(out val.note);
+				ba.read(out val.time);
+				data.Add(val);
+			}
+		}
+	}
+}

@@ -1,0 +1,27 @@
+namespace FishStructs
+{
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// Heartbeat resume request; body is uin alone, followed by the shared tail on packing.
+    /// </summary>
+    public class protoResumeHeartbeatRequest : MsgHead
+    {
+        public uint uin;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void getData(ByteArray ba)
+        {
+            getHeader(ba);
+            ba.read(ref uin);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void packData(ByteArray ba)
+        {
+            packHeader(ba);
+            ba.write(uin);
+            packTail(ba);
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using FishNetLib;
+
+namespace FishStructs
+{
+    public class protoRspGetAuctionRule : MsgHead
+    {
+        public string rule;
+
+        public override void packData(ByteArray ba)
+        {
+            packHeader(ba);
+            ba.write(rule);
+            packTail(ba);
+        }
+
+        public override void getData(ByteArray ba)
+        {
+            getHeader(ba);
+            ba.read(ref rule);
+        }
+    }
+}

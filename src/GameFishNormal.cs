@@ -1,0 +1,8 @@
+    /// <summary>
+    /// Adds nothing over GameFish; its catch follows the base behaviour.
+    /// </summary>
+    public class GameFishNormal : GameFish
+    {
+
+
+    }

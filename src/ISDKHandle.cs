@@ -1,0 +1,7 @@
+/// <summary>
+/// Runs one SDK action.
+/// </summary>
+public interface ISDKHandle
+{
+    void doHandle();
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Requests service info.
+/// </summary>
+public interface IServiceManager
+{
+    void ReqServiceInfo();
+}

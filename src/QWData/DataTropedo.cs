@@ -1,0 +1,17 @@
+using System.Runtime.CompilerServices;
+using sydavan.tstd.lib.collectionEx;
+using ValbeRo;
+
+namespace QWData
+{
+    /// <summary>
+    /// Data module for DataTropedo, holding no state of its own.
+    /// </summary>
+    public class DataTropedo : DataModule<DataTropedo>
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DataTropedo() 
+        {
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System.Runtime.CompilerServices;
+
+namespace Tools
+{
+	public partial class TestTradChinese_make
+	{
+		/// <summary>
+		/// Filled by init(), which must run before test1 or test2; each item pairs value1 with
+		/// value2, and only pairs that differ are written out.
+		/// </summary>
+		private System.Collections.Generic.List<CItem> _data;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static bool testTradChinese(string strValue)
+		{
+			TestTradChinese_make testTradChinese_= (new TestTradChinese_make());
+			return testTradChinese_.isTradChinese(strValue);
+		}
+
+		/// <summary>
+		/// The argument is never examined and the result is always false; the only effect is
+		/// rewriting d:\2.txt with the differing pairs.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool isTradChinese(string strValue)
+		{
+			init();
+			test2();
+			return false;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void test1()
+		{
+			System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
+			foreach (CItem current in _data)
+			{
+				if (!current.value1.Equals(current.value2))
+				{
+					// Only the first UTF-16 unit of value2 is kept, and an empty value2 would
+					// throw here.
+					list.Add(current.value2[0]);
+				}
+			}
+			list.Sort();
+			int num2 = list.Count;
+			System.IO.StreamWriter streamWriter = new System.IO.StreamWriter("d:\\2.txt", false);
+			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
+			for (int num3 = 0; num3 < num2; num3++)
+			{
+				// The first pass (index 0) writes an empty line, so each row holds up to 20 codes,
+				// e.g. 45 codes give rows of 20, 20 and 5.
+				if (num3 % 20 == 0)
+				{
+					streamWriter.WriteLine(stringBuilder.ToString());
+					stringBuilder.Length = 0;
+				}
+				stringBuilder.AppendFormat("0x{0:X4},", list[num3]);
+			}
+			streamWriter.WriteLine(stringBuilder.ToString());
+			streamWriter.Close();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void test2()
+		{
+			System.IO.StreamWriter streamWriter = new System.IO.StreamWriter("d:\\2.txt", false);
+			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
+			foreach (CItem current in _data)
+			{
+				if (!current.value1.Equals(current.value2))
+				{
+					stringBuilder.AppendFormat("0x{0:X4},{1},{2}\r\n", (int)current.value2[0], current.value1, current.value2);
+				}
+			}
+			streamWriter.WriteLine(stringBuilder.ToString());
+			streamWriter.Close();
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using QWData;
+
+namespace ValbeRo
+{
+    /// <summary>
+    /// Adds nothing to MonoManagerBase.
+    /// </summary>
+    public class GunEquipManager : MonoManagerBase<GunEquipManager, IGunEquipManager>, IGunEquipManager
+    {
+      
+    }
+}

@@ -1,0 +1,9 @@
+namespace ValbeRo
+{
+    public class HttpDnsiOS
+    {
+        public static void GetHostByNameAsync(string gameObj, string domain)
+        {
+        }
+    }
+}

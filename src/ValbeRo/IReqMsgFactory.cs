@@ -1,0 +1,8 @@
+namespace ValbeRo {
+    public interface IReqMsgFactory {
+        /// <summary>
+        /// Gives the request message this factory builds.
+        /// </summary>
+        ReqmsgBase getMsg();
+    }
+}

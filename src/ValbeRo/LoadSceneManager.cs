@@ -1,0 +1,91 @@
+using UnityEngine.SceneManagement;
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using System;
+
+namespace ValbeRo
+{
+    public class LoadSceneManager : MonoManagerBase<LoadSceneManager, ISceneManager>, ISceneManager
+    {
+        Dictionary<SCENE, string> _scenetList;
+        SCENE _loadScene;
+        SCENE _curScene;
+
+        public LoadSceneFinish FinishCallBack { get; set; }
+        public SCENE curScene
+        {
+            get { return _curScene; }
+        }
+
+        public bool changeScene(SCENE next)
+        {
+            if (MainController.instance.isUseSkin)
+            {
+                // With skins on, HALL, GAME and UPDATE map to their skinned variants before any
+                // check, so the lookup and same-scene test apply to the variant.
+                if (next == SCENE.HALL)
+                    next = SCENE.HALL_SKIN;
+                else if (next == SCENE.GAME)
+                    next = SCENE.GAME_SKIN;
+                else if (next == SCENE.UPDATE)
+                    next = SCENE.UPDATE_SKIN;
+            }
+            if (!_scenetList.ContainsKey(next))
+                return false;
+            // Asking for the scene already loaded returns false and starts no load.
+            if (_curScene == next)
+                return false;
+            // Remembered so the load coroutine can set the current scene once loading ends; it is
+            // SCENE.NONE again after that.
+            _loadScene = next;
+            string scene = _scenetList[next];
+            onLoadScene(scene);
+            return true;
+        }
+        void onLoadScene(string value)
+        {
+            if (ResourceManager.instance.useAssetBundle)
+                StartCoroutine(assetBundleLoadProc(value));
+            else
+                StartCoroutine(loadProc(value));
+        }
+        /// <summary>
+        /// Bundle keys are lowercase; if no bundle item is found the load is dropped and the
+        /// current scene stays as it was.
+        /// </summary>
+        IEnumerator assetBundleLoadProc(string value)
+        {
+            string key = value.ToLower();
+            AssetBundleItem item = AssetBundleLoaderManager.instance.getResource(key);
+            if (SystemObjectEx.IsNullOrDestroyed(item))
+                yield break;
+            string[] levelPaths = item.assetBundle.GetAllScenePaths();
+            // Only the first scene path in the bundle is loaded.
+            AsyncOperation op = SceneManager.LoadSceneAsync(levelPaths[0]);
+            op.allowSceneActivation = true;
+            yield return op;
+
+            Debug.Log("Loading complete");
+            _curScene = _loadScene;
+            _loadScene = SCENE.NONE;
+            // Releases this load's reference to the bundle once the scene is active.
+            item.SubRefCount();
+        }
+        IEnumerator loadProc(string value)
+        {
+            AsyncOperation op = SceneManager.LoadSceneAsync(value);
+            op.allowSceneActivation = true;
+            yield return op;
+            Debug.Log("Loading complete");
+            _curScene = _loadScene;
+            _loadScene = SCENE.NONE;
+            // The callback runs once and is then cleared, so each load needs a new one.
+            if (!SystemObjectEx.IsNullOrDestroyed(FinishCallBack))
+            {
+                FinishCallBack();
+                FinishCallBack = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ValbeRo {
+    public enum RETURN_TYPE {
+        KEY,
+        VALUE,
+        EMPTY,
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// vip渔场功能
+/// </summary>
+public class VipGameMainPanel : NormalGameMainPanel
+{
+}
