@@ -1,5 +1,4 @@
 using ValbeRo;
-using PELTENOR;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;

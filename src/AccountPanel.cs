@@ -1,5 +1,4 @@
 using UnityEngine;
-using PELTENOR;
 using UnityEngine.UI;
 using ValbeRo;
 using QWData;

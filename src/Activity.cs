@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using FishStructs;
 using JetBrains.Annotations;
 using ValbeRo;
-using Apt;
 using QWData;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using QWChannelSDK;
 
 public class AndroidFileEncrypt
 {

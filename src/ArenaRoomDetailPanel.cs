@@ -4,7 +4,6 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 using ValbeRo;
-using QWUIAdapter;
 using LanvoVex;
 using UnityEngine.UI;
 using QWData;

@@ -4,7 +4,6 @@ using UnityEngine;
 
 using ValbeRo;
 using LanvoVex;
-using QWUIAdapter;
 using QWData;
 using Object = UnityEngine.Object;
 

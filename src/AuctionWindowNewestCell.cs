@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DataTable;
 using ValbeRo;
 using QWData;
 using System;

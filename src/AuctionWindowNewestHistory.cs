@@ -4,7 +4,6 @@ using UnityEngine;
 using DG.Tweening;
 using ValbeRo;
 using QWData;
-using QWProto;
 /// <summary>
 /// Window listing an item's recent auction sales, newest first, with a notice shown when there are
 /// none.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ValbeRo;
-using PELTENOR;
 using UnityEngine.UI;
 using QWData;
 

@@ -1,4 +1,3 @@
-using DataFish;
 using DG.Tweening;
 using QWData;
 using ValbeRo;

@@ -2,7 +2,6 @@ using UnityEngine;
 using ValbeRo;
 using DaldaDor;
 using QWData;
-using LordaLia.Effect;
 using DG.Tweening;
 
 public class BombScoreEffect : ScoreEffect

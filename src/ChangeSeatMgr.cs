@@ -2,7 +2,6 @@ using UnityEngine;
 using QWData;
 using DaldaDor;
 using ValbeRo;
-using Module;
 
 public class ChangeSeatMgr {
 

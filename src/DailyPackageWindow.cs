@@ -4,8 +4,6 @@ using QWData;
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine.UI;
-using GFX;
-using EndlessWorldServerMessage;
 
 public class DailyPackageWindow : WindowBase
 {

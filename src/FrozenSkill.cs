@@ -1,6 +1,5 @@
 using UnityEngine;
 using ValbeRo;
-using RapidJson;
 using QWData;
 
 public class FrozenSkill : SkillBase

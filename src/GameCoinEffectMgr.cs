@@ -1,4 +1,3 @@
-using GlobalSettingHelper;
 using ValbeRo;
 using System.Collections;
 using System.Collections.Generic;

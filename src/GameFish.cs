@@ -1,7 +1,6 @@
 using UnityEngine;
 using ValbeRo;
 using QWData;
-using QWGame;
 using DG.Tweening;
 
 public class GameFish : QWMonoBehaviour, IGameFish

@@ -1,4 +1,3 @@
-using Config;
 using DG.Tweening;
 using QWData;
 using ValbeRo;

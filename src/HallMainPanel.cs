@@ -1,8 +1,6 @@
-using Platform;
 using ValbeRo;
 using DG.Tweening;
 using QWData;
-using PellatorGame;
 using UnityEngine;
 using UnityEngine.UI;
 

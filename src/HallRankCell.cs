@@ -3,7 +3,6 @@ using QWData;
 using ValbeRo;
 using UnityEngine;
 using UnityEngine.UI;
-using XPlugin;
 
 public class HallRankCell : QWMonoBehaviour
 {

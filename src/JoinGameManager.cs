@@ -2,7 +2,6 @@ using QWData;
 using FishStructs;
 using DaldaDor;
 using ValbeRo;
-using QWInterface;
 
 
 /// <summary>

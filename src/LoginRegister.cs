@@ -1,5 +1,4 @@
 using ValbeRo;
-using QWSys;
 using FishStructs;
 using DaldaDor;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using ValbeRo;
 using QWUI;
 using UnityEngine.UI;
-using HotFix_Project;
 using System;
 using UnityEngine.EventSystems;
 using EventSystem = ValbeRo.EventSystem;

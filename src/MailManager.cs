@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using FishBehaviour;
 using FishStructs;
 using QWData;
 using ValbeRo;
 using DaldaDor;
 using HideModule.codegen;
-using HideModule.randomize;
 using UnityEngine.UI;
 
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ValbeRo;
-using QWSys;
 using QWData;
 
 public class MainControllerInit  {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using ValbeRo;
-using Debug = DebugHandler;
 
 /// <summary>
 /// Card top-up panel whose background and payment route depend on the chosen shop.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using HedgehogTeam.EasyTouch;
 using QWData;
 using System.Collections.Generic;
 using ValbeRo;

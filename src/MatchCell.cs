@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using ValbeRo;
 using FishStructs;
-using QWTimer;
 using DaldaDor;
 using QWData;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using ValbeRo;
 using QWData;
-using NGui;
 using UnityEngine.Events;
 
 

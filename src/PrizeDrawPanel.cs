@@ -4,7 +4,6 @@ using QWData;
 using ValbeRo;
 using DaldaDor;
 using System.Collections.Generic;
-using UISystem;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 

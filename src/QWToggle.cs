@@ -1,7 +1,6 @@
 using UnityEngine;
 using QWUI;
 using QWData;
-using qx;
 using UnityEngine.UI;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using GameUtils;
 using LanvoVex;
 using QWData;
 using ValbeRo;

@@ -1,5 +1,4 @@
 using UnityEngine.UI;
-using DashFire;
 using UnityEngine;
 using ValbeRo;
 

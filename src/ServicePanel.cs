@@ -1,4 +1,3 @@
-using DashFire;
 using UnityEngine;
 using ValbeRo;
 using QWData;

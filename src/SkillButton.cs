@@ -1,5 +1,4 @@
 using QWData;
-using QWFramework;
 using ValbeRo;
 using System;
 using UnityEngine;

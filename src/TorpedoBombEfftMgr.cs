@@ -1,7 +1,6 @@
 using System;
 using QWData;
 using LanvoVex;
-using QWEntity;
 using ValbeRo;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using QWData;
 using System;
-using qwap;
 
 /// <summary>
 /// One row in a gift record table, filled by the table through init, then show.

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using QWData;
 using ValbeRo;
-using qwap;
 
 /// <summary>
 /// Shows received and sent gift records under two toggles; each reply fills only the view that

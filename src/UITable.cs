@@ -1,5 +1,4 @@
 using ValbeRo;
-using QWFramework;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

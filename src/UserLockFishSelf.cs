@@ -7,7 +7,6 @@ using DaldaDor;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using ThinksquirrelSoftware;
-using QTEditor.Core;
 /// <summary>
 /// Drives the local player's lock-on skill: Stop while the skill is off, Idle while searching for a
 /// target, Lock while aiming and auto-firing at one fish.

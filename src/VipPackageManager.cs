@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FishCommon.QWData;
 using FishStructs;
 using QWData;
 using ValbeRo;

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using LanvoVex;
-using QWCommon;
 using QWData;
 using ValbeRo;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using ValbeRo;
-using DashFire;
 
 public class VolumeSettingPanel : MonoBehaviour
 {

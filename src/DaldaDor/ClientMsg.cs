@@ -4,7 +4,6 @@ using FishStructs;
 using ValbeRo;
 using QWData;
 using UnityEngine;
-using QWCommon;
 
 namespace DaldaDor
 {

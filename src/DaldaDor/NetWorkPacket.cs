@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using ValbeRo;
 using FishStructs;
-using Fish_Game_Define;
-using Net_Define;
 
 namespace DaldaDor
 {

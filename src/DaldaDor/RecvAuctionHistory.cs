@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FishStructs;
-using ProtoBuf;
 using QWData;
 using ValbeRo;
 

@@ -1,5 +1,4 @@
 using FishStructs;
-using ProtoBuf;
 using QWData;
 using ValbeRo;
 

@@ -1,5 +1,4 @@
 using FishStructs;
-using ProtoBuf;
 using ValbeRo;
 
 namespace DaldaDor

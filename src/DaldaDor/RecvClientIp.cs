@@ -1,6 +1,5 @@
 using System;
 using ValbeRo;
-using FishProject;
 
 namespace DaldaDor
 {

@@ -1,7 +1,7 @@
 using QWData;
 using ValbeRo;
 using UnityEngine;
-using static FishStructs;
+using FishStructs;
 
 namespace DaldaDor
 {

@@ -2,7 +2,6 @@ namespace DaldaDor
 {
     using FishStructs;
     using ValbeRo;
-    using QWTimer;
     using QWData;
 
     /// <summary>

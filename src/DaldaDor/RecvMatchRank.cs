@@ -2,7 +2,6 @@ using UnityEngine;
 using ValbeRo;
 using FishStructs;
 using QWData;
-using FishConfigs;
 
 namespace DaldaDor
 {

@@ -1,4 +1,3 @@
-using ProtoDataPacket;
 using FishStructs;
 using ValbeRo;
 

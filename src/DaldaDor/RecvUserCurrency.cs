@@ -1,7 +1,6 @@
 using ValbeRo;
 using QWData;
 using LitJson;
-using QWLogin;
 using UnityEngine;
 
 /************************************************************************/

@@ -1,5 +1,4 @@
 using FishStructs;
-using GameFramework.Network;
 using QWData;
 using ValbeRo;
 

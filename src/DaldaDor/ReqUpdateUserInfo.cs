@@ -1,4 +1,3 @@
-using GameFramework.Network;
 using FishStructs;
 using QWData;
 using ValbeRo;

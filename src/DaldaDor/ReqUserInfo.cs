@@ -1,5 +1,4 @@
 using FishStructs;
-using GameFramework.Network;
 using ValbeRo;
 
 namespace DaldaDor

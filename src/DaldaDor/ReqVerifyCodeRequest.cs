@@ -1,7 +1,5 @@
 using ValbeRo;
 using FishStructs;
-using DaldaDor.Statistics;
-using DaldaDor.Errors;
 using QWData;
 
 namespace DaldaDor

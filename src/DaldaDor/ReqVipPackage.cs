@@ -1,4 +1,3 @@
-using FishCommon.QWData;
 using FishStructs;
 using QWData;
 using ValbeRo;

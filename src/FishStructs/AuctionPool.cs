@@ -1,4 +1,3 @@
-using FishNetLib;
 using System.Collections.Generic;
 
 namespace FishStructs

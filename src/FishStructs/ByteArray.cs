@@ -14,6 +14,17 @@ namespace FishStructs
 
         public int readPos;
 
+        public ByteArray()
+        {
+            writeBytes = new List<byte>();
+        }
+
+        public ByteArray(byte[] data)
+        {
+            writeBytes = new List<byte>();
+            readBytes = data;
+        }
+
         public int size => writeBytes.Count;
 
         public bool end => readPos >= readBytes.Length;

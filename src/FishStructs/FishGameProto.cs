@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using System.Net.Core;
-using XLua;
-using System.Net.NetConfig;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 

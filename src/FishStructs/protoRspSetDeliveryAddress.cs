@@ -1,4 +1,3 @@
-using FishNetLib;
 
 namespace FishStructs
 {

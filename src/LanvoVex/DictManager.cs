@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using ValbeRo;
-using ValbeRo.Common.Attribute;
+using UnityEngine;
 using LitJson;
-public interface IDictManager : IManagerBase
+public interface IDictManager : IManager
 {
 
 }

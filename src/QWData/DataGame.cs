@@ -1,7 +1,5 @@
 using ValbeRo;
-using QWManager;
 using QWData;
-using QWConst;
 
 namespace QWData
 {

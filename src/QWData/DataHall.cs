@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using Common;
 using UnityEngine;
 
 namespace QWData

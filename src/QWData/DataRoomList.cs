@@ -1,4 +1,3 @@
-using Common;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using sydavan.tstd.lib.collectionEx;
 using ValbeRo;
 
 namespace QWData

@@ -1,4 +1,3 @@
-using ProtoDataPacket;
 using System.Collections.Generic;
 
 namespace QWData

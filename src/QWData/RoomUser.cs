@@ -1,6 +1,4 @@
 using UnityEngine;
-using QWEvent;
-using QWMessage;
 using LanvoVex;
 using ValbeRo;
 

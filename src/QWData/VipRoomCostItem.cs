@@ -1,4 +1,3 @@
-using QWCommon;
 using LanvoVex;
 using ValbeRo;
 

@@ -1,6 +1,5 @@
 using QWData;
 using DaldaDor;
-using Loader;
 using System;
 using UnityEngine;
 using FishStructs;

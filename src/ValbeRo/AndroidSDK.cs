@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using MiniJSON;
-using QWAppDefine;
 using QWData;
 using ValbeRo;
 using UnityEngine;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using InfinityCode.RequestDNS;
 
 namespace ValbeRo
 {

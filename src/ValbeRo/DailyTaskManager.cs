@@ -1,6 +1,5 @@
 using System;
 using QWData;
-using EndlessWorldServerMessage;
 
 namespace ValbeRo
 {

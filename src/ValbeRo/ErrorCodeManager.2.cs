@@ -16,7 +16,7 @@ namespace ValbeRo
     /// <summary>
     /// Error text per code within a group; Global is the default.
     /// </summary>
-    public interface IErrorCodeManager
+    public partial interface IErrorCodeManager
     {
         string getErrMsg(int code, ErrorGroup group = ErrorGroup.Global);
         

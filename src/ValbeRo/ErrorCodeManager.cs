@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using ValbeRo;
-using ValbeRo.Common.Attribute;
+using UnityEngine;
 namespace ValbeRo
 {
     /// <summary>
     /// 错误码管理器接口
     /// </summary>
-    public interface IErrorCodeManager
+    public partial interface IErrorCodeManager
     {
     }
     /// <summary>

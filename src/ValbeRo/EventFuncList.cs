@@ -7,6 +7,12 @@ namespace ValbeRo
     {
         System.Enum _eventType;
         onEventFunc _onFunc;
+
+        public EventFuncItem(System.Enum eventType, onEventFunc onFunc)
+        {
+            _eventType = eventType;
+            _onFunc = onFunc;
+        }
         /// <summary>
         /// Unregisters the handler if release was never called before collection.
         /// </summary>
@@ -18,12 +24,13 @@ namespace ValbeRo
         public void release()
         {
             EventSystem.unregEvent(_eventType,_onFunc);
+            System.GC.SuppressFinalize(this);
         }
     }
 
     public class EventFuncList
     {
-        List<EventFuncItem> _theList;
+        List<EventFuncItem> _theList = new List<EventFuncItem>();
 
         /// <summary>
         /// Records the pair so that release can later drop every subscription made here at once.

@@ -1,4 +1,3 @@
-using ProtoDataPacket;
 using QWData;
 using System.Collections.Generic;
 using System.Text;

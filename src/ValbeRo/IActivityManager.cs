@@ -1,6 +1,5 @@
 using FishStructs;
 using LitJson;
-using LitJson.Assist;
 using UnityEngine;
 
 namespace ValbeRo

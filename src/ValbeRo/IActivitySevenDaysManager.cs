@@ -1,7 +1,6 @@
 using FishStructs;
 using MiniJSON;
 using LitJson;
-using LitJson.Assist;
 
 namespace ValbeRo
 {

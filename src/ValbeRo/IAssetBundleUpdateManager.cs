@@ -1,4 +1,3 @@
-using LitJson.Assist;
 using UnityEngine;
 using LitJson;
 using QWData;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using NGUI.Meow;
 
 namespace ValbeRo
 {

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace ValbeRo {
     public delegate void RewardFunc(RewardData data);
     public delegate void RewardListFunc(List<RewardData> list);
-    public interface IRewardManager {
+    public partial interface IRewardManager {
         /// <summary>
         /// Fetches a reward by id and hands it to func when it is ready.
         /// </summary>

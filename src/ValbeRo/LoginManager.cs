@@ -2,8 +2,6 @@ using UnityEngine;
 using QWData;
 using DaldaDor;
 using System.Runtime.CompilerServices;
-using QNet;
-using _Game;
 namespace ValbeRo {
     public class LoginManager : ManagerBase<LoginManager, ILoginManager>, ILoginManager
     {

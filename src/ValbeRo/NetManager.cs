@@ -16,10 +16,10 @@ namespace ValbeRo
     /// </summary>
     public class NetManager : MonoManagerBase<NetManager, INetManager>, INetManager
     {
-        Queue<RecvPacket> _recvList;
-        Queue<RecvPacket> _poolPacket;
-        Dictionary<SEVER_TYPE, NetClient> _clientList;
-        List<NetClient> _disconnectList;
+        Queue<RecvPacket> _recvList = new Queue<RecvPacket>();
+        Queue<RecvPacket> _poolPacket = new Queue<RecvPacket>();
+        Dictionary<SEVER_TYPE, NetClient> _clientList = new Dictionary<SEVER_TYPE, NetClient>();
+        List<NetClient> _disconnectList = new List<NetClient>();
 
         void Start()
         {

@@ -2,7 +2,6 @@ using UnityEngine;
 using ValbeRo;
 using System;
 using UnityEngine.SceneManagement;
-using QWDebug;
 
 namespace ValbeRo
 {
@@ -180,7 +179,7 @@ namespace ValbeRo
         }
     }
 
-    public interface IResourceManager : IBaseManager
+    public interface IResourceManager : IManager
     {
         bool useAssetBundle { get; set; }
 

@@ -196,13 +196,7 @@ namespace ValbeRo
 
     }
 
-    public interface IRewardManager:IBaseManager
+    public partial interface IRewardManager:IManager
     {
-        void getReward(uint id, RewardFunc func);
-        RewardData GetReward(uint id, bool isCaculateAntiAddiction = false);
-
-        void onRecvReward(uint v, List<RewardData> list);
-
-        void getRewardList(string id, RewardListFunc func);
     }
 }

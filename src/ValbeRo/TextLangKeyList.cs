@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine.UI;
 using UnityEngine;
-using UIWidgets;
 using LanvoVex;
 
 namespace ValbeRo

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine;
-using UIWidgets;
 using LanvoVex;
-using UIWidgets.Attributes;
 
 namespace ValbeRo
 {

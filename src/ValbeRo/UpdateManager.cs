@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
-using QWCommon;
-using QWFileVersion;
 using System.Collections;
-using PitayaUnity;
 
 namespace ValbeRo
 {

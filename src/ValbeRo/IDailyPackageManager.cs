@@ -1,0 +1,6 @@
+namespace ValbeRo
+{
+    public interface IDailyPackageManager
+    {
+    }
+}

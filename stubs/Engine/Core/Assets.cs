@@ -1,0 +1,156 @@
+// Stand-in for Unity's asset loading (Unity engine): Resources.Load reads Assets/Resources (TextAssets
+// from .json/.txt/.bytes files, GameObjects from .prefab files, art as blank placeholders named after
+// the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+    internal static class AssetFiles
+    {
+        private static string s_Root;
+        private static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
+
+        // The project's Assets folder: the nearest one above the working directory or the program.
+        internal static string Root
+        {
+            get
+            {
+                if (s_Root != null) return s_Root;
+                foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+                    for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+                        if (Directory.Exists(Path.Combine(d.FullName, "Assets", "Resources"))) return s_Root = Path.Combine(d.FullName, "Assets");
+                return s_Root = Path.Combine(Directory.GetCurrentDirectory(), "Assets");
+            }
+            set { s_Root = value; }
+        }
+
+        internal static Type FindType(string name)
+        {
+            Type t;
+            if (s_Types.TryGetValue(name, out t)) return t;
+            foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = a.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types; }
+                foreach (Type x in types)
+                {
+                    if (x == null || !typeof(Component).IsAssignableFrom(x)) continue;
+                    if (x.FullName == name) { t = x; break; }
+                    if (x.Name == name && t == null) t = x;
+                }
+                if (t != null && t.FullName == name) break;
+            }
+            if (t == null) throw new InvalidDataException("No component type named " + name);
+            return s_Types[name] = t;
+        }
+
+        // Builds the objects a prefab or scene file lists, as assets (no life cycle yet); returns the roots.
+        internal static List<GameObject> Build(string file)
+        {
+            List<GameObject> roots = new List<GameObject>();
+            foreach (string raw in File.ReadAllLines(file, Encoding.UTF8))
+            {
+                string line = raw.Trim();
+                if (line.Length == 0 || line.StartsWith("#")) continue;
+                int colon = line.IndexOf(':');
+                string path = (colon < 0 ? line : line.Substring(0, colon)).Trim();
+                string[] parts = path.Split('/');
+                GameObject root = roots.Find(r => r.name == parts[0]);
+                if (root == null)
+                {
+                    root = GameObject.CreateAsset(parts[0], true);
+                    roots.Add(root);
+                }
+                GameObject go = parts.Length == 1 ? root : root.m_Transform.Find(path.Substring(parts[0].Length + 1)).m_GameObject;
+                if (colon < 0) continue;
+                foreach (string comp in line.Substring(colon + 1).Split(','))
+                    if (comp.Trim().Length > 0) go.AddComponent(FindType(comp.Trim()));
+            }
+            return roots;
+        }
+    }
+
+    public class TextAsset : Object
+    {
+        private readonly byte[] m_Bytes;
+        public TextAsset() : this("") { }
+        public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text); }
+        internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
+        public string text
+        {
+            get
+            {
+                int skip = m_Bytes.Length >= 3 && m_Bytes[0] == 0xEF && m_Bytes[1] == 0xBB && m_Bytes[2] == 0xBF ? 3 : 0;
+                return Encoding.UTF8.GetString(m_Bytes, skip, m_Bytes.Length - skip);
+            }
+        }
+        public byte[] bytes { get { return m_Bytes; } }
+        public override string ToString() { return text; }
+    }
+
+    public static class Resources
+    {
+        private static readonly Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
+        private static readonly string[] s_TextEndings = { ".json", ".txt", ".bytes" };
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            string key = systemTypeInstance.FullName + ":" + path;
+            Object cached;
+            if (s_Cache.TryGetValue(key, out cached) && Object.IsAlive(cached)) return cached;
+            Object asset = LoadUncached(path, systemTypeInstance);
+            if (asset != null) s_Cache[key] = asset;
+            return asset;
+        }
+
+        private static Object LoadUncached(string path, Type type)
+        {
+            string basePath = Path.Combine(AssetFiles.Root, "Resources", path);
+            if (type.IsAssignableFrom(typeof(GameObject)) && File.Exists(basePath + ".prefab"))
+            {
+                List<GameObject> roots = AssetFiles.Build(basePath + ".prefab");
+                return roots.Count > 0 ? roots[0] : null;
+            }
+            if (type.IsAssignableFrom(typeof(TextAsset)))
+                foreach (string ending in s_TextEndings)
+                    if (File.Exists(basePath + ending))
+                        return new TextAsset(File.ReadAllBytes(basePath + ending)) { name = Path.GetFileName(path) };
+            if (type == typeof(Object) || type == typeof(GameObject) || type == typeof(TextAsset) || type.IsAbstract
+                || typeof(Component).IsAssignableFrom(type) || !typeof(Object).IsAssignableFrom(type))
+                return null;
+            Object art = (Object)Activator.CreateInstance(type, true);
+            art.name = Path.GetFileName(path);
+            return art;
+        }
+
+        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
+        public static T[] LoadAll<T>(string path) where T : Object { return Array.ConvertAll(LoadAll(path, typeof(T)), o => (T)o); }
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            List<Object> list = new List<Object>();
+            string dir = Path.Combine(AssetFiles.Root, "Resources", path);
+            if (Directory.Exists(dir))
+            {
+                foreach (string f in Directory.GetFiles(dir))
+                {
+                    Object o = Load(Path.Combine(path, Path.GetFileNameWithoutExtension(f)).Replace('\\', '/'), systemTypeInstance);
+                    if (o != null) list.Add(o);
+                }
+            }
+            else
+            {
+                Object o = Load(path, systemTypeInstance);
+                if (o != null) list.Add(o);
+            }
+            return list.ToArray();
+        }
+
+        public static AsyncOperation UnloadUnusedAssets() { AsyncOperation op = new AsyncOperation(); op.Finish(); return op; }
+        public static void UnloadAsset(Object assetToUnload) { }
+    }
+}

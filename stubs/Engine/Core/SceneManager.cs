@@ -1,0 +1,71 @@
+// Stand-in for UnityEngine.SceneManagement (Unity engine): loading a scene destroys the objects that
+// are not DontDestroyOnLoad and creates the root objects listed in Assets/Scenes/<name>.scene.
+using System;
+using System.IO;
+using UnityEngine.Events;
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single = 0, Additive = 1 }
+
+    public struct Scene
+    {
+        internal string m_Name;
+        public string name { get { return m_Name; } }
+        public string path { get { return "Assets/Scenes/" + m_Name + ".scene"; } }
+        public bool isLoaded { get { return m_Name != null; } }
+        public int buildIndex { get { return 0; } }
+        public bool IsValid() { return m_Name != null; }
+    }
+
+    public static class SceneManager
+    {
+        private static Scene s_Active;
+        private static string s_Pending;
+        private static AsyncOperation s_PendingOp;
+        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
+
+        public static Scene GetActiveScene() { return s_Active; }
+
+        private static string FileOf(string name) { return Path.Combine(AssetFiles.Root, "Scenes", Path.GetFileName(name) + ".scene"); }
+
+        public static void LoadScene(string sceneName) { LoadSceneAsync(sceneName); }
+        public static void LoadScene(string sceneName, LoadSceneMode mode) { LoadSceneAsync(sceneName); }
+        public static AsyncOperation LoadSceneAsync(string sceneName)
+        {
+            if (!File.Exists(FileOf(sceneName)))
+            {
+                Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings");
+                return null;
+            }
+            s_Pending = sceneName;
+            s_PendingOp = new AsyncOperation();
+            s_PendingOp.m_Progress = 0.9f;
+            return s_PendingOp;
+        }
+        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) { return LoadSceneAsync(sceneName); }
+
+        // A requested load takes place at the start of the next frame (once its operation allows it).
+        internal static void ProcessPending()
+        {
+            if (s_Pending == null || !s_PendingOp.allowSceneActivation) return;
+            string name = s_Pending;
+            AsyncOperation op = s_PendingOp;
+            s_Pending = null;
+            s_PendingOp = null;
+            Load(name);
+            op.Finish();
+        }
+
+        internal static void Load(string name)
+        {
+            foreach (GameObject root in Runtime.Roots())
+                if (!root.m_DontDestroy) root.DestroyNow();
+            s_Active = new Scene { m_Name = Path.GetFileName(name) };
+            Time.s_LevelLoadTime = Time.time;
+            foreach (GameObject root in AssetFiles.Build(FileOf(name)))
+                Runtime.MakeLive(root);
+            if (sceneLoaded != null) sceneLoaded(s_Active, LoadSceneMode.Single);
+        }
+    }
+}

@@ -1,0 +1,179 @@
+// Stand-in for the Unity player's host loop (Unity engine): loads the start scene, runs the frames with
+// the real clock and takes typed commands between them: click PATH, type PATH TEXT, toggle PATH,
+// wait SECONDS, show, quit. A PATH is the object's path from its scene root, as Transform.Find reads it.
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Text;
+using System.Threading;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+    public static class EngineHost
+    {
+        public static string AssetsPath { get { return AssetFiles.Root; } set { AssetFiles.Root = value; } }
+        public static string DataPath { get { return Application.Root; } set { Application.Root = value; } }
+        public static bool QuitRequested { get { return Application.s_QuitRequested; } }
+
+        public static void LoadScene(string name) { SceneManager.Load(name); }
+
+        public static void Frame() { lock (Runtime.Lock) Runtime.Frame(); }
+
+        // Runs frames at the target frame rate until the given real time has passed.
+        public static void RunFor(float seconds)
+        {
+            float end = Time.realtimeSinceStartup + seconds;
+            do
+            {
+                Frame();
+                int rate = Application.targetFrameRate > 0 ? Application.targetFrameRate : 60;
+                Thread.Sleep(1000 / rate);
+            } while (Time.realtimeSinceStartup < end && !Application.s_QuitRequested);
+        }
+
+        // The live object at PATH (root name first), without making placeholders.
+        public static GameObject FindPath(string path)
+        {
+            string[] parts = path.Trim('/').Split('/');
+            foreach (GameObject root in Runtime.Roots())
+            {
+                if (root.name != parts[0]) continue;
+                Transform t = root.m_Transform;
+                for (int i = 1; i < parts.Length && t != null; i++)
+                {
+                    Transform next = null;
+                    foreach (Transform c in t.m_Children)
+                        if (c.m_GameObject.name == parts[i]) { next = c; break; }
+                    t = next;
+                }
+                if (t != null) return t.m_GameObject;
+            }
+            return null;
+        }
+
+        public static string Show()
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (GameObject root in Runtime.Roots())
+                foreach (GameObject go in Runtime.Subtree(root, true))
+                {
+                    if (!go.activeInHierarchy) continue;
+                    sb.Append(Runtime.PathOf(go));
+                    Text text = go.FindComponent(typeof(Text)) as Text;
+                    if (text != null && text.enabled) sb.Append(" \"").Append(text.text).Append('"');
+                    InputField input = go.FindComponent(typeof(InputField)) as InputField;
+                    if (input != null) sb.Append(" [input \"").Append(input.text).Append("\"]");
+                    Toggle toggle = go.FindComponent(typeof(Toggle)) as Toggle;
+                    if (toggle != null) sb.Append(toggle.isOn ? " [on]" : " [off]");
+                    sb.Append('\n');
+                }
+            return sb.ToString();
+        }
+
+        private static void Send<T>(GameObject go, Action<T, PointerEventData> call, PointerEventData data) where T : class
+        {
+            for (Transform t = go.m_Transform; t != null; t = t.m_Parent)
+            {
+                Component[] handlers = t.m_GameObject.GetComponents(typeof(T));
+                if (handlers.Length == 0) continue;
+                foreach (Component c in handlers)
+                    if (!(c is Behaviour) || ((Behaviour)c).isActiveAndEnabled) call((T)(object)c, data);
+                return;
+            }
+        }
+
+        // Runs one command; returns its output, or null for quit.
+        public static string Execute(string line)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) return "";
+            int sp = line.IndexOf(' ');
+            string cmd = sp < 0 ? line : line.Substring(0, sp);
+            string rest = sp < 0 ? "" : line.Substring(sp + 1).Trim();
+            lock (Runtime.Lock)
+            {
+                switch (cmd)
+                {
+                    case "quit":
+                        Runtime.Quit();
+                        return null;
+                    case "show":
+                        return Show();
+                    case "wait":
+                        float s;
+                        if (!float.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out s))
+                            return "wait takes seconds\n";
+                        Monitor.Exit(Runtime.Lock);
+                        try { RunFor(s); } finally { Monitor.Enter(Runtime.Lock); }
+                        return "";
+                    case "click":
+                    case "toggle":
+                    case "type":
+                        string path = rest, value = null;
+                        if (cmd == "type")
+                        {
+                            int i = rest.IndexOf(' ');
+                            path = i < 0 ? rest : rest.Substring(0, i);
+                            value = i < 0 ? "" : rest.Substring(i + 1);
+                        }
+                        GameObject go = FindPath(path);
+                        if (go == null || !go.activeInHierarchy) return "no active object " + path + "\n";
+                        if (cmd == "click")
+                        {
+                            PointerEventData data = new PointerEventData(EventSystem.current);
+                            Send<IPointerDownHandler>(go, (h, d) => h.OnPointerDown(d), data);
+                            Send<IPointerUpHandler>(go, (h, d) => h.OnPointerUp(d), data);
+                            Send<IPointerClickHandler>(go, (h, d) => h.OnPointerClick(d), data);
+                            return "";
+                        }
+                        if (cmd == "toggle")
+                        {
+                            Toggle t = go.FindComponent(typeof(Toggle)) as Toggle;
+                            if (t == null) return "no Toggle on " + path + "\n";
+                            t.isOn = !t.isOn;
+                            return "";
+                        }
+                        InputField f = go.FindComponent(typeof(InputField)) as InputField;
+                        if (f == null) return "no InputField on " + path + "\n";
+                        f.text = value;
+                        f.onEndEdit.Invoke(f.text);
+                        return "";
+                    default:
+                        return "unknown command " + cmd + " (click PATH, type PATH TEXT, toggle PATH, wait SECONDS, show, quit)\n";
+                }
+            }
+        }
+
+        // Loads the start scene, then runs frames and the commands read from input until quit or its end.
+        public static void Run(string startScene, TextReader input, TextWriter output)
+        {
+            BlockingCollection<string> lines = new BlockingCollection<string>();
+            Thread reader = new Thread(() =>
+            {
+                string l;
+                while ((l = input.ReadLine()) != null) lines.Add(l);
+                lines.CompleteAdding();
+            });
+            reader.IsBackground = true;
+            reader.Start();
+            lock (Runtime.Lock) LoadScene(startScene);
+            while (!Application.s_QuitRequested)
+            {
+                string command;
+                if (lines.TryTake(out command))
+                {
+                    string result = Execute(command);
+                    if (result == null) break;
+                    output.Write(result);
+                    output.Flush();
+                    continue;
+                }
+                if (lines.IsCompleted) { Execute("quit"); break; }
+                RunFor(0f);
+            }
+        }
+    }
+}
