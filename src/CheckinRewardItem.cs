@@ -31,7 +31,7 @@ public class CheckinRewardItem : QWMonoBehaviour
     private uint _checkinDay = 1u;
 
     [DebuggerHidden]
-    protected override IEnumerator start()
+    protected IEnumerator start()
     {
        return null;
     }

@@ -21,7 +21,7 @@ public class DataGunLimit : QWData.DataModule<DataGunLimit>
     }
 
     private float _rate;
-    private Dictionary<uint, float> _rateDict;
+    private Dictionary<uint, float> _rateDict = new Dictionary<uint, float>();
     public bool canShowMessage;
     private tDictGun _limitMaxGun;
     private List<tDictGun> _unactiveGunList;

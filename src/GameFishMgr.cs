@@ -5,7 +5,7 @@ using UnityEngine;
 using ValbeRo;
 using QWData;
 
-public class GameFishMgr : ValbeRo.QWMonoBehaviour, IGameFishMgr
+public class GameFishMgr : QWMonoBehaviour, IGameFishMgr
 {
     GameObject _fishList;
 

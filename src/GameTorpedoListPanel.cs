@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using QWData;
 
 /// <summary>
 /// Holds a fixed set of five cell objects, BtnTorpedo1 to BtnTorpedo5, all hidden at start.

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 
 using ValbeRo;
 using QWData;
+using IxbeRa;
 
 /// <summary>
 /// Item detail screen: shows a goods detail view, loads a missing description from the server and

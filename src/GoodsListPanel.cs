@@ -2,6 +2,7 @@ using UnityEngine;
 
 using QWData;
 using ValbeRo;
+using IxbeRa;
 
 /// <summary>
 /// Lists one goods category; shows a retry button instead of the list when the request cannot be

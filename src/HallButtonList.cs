@@ -289,9 +289,9 @@ public class HallButtonList : QWMonoBehaviour
 		}
 	}
 
-	private Dictionary<string, MainButton> _mainButtonList;
+	private Dictionary<string, MainButton> _mainButtonList = new Dictionary<string, MainButton>();
 
-	private Dictionary<string, QWButton> _qwButtonList;
+	private Dictionary<string, QWButton> _qwButtonList = new Dictionary<string, QWButton>();
 
 	private Transform _monthCardNotify;
 

@@ -6,7 +6,7 @@ using FishStructs;
 /// <summary>
 /// Mail requests and replies. Each Send call is paired with an OnRecv callback.
 /// </summary>
-public interface IMailManager
+public partial interface IMailManager
 {
     void SendMailListReq();
     void SetMailList(List<NewMailInfo> mail_list);

@@ -1,7 +1,7 @@
 /// <summary>
 /// Hourly gift. IsInit reports whether InitData has run.
 /// </summary>
-public interface ISharpTimeGiftManager
+public partial interface ISharpTimeGiftManager
 {
     bool IsInit { get; }
     void InitData();

@@ -136,11 +136,6 @@ public enum SwitchDefine
 }
 
 /// <summary>
-/// Called when a window closes.
-/// </summary>
-public delegate void onCloseWIndow(WindowBase window);
-
-/// <summary>
 /// Window stack. hideCurWindow hides the current window before a new one is created, and param is
 /// handed to the window.
 /// </summary>

@@ -18,7 +18,7 @@ public class InputStateMachine : StateMachine {
 	/// States are created lazily on first use and then reused, so each keeps its fields between
 	/// visits.
 	/// </summary>
-	Dictionary<State, InputStateBase> _stateList;
+	Dictionary<State, InputStateBase> _stateList = new Dictionary<State, InputStateBase>();
 
 	public InputStateBase changeState(State state) {
 		if (_stateList.ContainsKey(state) == false) {

@@ -16,7 +16,7 @@ public class LockFishData
 /// </summary>
 public class LockFishMgr : QWMonoBehaviour {
 
-	Dictionary<uint, UserLockFishBase> _userLock;
+	Dictionary<uint, UserLockFishBase> _userLock = new Dictionary<uint, UserLockFishBase>();
     protected override void onAwake()
     {
         base.onAwake();

@@ -15,7 +15,7 @@ public class LuckyCatPanel : ActivityPanelBase
 {
     QWText txtLelfTimes;
     QWText txtCost;
-    List<QWText> prizes;
+    List<QWText> prizes = new List<QWText>();
     Animator animatorLuckyCat;
     QWButton btnDraw;
     UITable table;

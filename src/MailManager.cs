@@ -7,7 +7,7 @@ using HideModule.codegen;
 using UnityEngine.UI;
 
 
-public interface IMailManager
+public partial interface IMailManager
 {
     
 }

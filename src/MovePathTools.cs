@@ -7,8 +7,8 @@ public class MovePathTools : ValbeRo.Singleton<MovePathTools>
 {
 
     Dictionary<uint, Vector3[]> _pathList;
-    Dictionary<uint, Vector3[]> _sourceList;
-    Dictionary<uint, MoveDirect> _pathDirect; 
+    Dictionary<uint, Vector3[]> _sourceList = new Dictionary<uint, Vector3[]>();
+    Dictionary<uint, MoveDirect> _pathDirect = new Dictionary<uint, MoveDirect>(); 
 
     public enum MoveDirect
     {

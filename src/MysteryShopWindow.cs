@@ -2,6 +2,7 @@ using QWData;
 using ValbeRo;
 using UnityEngine;
 using UnityEngine.UI;
+using IxbeRa;
 
 /// <summary>
 /// Shop window with hot, normal and mileage goods tabs, ticket balance and notice; exchange results

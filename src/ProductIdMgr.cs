@@ -10,7 +10,7 @@ public class ProductIdMgr : Singleton<ProductIdMgr>
 {
     
     
-    private Dictionary<string, string> _dict;
+    private Dictionary<string, string> _dict = new Dictionary<string, string>();
     private string _productPath;
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// 红点位置锚点 需要使红点显示的地方上标记组件即可
 /// </summary>
-public class RedDotTrans : ValbeRo.QWMonoBehaviour
+public class RedDotTrans : QWMonoBehaviour
 {
     /// <summary>
     /// 保存红点组件的transform 

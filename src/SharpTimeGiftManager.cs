@@ -5,7 +5,7 @@ using QWData;
 using LanvoVex;
 
 
-public interface ISharpTimeGiftManager
+public partial interface ISharpTimeGiftManager
 {
     
 }

@@ -17,14 +17,14 @@ public class StartWindowMgr : ManagerBase<StartWindowMgr, IStartWindowMgr>, ISta
 	/// <summary>
 	/// Registration order is display order; this list is the template and is never consumed.
 	/// </summary>
-	private List<string> _hallStartList;
+	private List<string> _hallStartList = new List<string>();
 	/// <summary>
 	/// Working queue for one session, rebuilt from the template at each login and nulled on
 	/// release.
 	/// </summary>
 	private List<string> _hallStartListCopy;
 
-	private Dictionary<string, SwitchDefine> _dictSwitch;
+	private Dictionary<string, SwitchDefine> _dictSwitch = new Dictionary<string, SwitchDefine>();
 
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using QWData;
 using ValbeRo;
-public delegate void OnToggleSelected(PropsInfo propsInfo);
 /// <summary>
 /// One selectable torpedo entry showing its icon and owned count, kept current through backpack
 /// change events.

@@ -8,7 +8,7 @@ public class TreasureButton: QWMonoBehaviour
     TreasureToggleInfo _btnData;
     TreasureItem _treasureData;
     private TreasureSeaInfo _wndPage;
-    private ValbeRo.QWText _title;
+    private QWText _title;
     
     private Toggle _toggle;
 
@@ -35,7 +35,7 @@ public class TreasureButton: QWMonoBehaviour
     protected override void onAwake()
     {
         base.onAwake();
-        _title = UITools.findChild<ValbeRo.QWText>(this.transform, "Text", false);
+        _title = UITools.findChild<QWText>(this.transform, "Text", false);
     }
 
     /// <summary>

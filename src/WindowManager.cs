@@ -19,7 +19,6 @@ public class WindowManager : MonoBehaviour, IWindowManager
     public WindowBase CurWindow { get { return _curWindow; } }
     public int windowCount { get { return _winCache.Count; } }
 
-    public delegate void onCloseWIndow(string closeWName, string showWName);
     public onCloseWIndow onCloseFunc { get; set; }
 
     public Transform effectList

@@ -1,6 +1,7 @@
 using ValbeRo;
 using FishStructs;
 using QWData;
+using IxbeRa;
 
 namespace DaldaDor
 {

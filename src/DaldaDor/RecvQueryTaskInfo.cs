@@ -9,7 +9,7 @@ namespace DaldaDor
 {
     public class RecvQueryTaskInfo : RecvmsgBase
     {
-        private List<ChestInfo> _chestInfoList;
+        private List<ChestInfo> _chestInfoList = new List<ChestInfo>();
 
         protected override bool onRecv()
         {

@@ -13,7 +13,7 @@ namespace FishStructs
         public uint totalDays;
         public string url;
         public List<uint> vecRewardInfo;
-        public List<SigninExtraRewardInfo> vecExtraRewardInfo;
+        public List<SigninExtraRewardInfo> vecExtraRewardInfo = new List<SigninExtraRewardInfo>();
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)

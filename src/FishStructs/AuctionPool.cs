@@ -55,7 +55,7 @@ namespace FishStructs
 
     public class protoRspMsgBoardInfo : MsgHead
     {
-        public List<MsgBoardInfo> msgBoardInfo;
+        public List<MsgBoardInfo> msgBoardInfo = new List<MsgBoardInfo>();
 
         public override void packData(ByteArray ba)
         {

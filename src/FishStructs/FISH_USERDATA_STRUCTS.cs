@@ -10,7 +10,7 @@ namespace FishStructs
     public class protoUserLimitRespone : MsgHead
     {
         public uint result;
-        public List<USER_LIMIT_DATA> limit_list;
+        public List<USER_LIMIT_DATA> limit_list = new List<USER_LIMIT_DATA>();
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
         {
@@ -124,7 +124,7 @@ namespace FishStructs
     /// </summary>
     public class protoUserNewMailNotify : MsgHead
     {
-        public List<uint> vecUin;
+        public List<uint> vecUin = new List<uint>();
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
         {

@@ -104,7 +104,7 @@ namespace FishStructs
         /// <summary>
         /// 鱼数据列表
         /// </summary>
-        public List<FishData> fishdata;
+        public List<FishData> fishdata = new List<FishData>();
 
         public override void packData(ByteArray ba)
         {

@@ -48,7 +48,7 @@ namespace FishStructs
 
 		public uint uin;
 
-		public List<uint> vecReward;
+		public List<uint> vecReward = new List<uint>();
 
 		public string key;
 	}
@@ -160,7 +160,7 @@ namespace FishStructs
 
 		public uint result;
 
-		public List<RewardInfo> rewardList;
+		public List<RewardInfo> rewardList = new List<RewardInfo>();
 	}
 	public class protoUseItemRequest : MsgHead
 	{
@@ -329,6 +329,6 @@ namespace FishStructs
 
 		public uint gunId;
 
-		public List<FishHitData> vecDeathFish;
+		public List<FishHitData> vecDeathFish = new List<FishHitData>();
 	}
 }

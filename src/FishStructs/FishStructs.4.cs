@@ -144,7 +144,7 @@ namespace FishStructs
         }
     }
     public class protoGetRedPointStatusResponse : MsgHead {
-        public List<RedPointInfo> redPointStatus;
+        public List<RedPointInfo> redPointStatus = new List<RedPointInfo>();
 
         public override void packData(ByteArray ba) {
             packHeader(ba);

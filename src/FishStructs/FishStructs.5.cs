@@ -14,8 +14,8 @@ namespace FishStructs
         public uint amount;
         public uint lastLevel;
         public string url;
-        public List<CornucopiaReward> rewardList;
-        public List<CornucopiaLevel> levelList;
+        public List<CornucopiaReward> rewardList = new List<CornucopiaReward>();
+        public List<CornucopiaLevel> levelList = new List<CornucopiaLevel>();
         public uint reverse1;
         public string reverse2;
 
@@ -123,7 +123,7 @@ namespace FishStructs
     /// </summary>
     public class protoQueryDictGiveCoinResponse : MsgHead
     {
-        public List<GiveCoinInfo> vecDictGiveCoin;
+        public List<GiveCoinInfo> vecDictGiveCoin = new List<GiveCoinInfo>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
@@ -195,7 +195,7 @@ namespace FishStructs
     public class protoQueryDictRewardResponse : MsgHead
     {
         public uint reqId;
-        public List<DictReward> rewardList;
+        public List<DictReward> rewardList = new List<DictReward>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
@@ -282,7 +282,7 @@ namespace FishStructs
     }
     public class protoQueryDictRuleRespone : MsgHead
     {
-        public List<DictRuleInfo> vecDictRuleInfo;
+        public List<DictRuleInfo> vecDictRuleInfo = new List<DictRuleInfo>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -155,7 +155,7 @@ namespace FishStructs
 	}
 	public class protoUserGroupResponse : MsgHead
 	{
-		public List<UserGroupInfo> userGroupList;
+		public List<UserGroupInfo> userGroupList = new List<UserGroupInfo>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)
@@ -249,7 +249,7 @@ namespace FishStructs
 	}
 	public class protoUserLevelSync : MsgHead
 	{
-		public List<LevelInfo> vecUserLevel;
+		public List<LevelInfo> vecUserLevel = new List<LevelInfo>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)

@@ -9,7 +9,7 @@ namespace FishStructs
 	/// </summary>
 	public class GiftShopListRespone : MsgHead
 	{
-		public List<GiftShopInfo> shopList;
+		public List<GiftShopInfo> shopList = new List<GiftShopInfo>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)

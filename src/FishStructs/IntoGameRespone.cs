@@ -11,7 +11,7 @@ namespace FishStructs
 	{
 		public short intoroom_flag;
 		public uint room_id;
-		public List<GameUserData> userdata;
+		public List<GameUserData> userdata = new List<GameUserData>();
 		public uint maxscore;
 		public uint lefttime;
 		public byte shooting;

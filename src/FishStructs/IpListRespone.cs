@@ -5,7 +5,7 @@ namespace FishStructs
 {
 	public class IpListRespone : MsgHead
 	{
-		public List<string> ipList;
+		public List<string> ipList = new List<string>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)

@@ -15,7 +15,7 @@ namespace FishStructs
         public uint time;
         public uint svrTime;
         public uint roomId;
-        public List<uint> enterRoomIds;
+        public List<uint> enterRoomIds = new List<uint>();
         public uint scheduleId;
 
         public override void packData(ByteArray ba)

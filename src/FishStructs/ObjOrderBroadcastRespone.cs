@@ -5,7 +5,7 @@ namespace FishStructs
 {
     public class ObjOrderBroadcastRespone : MsgHead
     {
-        public List<broadcastInfo> broadcastData;
+        public List<broadcastInfo> broadcastData = new List<broadcastInfo>();
 
         public override void packData(ByteArray ba)
         {

@@ -5,7 +5,7 @@ namespace FishStructs
 {
     public class ObjectShopListRespone : MsgHead
     {
-        public List<ShopInfo> shop_list;
+        public List<ShopInfo> shop_list = new List<ShopInfo>();
 
         public override void packData(ByteArray ba)
         {

@@ -5,7 +5,7 @@ namespace FishStructs
 {
     public class OrderBroadcastRespone : MsgHead
     {
-        public List<OrderBroadcastInfo> vecOrderBroadcast;
+        public List<OrderBroadcastInfo> vecOrderBroadcast = new List<OrderBroadcastInfo>();
 
         public override void packData(ByteArray ba)
         {

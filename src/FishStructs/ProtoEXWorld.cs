@@ -9,7 +9,7 @@ namespace FishStructs
     /// </summary>
     public class protoSynAuctionPublishInfoNotify : MsgHead
     {
-        public List<AuctionPublishInfo> auctionPublishInfo;
+        public List<AuctionPublishInfo> auctionPublishInfo = new List<AuctionPublishInfo>();
         public override void packData(ByteArray ba)
         {
             uint auctionPublishInfoSize = 0;
@@ -68,7 +68,7 @@ namespace FishStructs
     /// </summary>
     public class protoSynAuctionShareInfoNotify : MsgHead
     {
-        public List<AuctionShareNotify> auctionShareNotify;
+        public List<AuctionShareNotify> auctionShareNotify = new List<AuctionShareNotify>();
         public override void packData(ByteArray ba)
         {
             uint auctionShareNotifySize = 0;
@@ -255,7 +255,7 @@ namespace FishStructs
         /// <summary>
         /// Must be non-null for both directions: packData reads Count and getData appends to it.
         /// </summary>
-        public List<uint> vecTableId;
+        public List<uint> vecTableId = new List<uint>();
         public override void packData(ByteArray ba)
         {
             packHeader(ba);

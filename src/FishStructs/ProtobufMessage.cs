@@ -26,10 +26,10 @@ namespace FishStructs
 		//主鱼类型，主鱼编号
 		public uint order;       
 		//必带鱼类型
-		public List<FishData> fishdata;  
+		public List<FishData> fishdata = new List<FishData>();  
 		//必带鱼编号
 		public uint fishtypedata;                             
-		public List<FishData> fishtypeid;
+		public List<FishData> fishtypeid = new List<FishData>();
 		//屏幕鱼类型
 		public uint fishscreendata;                     
 		//账单数据
@@ -104,7 +104,7 @@ namespace FishStructs
 		public uint uin;
 		public uint score;
 		public uint gunid;
-		public List<FishHitData> fishdata;
+		public List<FishHitData> fishdata = new List<FishHitData>();
 
 		public override void packData(ByteArray ba) {
 			packHeader(ba);

@@ -10,7 +10,7 @@ namespace FishStructs
 		public RoomListRespone():base(){
 		}
 		public uint area_typeid;
-		public List<RoomListData> room_data;
+		public List<RoomListData> room_data = new List<RoomListData>();
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override void packData(ByteArray ba)
 	{

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 /// </summary>
 public class ShopListRespone : MsgHead {
 
-	public List<ShopInfo> shop_list ;
+	public List<ShopInfo> shop_list = new List<ShopInfo>();
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	override public void packData(ByteArray ba) {

@@ -104,9 +104,9 @@ namespace FishStructs
     	/// These three lists are never created in this class; getData appends to them, so each must
     	/// already be a list, and packData reads Count from each, so none may be null.
     	/// </summary>
-    	public List<DictRuleInfo> vecDictRuleInfo;
-    	public List<DictUiInfo> vecDictUiInfo;
-    	public List<DictADInfo> vecDictADInfo;
+    	public List<DictRuleInfo> vecDictRuleInfo = new List<DictRuleInfo>();
+    	public List<DictUiInfo> vecDictUiInfo = new List<DictUiInfo>();
+    	public List<DictADInfo> vecDictADInfo = new List<DictADInfo>();
     	public override void packData(ByteArray ba)
     	{
     		packHeader(ba);
@@ -224,7 +224,7 @@ namespace FishStructs
     	/// getData appends to rewardList without creating it and packData reads its Count, so it
     	/// must be a list before either call.
     	/// </summary>
-    	public List<RewardInfo> rewardList;
+    	public List<RewardInfo> rewardList = new List<RewardInfo>();
     	public override void packData(ByteArray ba)
     	{
     		packHeader(ba);

@@ -12,7 +12,7 @@ public class SyncSceneRespone : MsgHead {
 	public uint sceneId ;
 	public int status ;
 	public uint usetime ;
-	public List<FishData> fishdata ;
+	public List<FishData> fishdata = new List<FishData>();
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	override public void packData(ByteArray ba) {

@@ -11,7 +11,7 @@ namespace FishStructs
 		public String fname;
 		public String fmd5;
 		public UInt32 is_need_data;
-		public List<Byte> fbuf;
+		public List<Byte> fbuf = new List<Byte>();
 		public UInt32 source;
 
 		public override void packData(ByteArray ba) 

@@ -10,7 +10,7 @@ public class protoVipDictResponse : MsgHead
     {
         public uint result;
         public string sign;
-        public List<VIP_INFO> vecDictVip;
+        public List<VIP_INFO> vecDictVip = new List<VIP_INFO>();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
@@ -113,7 +113,7 @@ public class protoVipRoomListRequest : MsgHead
 /// </summary>
 public class protoVipRoomListResponse : MsgHead
     {
-        public List<VipRoomInfo> vipRoomList;
+        public List<VipRoomInfo> vipRoomList = new List<VipRoomInfo>();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -8,7 +8,7 @@ namespace FishStructs
     /// </summary>
     public class VipRewardRespone : MsgHead
     {
-        public List<VipRewardInfo> vip_reward_list;
+        public List<VipRewardInfo> vip_reward_list = new List<VipRewardInfo>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

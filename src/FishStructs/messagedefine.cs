@@ -38,8 +38,8 @@ namespace FishStructs
         public uint nCostScore;
         public string szIconUrl;
         public string szUrl;
-        public List<ChestItem> vecChestList;
-        public List<ChestItem> vecPreChestList;
+        public List<ChestItem> vecChestList = new List<ChestItem>();
+        public List<ChestItem> vecPreChestList = new List<ChestItem>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
@@ -157,7 +157,7 @@ namespace FishStructs
         /// keep the same type, because writer and reader select the overload from the field's type.
         /// </summary>
         public int nTreasureId;
-        public List<TreasureNotice> vecNoticeList;
+        public List<TreasureNotice> vecNoticeList = new List<TreasureNotice>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
@@ -239,7 +239,7 @@ namespace FishStructs
         public uint nTreasureId;
         public byte nOpenType;
         public uint nIndex;
-        public List<ChestItem> vecChestList;
+        public List<ChestItem> vecChestList = new List<ChestItem>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -7,7 +7,7 @@ namespace FishStructs
     public class protoFishGainItemsNotify : MsgHead
     {
         public uint uin;
-        public List<FishHitDataV1> hitData;
+        public List<FishHitDataV1> hitData = new List<FishHitDataV1>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -6,7 +6,7 @@ namespace FishStructs
 {
     public class protoFunctionOpenNotify : MsgHead
     {
-        public List<uint> vecId;
+        public List<uint> vecId = new List<uint>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

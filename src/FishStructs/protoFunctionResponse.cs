@@ -6,7 +6,7 @@ namespace FishStructs
 {
     public class protoFunctionResponse : MsgHead
     {
-        public List<FunctionInfo> vecFunction;
+        public List<FunctionInfo> vecFunction = new List<FunctionInfo>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -9,7 +9,7 @@ namespace FishStructs
     {
         public uint gamesvrId;
 
-        public List<UserSyncInfo> vecSyncInfo;
+        public List<UserSyncInfo> vecSyncInfo = new List<UserSyncInfo>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -8,9 +8,9 @@ namespace FishStructs
         public uint beginTime;
         public uint svrTime;
         public uint roomId;
-        public List<uint> enterRoomIds;
+        public List<uint> enterRoomIds = new List<uint>();
         public uint curRewardRoomId;
-        public List<uint> rewardRoomIds;
+        public List<uint> rewardRoomIds = new List<uint>();
 
         /// <summary>
         /// Each list goes out as a uint count followed by that many uints, e.g. three ids give four

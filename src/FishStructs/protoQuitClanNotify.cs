@@ -5,7 +5,7 @@ namespace FishStructs {
     /// Carries the ids of users leaving a clan as a count followed by that many uints.
     /// </summary>
     public class protoQuitClanNotify : MsgHead {
-        public List<uint> vecUin;
+        public List<uint> vecUin = new List<uint>();
 
         override public void packData( ByteArray ba)
         {

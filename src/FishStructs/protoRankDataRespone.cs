@@ -7,8 +7,8 @@ namespace FishStructs {
 		/// Two lists are packed back to back, coin ranks first and ticket ranks second, each with
 		/// its own count.
 		/// </summary>
-		public List<RankInfo> vecRankCoin;
-        public List<RankInfo> vecRankTicket;
+		public List<RankInfo> vecRankCoin = new List<RankInfo>();
+        public List<RankInfo> vecRankTicket = new List<RankInfo>();
 
         override public void packData( ByteArray ba)
         {

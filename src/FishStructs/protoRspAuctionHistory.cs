@@ -8,7 +8,7 @@ namespace FishStructs
     /// </summary>
     public class protoRspAuctionHistory : MsgHead
     {
-        public List<AuctionPublishInfo> auctionPublishInfo;
+        public List<AuctionPublishInfo> auctionPublishInfo = new List<AuctionPublishInfo>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void getData(ByteArray ba)

@@ -12,7 +12,7 @@ namespace FishStructs
         /// Must be assigned before packData or getData runs; getData appends to it rather than
         /// replacing it, so a reused message accumulates entries.
         /// </summary>
-        public List<AuctionItemInfo> auctionItemInfo;
+        public List<AuctionItemInfo> auctionItemInfo = new List<AuctionItemInfo>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -12,7 +12,7 @@ namespace FishStructs
         /// Same entry layout as protoRspAuctionPublish, but with no trailing type field; the two
         /// messages are not interchangeable on the wire.
         /// </summary>
-        public List<AuctionPublishInfo> auctionPublishInfo;
+        public List<AuctionPublishInfo> auctionPublishInfo = new List<AuctionPublishInfo>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

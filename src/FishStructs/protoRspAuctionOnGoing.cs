@@ -11,7 +11,7 @@ namespace FishStructs
         /// <summary>
         /// Must be assigned before use; getData appends without clearing.
         /// </summary>
-        public List<AuctionShareNotify> auctionShareNotify;
+        public List<AuctionShareNotify> auctionShareNotify = new List<AuctionShareNotify>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

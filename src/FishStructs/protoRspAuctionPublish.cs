@@ -11,7 +11,7 @@ namespace FishStructs
         /// <summary>
         /// Must exist before getData runs, which appends and never clears.
         /// </summary>
-        public List<AuctionPublishInfo> auctionPublishInfo;
+        public List<AuctionPublishInfo> auctionPublishInfo = new List<AuctionPublishInfo>();
         /// <summary>
         /// Sent after the whole list, not with the header.
         /// </summary>

@@ -15,7 +15,7 @@ namespace FishStructs
         /// <summary>
         /// Must be assigned before use; getData adds to it and never clears it.
         /// </summary>
-        public List<AuctionShareNotify> auctionShareNotify;
+        public List<AuctionShareNotify> auctionShareNotify = new List<AuctionShareNotify>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

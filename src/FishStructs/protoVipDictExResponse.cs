@@ -6,7 +6,7 @@ namespace FishStructs {
 	public class protoVipDictExResponse:MsgHead {
 		public uint result;
 		public string sign;
-		public List<VIP_INFO_EX> vecDictVip;
+		public List<VIP_INFO_EX> vecDictVip = new List<VIP_INFO_EX>();
 		public override void packData(ByteArray ba){
 			packHeader(ba);
 			ba.write(result);

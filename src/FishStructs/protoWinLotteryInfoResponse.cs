@@ -36,6 +36,6 @@ namespace FishStructs
 			}
 		}
 
-		public List<string> vecWinLotteryInfo;
+		public List<string> vecWinLotteryInfo = new List<string>();
 	}
 }

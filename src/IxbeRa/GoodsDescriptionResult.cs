@@ -1,3 +1,5 @@
+using QWData;
+
 namespace IxbeRa
 {
 	/// <summary>

@@ -29,7 +29,7 @@ namespace LanvoVex
         }
 
         private string _filePath;
-        private Dictionary<uint, List<T>> _dataDictList = null;
+        private Dictionary<uint, List<T>> _dataDictList = new Dictionary<uint, List<T>>();
 
         public void clear()
         {

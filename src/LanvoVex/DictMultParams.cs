@@ -8,7 +8,7 @@ namespace LanvoVex
     /// </summary>
     public class DictMultParams
     {
-        private List<DictParam> _paramList = null;
+        private List<DictParam> _paramList = new List<DictParam>();
 
         /// <summary>
         /// 添加新的字典参数

@@ -11,7 +11,7 @@ namespace QWData
     /// </summary>
     public class DataActivity : DataModule<DataActivity>
     {
-        private List<ActivityInfo> _activityList;
+        private List<ActivityInfo> _activityList = new List<ActivityInfo>();
 
 
         public override void clear()

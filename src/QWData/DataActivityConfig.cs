@@ -24,7 +24,7 @@ namespace QWData
     public class DataActivityConfig : QWData.DataModule<QWData.DataActivityConfig>
     {
 
-        private Dictionary<int, ActivityConfigItem> _activeConfig;
+        private Dictionary<int, ActivityConfigItem> _activeConfig = new Dictionary<int, ActivityConfigItem>();
 
         public override void clear()
         {

@@ -156,8 +156,8 @@ namespace QWData {
 		public string addr;
 	}
 	public class DataAuction : DataModule<DataAuction> {
-		private Dictionary<AuctionItemType, List<AuctionItem>> auctionItemsDict;
-		private Dictionary<uint, List<AuctionItem>> historyDict;
+		private Dictionary<AuctionItemType, List<AuctionItem>> auctionItemsDict = new Dictionary<AuctionItemType, List<AuctionItem>>();
+		private Dictionary<uint, List<AuctionItem>> historyDict = new Dictionary<uint, List<AuctionItem>>();
 		public UserAddrInfo addrInfo;
 		public string helpContent;
 		public override void onLogin() {

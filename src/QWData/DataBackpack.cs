@@ -9,7 +9,7 @@ namespace QWData
     public class DataBackpack : DataModule<DataBackpack>
     {
         private DictQuotaInfoScale _exchangeScale;
-        private List<BackpackInfo> _backpackInfoList;
+        private List<BackpackInfo> _backpackInfoList = new List<BackpackInfo>();
 
         public DictQuotaInfoScale ExchangeScale
         {

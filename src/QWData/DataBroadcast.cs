@@ -13,7 +13,7 @@ namespace QWData
 
         private int count;
 
-        private List<string> _healthMsg;
+        private List<string> _healthMsg = new List<string>();
 
         public override void init()
         {

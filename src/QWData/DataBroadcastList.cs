@@ -7,8 +7,8 @@ namespace QWData
     /// </summary>
     public class DataBroadcastList 
     {
-        private Queue<string> _newList;
-        private Queue<string> _historyList;
+        private Queue<string> _newList = new Queue<string>();
+        private Queue<string> _historyList = new Queue<string>();
 
         private int _historyCount;
         private int _cacheCount;

@@ -5,7 +5,7 @@ namespace QWData
 {
     public class DataCenter : ManagerBase<DataCenter, IDataCenter>, IDataCenter
     {
-        ObjDictMgr<IDataModule> _dataMoudle = null;
+        ObjDictMgr<IDataModule> _dataMoudle = new ObjDictMgr<IDataModule>();
 
         public override void init() {
         }

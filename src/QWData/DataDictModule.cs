@@ -7,7 +7,7 @@ namespace QWData
 {
     public class DataDictModule<T1, T2> : DataModule<T1> where T1 : class, IDataModule, new() where T2 : class, new()
     {
-        protected Dictionary<object, T2> _dataDict = null;
+        protected Dictionary<object, T2> _dataDict = new Dictionary<object, T2>();
 
         /// <summary>
         /// A repeated key overwrites the earlier entry instead of throwing; null or destroyed

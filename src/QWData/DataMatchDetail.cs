@@ -9,7 +9,7 @@ namespace QWData
     {
         MatchRoomData _roomData;        //房间数据
         MatchRankData _rankData;        //玩家的排名数据
-        public List<MatchDetailRewardData> matchDetailRankDataList;     //比赛详情排名奖励数据-点击比赛详情里的比赛后里的排行榜按钮处理方法
+        public List<MatchDetailRewardData> matchDetailRankDataList = new List<MatchDetailRewardData>();     //比赛详情排名奖励数据-点击比赛详情里的比赛后里的排行榜按钮处理方法
 
         /// <summary>
         /// 比赛房间数据集合

@@ -5,13 +5,13 @@ namespace QWData
 {
 	public class DataPointsRace : DataModule<DataPointsRace>
 	{
-		private Dictionary<uint, RewardData> _dictAllRoomRewardList;
+		private Dictionary<uint, RewardData> _dictAllRoomRewardList = new Dictionary<uint, RewardData>();
 
-		private Dictionary<uint, string> _itemNameList;
+		private Dictionary<uint, string> _itemNameList = new Dictionary<uint, string>();
 
-		private List<uint> _itemListReqed;
+		private List<uint> _itemListReqed = new List<uint>();
 
-		private List<int> _roomIdList;
+		private List<int> _roomIdList = new List<int>();
 
 		public void GetAllRoomRewardList(List<uint> rewardRoomIds)
 		{

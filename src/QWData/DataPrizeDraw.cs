@@ -43,7 +43,7 @@ namespace QWData
             DaldaDor.ReqActivityPrizeDraw.reqDraw(actId, info.costType, info.cost, info.rechargeId);
         }
 
-        public List<ActivitySevenDaysRechargeInfo> prizes;
+        public List<ActivitySevenDaysRechargeInfo> prizes = new List<ActivitySevenDaysRechargeInfo>();
 
         /// <summary>
         /// Replaces the whole prize list and restarts the countdown from now, so stale entries

@@ -44,7 +44,7 @@ namespace QWData
 		/// of adding a duplicate.
 		/// </summary>
 		Dictionary<uint, RoomItem> _roomList;
-		List<AreaItem> _areaList;
+		List<AreaItem> _areaList = new List<AreaItem>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void clear()

@@ -9,8 +9,8 @@ namespace QWData
     public class DataRule : DataModule<DataRule>
     {
         //规则链接列表
-        private Dictionary<RuleType, string> _ruleList;
-        private Dictionary<ThemeType, string> _themeTypeList;
+        private Dictionary<RuleType, string> _ruleList = new Dictionary<RuleType, string>();
+        private Dictionary<ThemeType, string> _themeTypeList = new Dictionary<ThemeType, string>();
 
         public Dictionary<RuleType, string> RuleList
         {

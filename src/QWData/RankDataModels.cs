@@ -6,7 +6,7 @@ namespace QWData
 	public partial class RankDataModel 
 	{
 		public int MyRank { get; set; }
-		public List<object> RankDataCellList;
+		public List<object> RankDataCellList = new List<object>();
 
 		public void ClearData()
 		{

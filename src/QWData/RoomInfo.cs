@@ -18,10 +18,10 @@ namespace QWData
         private RoomType _roomType;
         private bool _showLottery;
         private Dictionary<UserSeat, RoomUser> _userList;
-        private Dictionary<uint, SeatGunSkinType> _userItemInfoList;
+        private Dictionary<uint, SeatGunSkinType> _userItemInfoList = new Dictionary<uint, SeatGunSkinType>();
 
         //保存当前用户的炮台信息
-        private List<tDictGun> _selfGunList;
+        private List<tDictGun> _selfGunList = new List<tDictGun>();
 
 
         public uint roomId

@@ -18,9 +18,9 @@ namespace QWData
         private float _runTime;
         private bool _isNearEndtime;
         private bool _fishStartMove;
-        private List<uint> _deadFishList;
-        private Dictionary<uint, DataFish> _dataFish;
-        private List<ShoalInfo> _soalList;
+        private List<uint> _deadFishList = new List<uint>();
+        private Dictionary<uint, DataFish> _dataFish = new Dictionary<uint, DataFish>();
+        private List<ShoalInfo> _soalList = new List<ShoalInfo>();
         private static Comparison<ShoalInfo> s_shoalComparison;
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -7,7 +7,7 @@ namespace QWData
     public class ShoalInfo : IShoalInfo
     {
         private uint _id;
-        private Dictionary<uint, FormationInfo> _formationList;
+        private Dictionary<uint, FormationInfo> _formationList = new Dictionary<uint, FormationInfo>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void addFormation(FormationInfo formation)

@@ -12,8 +12,8 @@ namespace ValbeRo
         string _strManifestName;
         HttpAssetBudle _downAssetBudle;
         OnParseRet onRet;
-        Dictionary<string, AbFileItem> _oldList;
-        Dictionary<string, AbFileItem> _newList;
+        Dictionary<string, AbFileItem> _oldList = new Dictionary<string, AbFileItem>();
+        Dictionary<string, AbFileItem> _newList = new Dictionary<string, AbFileItem>();
         public List<AbFileItem> _downList;
         public OnParseRet OnRet
         {

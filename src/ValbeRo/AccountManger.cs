@@ -17,7 +17,7 @@ namespace ValbeRo
         /// Pending edit per operation type, written when a request goes out and removed once its
         /// reply is handled, so a later reply never reuses an old value.
         /// </summary>
-        Dictionary<UserInfoUpdateOperateCodeType, string> _dictChgValue;
+        Dictionary<UserInfoUpdateOperateCodeType, string> _dictChgValue = new Dictionary<UserInfoUpdateOperateCodeType, string>();
         private string _tempHeadName;
         public string TempHeadName
         {

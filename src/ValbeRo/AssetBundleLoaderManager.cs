@@ -10,7 +10,7 @@ namespace ValbeRo
         private string _assetbudlePath;
         private AssetBundleManifest _manifest;
         private int _abVersion;
-        private Dictionary<string, AssetBundleItem> _dictAssetBundleList;
+        private Dictionary<string, AssetBundleItem> _dictAssetBundleList = new Dictionary<string, AssetBundleItem>();
 
         public string RootPath
         {

@@ -8,7 +8,7 @@ namespace ValbeRo
     public class CancelManager : MonoManagerBase<CancelManager, ICancelManager>, ICancelManager //提示事件
 	{
         private int _index;
-        private List<Canceler> _listCanceler;
+        private List<Canceler> _listCanceler = new List<Canceler>();
 
         public bool CanCancel { get; set; } //是否能按取消键
         

@@ -7,7 +7,7 @@ namespace ValbeRo
     public class CdnFileManager : ManagerBase<CdnFileManager, ICdnFileManager>, ICdnFileManager
     {
 	    //相同的下载请求
-			private Dictionary<string, List<HttpPicture>> _samefileDict;
+			private Dictionary<string, List<HttpPicture>> _samefileDict = new Dictionary<string, List<HttpPicture>>();
 
 	    //重置对象
 		public override void clear()

@@ -11,7 +11,7 @@ namespace ValbeRo
     /// </summary>
     public class ConfigData: Singleton<ConfigData>
     {
-        private Dictionary<string, object> _dictData;
+        private Dictionary<string, object> _dictData = new Dictionary<string, object>();
 
         [MethodImpl( MethodImplOptions.NoInlining )]
         public void Clear()

@@ -20,7 +20,7 @@ namespace ValbeRo
         /// Reused by GetTaskList, which clears and refills it on each call, so callers holding the
         /// returned list see it change on the next call.
         /// </summary>
-        private List<DailyTaskInfo> _taskList;
+        private List<DailyTaskInfo> _taskList = new List<DailyTaskInfo>();
 
         /// <summary>
         /// Runs after the server's task list is stored; the red dot is only turned off here when no

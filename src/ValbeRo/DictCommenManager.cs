@@ -5,7 +5,7 @@ namespace ValbeRo
     public class DictCommenManager : ManagerBase<DictCommenManager, IDictCommenManager>, IDictCommenManager
     {
         private Dictionary<uint, FishStructs.COMMON_INFO> _commenDict;
-        private Dictionary<uint, OnRecDictCommenFunc> _funcsDict;
+        private Dictionary<uint, OnRecDictCommenFunc> _funcsDict = new Dictionary<uint, OnRecDictCommenFunc>();
 
         public override void init()
         {

@@ -16,7 +16,7 @@ namespace ValbeRo
     public class ErrorCodeManager : ManagerBase<ErrorCodeManager, IErrorCodeManager>, IErrorCodeManager
     {
 
-        private Dictionary<ErrorGroup, Dictionary<int, string>> _dictErrcode;
+        private Dictionary<ErrorGroup, Dictionary<int, string>> _dictErrcode = new Dictionary<ErrorGroup, Dictionary<int, string>>();
 
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace ValbeRo
         /// <summary>
         /// Pending HTTP requests, updated in order each frame.
         /// </summary>
-        private List<HttpItem> _httpList;
+        private List<HttpItem> _httpList = new List<HttpItem>();
         
         #endregion
 

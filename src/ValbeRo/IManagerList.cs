@@ -17,9 +17,9 @@ namespace ValbeRo
         //根目录
         private GameObject _root;
         //Mono管理器
-        private MonoObjMgr _monomgrList;
+        private MonoObjMgr _monomgrList = new MonoObjMgr();
         //管理器
-        private ObjDictMgr<IManager> _mgrList;
+        private ObjDictMgr<IManager> _mgrList = new ObjDictMgr<IManager>();
 
         //初始化
         [MethodImpl(MethodImplOptions.NoInlining)]

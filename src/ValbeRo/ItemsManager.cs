@@ -9,16 +9,16 @@ namespace ValbeRo
 	public class ItemsManager : ManagerBase<ItemsManager, IItemsManager>, IItemsManager
 	{
 		// key: itemTypeId
-		private Dictionary<uint, BackpackItemInfo> _newItemDict;
+		private Dictionary<uint, BackpackItemInfo> _newItemDict = new Dictionary<uint, BackpackItemInfo>();
 		// 一次性回调。收到协议后即删除。
-		private Dictionary<uint, OnRecNewItemInfoFunc> _newFuncsDict;
+		private Dictionary<uint, OnRecNewItemInfoFunc> _newFuncsDict = new Dictionary<uint, OnRecNewItemInfoFunc>();
 		// 只能单次回调
 		private OnRecNewIteminfosFunc _batchQueryCallback;
 
 		/// <summary>
 		/// 最新数量
 		/// </summary>
-		private Dictionary<uint, OnRecItemCountFunc> _getCountFuncsDict;
+		private Dictionary<uint, OnRecItemCountFunc> _getCountFuncsDict = new Dictionary<uint, OnRecItemCountFunc>();
 
 		public override void init()
 		{

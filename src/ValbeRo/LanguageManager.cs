@@ -18,8 +18,8 @@ namespace ValbeRo
     {
         public delegate void LanguageFunc(string value);
 
-        private List<LanuageItem> _languageList;
-        private Dictionary<int, string> _dictLang;
+        private List<LanuageItem> _languageList = new List<LanuageItem>();
+        private Dictionary<int, string> _dictLang = new Dictionary<int, string>();
         private RETURN_TYPE _type;
         private LanuageItem _curType;
 

@@ -8,7 +8,7 @@ namespace ValbeRo
 {
     public class LoadSceneManager : MonoManagerBase<LoadSceneManager, ISceneManager>, ISceneManager
     {
-        Dictionary<SCENE, string> _scenetList;
+        Dictionary<SCENE, string> _scenetList = new Dictionary<SCENE, string>();
         SCENE _loadScene;
         SCENE _curScene;
 

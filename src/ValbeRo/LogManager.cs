@@ -13,9 +13,9 @@ namespace ValbeRo
         /// <summary>
         /// Per-level on/off switches; a level with no entry counts as on.
         /// </summary>
-        private Dictionary<LOG_LEVEL, bool> _levelDict;
-        private List<ILogWriter> _logerList;
-        private List<IEventWriter> _eventerList;
+        private Dictionary<LOG_LEVEL, bool> _levelDict = new Dictionary<LOG_LEVEL, bool>();
+        private List<ILogWriter> _logerList = new List<ILogWriter>();
+        private List<IEventWriter> _eventerList = new List<IEventWriter>();
         private LOG_LEVEL _level;
         /// <summary>
         /// Goods from the latest reqExchange; the exchange result calls report against it and do

@@ -10,9 +10,9 @@ namespace ValbeRo
     /// </summary>
     public class LoginPacketManager : ManagerBase<LoginPacketManager, ILoginPacketManager>, ILoginPacketManager, IPacketRecver
     {
-        private List<FishStructs.MsgType> _waitResponseList = null;
+        private List<FishStructs.MsgType> _waitResponseList = new List<FishStructs.MsgType>();
         private List<FishStructs.MsgType> _waitResponseListCopy = null;
-        private Dictionary<string, IReqMsgFactory> _waitSendMsg = null;
+        private Dictionary<string, IReqMsgFactory> _waitSendMsg = new Dictionary<string, IReqMsgFactory>();
 
         public override void init()
         {

@@ -14,7 +14,7 @@ namespace ValbeRo
 		/// <summary>
 		/// 模块
 		/// </summary>
-		protected Dictionary<string, MonoBehaviour> _moduleList;
+		protected Dictionary<string, MonoBehaviour> _moduleList = new Dictionary<string, MonoBehaviour>();
 		/// <summary>
 		/// 挂载点
 		/// </summary>

@@ -8,6 +8,7 @@ namespace ValbeRo
     using System.Runtime.CompilerServices;
     using UnityEngine;
     using UnityEngine.UI;
+using IxbeRa;
 
     public class MysteryShopManager : MonoManagerBase<MysteryShopManager, IMysteryShopManager>, IMysteryShopManager
     {
@@ -15,7 +16,7 @@ namespace ValbeRo
         private long _serverTime;
         private DateTime _startTime;
         private bool isLoadingGoodsList;
-        private List<ExchangeOrderInfo> _exchangeOrderList;
+        private List<ExchangeOrderInfo> _exchangeOrderList = new List<ExchangeOrderInfo>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetMd5(GoodsStyle style)

@@ -14,7 +14,7 @@ namespace ValbeRo
 		/// <summary>
 		/// 模块
 		/// </summary>
-		protected Dictionary<string, T> _moduleList;
+		protected Dictionary<string, T> _moduleList = new Dictionary<string, T>();
 		/// <summary>
 		/// clear
 		/// </summary>

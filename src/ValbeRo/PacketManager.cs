@@ -11,8 +11,8 @@ namespace ValbeRo
     /// </summary>
     public class PacketManager : ManagerBase<PacketManager, IPacketManager>, IPacketManager
     {
-        Dictionary<MsgType, IRecvMsgFactory> _recvMsgtList;
-        List<IPacketRecver> _recverList;
+        Dictionary<MsgType, IRecvMsgFactory> _recvMsgtList = new Dictionary<MsgType, IRecvMsgFactory>();
+        List<IPacketRecver> _recverList = new List<IPacketRecver>();
 
         public override void init()
         {

@@ -124,6 +124,6 @@ namespace ValbeRo
         }
 
         private RechargeItem curRecharge;
-        private Dictionary<uint, PayOnSuccCallback> callbackDict;
+        private Dictionary<uint, PayOnSuccCallback> callbackDict = new Dictionary<uint, PayOnSuccCallback>();
     }
 }

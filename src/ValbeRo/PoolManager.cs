@@ -8,7 +8,7 @@ namespace ValbeRo
     /// </summary>
     public class PoolManager : MonoManagerBase<PoolManager, IPoolManager>, IPoolManager
     {
-        private Dictionary<string, Pool> _poolList;
+        private Dictionary<string, Pool> _poolList = new Dictionary<string, Pool>();
 
         protected override void onAwake()
         {

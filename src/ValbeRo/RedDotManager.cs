@@ -16,7 +16,7 @@ namespace ValbeRo
         /// <summary>
         /// 存储比较正式能用的红点类型开关
         /// </summary>
-        Dictionary<RedDotType, SwitchDefine> redDotSwtich;
+        Dictionary<RedDotType, SwitchDefine> redDotSwtich = new Dictionary<RedDotType, SwitchDefine>();
         /// <summary>
         /// Returns SwitchDefine.None for any type with no entry in the switch table.
         /// </summary>
@@ -30,8 +30,8 @@ namespace ValbeRo
         /// 接受红点消息的类 
         /// IRedDotReceiver
         /// </summary>
-        private Dictionary<int, List<IRedDotRecver>> _recverDict;
-        private Dictionary<RedDotGroup, RedDotGroupInfo> _redDotGroup;
+        private Dictionary<int, List<IRedDotRecver>> _recverDict = new Dictionary<int, List<IRedDotRecver>>();
+        private Dictionary<RedDotGroup, RedDotGroupInfo> _redDotGroup = new Dictionary<RedDotGroup, RedDotGroupInfo>();
         private int _curIndex;
 
         /// <summary>

@@ -8,12 +8,12 @@ namespace ValbeRo
 {
     public class RewardManager : ManagerBase<RewardManager, IRewardManager>, IRewardManager
     {
-        Dictionary<uint, RewardFunc> _rewardFuncList;
-        Dictionary<uint, RewardData> _cache;
+        Dictionary<uint, RewardFunc> _rewardFuncList = new Dictionary<uint, RewardFunc>();
+        Dictionary<uint, RewardData> _cache = new Dictionary<uint, RewardData>();
 
-        Dictionary<string, RewardListFunc> _rewardListFuncList;
-        Dictionary<string, List<RewardData>> _cacheList;
-        Dictionary<uint, object> _reqIdDict;
+        Dictionary<string, RewardListFunc> _rewardListFuncList = new Dictionary<string, RewardListFunc>();
+        Dictionary<string, List<RewardData>> _cacheList = new Dictionary<string, List<RewardData>>();
+        Dictionary<uint, object> _reqIdDict = new Dictionary<uint, object>();
 
         uint _index;
 

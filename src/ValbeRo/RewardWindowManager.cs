@@ -8,7 +8,7 @@ namespace ValbeRo
     //奖励
     public class RewardWindowManager : MonoManagerBase<RewardWindowManager, IRewardWindowManager>, IRewardWindowManager
     {
-        List<RewardItemData> RewardList;
+        List<RewardItemData> RewardList = new List<RewardItemData>();
 
         /// <summary>
         /// 显示奖励

@@ -12,7 +12,7 @@ namespace ValbeRo
     public class TextLangKeyList
     {
         private uint _count;
-        private Dictionary<string, int> _langList;
+        private Dictionary<string, int> _langList = new Dictionary<string, int>();
         private string _name;
 
         public bool canRemove

@@ -10,7 +10,7 @@ namespace ValbeRo
     /// </summary>
     public class UITextManager : MonoManagerBase<UITextManager, IUITextManager>, IUITextManager
     {
-        private Dictionary<string, TextLangKeyList> _dictKey;
+        private Dictionary<string, TextLangKeyList> _dictKey = new Dictionary<string, TextLangKeyList>();
 
         public TextLangKeyList getTextList(string name)
         {

@@ -10,20 +10,21 @@ namespace UnityEngine.UI
     public struct UIVertex
     {
         public Vector3 position;
+        public Color32 color;
     }
 
     public class VertexHelper : IDisposable
     {
-        private readonly List<Vector3> m_Positions = new List<Vector3>();
+        private readonly List<UIVertex> m_Verts = new List<UIVertex>();
         private readonly List<int> m_Indices = new List<int>();
 
-        public int currentVertCount { get { return m_Positions.Count; } }
+        public int currentVertCount { get { return m_Verts.Count; } }
         public int currentIndexCount { get { return m_Indices.Count; } }
 
-        public void Clear() { m_Positions.Clear(); m_Indices.Clear(); }
-        public void PopulateUIVertex(ref UIVertex vertex, int i) { vertex.position = m_Positions[i]; }
-        public void SetUIVertex(UIVertex vertex, int i) { m_Positions[i] = vertex.position; }
-        public void AddVert(UIVertex v) { m_Positions.Add(v.position); }
+        public void Clear() { m_Verts.Clear(); m_Indices.Clear(); }
+        public void PopulateUIVertex(ref UIVertex vertex, int i) { vertex = m_Verts[i]; }
+        public void SetUIVertex(UIVertex vertex, int i) { m_Verts[i] = vertex; }
+        public void AddVert(UIVertex v) { m_Verts.Add(v); }
         public void AddTriangle(int idx0, int idx1, int idx2) { m_Indices.Add(idx0); m_Indices.Add(idx1); m_Indices.Add(idx2); }
         public void AddUIVertexQuad(UIVertex[] verts)
         {
@@ -35,13 +36,13 @@ namespace UnityEngine.UI
         public void AddUIVertexTriangleStream(List<UIVertex> verts)
         {
             int start = currentVertCount;
-            for (int i = 0; i < verts.Count; i++) { m_Positions.Add(verts[i].position); m_Indices.Add(start + i); }
+            for (int i = 0; i < verts.Count; i++) { m_Verts.Add(verts[i]); m_Indices.Add(start + i); }
         }
         // One vertex per index, three per triangle.
         public void GetUIVertexStream(List<UIVertex> stream)
         {
             stream.Clear();
-            foreach (int i in m_Indices) stream.Add(new UIVertex { position = m_Positions[i] });
+            foreach (int i in m_Indices) stream.Add(m_Verts[i]);
         }
         public void Dispose() { Clear(); }
     }
@@ -110,10 +111,10 @@ namespace UnityEngine.UI
         {
             Rect r = rectTransform.rect;
             vh.Clear();
-            vh.AddVert(new UIVertex { position = new Vector3(r.xMin, r.yMin, 0f) });
-            vh.AddVert(new UIVertex { position = new Vector3(r.xMin, r.yMax, 0f) });
-            vh.AddVert(new UIVertex { position = new Vector3(r.xMax, r.yMax, 0f) });
-            vh.AddVert(new UIVertex { position = new Vector3(r.xMax, r.yMin, 0f) });
+            vh.AddVert(new UIVertex { position = new Vector3(r.xMin, r.yMin, 0f), color = color });
+            vh.AddVert(new UIVertex { position = new Vector3(r.xMin, r.yMax, 0f), color = color });
+            vh.AddVert(new UIVertex { position = new Vector3(r.xMax, r.yMax, 0f), color = color });
+            vh.AddVert(new UIVertex { position = new Vector3(r.xMax, r.yMin, 0f), color = color });
             vh.AddTriangle(0, 1, 2);
             vh.AddTriangle(2, 3, 0);
         }

@@ -173,6 +173,7 @@ namespace UnityEngine.UI
                 quad[1].position = new Vector3(right, top, 0f);
                 quad[2].position = new Vector3(right, bottom, 0f);
                 quad[3].position = new Vector3(left, bottom, 0f);
+                for (int q = 0; q < 4; q++) quad[q].color = color;
                 toFill.AddUIVertexQuad(quad);
             }
         }

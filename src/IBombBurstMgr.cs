@@ -1,0 +1,6 @@
+/// <summary>
+/// Plays the bomb burst effect; callers reach it through IBaseEffectMgr.
+/// </summary>
+public interface IBombBurstMgr
+{
+}

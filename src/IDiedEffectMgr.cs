@@ -1,0 +1,6 @@
+/// <summary>
+/// Plays the fish death effect; callers reach it through IBaseEffectMgr.
+/// </summary>
+public interface IDiedEffectMgr
+{
+}

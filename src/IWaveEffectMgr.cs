@@ -1,0 +1,6 @@
+/// <summary>
+/// Plays the wave effect; callers reach it through IBaseEffectMgr.
+/// </summary>
+public interface IWaveEffectMgr
+{
+}
