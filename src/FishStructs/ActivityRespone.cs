@@ -9,6 +9,9 @@ namespace FishStructs
 	/// </summary>
 	public class protoSigninInfoResponse : MsgHead
 	{
+        public protoSigninInfoResponse() { }
+        public protoSigninInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public uint status;
         public uint totalDays;
         public string url;
@@ -104,6 +107,9 @@ namespace FishStructs
 	/// </summary>
 	public class protoSignInRespone : MsgHead
 	{
+        public protoSignInRespone() { }
+        public protoSignInRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint signInReward;
         public uint contiReward;
         public uint totalReward;
@@ -133,6 +139,9 @@ namespace FishStructs
 	/// </summary>
 	public class protoSetRedPointStatusResponse : MsgHead
 	{
+		public protoSetRedPointStatusResponse() { }
+		public protoSetRedPointStatusResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint result;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

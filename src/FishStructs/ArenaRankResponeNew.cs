@@ -8,6 +8,9 @@ namespace FishStructs
 	/// </summary>
 	public class ArenaRankResponeNew : MsgHead
 	{
+		public ArenaRankResponeNew() { }
+		public ArenaRankResponeNew(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint date_flag;
 
 		public uint reward_flag;

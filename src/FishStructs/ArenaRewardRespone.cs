@@ -6,6 +6,9 @@ namespace FishStructs
 	/// </summary>
 	public class ArenaRewardRespone : MsgHead
 	{
+		public ArenaRewardRespone() { }
+		public ArenaRewardRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint reward_id;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -4,6 +4,9 @@ namespace FishStructs
 {
     public class protoRspGetDeliveryAddress : MsgHead
     {
+        public protoRspGetDeliveryAddress() { }
+        public protoRspGetDeliveryAddress(byte[] data) { getData(new ByteArray(data)); }
+
         public string phoneNum;
         public string postCode;
         public string address;
@@ -31,6 +34,9 @@ namespace FishStructs
 
     public class protoRspGetUploadToken : MsgHead
     {
+        public protoRspGetUploadToken() { }
+        public protoRspGetUploadToken(byte[] data) { getData(new ByteArray(data)); }
+
         public uint result;
         public string token;
         public string desc;
@@ -55,6 +61,9 @@ namespace FishStructs
 
     public class protoRspMsgBoardInfo : MsgHead
     {
+        public protoRspMsgBoardInfo() { }
+        public protoRspMsgBoardInfo(byte[] data) { getData(new ByteArray(data)); }
+
         public List<MsgBoardInfo> msgBoardInfo = new List<MsgBoardInfo>();
 
         public override void packData(ByteArray ba)

@@ -44,6 +44,9 @@ namespace FishStructs
     /// </summary>
     public class QueryOperateActivityRespone : MsgHead
     {
+        public QueryOperateActivityRespone() { }
+        public QueryOperateActivityRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public List<OperateActivityTitle> title_list;
 
         public List<OperateActivityData> data_list;

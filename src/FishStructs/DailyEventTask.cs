@@ -41,6 +41,9 @@ namespace FishStructs
     /// </summary>
     public class QueryLivenessTaskInfoRespone : MsgHead
     {
+        public QueryLivenessTaskInfoRespone() { }
+        public QueryLivenessTaskInfoRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public List<TaskInfo> task_list;
         /// <summary>
         /// 数据打包

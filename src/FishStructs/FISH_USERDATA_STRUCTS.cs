@@ -78,6 +78,9 @@ namespace FishStructs
     /// </summary>
     public class protoUserMonthCardResponse : MsgHead
     {
+        public protoUserMonthCardResponse() { }
+        public protoUserMonthCardResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public int leftDay;
         public int isReceive;
         public List<MonthCardRewardInfo> infoList;
@@ -178,6 +181,9 @@ namespace FishStructs
     /// </summary>
     public class protoUserNickResponse : MsgHead
     {
+        public protoUserNickResponse() { }
+        public protoUserNickResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public int result;
         public string nick;
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -221,6 +227,9 @@ namespace FishStructs
     /// </summary>
     public class protoUserPresentInfoResponse : MsgHead
     {
+        public protoUserPresentInfoResponse() { }
+        public protoUserPresentInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public uint leftTotalTimes;
         public uint leftTodayTimes;
         public uint presentDailyMaxTimes;
@@ -263,6 +272,9 @@ namespace FishStructs
     /// </summary>
     public class protoUserSkillDurationNotify : MsgHead
     {
+        public protoUserSkillDurationNotify() { }
+        public protoUserSkillDurationNotify(byte[] data) { getData(new ByteArray(data)); }
+
         public uint uin;
         public uint item_typeid;
         public uint cd;
@@ -322,6 +334,9 @@ namespace FishStructs
     /// </summary>
     public class protoUserTotalOnlineNotify : MsgHead
     {
+        public protoUserTotalOnlineNotify() { }
+        public protoUserTotalOnlineNotify(byte[] data) { getData(new ByteArray(data)); }
+
         public int status;
         public byte take_of;
         public string reserve1;

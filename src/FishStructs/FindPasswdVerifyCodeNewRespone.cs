@@ -7,6 +7,9 @@ namespace FishStructs
     /// </summary>
     public class FindPasswdVerifyCodeNewRespone : MsgHead
     {
+        public FindPasswdVerifyCodeNewRespone() { }
+        public FindPasswdVerifyCodeNewRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public int result;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -7,6 +7,9 @@ namespace FishStructs
     /// </summary>
     public class FishBroadcastRespone : MsgHead
     {
+        public FishBroadcastRespone() { }
+        public FishBroadcastRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public string nick;
         public uint roomId;
         public uint FishId;

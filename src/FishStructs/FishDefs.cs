@@ -6,6 +6,9 @@ namespace FishStructs
     /// </summary>
     public class ReadNewMailRespone : MsgHead
     {
+        public ReadNewMailRespone() { }
+        public ReadNewMailRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint mail_id;
         public string content;
         public uint coin;
@@ -75,6 +78,9 @@ namespace FishStructs
     /// </summary>
     public class ReceiveMailRewardRespone : MsgHead
     {
+        public ReceiveMailRewardRespone() { }
+        public ReceiveMailRewardRespone(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// Signed, so the sender can encode negative values. Keep it int on both packData and
         /// getData or the overloads disagree.
@@ -128,6 +134,9 @@ namespace FishStructs
     }
     public class ReceiveSharpTimeGiftRespone : MsgHead
     {
+        public ReceiveSharpTimeGiftRespone() { }
+        public ReceiveSharpTimeGiftRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public int result;
 
         public override void packData(ByteArray ba)
@@ -216,6 +225,9 @@ namespace FishStructs
     /// </summary>
     public class RechargeCheckExRespone : MsgHead
     {
+        public RechargeCheckExRespone() { }
+        public RechargeCheckExRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint uin;
         public uint recharge_id;
 
@@ -325,6 +337,9 @@ namespace FishStructs
     /// </summary>
     public class RechargeRespone : MsgHead
     {
+        public RechargeRespone() { }
+        public RechargeRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint uin;
         public uint total_recharge;
         public uint vip;

@@ -11,6 +11,9 @@ namespace FishStructs
     /// </summary>
     public class protoCommonDictResponse : MsgHead
     {
+        public protoCommonDictResponse() { }
+        public protoCommonDictResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public uint result;
         public string sign;
         public List<COMMON_INFO> vecDictCommon = new List<COMMON_INFO>();

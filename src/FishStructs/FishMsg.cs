@@ -67,6 +67,9 @@ namespace FishStructs
     /// </summary>
     public class RuleOperateActivityRespone : MsgHead
     {
+        public RuleOperateActivityRespone() { }
+        public RuleOperateActivityRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint acti_id;
         public string text;
 
@@ -93,6 +96,9 @@ namespace FishStructs
     /// </summary>
     public class SceneRespone : MsgHead
     {
+        public SceneRespone() { }
+        public SceneRespone(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// 事件id
         /// </summary>
@@ -148,6 +154,9 @@ namespace FishStructs
     /// </summary>
     public class SceneStateRespone : MsgHead
     {
+        public SceneStateRespone() { }
+        public SceneStateRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint sceneid;//事件id
         public uint usetime;//计时器
         public uint state;//场景波次状态

@@ -232,6 +232,9 @@ namespace FishStructs
 
     public class ChangeSeatRespone : MsgHead
     {
+        public ChangeSeatRespone() { }
+        public ChangeSeatRespone(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// This is the only signed status field in these messages. Keep it as int so negative codes
         /// keep their meaning.
@@ -353,6 +356,9 @@ namespace FishStructs
     // 服务器心跳返回
     public class ClientHeartbeatRespone : MsgHead
     {
+        public ClientHeartbeatRespone() { }
+        public ClientHeartbeatRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public Int64 time;	// 服务端本地时间戳
         public Int32 field1;	// 冗余
         public Int32 field2;	// 冗余
@@ -377,6 +383,9 @@ namespace FishStructs
     //服务端告诉客户端IP地址
     public class ClientIpRespone : MsgHead
     {
+        public ClientIpRespone() { }
+        public ClientIpRespone(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// The address travels as one 32-bit integer. Its byte order is whatever ByteArray uses, so
         /// convert with that order in mind before turning it into dotted form.

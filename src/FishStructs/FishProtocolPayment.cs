@@ -99,6 +99,9 @@ namespace FishStructs
 	}
 	public class OutGameRespone : MsgHead
 	{
+		public OutGameRespone() { }
+		public OutGameRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint uin;
 		public override void packData(ByteArray ba)
 		{

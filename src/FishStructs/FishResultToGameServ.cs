@@ -121,6 +121,9 @@ namespace FishStructs
 	}
 	public class protoUseGiftRespone : MsgHead
 	{
+		public protoUseGiftRespone() { }
+		public protoUseGiftRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public override void packData(ByteArray ba)
 		{
 			packHeader(ba);
@@ -193,6 +196,9 @@ namespace FishStructs
 	}
 	public class protoUseItemResponse : MsgHead
 	{
+		public protoUseItemResponse() { }
+		public protoUseItemResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public override void packData(ByteArray ba)
 		{
 			packHeader(ba);
@@ -261,6 +267,9 @@ namespace FishStructs
 	}
 	public class protoUseTorpedoItemResponse : MsgHead
 	{
+		public protoUseTorpedoItemResponse() { }
+		public protoUseTorpedoItemResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public override void packData(ByteArray ba)
 		{
 			packHeader(ba);
@@ -286,6 +295,9 @@ namespace FishStructs
 	}
 	public class protoUseTorpedoItemSync : MsgHead
 	{
+		public protoUseTorpedoItemSync() { }
+		public protoUseTorpedoItemSync(byte[] data) { getData(new ByteArray(data)); }
+
 		public override void packData(ByteArray ba)
 		{
 			packHeader(ba);

@@ -23,6 +23,9 @@ namespace FishStructs
 
 	public class protoNewUserGiftStatusResponse : MsgHead
 	{
+		public protoNewUserGiftStatusResponse() { }
+		public protoNewUserGiftStatusResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public int newuser;
 		public override void packData(ByteArray ba)
 		{
@@ -57,6 +60,9 @@ namespace FishStructs
 
 	public class protoNewbeeLoginInfoResponse : MsgHead
 	{
+		public protoNewbeeLoginInfoResponse() { }
+		public protoNewbeeLoginInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public string url;
 		public uint leftTime;
 		public uint currentDay;
@@ -283,6 +289,9 @@ namespace FishStructs
 
 	public class protoOARRankRespone : MsgHead
 	{
+		public protoOARRankRespone() { }
+		public protoOARRankRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public List<RankInfo> rank_list = new List<RankInfo>();
 		public uint rank;
 		public override void packData(ByteArray ba)

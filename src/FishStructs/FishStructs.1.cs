@@ -140,6 +140,9 @@ public override void getData(ByteArray ba)
 	/// 关闭客户端 显示 
 	public class CloseClientErrorRespone: MsgHead
 	{
+        public CloseClientErrorRespone() { }
+        public CloseClientErrorRespone(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// 错误码
         /// </summary>
@@ -198,6 +201,9 @@ public override void getData(ByteArray ba)
 	///返回排行榜
 	public class CoinRankRespone: MsgHead
 	{
+		public CoinRankRespone() { }
+		public CoinRankRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		/// <summary>
 		/// Not created here: getData appends to this list, so it must be assigned before reading or
 		/// the first Add throws.

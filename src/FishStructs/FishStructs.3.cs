@@ -384,6 +384,9 @@ namespace FishStructs
 	/// </summary>
 	public class ErrorRespone : MsgHead
 	{
+		public ErrorRespone() { }
+		public ErrorRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public int error_code;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

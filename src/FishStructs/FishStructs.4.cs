@@ -144,6 +144,9 @@ namespace FishStructs
         }
     }
     public class protoGetRedPointStatusResponse : MsgHead {
+        public protoGetRedPointStatusResponse() { }
+        public protoGetRedPointStatusResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public List<RedPointInfo> redPointStatus = new List<RedPointInfo>();
 
         public override void packData(ByteArray ba) {

@@ -194,6 +194,9 @@ namespace FishStructs
     /// </summary>
     public class protoQueryDictRewardResponse : MsgHead
     {
+        public protoQueryDictRewardResponse() { }
+        public protoQueryDictRewardResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public uint reqId;
         public List<DictReward> rewardList = new List<DictReward>();
 

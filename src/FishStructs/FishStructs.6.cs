@@ -79,6 +79,9 @@ namespace FishStructs
 	}
 	public class protoUserGainMoneyNotify : MsgHead
 	{
+		public protoUserGainMoneyNotify() { }
+		public protoUserGainMoneyNotify(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint uin;
 
 		public uint money;
@@ -155,6 +158,9 @@ namespace FishStructs
 	}
 	public class protoUserGroupResponse : MsgHead
 	{
+		public protoUserGroupResponse() { }
+		public protoUserGroupResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public List<UserGroupInfo> userGroupList = new List<UserGroupInfo>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -218,6 +224,9 @@ namespace FishStructs
 	}
 	public class protoUserLevelResponse : MsgHead
 	{
+		public protoUserLevelResponse() { }
+		public protoUserLevelResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint level;
 
 		/// <summary>
@@ -249,6 +258,9 @@ namespace FishStructs
 	}
 	public class protoUserLevelSync : MsgHead
 	{
+		public protoUserLevelSync() { }
+		public protoUserLevelSync(byte[] data) { getData(new ByteArray(data)); }
+
 		public List<LevelInfo> vecUserLevel = new List<LevelInfo>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -285,6 +297,9 @@ namespace FishStructs
 	}
 	public class protoUserLevelUpNotify : MsgHead
 	{
+		public protoUserLevelUpNotify() { }
+		public protoUserLevelUpNotify(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint uin;
 
 		public uint level;

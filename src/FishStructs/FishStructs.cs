@@ -193,6 +193,9 @@ namespace FishStructs
 
     public class AccessBankCoinRespone : MsgHead
     {
+        public AccessBankCoinRespone() { }
+        public AccessBankCoinRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint uin;
         public uint coin;
         public uint bank_coin;
@@ -271,6 +274,9 @@ namespace FishStructs
 
     public class AccountALMSInfoRespone : MsgHead
     {
+        public AccountALMSInfoRespone() { }
+        public AccountALMSInfoRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint alms;
         public uint money;
 
@@ -385,6 +391,9 @@ namespace FishStructs
 
     public class AccountRespone : MsgHead
     {
+        public AccountRespone() { }
+        public AccountRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint uin;
         public uint type;
         public uint number;
@@ -463,6 +472,9 @@ namespace FishStructs
 
     public class ActivityListRespone : MsgHead
     {
+        public ActivityListRespone() { }
+        public ActivityListRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public List<ActivityList> acti_list = new List<ActivityList>();
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -40,6 +40,9 @@ namespace FishStructs
     /// </summary>
     public class QuerySharpTimeGiftRespone : MsgHead
     {
+        public QuerySharpTimeGiftRespone() { }
+        public QuerySharpTimeGiftRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint act_key;
         public int status;
         /// <summary>

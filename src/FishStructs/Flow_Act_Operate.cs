@@ -71,6 +71,9 @@ namespace FishStructs
     /// </summary>
     public class QueryVipFishRewardRespone : MsgHead
     {
+        public QueryVipFishRewardRespone() { }
+        public QueryVipFishRewardRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint ticket;
         /// <summary>
         /// 数据打包

@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class GameSvrSwitchRespone : MsgHead
     {
+        public GameSvrSwitchRespone() { }
+        public GameSvrSwitchRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public List<SwitchData> data;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -7,6 +7,9 @@ namespace FishStructs
     /// </summary>
     public class GetLivenessGiftRespone : MsgHead
     {
+        public GetLivenessGiftRespone() { }
+        public GetLivenessGiftRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint result;
         public uint reward_id;
         [MethodImpl(MethodImplOptions.NoInlining)]

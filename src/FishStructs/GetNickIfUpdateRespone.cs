@@ -7,6 +7,9 @@ namespace FishStructs
 	/// </summary>
 	public class GetNickIfUpdateRespone : MsgHead
 	{
+		public GetNickIfUpdateRespone() { }
+		public GetNickIfUpdateRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint number;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -7,6 +7,9 @@ namespace FishStructs
 	/// </summary>
 	public class GetOperateActivityRespone : MsgHead
 	{
+		public GetOperateActivityRespone() { }
+		public GetOperateActivityRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint result;
 
 		public uint acti_id;

@@ -7,6 +7,9 @@ namespace FishStructs
 	/// </summary>
 	public class GetPlayerPicRespone : MsgHead
 	{
+		public GetPlayerPicRespone() { }
+		public GetPlayerPicRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint flag;
 
 		public string data;

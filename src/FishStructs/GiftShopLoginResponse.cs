@@ -7,6 +7,9 @@ namespace FishStructs
 	/// </summary>
 	public class GiftShopLoginResponse : MsgHead
 	{
+		public GiftShopLoginResponse() { }
+		public GiftShopLoginResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint uin;
 
 		public string token;

@@ -9,6 +9,9 @@ namespace FishStructs
 	/// </summary>
 	public class IntoGameRespone : MsgHead
 	{
+		public IntoGameRespone() { }
+		public IntoGameRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public short intoroom_flag;
 		public uint room_id;
 		public List<GameUserData> userdata = new List<GameUserData>();

@@ -7,6 +7,9 @@ namespace FishStructs
     /// </summary>
     public class LoginRespone : MsgHead
     {
+        public LoginRespone() { }
+        public LoginRespone(byte[] data) { getData(new ByteArray(data)); }
+
 
         //玩家的唯一标识符
         public string device_id;

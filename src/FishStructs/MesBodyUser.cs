@@ -11,6 +11,9 @@ namespace FishStructs
     [Serializable]
     public class protoPonitCompeteStatusNotify : MsgHead
     {
+        public protoPonitCompeteStatusNotify() { }
+        public protoPonitCompeteStatusNotify(byte[] data) { getData(new ByteArray(data)); }
+
         public uint status;
         public uint time;
         public uint svrTime;

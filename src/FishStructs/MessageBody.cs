@@ -326,6 +326,9 @@ namespace FishStructs
 	/// </summary>
 	public class UserCurrencyRespone : MsgHead
 	{
+		public UserCurrencyRespone() { }
+		public UserCurrencyRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		/// <summary>
 		/// 用户ID
 		/// </summary>

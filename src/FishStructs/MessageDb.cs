@@ -278,6 +278,9 @@ namespace FishStructs
 
 	public class protoSendBroadcastResponse: MsgHead
 	{
+		public protoSendBroadcastResponse() { }
+		public protoSendBroadcastResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public int result;
 
 		public uint cd;

@@ -11,6 +11,9 @@ namespace FishStructs
 		/// value and point of each entry in that order.
 		/// </summary>
 		public class protoDictQuotaInfoResponse : MsgHead{
+			public protoDictQuotaInfoResponse() { }
+			public protoDictQuotaInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
 			public List<DictQuotaInfo> infoList;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override void packData(ByteArray ba)
@@ -94,6 +97,9 @@ namespace FishStructs
 		}
 
 		public class protoDoubleRewardNotice : MsgHead{
+			public protoDoubleRewardNotice() { }
+			public protoDoubleRewardNotice(byte[] data) { getData(new ByteArray(data)); }
+
 			public short seatId;
 			public int timeLeft;
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -116,6 +122,9 @@ namespace FishStructs
 		}
 
 		public class protoDoubleRewardReady : MsgHead{
+			public protoDoubleRewardReady() { }
+			public protoDoubleRewardReady(byte[] data) { getData(new ByteArray(data)); }
+
 			public short seatId;
 			public uint fishInsId;
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -294,6 +303,9 @@ namespace FishStructs
 		}
 
 		public class protoExchangeRechargeNotify : MsgHead{
+			public protoExchangeRechargeNotify() { }
+			public protoExchangeRechargeNotify(byte[] data) { getData(new ByteArray(data)); }
+
 			public uint uin;
 			public uint exchangeId;
 			public uint itemId;

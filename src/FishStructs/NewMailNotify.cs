@@ -7,6 +7,9 @@ namespace FishStructs
     /// </summary>
     public class NewMailNotify : MsgHead
     {
+        public NewMailNotify() { }
+        public NewMailNotify(byte[] data) { getData(new ByteArray(data)); }
+
         public List<NewMailInfo> mail_list;
 
         public override void packData(ByteArray ba)

@@ -5,6 +5,9 @@ namespace FishStructs
 {
     public class OrderBroadcastRespone : MsgHead
     {
+        public OrderBroadcastRespone() { }
+        public OrderBroadcastRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public List<OrderBroadcastInfo> vecOrderBroadcast = new List<OrderBroadcastInfo>();
 
         public override void packData(ByteArray ba)

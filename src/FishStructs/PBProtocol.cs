@@ -5,6 +5,9 @@ namespace FishStructs
 {
     public class PlayerInfoChangeRespone : MsgHead
     {
+        public PlayerInfoChangeRespone() { }
+        public PlayerInfoChangeRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint uin;
         /// <summary>
         /// The 16-bit width is part of the wire layout. Widening it to match the uint flag in other
@@ -58,6 +61,9 @@ namespace FishStructs
     /// </summary>
     public class PlayerJoinRespone : MsgHead
     {
+        public PlayerJoinRespone() { }
+        public PlayerJoinRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint uin;
         public string name;
         public uint seatid;

@@ -314,6 +314,9 @@ namespace FishStructs
     /// </summary>
     public class protoPackageInfoChangeNotify : MsgHead
     {
+        public protoPackageInfoChangeNotify() { }
+        public protoPackageInfoChangeNotify(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// Callers must set this list before packData, since its Count is read directly.
         /// </summary>

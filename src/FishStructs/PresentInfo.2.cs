@@ -59,6 +59,9 @@ namespace FishStructs
     [Serializable]
     public class protoPresentCheckResponse : MsgHead
     {
+        public protoPresentCheckResponse() { }
+        public protoPresentCheckResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public uint result;
         public uint value;
 
@@ -159,6 +162,9 @@ namespace FishStructs
     [Serializable]
     public class protoPresentCondResponse : MsgHead
     {
+        public protoPresentCondResponse() { }
+        public protoPresentCondResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public uint vip;
         public uint presentLimitEveryTime;
         public uint type;

@@ -9,6 +9,9 @@ namespace FishStructs
     /// </summary>
     public class protoSynAuctionPublishInfoNotify : MsgHead
     {
+        public protoSynAuctionPublishInfoNotify() { }
+        public protoSynAuctionPublishInfoNotify(byte[] data) { getData(new ByteArray(data)); }
+
         public List<AuctionPublishInfo> auctionPublishInfo = new List<AuctionPublishInfo>();
         public override void packData(ByteArray ba)
         {
@@ -68,6 +71,9 @@ namespace FishStructs
     /// </summary>
     public class protoSynAuctionShareInfoNotify : MsgHead
     {
+        public protoSynAuctionShareInfoNotify() { }
+        public protoSynAuctionShareInfoNotify(byte[] data) { getData(new ByteArray(data)); }
+
         public List<AuctionShareNotify> auctionShareNotify = new List<AuctionShareNotify>();
         public override void packData(ByteArray ba)
         {
@@ -113,6 +119,9 @@ namespace FishStructs
 
     public class protoSynNewMsgNotify : MsgHead
     {
+        public protoSynNewMsgNotify() { }
+        public protoSynNewMsgNotify(byte[] data) { getData(new ByteArray(data)); }
+
         public uint count;
         public override void packData(ByteArray ba)
         {
@@ -306,6 +315,9 @@ namespace FishStructs
 
     public class protoTreasureChestLotteryResponse : MsgHead
     {
+        public protoTreasureChestLotteryResponse() { }
+        public protoTreasureChestLotteryResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public uint rewardid;
         /// <summary>
         /// Read immediately after rewardid, so the sender must write the two values in this same

@@ -100,6 +100,9 @@ namespace FishStructs
 	}
 	//捕获回复结构体
 	public class HitFishRespone : MsgHead  {
+		public HitFishRespone() { }
+		public HitFishRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		
 		public uint uin;
 		public uint score;

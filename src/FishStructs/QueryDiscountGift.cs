@@ -38,6 +38,9 @@ namespace FishStructs
     /// </summary>
     public class QueryDiscountGiftExRespone : MsgHead
     {
+        public QueryDiscountGiftExRespone() { }
+        public QueryDiscountGiftExRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public List<DiscountGift> gift_list = new List<DiscountGift>();
         public List<DiscountGift> gift_next = new List<DiscountGift>();
         public byte activity;

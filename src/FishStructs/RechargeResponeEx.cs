@@ -7,6 +7,8 @@ namespace FishStructs
 	/// the buffer carries no field names. Reading does not consume the tail that packData appends.
 	/// </summary>
 	public class RechargeResponeEx : MsgHead {
+		public RechargeResponeEx(byte[] data) : this() { getData(new ByteArray(data)); }
+
 		public RechargeResponeEx():base(){
 		}
 		public uint uin;

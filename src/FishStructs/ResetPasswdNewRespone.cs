@@ -6,6 +6,8 @@ namespace FishStructs
 	/// Password reset reply holding a single signed int result.
 	/// </summary>
 	public class ResetPasswdNewRespone : MsgHead {
+		public ResetPasswdNewRespone(byte[] data) : this() { getData(new ByteArray(data)); }
+
 		public ResetPasswdNewRespone():base(){
 		}
 		public int result;

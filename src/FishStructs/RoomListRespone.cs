@@ -7,6 +7,8 @@ namespace FishStructs
 	/// Room list reply. A uint count is followed by that many 17-field room records.
 	/// </summary>
 	public class RoomListRespone : MsgHead {
+		public RoomListRespone(byte[] data) : this() { getData(new ByteArray(data)); }
+
 		public RoomListRespone():base(){
 		}
 		public uint area_typeid;

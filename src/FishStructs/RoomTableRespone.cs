@@ -5,6 +5,9 @@ namespace FishStructs
 
     public class RoomTableRespone : MsgHead
     {
+        public RoomTableRespone() { }
+        public RoomTableRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public Dictionary<ushort, List<PlayerInfo>> table;
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -6,6 +6,9 @@ using System.Runtime.CompilerServices;
 /// side.
 /// </summary>
 public class ShootRespone : MsgHead {
+	public ShootRespone() { }
+	public ShootRespone(byte[] data) { getData(new ByteArray(data)); }
+
 
 	public uint uin ;
 	public uint order ;

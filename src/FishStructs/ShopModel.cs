@@ -77,6 +77,9 @@ namespace FishStructs
 	/// </summary>
 	public class protoQueryItemInfoBatchResponse : MsgHead
 	{
+		public protoQueryItemInfoBatchResponse() { }
+		public protoQueryItemInfoBatchResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public List<DictItemInfo>	infoList;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)
@@ -288,6 +291,9 @@ namespace FishStructs
 	/// </summary>
 	public class protoQueryPackageItemNumResponse : MsgHead
 	{
+		public protoQueryPackageItemNumResponse() { }
+		public protoQueryPackageItemNumResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint	itemTypeId;
 		public uint	num;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

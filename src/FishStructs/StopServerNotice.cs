@@ -5,6 +5,9 @@ using System.Runtime.CompilerServices;
 /// The note string is the only payload; its encoding is whatever ByteArray uses for strings.
 /// </summary>
 public class StopServerNotice : MsgHead {
+	public StopServerNotice() { }
+	public StopServerNotice(byte[] data) { getData(new ByteArray(data)); }
+
 
 	public string note ;
 

@@ -100,6 +100,9 @@ namespace FishStructs
     //批量查询字典(更新,绑定,广告)
     public class protoQueryDictUpdateCommonResponse : MsgHead
     {
+    	public protoQueryDictUpdateCommonResponse() { }
+    	public protoQueryDictUpdateCommonResponse(byte[] data) { getData(new ByteArray(data)); }
+
     	/// <summary>
     	/// These three lists are never created in this class; getData appends to them, so each must
     	/// already be a list, and packData reads Count from each, so none may be null.

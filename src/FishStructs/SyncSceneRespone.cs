@@ -7,6 +7,9 @@ using System.Runtime.CompilerServices;
 /// restored.
 /// </summary>
 public class SyncSceneRespone : MsgHead {
+	public SyncSceneRespone() { }
+	public SyncSceneRespone(byte[] data) { getData(new ByteArray(data)); }
+
 
 	public uint roomId ;
 	public uint sceneId ;

@@ -5,6 +5,9 @@ using System.Runtime.CompilerServices;
 /// type is written before data; swapping them would misalign the string read.
 /// </summary>
 public class SystemBroadcastRespone : MsgHead {
+	public SystemBroadcastRespone() { }
+	public SystemBroadcastRespone(byte[] data) { getData(new ByteArray(data)); }
+
 
 	public uint type ;
 	public string data ;

@@ -9,6 +9,9 @@ namespace FishStructs
 	/// </summary>
 	public class TaskInfoRespone : MsgHead
 	{
+		public TaskInfoRespone() { }
+		public TaskInfoRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public List<TaskInfo> task_list;
 		
 		public override void packData(ByteArray ba)

@@ -7,6 +7,9 @@ namespace FishStructs
 	/// </summary>
 	public class TicketExchangeRespone : MsgHead
 	{
+		public TicketExchangeRespone() { }
+		public TicketExchangeRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint item_typeid;
 		
 		public override void packData(ByteArray ba)

@@ -9,6 +9,9 @@ namespace FishStructs
 	/// </summary>
 	public class TicketRankRespone : MsgHead
 	{
+		public TicketRankRespone() { }
+		public TicketRankRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public List<RankInfo> rank_list;
 		public uint rank;
 		

@@ -5,6 +5,9 @@ namespace FishStructs
 {
 	public class UpdateAcctInfoRespone : MsgHead
 	{
+		public UpdateAcctInfoRespone() { }
+		public UpdateAcctInfoRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public UInt32 flag;
 		public UInt32 type;
 

@@ -6,6 +6,9 @@ namespace FishStructs
 {
 	public class UpdateSvrNoticeRespone : MsgHead
 	{
+		public UpdateSvrNoticeRespone() { }
+		public UpdateSvrNoticeRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public List<NoticeData> data;
 
 		public override void packData(ByteArray ba) 

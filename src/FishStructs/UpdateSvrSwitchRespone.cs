@@ -6,6 +6,9 @@ namespace FishStructs
 {
 	public class UpdateSvrSwitchRespone : MsgHead
 	{
+		public UpdateSvrSwitchRespone() { }
+		public UpdateSvrSwitchRespone(byte[] data) { getData(new ByteArray(data)); }
+
 		public List<SwitchData> data;
 
 		public override void packData(ByteArray ba) 

@@ -113,6 +113,9 @@ public class protoVipRoomListRequest : MsgHead
 /// </summary>
 public class protoVipRoomListResponse : MsgHead
     {
+        public protoVipRoomListResponse() { }
+        public protoVipRoomListResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public List<VipRoomInfo> vipRoomList = new List<VipRoomInfo>();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -202,6 +205,9 @@ public class protoVipRoomSignUpStatusRequest : MsgHead
 /// </summary>
 public class protoVipRoomSignUpStatusResponse : MsgHead
     {
+        public protoVipRoomSignUpStatusResponse() { }
+        public protoVipRoomSignUpStatusResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public int result;
         public uint roomId;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -247,6 +253,9 @@ public class protoWealthRankRequest : MsgHead
     }
 public class protoWealthRankResponse : MsgHead
     {
+        public protoWealthRankResponse() { }
+        public protoWealthRankResponse(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// type is an int in this reply, while the request sends it as a uint. Each side must read
         /// it with the same type it was written with.
@@ -319,6 +328,9 @@ public class protoWearedItemsRequest : MsgHead
     }
 public class protoWearedItemsResponse : MsgHead
     {
+        public protoWearedItemsResponse() { }
+        public protoWearedItemsResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public List<uint> itemList;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -219,6 +219,9 @@ namespace FishStructs
     }
     public class protoAuthorizeResp : MsgHead
     {
+        public protoAuthorizeResp() { }
+        public protoAuthorizeResp(byte[] data) { getData(new ByteArray(data)); }
+
         public Int32 errcode;
         public UInt32 uin;
         public string nick;

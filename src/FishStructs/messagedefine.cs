@@ -30,6 +30,9 @@ namespace FishStructs
 
     public class protoTreasureDetailResponse : MsgHead
     {
+        public protoTreasureDetailResponse() { }
+        public protoTreasureDetailResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public int nResult;
         public uint nTreasureId;
         public uint nScore;
@@ -152,6 +155,9 @@ namespace FishStructs
 
     public class protoTreasureNoticeResponse : MsgHead
     {
+        public protoTreasureNoticeResponse() { }
+        public protoTreasureNoticeResponse(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// nTreasureId is an int here, while the other treasure messages use uint. Both sides must
         /// keep the same type, because writer and reader select the overload from the field's type.
@@ -235,6 +241,9 @@ namespace FishStructs
 
     public class protoTreasureOpenResponse : MsgHead
     {
+        public protoTreasureOpenResponse() { }
+        public protoTreasureOpenResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public int nResult;
         public uint nTreasureId;
         public byte nOpenType;
@@ -310,6 +319,9 @@ namespace FishStructs
 
     public class protoTreasureResetResponse : MsgHead
     {
+        public protoTreasureResetResponse() { }
+        public protoTreasureResetResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public int nResult;
         public uint nTreasureId;
 

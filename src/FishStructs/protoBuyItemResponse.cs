@@ -4,6 +4,9 @@ namespace FishStructs {
 	/// identically or every later field shifts.
 	/// </summary>
 	public class protoBuyItemResponse : MsgHead {
+		public protoBuyItemResponse() { }
+		public protoBuyItemResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public int result; // result
 		public uint item_typeid; // item_typeid
 		public uint num; // num

@@ -6,6 +6,9 @@ namespace FishStructs {
 	/// entry is consumed.
 	/// </summary>
 	public class protoChallengeDynamicRankResponse : MsgHead {
+		public protoChallengeDynamicRankResponse() { }
+		public protoChallengeDynamicRankResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public List<NewRankInfoVip> vecRank; // vecRank
 		public uint rank; // rank
 		public uint roomId; // roomId

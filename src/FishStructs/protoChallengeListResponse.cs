@@ -6,6 +6,9 @@ namespace FishStructs {
 	/// the count.
 	/// </summary>
 	public class protoChallengeListResponse : MsgHead {
+		public protoChallengeListResponse() { }
+		public protoChallengeListResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint roomFlag; // roomFlag
 		public List<ChallengeRoomData> roomList; // roomList
 

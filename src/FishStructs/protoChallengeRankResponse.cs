@@ -6,6 +6,9 @@ namespace FishStructs {
 	/// scheduleId and score.
 	/// </summary>
 	public class protoChallengeRankResponse : MsgHead {
+		public protoChallengeRankResponse() { }
+		public protoChallengeRankResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public List<NewRankInfoVip> vecRank; // vecRank
 		public uint rank; // rank
 		public uint roomId; // roomId

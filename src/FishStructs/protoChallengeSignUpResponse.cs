@@ -8,6 +8,9 @@ namespace FishStructs
 	/// </summary>
 	public class protoChallengeSignUpResponse : MsgHead
 	{
+		public protoChallengeSignUpResponse() { }
+		public protoChallengeSignUpResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public int result;
 
 		public uint roomId;

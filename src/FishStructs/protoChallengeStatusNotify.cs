@@ -8,6 +8,9 @@ namespace FishStructs
 	/// </summary>
 	public class protoChallengeStatusNotify : MsgHead
 	{
+		public protoChallengeStatusNotify() { }
+		public protoChallengeStatusNotify(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint roomId;
 
 		public uint scheduleId;

@@ -37,6 +37,9 @@ namespace FishStructs
     /// <summary>客户端认证返回值</summary>
     public class protoClientAliAuthResp : MsgHead
     {
+        public protoClientAliAuthResp() { }
+        public protoClientAliAuthResp(byte[] data) { getData(new ByteArray(data)); }
+
         public UInt32 uin;   ///< 玩家uid
         public Int32 result;            ///< 认证结果
         public override void packData(ByteArray ba)

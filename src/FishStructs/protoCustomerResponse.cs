@@ -7,6 +7,9 @@ namespace FishStructs
 	/// </summary>
 	public class protoCustomerResponse : MsgHead
 	{
+		public protoCustomerResponse() { }
+		public protoCustomerResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint result;
 
 		public string customer;

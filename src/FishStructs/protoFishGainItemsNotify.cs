@@ -6,6 +6,9 @@ namespace FishStructs
 {
     public class protoFishGainItemsNotify : MsgHead
     {
+        public protoFishGainItemsNotify() { }
+        public protoFishGainItemsNotify(byte[] data) { getData(new ByteArray(data)); }
+
         public uint uin;
         public List<FishHitDataV1> hitData = new List<FishHitDataV1>();
 

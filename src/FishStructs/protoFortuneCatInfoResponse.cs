@@ -6,6 +6,9 @@ namespace FishStructs
 {
     public class protoFortuneCatInfoResponse : MsgHead
     {
+        public protoFortuneCatInfoResponse() { }
+        public protoFortuneCatInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public uint costType;
 
         public uint cost;

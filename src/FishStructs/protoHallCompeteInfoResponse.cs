@@ -4,6 +4,9 @@ namespace FishStructs
 {
     public class protoHallCompeteInfoResponse : MsgHead
     {
+        public protoHallCompeteInfoResponse() { }
+        public protoHallCompeteInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public uint uin;
         public uint beginTime;
         public uint svrTime;

@@ -4,6 +4,9 @@ namespace FishStructs
 {
     public class protoHallCompeteRankResponse : MsgHead
     {
+        public protoHallCompeteRankResponse() { }
+        public protoHallCompeteRankResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public uint uin;
         public List<NewRankInfoVip> vecRank;
         public uint rank;

@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class protoHallLimitIdInfoResponse : MsgHead
     {
+        public protoHallLimitIdInfoResponse() { }
+        public protoHallLimitIdInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public int result;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class protoHallQueryIdInfoResponse : MsgHead
     {
+        public protoHallQueryIdInfoResponse() { }
+        public protoHallQueryIdInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public string idNo;
         public string name;
         public uint status;

@@ -7,6 +7,9 @@ namespace FishStructs
     /// </summary>
     public class protoHallSubmitIdInfoResponse : MsgHead
     {
+        public protoHallSubmitIdInfoResponse() { }
+        public protoHallSubmitIdInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public uint result;
         public uint status;
 

@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class protoHallUpdateAcctInfoResponse : MsgHead
     {
+        public protoHallUpdateAcctInfoResponse() { }
+        public protoHallUpdateAcctInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public int result;
         public uint type;
         public string data;

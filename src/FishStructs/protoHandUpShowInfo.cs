@@ -163,6 +163,9 @@ namespace FishStructs
 	}
 	public class protoRegisterResponse:MsgHead
 	{
+		public protoRegisterResponse() { }
+		public protoRegisterResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint result;
 		public string note;
 		public uint uin;

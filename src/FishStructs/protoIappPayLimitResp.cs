@@ -7,6 +7,9 @@ namespace FishStructs
     /// </summary>
     public class protoIappPayLimitResp : MsgHead
     {
+        public protoIappPayLimitResp() { }
+        public protoIappPayLimitResp(byte[] data) { getData(new ByteArray(data)); }
+
         public uint status;
         public uint timeBegin;
         public uint timeEnd;

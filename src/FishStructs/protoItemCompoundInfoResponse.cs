@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class protoItemCompoundInfoResponse : MsgHead
     {
+        public protoItemCompoundInfoResponse() { }
+        public protoItemCompoundInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public List<CompoundInfo> infoList = new List<CompoundInfo>();
 
         public override void packData(ByteArray ba)

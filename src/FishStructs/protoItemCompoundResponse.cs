@@ -5,6 +5,9 @@ namespace FishStructs
     /// </summary>
     public class protoItemCompoundResponse : MsgHead
     {
+        public protoItemCompoundResponse() { }
+        public protoItemCompoundResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public int result;
         public uint targetItemTypeId;
 

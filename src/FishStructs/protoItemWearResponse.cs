@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class protoItemWearResponse : MsgHead
     {
+        public protoItemWearResponse() { }
+        public protoItemWearResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public int result;
         public uint itemTypeId;
         public uint type;

@@ -7,6 +7,9 @@ namespace FishStructs
     /// </summary>
     public class protoItemWearResponseV1 : MsgHead
     {
+        public protoItemWearResponseV1() { }
+        public protoItemWearResponseV1(byte[] data) { getData(new ByteArray(data)); }
+
         public int result;
         public uint itemTypeId;
         public uint type;

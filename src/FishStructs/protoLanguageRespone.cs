@@ -7,6 +7,9 @@ namespace FishStructs
     /// </summary>
     public class protoLanguageRespone : MsgHead
     {
+        public protoLanguageRespone() { }
+        public protoLanguageRespone(byte[] data) { getData(new ByteArray(data)); }
+
         public uint languageId;
         public string value;
 

@@ -5,7 +5,10 @@ namespace FishStructs{
 	/// Response to a lottery draw. Fields go on the wire in declaration order, so packData and
 	/// getData must list them identically.
 	/// </summary>
-	public class protoLotteryDrawResponse: MsgHead {		
+	public class protoLotteryDrawResponse: MsgHead {
+		public protoLotteryDrawResponse() { }
+		public protoLotteryDrawResponse(byte[] data) { getData(new ByteArray(data)); }
+		
 		public int result;
 		public uint actiId;
 		public uint rewardId;

@@ -4,7 +4,10 @@ namespace FishStructs{
 	/// <summary>
 	/// Reply with a customer-service contact and service time.
 	/// </summary>
-	public class protoNewCustomerResponse: MsgHead {		
+	public class protoNewCustomerResponse: MsgHead {
+		public protoNewCustomerResponse() { }
+		public protoNewCustomerResponse(byte[] data) { getData(new ByteArray(data)); }
+		
 		public uint result;
 		public string customer;
 		public string serviceTime;

@@ -11,6 +11,9 @@ namespace FishStructs
     [Serializable]
     public class protoPackageInfoResponse : MsgHead
     {
+        public protoPackageInfoResponse() { }
+        public protoPackageInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public List<PackageInfo> packageList;
 
         public override void packData(ByteArray ba)

@@ -14,6 +14,9 @@ namespace FishStructs
      *----------------------------------------------------------------------*/
     public class protoPresentRecordResponseV1 : MsgHead
     {
+        public protoPresentRecordResponseV1() { }
+        public protoPresentRecordResponseV1(byte[] data) { getData(new ByteArray(data)); }
+
         public uint type;                              // 请求关联类型，1赠送渔票，2赠送鱼币
         public List<PresentRecordInfoV1> infoList;     // 记录列表
 

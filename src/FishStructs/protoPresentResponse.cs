@@ -12,6 +12,9 @@ namespace FishStructs
      *----------------------------------------------------------------------*/
     public class protoPresentResponse : MsgHead
     {
+        public protoPresentResponse() { }
+        public protoPresentResponse(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// result is unsigned, so a value below zero as the comment describes can never be stored;
         /// every value read here is zero or more.

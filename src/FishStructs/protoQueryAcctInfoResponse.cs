@@ -12,6 +12,9 @@ namespace FishStructs
      *----------------------------------------------------------------------*/
     public class protoQueryAcctInfoResponse : MsgHead
     {
+        public protoQueryAcctInfoResponse() { }
+        public protoQueryAcctInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// The response echoes type so the reader can tell how to interpret data.
         /// </summary>

@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class protoQuerySignInRespone : MsgHead
     {
+	    public protoQuerySignInRespone() { }
+	    public protoQuerySignInRespone(byte[] data) { getData(new ByteArray(data)); }
+
 	    public long      nowtime;		//当前上海时间
 	    public uint      contiTimes;		//连续签到次数
 	    public uint      totalTimes;		//总次数

@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class protoQueryTreasureChestInfoResponse : MsgHead
     {
+	    public protoQueryTreasureChestInfoResponse() { }
+	    public protoQueryTreasureChestInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
 	    public uint      lottery_id;		//活动ID
 	    public uint      leftTimes;		//剩余次数
 	    public uint      limitVipMin;		//vip限制

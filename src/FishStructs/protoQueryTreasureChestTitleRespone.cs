@@ -9,6 +9,9 @@ namespace FishStructs
     /// </summary>
     public class protoQueryTreasureChestTitleRespone : MsgHead
     {
+	    public protoQueryTreasureChestTitleRespone() { }
+	    public protoQueryTreasureChestTitleRespone(byte[] data) { getData(new ByteArray(data)); }
+
 	    public List<TreasureChestTitleInfo> title_list = new List<TreasureChestTitleInfo>(); 
 
 	    public override void packData(ByteArray ba) {

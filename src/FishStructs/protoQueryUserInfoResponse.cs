@@ -1,5 +1,8 @@
 namespace FishStructs {
     public class protoQueryUserInfoResponse : MsgHead {
+        public protoQueryUserInfoResponse() { }
+        public protoQueryUserInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
         public uint uin;  // 用户id
         public uint vip;  // vip等级
         public string nick; //昵称

@@ -1,6 +1,9 @@
 namespace FishStructs {
     // 领取新手指引奖励
     public class protoReceiveNewbeeRewardResponse : MsgHead {
+        public protoReceiveNewbeeRewardResponse() { }
+        public protoReceiveNewbeeRewardResponse(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// Unsigned result, read as a single uint after the header.
         /// </summary>

@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class protoRspAuctionHistory : MsgHead
     {
+        public protoRspAuctionHistory() { }
+        public protoRspAuctionHistory(byte[] data) { getData(new ByteArray(data)); }
+
         public List<AuctionPublishInfo> auctionPublishInfo = new List<AuctionPublishInfo>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class protoRspAuctionItemInfo : MsgHead
     {
+        public protoRspAuctionItemInfo() { }
+        public protoRspAuctionItemInfo(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// Must be assigned before packData or getData runs; getData appends to it rather than
         /// replacing it, so a reused message accumulates entries.

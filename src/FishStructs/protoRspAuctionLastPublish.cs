@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class protoRspAuctionLastPublish : MsgHead
     {
+        public protoRspAuctionLastPublish() { }
+        public protoRspAuctionLastPublish(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// Same entry layout as protoRspAuctionPublish, but with no trailing type field; the two
         /// messages are not interchangeable on the wire.

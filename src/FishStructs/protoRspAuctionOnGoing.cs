@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class protoRspAuctionOnGoing : MsgHead
     {
+        public protoRspAuctionOnGoing() { }
+        public protoRspAuctionOnGoing(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// Must be assigned before use; getData appends without clearing.
         /// </summary>

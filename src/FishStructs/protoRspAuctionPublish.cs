@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class protoRspAuctionPublish : MsgHead
     {
+        public protoRspAuctionPublish() { }
+        public protoRspAuctionPublish(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// Must exist before getData runs, which appends and never clears.
         /// </summary>

@@ -8,6 +8,9 @@ namespace FishStructs
     /// </summary>
     public class protoRspAuctionShare : MsgHead
     {
+        public protoRspAuctionShare() { }
+        public protoRspAuctionShare(byte[] data) { getData(new ByteArray(data)); }
+
         /// <summary>
         /// Written before the list so it can be read without walking the entries.
         /// </summary>

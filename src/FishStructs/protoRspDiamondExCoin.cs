@@ -7,6 +7,9 @@ namespace FishStructs
     /// </summary>
     public class protoRspDiamondExCoin : MsgHead
     {
+        public protoRspDiamondExCoin() { }
+        public protoRspDiamondExCoin(byte[] data) { getData(new ByteArray(data)); }
+
         public uint result;
         public uint coin;
 

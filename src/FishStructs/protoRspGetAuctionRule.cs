@@ -3,6 +3,9 @@ namespace FishStructs
 {
     public class protoRspGetAuctionRule : MsgHead
     {
+        public protoRspGetAuctionRule() { }
+        public protoRspGetAuctionRule(byte[] data) { getData(new ByteArray(data)); }
+
         public string rule;
 
         public override void packData(ByteArray ba)

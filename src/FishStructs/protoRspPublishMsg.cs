@@ -3,6 +3,9 @@ namespace FishStructs
 {
     public class protoRspPublishMsg : MsgHead
     {
+        public protoRspPublishMsg() { }
+        public protoRspPublishMsg(byte[] data) { getData(new ByteArray(data)); }
+
         public uint result;
 
         public override void packData(ByteArray ba)

@@ -3,6 +3,9 @@ namespace FishStructs
 {
     public class protoRspSetDeliveryAddress : MsgHead
     {
+        public protoRspSetDeliveryAddress() { }
+        public protoRspSetDeliveryAddress(byte[] data) { getData(new ByteArray(data)); }
+
         public uint result;
 
         public override void packData(ByteArray ba)

@@ -5,6 +5,9 @@ namespace FishStructs
 
 	public class protoSevenDaysRechargeInfoResponse : MsgHead
 	{
+		public protoSevenDaysRechargeInfoResponse() { }
+		public protoSevenDaysRechargeInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public string url;
 		public uint leftTime;
 		public List<SevenDaysRechargeInfo> vecDailyInfo;

@@ -3,6 +3,9 @@ namespace FishStructs{
 	/// Same layout as protoUserTrackFishNotify: header, uin, fishInsId, tail.
 	/// </summary>
 	public class protoUserTrackFishNotifySync:MsgHead{
+		public protoUserTrackFishNotifySync() { }
+		public protoUserTrackFishNotifySync(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint uin;
 		public uint fishInsId;
 		public override void packData(ByteArray ba){

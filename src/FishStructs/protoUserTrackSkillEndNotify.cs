@@ -3,6 +3,9 @@ namespace FishStructs {
 	/// Carries only the uin of the player whose tracking skill ended.
 	/// </summary>
 	public class protoUserTrackSkillEndNotify:MsgHead {
+		public protoUserTrackSkillEndNotify() { }
+		public protoUserTrackSkillEndNotify(byte[] data) { getData(new ByteArray(data)); }
+
 		public uint uin;
 		public override void packData(ByteArray ba){
 			packHeader(ba);

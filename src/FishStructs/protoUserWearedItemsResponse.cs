@@ -4,6 +4,9 @@ namespace FishStructs {
 	/// Wire layout is header, item count, then five fields per item.
 	/// </summary>
 	public class protoUserWearedItemsResponse:MsgHead {
+		public protoUserWearedItemsResponse() { }
+		public protoUserWearedItemsResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		public List<WearedItemInfo> infoList;
 		public override void packData(ByteArray ba){
 			packHeader(ba);

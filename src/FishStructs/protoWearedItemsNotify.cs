@@ -5,6 +5,9 @@ namespace FishStructs
 
     public class protoWearedItemsNotify : MsgHead
     {
+        public protoWearedItemsNotify() { }
+        public protoWearedItemsNotify(byte[] data) { getData(new ByteArray(data)); }
+
         public List<PlayerWearedItems> itemList;
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -5,6 +5,9 @@ namespace FishStructs
 {
 	public class protoWinLotteryInfoResponse : MsgHead
 	{
+		public protoWinLotteryInfoResponse() { }
+		public protoWinLotteryInfoResponse(byte[] data) { getData(new ByteArray(data)); }
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)
 		{

@@ -10,6 +10,10 @@ namespace ValbeRo
         Global = 0,
         Preload,
         Dict,
+        AuthErrorCode,
+        DisConnectType,
+        UserInfoUpdate,
+        ActivityErrorCode,
         Group_Max = 1000
     }
     

@@ -1,0 +1,9 @@
+/// <summary>
+/// Address lookup event keys. Values are positional.
+/// </summary>
+public enum Event_GetIP
+{
+    getHttpResult,
+    getYunFaild,
+    getYunSucc,
+}
