@@ -16,7 +16,7 @@ public class ActivityOprateInfoMgr
     /// counted as claimable too.
     /// </summary>
     public int canRecvCount;
-    private List<ActivityOprateInfo> _dataDict; // key: id
+    private List<ActivityOprateInfo> _dataDict = new List<ActivityOprateInfo>(); // key: id
     public void Add(ActivityOprateInfo data)
     {
         _dataDict.Add(data);
@@ -110,6 +110,35 @@ public class ActivityOprateInfo
     public string image;
     public int times;
     public uint rewardId;
+
+    /// <summary>
+    /// Copies the server entry, then builds process (and image or times) by the activity type.
+    /// </summary>
+    public ActivityOprateInfo(FishStructs.OperateActivityData data)
+    {
+        activityId = data.acti_id;
+        dataId = data.data_id;
+        note = data.note;
+        type = (ActivityType)data.type;
+        status = (ActivityStatus)data.status;
+        rewardId = data.reward_id;
+
+        switch (type)
+        {
+            case ActivityType.FishCollectionActivity:
+                onFishCollection(data);
+                break;
+            case ActivityType.SingleCharge:
+                onSingleCharge(data);
+                break;
+            case ActivityType.GoldActivity:
+                onGold(data);
+                break;
+            default:
+                onDefault(data);
+                break;
+        }
+    }
 
     private void onFishCollection(FishStructs.OperateActivityData data)
     {

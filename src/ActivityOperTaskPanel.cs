@@ -50,7 +50,7 @@ public class ActivityOperTaskPanel : ActivityPanelBase
 
     void setActivityRule()
     {
-        WindowManager.AddSubWindow<ExplainPanel>(args: activityInfo);
+        WindowManager.AddSubWindow<ExplainPanel>(param: activityInfo);
     }
 
     /// <summary>

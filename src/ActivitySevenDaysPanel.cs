@@ -10,7 +10,7 @@ using System.Runtime.CompilerServices;
 public class ActivitySevenDaysPanel : ActivityPanelBase
 {
     private SevenDaysPrize _prizePanel;
-    private List<Toggle> _toggleList;
+    private List<Toggle> _toggleList = new List<Toggle>();
     private int currentDay;
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -36,7 +36,7 @@ public class AutoLoginController : ControllerBase<AutoLoginController>
 	{
 		// This login type always goes to the SDK with an empty channel, skipping the saved
 		// account.
-		if(ClientInfo.instance.loginType == LoginDoType.GoGameWithLoginPanel)
+		if(ClientInfo.instance.loginType == (int)LoginType.Type_SDK)
 		{
 			ThirdSDKLogin(string.Empty);
 			return;
@@ -123,7 +123,7 @@ public class AutoLoginController : ControllerBase<AutoLoginController>
 			{
 				_rCount = 0; AutoLogin();
 			});
-			MessageNotify.instance.showNotify(130274, MessageNotify.ButtonGroup.Confirm, true,true);
+			MessageNotify.instance.showNotify(130274, 0, true,true);
 		}
 	}
 }

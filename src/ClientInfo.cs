@@ -1,7 +1,7 @@
 using UnityEngine;
 using ValbeRo;
 public class ClientInfo : Singleton<ClientInfo>, IClientInfo, IClientInfoWriter {
-    private ConfigData _data;
+    private ConfigData _data = new ConfigData();
     ///ip的整型
     public uint uIp{
         get { return _data.GetUInt("uIp", 0); }

@@ -68,6 +68,21 @@ public partial class Currency
     public string name;
     public string resImage;
     public string atlas;
+
+    public Currency(uint type) : this((CurrencyType)type)
+    {
+    }
+
+    /// <summary>
+    /// The currency icons all sit in the Common2 atlas.
+    /// </summary>
+    public Currency(CurrencyType type)
+    {
+        this.type = type;
+        atlas = "Atlas/Common/Common2";
+        onType(type);
+    }
+
     private void onType(CurrencyType enumType)
     {
         switch (enumType)

@@ -195,7 +195,7 @@ public class GameFish : QWMonoBehaviour, IGameFish
         _gameObject.SetActive(true);
 
         // 查询配置表（开始解析数据）
-        _dataFishEx = DictManager.instance.getConfigById<LanvoVex.tDictFishEx>(LanvoVex.tDictFishEx.ItemDefine.TypeID, data.typeid);
+        _dataFishEx = LanvoVex.DictManager.instance.getConfigById<LanvoVex.tDictFishEx>(LanvoVex.tDictFishEx.ItemDefine.TypeID, data.typeid);
 
         _theColor.init();
         // Re-enables animators that OnDeadProc disabled on an earlier life of this pooled object.

@@ -15,6 +15,10 @@ public class GameFishMove : MonoBehaviour
 	protected static float _speedup = 0.3f;
 
 	protected bool _finish;
+
+	public bool isFinished {
+		get { return _finish; }
+	}
 	protected QWData.DataFish _data;
 	protected Vector3[] _pathSourceList;
 	protected Vector3[] _pathList;

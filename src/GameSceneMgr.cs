@@ -239,7 +239,7 @@ public class GameSceneMgr : QWMonoBehaviour, IGameSceneMgr
         var ret = UITools.findChild<T>(parent, name);
 
         // A missing manager is logged only in debug mode; otherwise null is returned silently.
-        if (_enableDebugMode)
+        if (ClientInfo.instance.enableDebug)
         {
             if (ret == null)
             {
@@ -335,14 +335,14 @@ public class GameSceneMgr : QWMonoBehaviour, IGameSceneMgr
         // control during the change; onSceneStart resumes it once the next scene starts moving.
         if (!self.isLocking)
         {
-            ValbeRo.GameController.instance.inputMgr.pause();
+            GameController.instance.inputMgr.pause();
         }
     }
 
     void onSceneStart()
     {
         ValbeRo.EventSystem.sendEvent(Event_GAME.SceneEndChange);
-        ValbeRo.GameController.instance.inputMgr.resume();
+        GameController.instance.inputMgr.resume();
     }
 
 

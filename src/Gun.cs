@@ -31,10 +31,10 @@ public class Gun : QWMonoBehaviour
         }
 
         // 玩家炮锁定状态改变
-        register(EventManager.Event_GAME.SelfLockSkillStart, beginLock);
-        register(EventManager.Event_GAME.SelfLockSkillEnd, endLock);
-        register(EventManager.Event_GAME.LockSkillStart, UpdateLockStartFromService);
-        register(EventManager.Event_GAME.LockSkillEnd, UpdateLockEndFromService);
+        register(Event_GAME.SelfLockSkillStart, beginLock);
+        register(Event_GAME.SelfLockSkillEnd, endLock);
+        register(Event_GAME.LockSkillStart, UpdateLockStartFromService);
+        register(Event_GAME.LockSkillEnd, UpdateLockEndFromService);
     }
 
      private void beginLock(int id, object param)

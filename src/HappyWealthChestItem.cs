@@ -46,7 +46,7 @@ public class HappyWealthChestItem : QWMonoBehaviour {
         // Too few points: the player is offered the mall instead of sending an open request.
         if (data.UserScore < data.SingleGridScore) {
             MessageNotify.instance.setButton(MessageNotify.ButtonType.Cancel, LanguageManager.getValue(LanguageKeyDefine.Cancel), null);
-            MessageNotify.instance.setButton(MessageNotify.ButtonType.Ok, LanguageManager.getValue(200207), 
+            MessageNotify.instance.setButton(MessageNotify.ButtonType.OK, LanguageManager.getValue(200207), 
                 ()=> { WindowManager.CreateWindow<MallWindow>(); });
             MessageNotify.instance.showNotify(LanguageManager.getValue(17101200), string.Empty, false, true);
         } else {

@@ -12,7 +12,18 @@ using QWData;
 public class HttpGetMode
 {
 	private StringBuilder _httpUrl;		//链接
-	private Dictionary<string,string> _paramList;	//参数列表
+	private Dictionary<string,string> _paramList = new Dictionary<string,string>();	//参数列表
+
+	/// <summary>
+	/// 构造
+	/// </summary>
+	/// <param name="httpUrl">链接</param>
+	/// <param name="path">接在链接后的路径</param>
+	public HttpGetMode(string httpUrl, string path)
+	{
+		_httpUrl = new StringBuilder(httpUrl);
+		_httpUrl.Append(path);
+	}
 	
 	/// <summary>
 	/// 添加通用参数

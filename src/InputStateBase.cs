@@ -6,6 +6,10 @@ public class InputStateBase : CState {
 	protected float _stateTime;
 	protected bool _isPause = false;
 
+	public InputStateBase(InputStateMachine theMachine) {
+		_theMachine = theMachine;
+	}
+
 	protected void onPause(object para) {
 		_isPause = true;
 	}
@@ -31,12 +35,12 @@ public class InputStateBase : CState {
 	}
 
 	/// <summary>
-	/// Returns true only on Ok; other failures besides low balance are silently ignored.
+	/// Returns true only on Succ; other failures besides low balance are silently ignored.
 	/// </summary>
 	protected bool reqShoot() {
 		GameShootManager.RESULT result = Singleton<GameShootManager, IGameShootManager>.instance.reqShoot ();
 		switch (result) {
-		case GameShootManager.RESULT.Ok:
+		case GameShootManager.RESULT.Succ:
 			return true;
 		case GameShootManager.RESULT.NotEnoughBalance:
 			onNotEnoughBalance ();

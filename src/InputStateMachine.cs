@@ -20,6 +20,9 @@ public class InputStateMachine : StateMachine {
 	/// </summary>
 	Dictionary<State, InputStateBase> _stateList = new Dictionary<State, InputStateBase>();
 
+	public InputStateMachine(object theContext) : base(theContext) {
+	}
+
 	public InputStateBase changeState(State state) {
 		if (_stateList.ContainsKey(state) == false) {
 			switch (state) {

@@ -29,7 +29,7 @@ public class LogoController : ControllerBase<LogoController>
     {
         // Time already spent since Awake counts toward the logo time. With 3s logo and 1s elapsed,
         // showWarn runs 2s later.
-        float seconds = ValbeRo.GlobalTool.timeOut(_startTime);
+        float seconds = GlobalTool.timeOut(_startTime);
         if (seconds >= _showLogoTime)
             showWarn();
         else {

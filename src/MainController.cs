@@ -1,12 +1,13 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.Rendering;
 using System.Collections;
 using System.Collections.Generic;
 using ValbeRo;
 
 public class MainController : SingletonMonoBehaviorNoDestroy<MainController, IMainController>, IMainController
 {
-    private ManagerList _mgrList;
+    private ManagerList _mgrList = new ManagerList();
     public bool isUseSkin
     {
         get
@@ -19,7 +20,7 @@ public class MainController : SingletonMonoBehaviorNoDestroy<MainController, IMa
         }
     }
 
-    private ManagerFunc _mgrFunc;
+    private ManagerFunc _mgrFunc = new ManagerFunc();
 
     private Transform _GlobalUITrans;
 

@@ -35,7 +35,7 @@ public class MessageNotify : QWMonoBehaviour, IMessageNotify
                 GameObject go = ResourceManager.instance.getResourceClone("UIPanel/MessageNotify");                   
                 if(!go.IsNullOrDestroyed())
                 {
-                    MainController mainCtrl = ValbeRo.SingletonMonoBehaviorNoDestroy<MainController, IMainController>.instance;
+                    IMainController mainCtrl = ValbeRo.SingletonMonoBehaviorNoDestroy<MainController, IMainController>.instance;
                     UITools.addChild(mainCtrl.GlobalUITrans, go, true);
                     s_instance = go.GetComponent<MessageNotify>();
 

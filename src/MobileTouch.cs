@@ -5,7 +5,7 @@ public class MobileTouch : TouchBase
 {
     private class cilckParam
     {
-        public List<Vector3> points;   
+        public List<Vector3> points = new List<Vector3>();   
         public void clear(){
             points.Clear();
         }

@@ -6,7 +6,7 @@ using LanvoVex;
 public class MovePathTools : ValbeRo.Singleton<MovePathTools>
 {
 
-    Dictionary<uint, Vector3[]> _pathList;
+    Dictionary<uint, Vector3[]> _pathList = new Dictionary<uint, Vector3[]>();
     Dictionary<uint, Vector3[]> _sourceList = new Dictionary<uint, Vector3[]>();
     Dictionary<uint, MoveDirect> _pathDirect = new Dictionary<uint, MoveDirect>(); 
 

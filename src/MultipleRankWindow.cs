@@ -31,7 +31,7 @@ public class MultipleRankWindow : WindowBase
     /// <summary>
     /// 多个类别开启的情况下，默认处于选择上位的开关
     /// </summary>
-    private List<Toggle> _toggleList; 
+    private List<Toggle> _toggleList = new List<Toggle>(); 
 
     /// <summary>
     /// Taken from the window data on the first show. It picks which category starts selected.

@@ -11,7 +11,7 @@ public static class NGui2UGui
     /// overlap.
     /// </summary>
     private static StringBuilder sb = new StringBuilder();
-    public static string ConvertColor(string strNgui)
+    public static string ConvertColor(this string strNgui)
     {
         string str = strNgui;
         try

@@ -157,6 +157,16 @@ public partial class NovicePackageItem : QWMonoBehaviour
         public QWText itemCount;
 
         /// <summary>
+        /// The slot's own image is its background; the item icon and count are its children.
+        /// </summary>
+        public PackageItem(Transform root)
+        {
+            bgImage = root.GetComponent<Image>();
+            itemImage = UITools.findChild<Image>(root, "Icon");
+            itemCount = UITools.findChild<QWText>(root, "Count");
+        }
+
+        /// <summary>
         /// 设置可见性
         /// </summary>
         /// <param name="isVisible"></param>

@@ -41,7 +41,7 @@ public class PrizeDrawPanel : ActivityPanelBase
 			toggleList.Add(obj);
 			// Each day gets its own red dot, offset from PrizeDraw by the day index, so the enum
 			// values must stay consecutive for seven days.
-			RedDotManager.instance.CreateRecver((RedDotType)(RedDotType.PrizeDraw + i), obj.transform, RedDotGroup.Activity);
+			RedDotManager.instance.CreateRecver((RedDotType)(RedDotType.ActivtyPrizeDraw + i), obj.transform, RedDotGroup.Activity);
 		}
 
 		register(Event_Activity.recvSevenDaysRechargeInfo, onRecvSevenDaysRechargeInfo);
@@ -59,7 +59,7 @@ public class PrizeDrawPanel : ActivityPanelBase
 		int index;
 		// Clears every day's red dot before lighting only the currently available day.
 		for (index = 0; index < 7; index++)
-			RedDotManager.instance.SendEvent((RedDotType)(RedDotType.PrizeDraw + index), false, 0, RedDotGroup.Activity);
+			RedDotManager.instance.SendEvent((RedDotType)(RedDotType.ActivtyPrizeDraw + index), false, 0, RedDotGroup.Activity);
 
 		int homePageIndex = DataPrizeDraw.instance.getHomePage();
 		// getHomePage is 1-based; a value of 0 or above 7 would index outside toggleList.
@@ -67,7 +67,7 @@ public class PrizeDrawPanel : ActivityPanelBase
 		int available = DataPrizeDraw.instance.getAvailable();
 		// Available is also 1-based; 0 means no day is available, so no red dot is lit.
 		if (available >= 1)
-			RedDotManager.instance.SendEvent((RedDotType)(RedDotType.PrizeDraw + (available - 1)), true, 0, RedDotGroup.Activity);
+			RedDotManager.instance.SendEvent((RedDotType)(RedDotType.ActivtyPrizeDraw + (available - 1)), true, 0, RedDotGroup.Activity);
 
 		onDayChanged();
 	}

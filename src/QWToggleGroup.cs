@@ -9,7 +9,7 @@ using QWUI;
 /// </summary>
 public class QWToggleGroup : QWMonoBehaviour, IToggleGroup
 {
-    public List<QWToggle> toggleList;
+    public List<QWToggle> toggleList = new List<QWToggle>();
     
     private QWToggle _header;
     private QWToggle _tailer;

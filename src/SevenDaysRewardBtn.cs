@@ -1,6 +1,7 @@
 using QWData;
 using ValbeRo;
 using DaldaDor;
+using UnityEngine;
 
 public partial class SevenDaysRewardBtn
 {
@@ -9,6 +10,18 @@ public partial class SevenDaysRewardBtn
     private QWButton _btnReward1;
 
     private QWButton _btnReward2;
+
+    /// <summary>
+    /// The first button claims the login reward, the second the top-up reward.
+    /// </summary>
+    public SevenDaysRewardBtn(Transform root)
+    {
+        this._btnReward1 = UITools.findChild<QWButton>(root, "BtnReward1");
+        this._btnReward2 = UITools.findChild<QWButton>(root, "BtnReward2");
+        this._btnReward1.onClickFunc = this.onBtnPrize;
+        this._btnReward2.onClickFunc = this.onBtnCharge;
+    }
+
     /// <summary>
     /// Past days show EXPIRED, today AVAILABLE, future days NOTARRIVAL; a status of 2 overrides a
     /// button with RECEIVED in the past and current cases.

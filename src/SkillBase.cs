@@ -81,9 +81,8 @@ public class SkillBase
 
         _skillBtn.InitButton(true);
         _skillBtn.SetIcon("Atlas/GameScene/Game2", data.propsIcon);
-        // PropsCount is cast to int, so it is shown as given only while it fits in an int.
-        _skillBtn.SetSkillNumer((int)data.PropsCount);
-        Currency currency = new Currency((CurrencyType)data.buyCurrencyType);
+        _skillBtn.SetSkillNumer(data.PropsCount);
+        Currency currency = new Currency((Currency.CurrencyType)data.buyCurrencyType);
         _skillBtn.SetPrice("Atlas/Shop/Shop", currency.resImage, data.buyPropsPrice);
 
         return true;

@@ -20,4 +20,9 @@ public static class SystemObjectEx
 
         return false;
     }
+
+    public static bool IsNotNullOrDestroyed(this object obj)
+    {
+        return !obj.IsNullOrDestroyed();
+    }
 }

@@ -60,6 +60,22 @@ public static class TransformEx
         child.transform.localScale = Vector3.one;
     }
 
+    /// <summary>
+    /// UITools.findChild in extension form.
+    /// </summary>
+    public static T findChild<T>(this Transform tfParent, string strName, bool autoCreate = false) where T : Component
+    {
+        return UITools.findChild<T>(tfParent, strName, autoCreate);
+    }
+
+    /// <summary>
+    /// UITools.addChild in extension form.
+    /// </summary>
+    public static void addChild(this Transform tfParent, GameObject child, bool reset = true)
+    {
+        UITools.addChild(tfParent, child, reset);
+    }
+
     public static void DestroyChildrens(this Transform t)
     {
         foreach (Transform child in t)

@@ -86,9 +86,9 @@ public class TreasureSeaInfo : QWMonoBehaviour
         _btnChouJiang.SetEnable(true);
         LotteryResultInfo rsp = (LotteryResultInfo)param;
         string str = "";
-        // Success needs both an OK result and a positive reward id; an OK result with reward id 0
-        // falls through to the message branch.
-        if (rsp.result == LotteryResult.OK && rsp.rewardId > 0)//成功
+        // Success needs both a Success result and a positive reward id; a Success result with
+        // reward id 0 falls through to the message branch.
+        if (rsp.result == LotteryResult.Success && rsp.rewardId > 0)//成功
         {
             // Decrements the shared event data, not _treasureData; the label is redrawn from
             // _treasureData.leftTimes, so it changes only if both point at the same count. The > 0

@@ -48,7 +48,7 @@ public class TreasureSeasWindow : WindowBase
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void OnHelpClick()
     {
-        WindowManager.AddSubWindow<TreasureHelpPanel>(subNav: true, autoAnchor: true);
+        WindowManager.AddSubWindow<TreasureHelpPanel>(true, true);
     }
 
     /// <summary>

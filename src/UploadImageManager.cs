@@ -24,6 +24,11 @@ public class UploadImageManager : MonoManagerBase<UploadImageManager, IUploadIma
 
     private string s_strCachePath;
 
+    /// <summary>
+    /// Set on logout, so a read still running does not upload for the next account.
+    /// </summary>
+    private bool exit;
+
     public UploadImageManager()
     {
 
@@ -32,6 +37,12 @@ public class UploadImageManager : MonoManagerBase<UploadImageManager, IUploadIma
     public override void init()
     {
         base.init();
+    }
+
+    public override void onLogout()
+    {
+        base.onLogout();
+        exit = true;
     }
 
     public void begin(SourceType type)
@@ -104,6 +115,7 @@ public class UploadImageManager : MonoManagerBase<UploadImageManager, IUploadIma
     private IEnumerator readFile(string picPath)
     {
         filePath = string.Format("file://{0}", picPath);
+        exit = false;
 
         WWW www = new WWW(this.filePath);
         // The wait window stays up until onSendBack hides it; if the read fails or exit is set, no

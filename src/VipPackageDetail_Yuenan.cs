@@ -216,7 +216,7 @@ public class VipPackageDetail_Yuenan : QWMonoBehaviour
         {
             sdkPayFrom = client.secondSdkPayFrom;
         }
-        PaymentManger instance = MonoManagerBase<PaymentManger, IPaymentManger>.instance;
+        IPaymentManger instance = MonoManagerBase<PaymentManger, IPaymentManger>.instance;
         var rechargeItem = new RechargeItem(_data.recharge_id, RechargeType.NovicePackage, sdkPayFrom, 0);
         instance.pay(rechargeItem);
     }

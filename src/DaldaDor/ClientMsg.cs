@@ -12,7 +12,7 @@ namespace DaldaDor
     /// </summary>
     public class ReqLoginV2 : ReqmsgBase
     {
-        private protoAuthorizeReqV2 _loginmsg;
+        private protoAuthorizeReqV2 _loginmsg = new protoAuthorizeReqV2();
 
         public bool req(ILoginAccount accout)
         {

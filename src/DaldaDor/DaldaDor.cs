@@ -20,7 +20,7 @@ namespace DaldaDor
 
     public class ReqtDictCommen : ReqmsgBase
     {
-        FishStructs.protoCommonDictRequest req;
+        FishStructs.protoCommonDictRequest req = new FishStructs.protoCommonDictRequest();
 
         /// <summary>
         /// Tags the request with the current user's uin and sends it to the game server.

@@ -25,11 +25,11 @@ namespace DaldaDor
             }
 
             // Any other type is accepted but changes no balance.
-            if (rsp.type == (uint)FishStructs.protoAccountRespone.ENUM_TYPE.ENUM_COIN)
+            if (rsp.type == (uint)FishStructs.AccountRespone.ENUM_TYPE.ENUM_COIN)
             {
                 ManagerBase<AccountManger, IAccountManger>.instance.SetCoin(rsp.number);
             }
-            else if (rsp.type == (uint)FishStructs.protoAccountRespone.ENUM_TYPE.ENUM_BANKCOIN)
+            else if (rsp.type == (uint)FishStructs.AccountRespone.ENUM_TYPE.ENUM_BANKCOIN)
             {
                 ManagerBase<AccountManger, IAccountManger>.instance.SetBankCoin(rsp.number);
             }

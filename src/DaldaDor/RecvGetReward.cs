@@ -25,7 +25,7 @@ namespace DaldaDor
             if (!activityInfo.IsNullOrDestroyed())
             {
 
-                RewardInfo rewadInfo = activityInfo.RecvReward(msg.data_id);
+                uint rewadInfo = activityInfo.RecvReward(msg.data_id);
 
                 RewardWindowManager.instance.showReward(rewadInfo);
 

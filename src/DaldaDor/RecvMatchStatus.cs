@@ -46,7 +46,7 @@ namespace DaldaDor
 
             // At start the category list is fetched again, since the room set changes once a match
             // begins.
-            if (msg.status == (int)MATCH_STATUS.BEGIN)
+            if (msg.status == (int)MATCH_STATUS.MATCH_BEGIN)
                 ValbeRo.MonoManagerBase<ValbeRo.MatchManager, ValbeRo.IMatchManager>.instance.queryMatchList(type);
 
             EventSystem.sendEvent(Event_Commen.recvMatchStatus, data);

@@ -24,11 +24,11 @@ namespace DaldaDor
             {
                 // The default flag uses the fixed picture from the language table and ignores
                 // rsp.data.
-                case (uint)FishStructs.protoGetPlayerPicRespone.FLAG.DEFAULT_PIC:
+                case (uint)FishStructs.GetPlayerPicRespone.FLAG.DEFAULT_PIC:
                     ManagerBase<AccountManger, IAccountManger>.instance.SetIcon(LanguageManager.getValue(130142));
                     return true;
 
-                case (uint)FishStructs.protoGetPlayerPicRespone.FLAG.VERIFIED:
+                case (uint)FishStructs.GetPlayerPicRespone.FLAG.VERIFIED:
                     break;
 
                 // Any flag that is not listed uses the data sent as the picture.

@@ -6,11 +6,8 @@ namespace DaldaDor
 {
 	public class ReqActivityDetails : ReqmsgBase
 	{
-		FishStructs.QueryOperateActivityRequest _msg;
+		FishStructs.QueryOperateActivityRequest _msg = new FishStructs.QueryOperateActivityRequest();
 
-		/// <summary>
-		/// Sends _msg, which is never assigned here.
-		/// </summary>
 		void sendReq ()
 		{
 			send (_msg, SEVER_TYPE.GAME_SERVER);

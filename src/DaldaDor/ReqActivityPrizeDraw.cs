@@ -9,7 +9,7 @@ namespace DaldaDor
     // 活动抽奖
     public class ReqActivityPrizeDraw : ReqmsgBase
     {
-        protoLotteryDrawRequest req;
+        protoLotteryDrawRequest req = new protoLotteryDrawRequest();
         uint actId;
         Currency.CurrencyType costType;
         uint cost;

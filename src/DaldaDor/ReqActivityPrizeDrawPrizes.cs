@@ -13,7 +13,7 @@ namespace DaldaDor {
         /// <summary>
         /// A new instance is built per call, so this struct is never shared between requests.
         /// </summary>
-        protoSevenDaysRechargeInfoRequest req;
+        protoSevenDaysRechargeInfoRequest req = new protoSevenDaysRechargeInfoRequest();
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void sendRequest()
         {

@@ -6,7 +6,7 @@ namespace DaldaDor
 {
     public class ReqActivitySignInV2Info : ReqmsgBase
     {
-        private protoSigninInfoRequest req;
+        private protoSigninInfoRequest req = new protoSigninInfoRequest();
 
         /// <summary>
         /// Sends the signed-in user's uin to the game server to request sign-in status.

@@ -7,7 +7,7 @@ namespace DaldaDor
 {
     public class ReqAuctionExchange : ValbeRo.ReqmsgBase
     {
-        protected protoReqAuctionShare req;
+        protected protoReqAuctionShare req = new protoReqAuctionShare();
 
         void sendRequest(uint itemId, uint num, uint count)
         {

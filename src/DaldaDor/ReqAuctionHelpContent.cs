@@ -7,7 +7,7 @@ namespace DaldaDor
 {
     public class ReqAuctionHelpContent : ValbeRo.ReqmsgBase
     {
-        protected protoReqGetAuctionRule req;
+        protected protoReqGetAuctionRule req = new protoReqGetAuctionRule();
 
         /// <summary>
         /// The rule request carries no fields of its own; only the message type matters.

@@ -7,7 +7,7 @@ namespace DaldaDor
 {
     public class ReqAuctionHistory : ValbeRo.ReqmsgBase
     {
-        protected protoReqAuctionHistory req;
+        protected protoReqAuctionHistory req = new protoReqAuctionHistory();
 
         /// <summary>
         /// Asks for the history of one item, keyed by itemId.

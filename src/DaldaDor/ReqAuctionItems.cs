@@ -7,7 +7,7 @@ namespace DaldaDor
 {
     public class ReqAuctionItems : ValbeRo.ReqmsgBase
     {
-        protected protoReqAuctionItemInfo req;
+        protected protoReqAuctionItemInfo req = new protoReqAuctionItemInfo();
 
         void sendRequest()
         {

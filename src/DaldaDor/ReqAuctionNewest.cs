@@ -7,7 +7,7 @@ namespace DaldaDor
 {
     public class ReqAuctionNewest : ValbeRo.ReqmsgBase
     {
-        protected protoReqAuctionLastPublish req;
+        protected protoReqAuctionLastPublish req = new protoReqAuctionLastPublish();
 
         void sendRequest()
         {

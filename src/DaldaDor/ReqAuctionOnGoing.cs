@@ -7,7 +7,7 @@ namespace DaldaDor
 {
     public class ReqAuctionOnGoing : ValbeRo.ReqmsgBase
     {
-        protected protoReqAuctionOnGoing req;
+        protected protoReqAuctionOnGoing req = new protoReqAuctionOnGoing();
 
         void sendRequest()
         {

@@ -7,7 +7,7 @@ namespace DaldaDor
 {
     public class ReqAuctionPublish : ValbeRo.ReqmsgBase
     {
-        protected protoReqAuctionPublish req;
+        protected protoReqAuctionPublish req = new protoReqAuctionPublish();
 
         void sendRequest(uint type, uint index)
         {

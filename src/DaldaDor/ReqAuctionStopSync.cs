@@ -7,7 +7,7 @@ namespace DaldaDor
 {
     public class ReqAuctionStopSync : ValbeRo.ReqmsgBase
     {
-        protected protoSynUserQuitAuctionNotify req;
+        protected protoSynUserQuitAuctionNotify req = new protoSynUserQuitAuctionNotify();
 
         void sendRequest()
         {

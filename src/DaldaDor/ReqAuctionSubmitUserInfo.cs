@@ -7,7 +7,7 @@ namespace DaldaDor
 {
     public class ReqAuctionSubmitUserInfo : ValbeRo.ReqmsgBase
     {
-        protected protoReqSetDeliveryAddress req;
+        protected protoReqSetDeliveryAddress req = new protoReqSetDeliveryAddress();
 
         /// <summary>
         /// Parameter order differs from the field order: phone comes before name.

@@ -7,7 +7,7 @@ namespace DaldaDor
 {
     public class ReqAuctionUserInfo : ValbeRo.ReqmsgBase
     {
-        protected protoReqGetDeliveryAddress req;
+        protected protoReqGetDeliveryAddress req = new protoReqGetDeliveryAddress();
 
         void sendRequest()
         {

@@ -10,7 +10,7 @@ namespace DaldaDor
     public class ReqChangeGun : ReqmsgBase
     {
         // 请求消息
-        private FishStructs.ChangeGunRequest _msg;
+        private FishStructs.ChangeGunRequest _msg = new FishStructs.ChangeGunRequest();
 
         // 发送消息
         public void send(uint gunId)

@@ -11,7 +11,7 @@ namespace DaldaDor
     public class ReqChangeSeat : ReqmsgBase
     {
         // 请求消息
-        private FishStructs.ChangeSeatRequest _msg;
+        private FishStructs.ChangeSeatRequest _msg = new FishStructs.ChangeSeatRequest();
 
         // 发送消息
         public void send(uint roomId, uint tableId, byte seatId)

@@ -24,7 +24,7 @@ namespace DaldaDor
             req.sendReq(rechargeId);
         }
 
-        private FishStructs.RechargeCheckExRequest _msg;
+        private FishStructs.RechargeCheckExRequest _msg = new FishStructs.RechargeCheckExRequest();
     }
    
 }

@@ -5,7 +5,7 @@ namespace DaldaDor
 {
     public class ReqDiamondToGold:ReqmsgBase
     {
-        private protoReqDiamondExCoin req;
+        private protoReqDiamondExCoin req = new protoReqDiamondExCoin();
         
         private void sendRequest(long count)
         {

@@ -9,7 +9,7 @@ namespace DaldaDor
     /// </summary>
     public class ReqDoleInfo : ReqmsgBase
     {
-        AccountALMSInfoRequest _msg;
+        AccountALMSInfoRequest _msg = new AccountALMSInfoRequest();
         public void sendReq()
         {
             send(_msg, SEVER_TYPE.GAME_SERVER);

@@ -10,7 +10,7 @@ namespace DaldaDor
     public class ReqGetDole : ReqmsgBase
     {
 
-        AccountALMSRequest _msg;
+        AccountALMSRequest _msg = new AccountALMSRequest();
         public void sendReq()
         {
             send(_msg, SEVER_TYPE.GAME_SERVER);

@@ -9,7 +9,7 @@ namespace DaldaDor
 {
     public class ReqLanguageString : ReqmsgBase
     {
-        FishStructs.protoLanguageRequest _msg;
+        FishStructs.protoLanguageRequest _msg = new FishStructs.protoLanguageRequest();
 
         void sendRequest(uint languageId)
         {

@@ -6,7 +6,7 @@ namespace DaldaDor
 {
     public class ReqLogin : ValbeRo.ReqmsgBase
     {
-        private NewLoginRequest _loginmsg;
+        private NewLoginRequest _loginmsg = new NewLoginRequest();
 
         /// <summary>
         /// Any account type other than GUEST or SDK goes through the account and password login.

@@ -13,7 +13,7 @@ namespace DaldaDor
         /// The message field is used without being created here, so it must be a value type or be
         /// set up by the base class.
         /// </summary>
-        private protoChallengeRankRequest _msg;
+        private protoChallengeRankRequest _msg = new protoChallengeRankRequest();
 
         /// <summary>
         /// 发送请求

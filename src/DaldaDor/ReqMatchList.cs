@@ -5,7 +5,7 @@ namespace DaldaDor
 
     public class ReqMatchList : ValbeRo.ReqmsgBase
     {
-        private protoChallengeListRequest _msg;
+        private protoChallengeListRequest _msg = new protoChallengeListRequest();
 
         private void sendReq(MatchRoomType room)
         {

@@ -9,7 +9,7 @@ namespace DaldaDor
 	/// </summary>
 	public class ReqMatchRank : ReqmsgBase
 	{
-		private protoChallengeDynamicRankRequest _msg;
+		private protoChallengeDynamicRankRequest _msg = new protoChallengeDynamicRankRequest();
 
 		/// <summary>
 		/// Uses the _msg field as it stands; each call builds a fresh packet.

@@ -9,7 +9,7 @@ public class ReqHitFishs : ReqmsgBase
 {
     static int s_maxCatchFishCount = 5;
     int _count = 0;
-    FishStructs.HitFishRequest _req;
+    FishStructs.HitFishRequest _req = new FishStructs.HitFishRequest();
 
     /// <summary>
     /// hit fish
@@ -135,7 +135,7 @@ namespace DaldaDor
 
     public class ReqQuitRoom : ReqmsgBase
     {
-        private FishStructs.OutGameRequest _msg;
+        private FishStructs.OutGameRequest _msg = new FishStructs.OutGameRequest();
 
         private void quit()
         {
@@ -171,7 +171,7 @@ namespace DaldaDor
     
     public class ReqSyncScene : ReqmsgBase
     {
-        private FishStructs.SyncSceneRequest _msg;
+        private FishStructs.SyncSceneRequest _msg = new FishStructs.SyncSceneRequest();
 
         private void sendReq()
         {

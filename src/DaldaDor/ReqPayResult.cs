@@ -23,7 +23,7 @@ namespace DaldaDor
             ReqPayResult req = new ReqPayResult();
             req.sendReq(rechargeId);
         }
-        private FishStructs.BuyRetDiscountGiftRequest _msg;
+        private FishStructs.BuyRetDiscountGiftRequest _msg = new FishStructs.BuyRetDiscountGiftRequest();
     }
     
 }

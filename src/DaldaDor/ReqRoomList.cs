@@ -9,7 +9,7 @@ namespace DaldaDor
 
     public class ReqRoomList : ReqmsgBase
     {
-        private RoomListRequest _roomList;
+        private RoomListRequest _roomList = new RoomListRequest();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void getList(uint area_typeid, uint game_typeid)

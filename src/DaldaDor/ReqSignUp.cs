@@ -5,7 +5,7 @@ namespace DaldaDor
 
     public class ReqSignUp : ValbeRo.ReqmsgBase
     {
-        private protoChallengeSignUpRequest _msg;
+        private protoChallengeSignUpRequest _msg = new protoChallengeSignUpRequest();
 
         private void sendRequest(int roomId, int sheduleId)
         {

@@ -5,7 +5,7 @@ namespace DaldaDor
 {
     public class ReqUploadCheck : ReqmsgBase
     {
-        private FishStructs.protoReqGetUploadToken req;
+        private FishStructs.protoReqGetUploadToken req = new FishStructs.protoReqGetUploadToken();
 
         /// <summary>
         /// Only the uin is filled in before the request goes to the game server.

@@ -15,7 +15,7 @@ namespace FishStructs
         public uint status;
         public uint totalDays;
         public string url;
-        public List<uint> vecRewardInfo;
+        public List<uint> vecRewardInfo = new List<uint>();
         public List<SigninExtraRewardInfo> vecExtraRewardInfo = new List<SigninExtraRewardInfo>();
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

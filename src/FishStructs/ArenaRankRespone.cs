@@ -17,7 +17,7 @@ namespace FishStructs
 
 		public int rank;
 
-		public List<NewRankInfo> rank_list;
+		public List<NewRankInfo> rank_list = new List<NewRankInfo>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)

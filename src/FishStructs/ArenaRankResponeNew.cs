@@ -19,7 +19,7 @@ namespace FishStructs
 
 		public int rank;
 
-		public List<NewRankInfoVip> rank_list;
+		public List<NewRankInfoVip> rank_list = new List<NewRankInfoVip>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)

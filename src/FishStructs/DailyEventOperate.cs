@@ -104,9 +104,8 @@ namespace FishStructs
             title_list = new List<OperateActivityTitle>();
             for (uint _i1 = 0; _i1 < _title_list; ++_i1)
             {
-                // The struct fields are all assigned before the ref reads because C# requires a
-                // local struct to be definitely assigned before its fields are passed by ref.
-                OperateActivityTitle _e1;
+                // Each record is a new object whose fields get a default before the ref reads.
+                OperateActivityTitle _e1 = new OperateActivityTitle();
                 _e1.acti_id = 0;
                 _e1.title = null;
                 _e1.begin_time = 0;
@@ -123,14 +122,14 @@ namespace FishStructs
             data_list = new List<OperateActivityData>();
             for (uint _i1 = 0; _i1 < _data_list; ++_i1)
             {
-                OperateActivityData _e1;
+                OperateActivityData _e1 = new OperateActivityData();
                 _e1.data_id = 0;
                 _e1.acti_id = 0;
                 _e1.reward_id = 0;
                 _e1.type = 0;
                 _e1.status = 0;
-                _e1.complete_value = 0;
-                _e1.target_value = 0;
+                _e1.complete_value = null;
+                _e1.target_value = null;
                 _e1.note = null;
                 // The read order differs from the order of the defaults above; only this order has
                 // to mirror packData.

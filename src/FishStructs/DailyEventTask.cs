@@ -83,12 +83,11 @@ namespace FishStructs
             task_list = new List<TaskInfo>();
             for (uint _i1 = 0; _i1 < _task_list; ++_i1)
             {
-                // Every field gets a default first so the struct is definitely assigned before the
-                // ref reads.
-                TaskInfo _e1;
+                // Each task is a new object whose fields get a default before the ref reads.
+                TaskInfo _e1 = new TaskInfo();
                 _e1.task_id = 0;
                 _e1.status = 0;
-                _e1.complete_value = 0;
+                _e1.complete_value = null;
                 _e1.remaining_time = 0;
                 ba.read(ref _e1.task_id);
                 ba.read(ref _e1.status);

@@ -7,7 +7,7 @@ namespace FishStructs
 	/// Body is a uint count followed by that many FriendInfo records of five fields each.
 	/// </summary>
 	public class DeleteFriendRespone : MsgHead {
-		public List<FriendInfo> friend_list;
+		public List<FriendInfo> friend_list = new List<FriendInfo>();
 
 
         public override void packData(ByteArray ba) {

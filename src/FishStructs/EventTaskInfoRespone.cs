@@ -9,7 +9,7 @@ namespace FishStructs
 	/// </summary>
 	public class EventTaskInfoRespone : MsgHead
 	{
-	    public List<TaskInfo> task_list;
+	    public List<TaskInfo> task_list = new List<TaskInfo>();
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)
 		{

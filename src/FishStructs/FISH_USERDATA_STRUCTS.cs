@@ -83,7 +83,7 @@ namespace FishStructs
 
         public int leftDay;
         public int isReceive;
-        public List<MonthCardRewardInfo> infoList;
+        public List<MonthCardRewardInfo> infoList = new List<MonthCardRewardInfo>();
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
         {

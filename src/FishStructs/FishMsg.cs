@@ -184,7 +184,7 @@ namespace FishStructs
     /// </summary>
     public class SendMailRespone : MsgHead
     {
-        public List<MailInfo> mail_list;
+        public List<MailInfo> mail_list = new List<MailInfo>();
 
         public override void packData(ByteArray ba) 
         {

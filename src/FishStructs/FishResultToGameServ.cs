@@ -263,7 +263,7 @@ namespace FishStructs
 
 		public uint num;
 
-		public List<uint> vecFishInsId;
+		public List<uint> vecFishInsId = new List<uint>();
 	}
 	public class protoUseTorpedoItemResponse : MsgHead
 	{

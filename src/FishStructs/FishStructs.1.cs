@@ -208,7 +208,7 @@ public override void getData(ByteArray ba)
 		/// Not created here: getData appends to this list, so it must be assigned before reading or
 		/// the first Add throws.
 		/// </summary>
-		public List<RankInfo>		rank_list;
+		public List<RankInfo>		rank_list = new List<RankInfo>();
 		public uint		rank;
 
 
@@ -334,7 +334,7 @@ public override void getData(ByteArray ba)
 		/// Must be assigned before getData runs, because entries are added to it rather than to a
 		/// new list.
 		/// </summary>
-		public List<NewRankInfoVip>		rankList;
+		public List<NewRankInfoVip> rankList = new List<NewRankInfoVip>();
 
 
 
@@ -421,7 +421,7 @@ public override void getData(ByteArray ba)
 		/// Same wire layout as CompetRankRespone. The list must exist before getData, which only
 		/// appends to it.
 		/// </summary>
-		public List<NewRankInfoVip>		rankList;
+		public List<NewRankInfoVip> rankList = new List<NewRankInfoVip>();
 
 
 

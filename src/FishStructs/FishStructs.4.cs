@@ -32,7 +32,7 @@ namespace FishStructs
         public int result;
         public uint fishcoin;
         public uint fund;
-        public List<ClanInfo> infoList;
+        public List<ClanInfo> infoList = new List<ClanInfo>();
 
         public override void packData(ByteArray ba) {
             packHeader(ba);

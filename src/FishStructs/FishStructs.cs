@@ -394,6 +394,15 @@ namespace FishStructs
         public AccountRespone() { }
         public AccountRespone(byte[] data) { getData(new ByteArray(data)); }
 
+        /// <summary>
+        /// Values of type: which balance number holds.
+        /// </summary>
+        public enum ENUM_TYPE
+        {
+            ENUM_COIN = 1,      //金币
+            ENUM_BANKCOIN = 2,  //保险箱金币
+        }
+
         public uint uin;
         public uint type;
         public uint number;

@@ -11,7 +11,7 @@ namespace FishStructs
         public GameSvrSwitchRespone() { }
         public GameSvrSwitchRespone(byte[] data) { getData(new ByteArray(data)); }
 
-        public List<SwitchData> data;
+        public List<SwitchData> data = new List<SwitchData>();
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
         {

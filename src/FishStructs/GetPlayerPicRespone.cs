@@ -10,6 +10,15 @@ namespace FishStructs
 		public GetPlayerPicRespone() { }
 		public GetPlayerPicRespone(byte[] data) { getData(new ByteArray(data)); }
 
+		/// <summary>
+		/// Values of flag; any other flag means data holds the picture to show.
+		/// </summary>
+		public enum FLAG
+		{
+			DEFAULT_PIC = 1,	//使用默认头像
+			VERIFIED = 2,		//已认证
+		}
+
 		public uint flag;
 
 		public string data;

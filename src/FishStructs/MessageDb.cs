@@ -14,7 +14,7 @@ namespace FishStructs
 
 		public string img;
 
-		public List<MessageInfo> infoList;
+		public List<MessageInfo> infoList = new List<MessageInfo>();
 
 		public override void packData(ByteArray ba)
 		{
@@ -95,7 +95,7 @@ namespace FishStructs
 
 		public uint page;
 
-		public List<MemberInfo> infoList;
+		public List<MemberInfo> infoList = new List<MemberInfo>();
 
 		public override void packData(ByteArray ba)
 		{

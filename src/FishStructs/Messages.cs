@@ -14,7 +14,7 @@ namespace FishStructs
 			public protoDictQuotaInfoResponse() { }
 			public protoDictQuotaInfoResponse(byte[] data) { getData(new ByteArray(data)); }
 
-			public List<DictQuotaInfo> infoList;
+			public List<DictQuotaInfo> infoList = new List<DictQuotaInfo>();
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override void packData(ByteArray ba)
 			{

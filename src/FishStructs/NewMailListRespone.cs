@@ -10,7 +10,7 @@ namespace FishStructs
         public NewMailListRespone() { }
         public NewMailListRespone(byte[] data) { getData(new ByteArray(data)); }
 
-        public List<NewMailInfo> mail_list;
+        public List<NewMailInfo> mail_list = new List<NewMailInfo>();
 
         public override void packData(ByteArray ba)
         {

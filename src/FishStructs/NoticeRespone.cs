@@ -5,7 +5,7 @@ namespace FishStructs
 {
     public class NoticeRespone : MsgHead
     {
-        public List<NoticeData> data;
+        public List<NoticeData> data = new List<NoticeData>();
 
         public override void packData(ByteArray ba)
         {

@@ -12,7 +12,7 @@ namespace FishStructs
     {
         public uint uin;
         public uint type;
-        public List<PresentInfo> vecPresent;
+        public List<PresentInfo> vecPresent = new List<PresentInfo>();
 
         /// <summary>
         /// Writes uin, then type, then the count, then the pairs. getData reads in exactly this
@@ -140,10 +140,12 @@ namespace FishStructs
     [Serializable]
     public class protoPresentCondRequest : MsgHead
     {
+        public uint uin;
         public uint type;
         public override void packData(ByteArray ba)
         {
             packHeader(ba);
+            ba.write(uin);
             ba.write(type);
             packTail(ba);
         }
@@ -152,6 +154,7 @@ namespace FishStructs
         {
             getHeader(ba);
 
+            ba.read(ref uin);
             ba.read(ref type);
         }
     }

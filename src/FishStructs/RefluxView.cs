@@ -22,6 +22,6 @@ namespace FishStructs
     public class PlayerWearedItems
     {
         public UInt32 uin;
-        public List<UInt32> itemList;
+        public List<UInt32> itemList = new List<UInt32>();
     }
 }

@@ -8,7 +8,7 @@ namespace FishStructs
         public RoomTableRespone() { }
         public RoomTableRespone(byte[] data) { getData(new ByteArray(data)); }
 
-        public Dictionary<ushort, List<PlayerInfo>> table;
+        public Dictionary<ushort, List<PlayerInfo>> table = new Dictionary<ushort, List<PlayerInfo>>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

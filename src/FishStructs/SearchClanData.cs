@@ -37,7 +37,7 @@ namespace FishStructs
 
         public uint page;
 
-        public List<ClanInfo> infoList;
+        public List<ClanInfo> infoList = new List<ClanInfo>();
 
         public override void packData(ByteArray ba)
         {

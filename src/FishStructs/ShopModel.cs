@@ -39,7 +39,7 @@ namespace FishStructs
 	public class protoQueryItemInfoBatchRequest : MsgHead
 	{
 		public uint				uin;
-		public List<uint>	vecItemTypeId;
+		public List<uint> vecItemTypeId = new List<uint>();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)
 		{
@@ -80,7 +80,7 @@ namespace FishStructs
 		public protoQueryItemInfoBatchResponse() { }
 		public protoQueryItemInfoBatchResponse(byte[] data) { getData(new ByteArray(data)); }
 
-		public List<DictItemInfo>	infoList;
+		public List<DictItemInfo>	infoList = new List<DictItemInfo>();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)
 		{

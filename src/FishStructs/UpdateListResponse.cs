@@ -6,7 +6,7 @@ namespace FishStructs
 {
 	public class UpdateListResponse : MsgHead
 	{
-		public List<PkgVersionList> pkg_list;
+		public List<PkgVersionList> pkg_list = new List<PkgVersionList>();
 
 		public override void packData(ByteArray ba) 
 		{ 

@@ -9,7 +9,7 @@ namespace FishStructs
 		public UpdateSvrNoticeRespone() { }
 		public UpdateSvrNoticeRespone(byte[] data) { getData(new ByteArray(data)); }
 
-		public List<NoticeData> data;
+		public List<NoticeData> data = new List<NoticeData>();
 
 		public override void packData(ByteArray ba) 
 		{ 

@@ -9,7 +9,7 @@ namespace FishStructs
 		public UpdateSvrSwitchRespone() { }
 		public UpdateSvrSwitchRespone(byte[] data) { getData(new ByteArray(data)); }
 
-		public List<SwitchData> data;
+		public List<SwitchData> data = new List<SwitchData>();
 
 		public override void packData(ByteArray ba) 
 		{ 

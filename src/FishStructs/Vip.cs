@@ -261,7 +261,7 @@ public class protoWealthRankResponse : MsgHead
         /// it with the same type it was written with.
         /// </summary>
         public int type;
-        public List<WealthRankInfo> infoList;
+        public List<WealthRankInfo> infoList = new List<WealthRankInfo>();
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
         {
@@ -331,7 +331,7 @@ public class protoWearedItemsResponse : MsgHead
         public protoWearedItemsResponse() { }
         public protoWearedItemsResponse(byte[] data) { getData(new ByteArray(data)); }
 
-        public List<uint> itemList;
+        public List<uint> itemList = new List<uint>();
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
         {

@@ -11,7 +11,7 @@ namespace FishStructs
 	{
 		public uint type;
 
-		public List<ClanCrystalRankInfo> infoList;
+		public List<ClanCrystalRankInfo> infoList = new List<ClanCrystalRankInfo>();
 
 		public uint canApplyNum;
 

@@ -17,7 +17,7 @@ namespace FishStructs
 
 		public uint totalpage;
 
-		public List<MemberInfo> infoList;
+		public List<MemberInfo> infoList = new List<MemberInfo>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)

@@ -19,7 +19,7 @@ namespace FishStructs
 
         public string url;
 
-        public List<uint> vecRewardInfo;
+        public List<uint> vecRewardInfo = new List<uint>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -8,7 +8,7 @@ namespace FishStructs
         public protoHallCompeteRankResponse(byte[] data) { getData(new ByteArray(data)); }
 
         public uint uin;
-        public List<NewRankInfoVip> vecRank;
+        public List<NewRankInfoVip> vecRank = new List<NewRankInfoVip>();
         public uint rank;
         public uint roomId;
         public uint scheduleId;

@@ -31,7 +31,7 @@ namespace FishStructs
 	{
 		public uint item_type;
 		public string szMd5Key;
-		public List<DITC_RECHARGE_ITEM> recharge_item;
+		public List<DITC_RECHARGE_ITEM> recharge_item = new List<DITC_RECHARGE_ITEM>();
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)
 		{

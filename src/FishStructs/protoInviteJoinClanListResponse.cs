@@ -12,7 +12,7 @@ namespace FishStructs
         public int result;
         public uint page;
         public uint totalpage;
-        public List<ClanInfo> infoList;
+        public List<ClanInfo> infoList = new List<ClanInfo>();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

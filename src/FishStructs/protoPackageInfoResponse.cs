@@ -14,7 +14,7 @@ namespace FishStructs
         public protoPackageInfoResponse() { }
         public protoPackageInfoResponse(byte[] data) { getData(new ByteArray(data)); }
 
-        public List<PackageInfo> packageList;
+        public List<PackageInfo> packageList = new List<PackageInfo>();
 
         public override void packData(ByteArray ba)
         {

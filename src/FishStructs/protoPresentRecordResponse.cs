@@ -15,7 +15,7 @@ namespace FishStructs
     public class protoPresentRecordResponse : MsgHead
     {
         public uint type;                         // 请求关联类型，1赠送渔票，2赠送鱼币
-        public List<PresentRecordInfo> infoList;  // 记录列表
+        public List<PresentRecordInfo> infoList = new List<PresentRecordInfo>();  // 记录列表
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

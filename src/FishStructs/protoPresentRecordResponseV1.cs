@@ -18,7 +18,7 @@ namespace FishStructs
         public protoPresentRecordResponseV1(byte[] data) { getData(new ByteArray(data)); }
 
         public uint type;                              // 请求关联类型，1赠送渔票，2赠送鱼币
-        public List<PresentRecordInfoV1> infoList;     // 记录列表
+        public List<PresentRecordInfoV1> infoList = new List<PresentRecordInfoV1>();     // 记录列表
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -17,7 +17,7 @@ namespace FishStructs
         public uint uin;                  // 玩家ID
         public uint targetUin;            // 目标玩家ID
         public uint type;                 // 请求关联类型，1赠送渔票，2赠送鱼币
-        public List<PresentInfo> vecPresent;  // 赠送物品table
+        public List<PresentInfo> vecPresent = new List<PresentInfo>();  // 赠送物品table
         public string passwd;             // 密码
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -10,7 +10,7 @@ namespace FishStructs
 
 		public string url;
 		public uint leftTime;
-		public List<SevenDaysRechargeInfo> vecDailyInfo;
+		public List<SevenDaysRechargeInfo> vecDailyInfo = new List<SevenDaysRechargeInfo>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)

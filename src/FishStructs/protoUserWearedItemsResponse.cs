@@ -7,7 +7,7 @@ namespace FishStructs {
 		public protoUserWearedItemsResponse() { }
 		public protoUserWearedItemsResponse(byte[] data) { getData(new ByteArray(data)); }
 
-		public List<WearedItemInfo> infoList;
+		public List<WearedItemInfo> infoList = new List<WearedItemInfo>();
 		public override void packData(ByteArray ba){
 			packHeader(ba);
 			// infoList must be non-null; an empty list writes a count of zero.

@@ -8,7 +8,7 @@ namespace FishStructs
         public protoWearedItemsNotify() { }
         public protoWearedItemsNotify(byte[] data) { getData(new ByteArray(data)); }
 
-        public List<PlayerWearedItems> itemList;
+        public List<PlayerWearedItems> itemList = new List<PlayerWearedItems>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -13,9 +13,9 @@ namespace LanvoVex
     public class DictDictBase<T> : IDictDictBase
         where T : class ,IDictBase ,new ()
     {
-        private string _filename;
+        private string _filename = typeof(T).Name;
         private string _filePath;
-        private Dictionary<uint, T> _dataDict;
+        private Dictionary<uint, T> _dataDict = new Dictionary<uint, T>();
 
         public string filename
         {

@@ -12,10 +12,9 @@ namespace LanvoVex
     public class DictDictListBase<T> : IDictDictListBase where T : class, IDictBase, new()
     {
         /// <summary>
-        /// Never assigned in this class, so the path built in initList is only as good as whatever
-        /// sets this field.
+        /// The table file is named after the row type, e.g. tDictFish reads "Json/tDictFish".
         /// </summary>
-        private string _filename;
+        private string _filename = typeof(T).Name;
 
         /// <summary>
         /// json文件名

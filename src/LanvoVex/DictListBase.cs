@@ -9,7 +9,7 @@ namespace LanvoVex
     /// <typeparam name="T">配置类型</typeparam>
     public class DictListBase<T> : IDictListBase where T : class, IDictBase, new()
     {
-        private string _filename;
+        private string _filename = typeof(T).Name;
 
         /// <summary>
         /// json文件名
@@ -23,7 +23,7 @@ namespace LanvoVex
         }
 
         private string _filePath;
-        private List<T> _dataList = null;
+        private List<T> _dataList = new List<T>();
 
         public void clear()
         {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ValbeRo;
 using UnityEngine;
 using LitJson;
-public interface IDictManager : IManager
+public interface IDictManager : IManager, LanvoVex.IDictManager
 {
 
 }
@@ -14,7 +14,7 @@ namespace LanvoVex
     /// 字典模块管理类 
     /// </summary>
     [AddComponentMenu("Dict/DictManager")]
-    public class DictManager : ManagerBase<DictManager, IDictManager>, IDictManager
+    public class DictManager : ManagerBase<DictManager, IDictManager>, global::IDictManager
     {
         /// <summary>
         /// Each cache is keyed by typeof(T).Name, so two config classes with the same short name in

@@ -84,6 +84,18 @@ namespace LanvoVex
             }
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void init(JsonData data)
+        {
+            CParseJsonData.getJsonData(data, "PathID", out _PathID);
+            CParseJsonData.getJsonData(data, "Point1", out _Point1);
+            CParseJsonData.getJsonData(data, "Point2", out _Point2);
+            CParseJsonData.getJsonData(data, "Point3", out _Point3);
+            CParseJsonData.getJsonData(data, "Point4", out _Point4);
+            CParseJsonData.getJsonData(data, "Point5", out _Point5);
+            CParseJsonData.getJsonData(data, "Point6", out _Point6);
+        }
+
         /// <summary>
         /// Column names here are mixed case (PathID, Point1), unlike the upper-case names in the
         /// other tables. Any lookup by Description text must match that case.

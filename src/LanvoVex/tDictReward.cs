@@ -29,6 +29,13 @@ namespace LanvoVex
 		public int								DIAMOND_NUM				{[MethodImplAttribute(MethodImplOptions.NoInlining)] get	{return _DIAMOND_NUM;}}
 		public int								BILLPIECE				{[MethodImplAttribute(MethodImplOptions.NoInlining)] get	{return _BILLPIECE;}}
 
+		public int								room_id					{[MethodImplAttribute(MethodImplOptions.NoInlining)] get	{return _ROOM_ID;}}
+		public string							award_rankings			{[MethodImplAttribute(MethodImplOptions.NoInlining)] get	{return _RANKINGS;}}
+		public string							item_sets				{[MethodImplAttribute(MethodImplOptions.NoInlining)] get	{return _ITEM_SETS;}}
+		public int								gold_sets				{[MethodImplAttribute(MethodImplOptions.NoInlining)] get	{return _COIN_NUM;}}
+		public int								diamond_sets			{[MethodImplAttribute(MethodImplOptions.NoInlining)] get	{return _DIAMOND_NUM;}}
+		public int								ticket_sets				{[MethodImplAttribute(MethodImplOptions.NoInlining)] get	{return _TICKET_NUM;}}
+
 
 		/// <summary>
 		/// Every property reads the field that init sets from the column of the same name, so

@@ -27,5 +27,32 @@ namespace QWData
         public string costText;
         public string url;
         public string btnText;
+
+        /// <summary>
+        /// The server status counts in the order of PrizeStatus; the texts follow the cost and the
+        /// status.
+        /// </summary>
+        public ActivitySevenDaysRechargeInfo(FishStructs.SevenDaysRechargeInfo data)
+        {
+            day = (int)data.day;
+            status = (PrizeStatus)(int)data.status;
+            costType = (Currency.CurrencyType)(int)data.costType;
+            cost = data.cost;
+            rechargeId = data.rechargeId;
+            url = data.url;
+            costText = string.Format("消耗:{0}{1}", cost, Currency.getCurrency(costType).name);
+            switch (status)
+            {
+                case PrizeStatus.available:
+                    btnText = "购买";
+                    break;
+                case PrizeStatus.hasBought:
+                    btnText = "已购买";
+                    break;
+                default:
+                    btnText = "未开启";
+                    break;
+            }
+        }
     }
 }

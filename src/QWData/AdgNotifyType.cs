@@ -16,6 +16,8 @@ namespace QWData
         FishMaster = 6,
         NovicePackage = 8,
         DailyPackage = 9,
+        FreeCoinTree = 10,
+        AccountManage = 11,
     }
 
     /// <summary>

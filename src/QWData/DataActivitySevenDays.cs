@@ -20,7 +20,7 @@ namespace QWData
     //七日钜惠数据接口
     public class SevenDaysData
     {
-        public List<SevenDaysItem> _itemList;
+        public List<SevenDaysItem> _itemList = new List<SevenDaysItem>();
     }
 
     public class DataActivitySevenDays : DataModule<DataActivitySevenDays>

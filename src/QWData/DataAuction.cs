@@ -32,6 +32,38 @@ namespace QWData {
 		public float sliderValue;
 		public string sliderText;
 		public bool isReal;
+
+		/// <summary>
+		/// Each constructor keeps the lot's index, item, round and countdown, anchors the countdown
+		/// at recvTime, then fills the rest through the matching init.
+		/// </summary>
+		public AuctionItem(AuctionItemInfo info) {
+			index = (int)info.index;
+			status = (AuctionItemStatusType)(int)info.status;
+			countDown = (int)info.countDown;
+			recvTime = DateTime.Now;
+			init(info);
+		}
+		public AuctionItem(AuctionShareNotify data) {
+			index = (int)data.index;
+			itemId = data.itemId;
+			number = data.periods;
+			countDown = (int)data.countDown;
+			recvTime = DateTime.Now;
+			init(data);
+		}
+		public AuctionItem(AuctionPublishInfo data) {
+			index = (int)data.index;
+			itemId = data.itemId;
+			number = data.periods;
+			total = (int)data.totalShare;
+			// A published lot still counting down to its draw shows the countdown, otherwise the
+			// result.
+			status = data.countDown > 0 ? AuctionItemStatusType.CountDown : AuctionItemStatusType.Publish;
+			countDown = (int)data.countDown;
+			recvTime = DateTime.Now;
+			init(data);
+		}
 		public string getProbability() {
 			// Winning chance is the player's share of the total, e.g. 3 of 400 gives 0.75%. If
 			// total is still 0 the float division yields NaN or infinity rather than throwing.

@@ -8,7 +8,7 @@ namespace QWData
     /// </summary>
     public class DataBackpack : DataModule<DataBackpack>
     {
-        private DictQuotaInfoScale _exchangeScale;
+        private DictQuotaInfoScale _exchangeScale = new DictQuotaInfoScale();
         private List<BackpackInfo> _backpackInfoList = new List<BackpackInfo>();
 
         public DictQuotaInfoScale ExchangeScale

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ValbeRo;
 
 namespace QWData
 {
@@ -7,9 +8,9 @@ namespace QWData
     /// </summary>
     public class DataBroadcast : DataModule<DataBroadcast>
     {
-        private DataBroadcastList _catchFish;
-        private DataBroadcastList _mall;
-        private DataBroadcastList _vipCatch;
+        private DataBroadcastList _catchFish = new DataBroadcastList();
+        private DataBroadcastList _mall = new DataBroadcastList();
+        private DataBroadcastList _vipCatch = new DataBroadcastList();
 
         private int count;
 

@@ -96,6 +96,14 @@ namespace QWData
         // 获取索引
         public uint index { get { return _index; } }
 
+        public DataFish(uint shoalid, uint formationid, uint index)
+        {
+            _shoalid = shoalid;
+            _formationId = formationid;
+            _index = index;
+            _id = getFishid(shoalid, formationid, index);
+        }
+
         // 设置类型id
         public void setTypeid(uint type)
         {

@@ -14,11 +14,11 @@ namespace QWData
         public bool isConsumeGold { get; set; }
 
         // 房间信息
-        private RoomInfo _room;
+        private RoomInfo _room = new RoomInfo();
         public IRoomInfo room { get { return _room; } }
 
         // 场景信息
-        private SceneInfo _scene;
+        private SceneInfo _scene = new SceneInfo();
         public ISceneInfo scene { get { return _scene; } }
 
         // 初始化
@@ -38,8 +38,6 @@ namespace QWData
             base.clear();
             // Every reset goes back to charging gold for shots.
             isConsumeGold = true;
-            // Clearing needs _room and _scene to exist already, because clear runs from init
-            // before anything in this class assigns them.
             _room.clear();
             _scene.clear();
             isQuit = false;

@@ -7,7 +7,7 @@ namespace QWData
 {
     public class DataListModule<T1, T2> : DataModule<T1> where T1 : class, IDataModule, new() where T2 : class, new()
     {
-        protected List<T2> _dataList = null;
+        protected List<T2> _dataList = new List<T2>();
 
         /// <summary>
         /// Null or destroyed items are skipped, so the list never holds them.

@@ -63,7 +63,7 @@ namespace QWData
             // leftTimes to -1 and skip this.
             if(leftTimes == 0)
             {
-                ManagerBase<RedDotManager, IRedDotManager>.instance.SendEvent(RedDotType.ActivityFortuneCat, false);
+                ManagerBase<RedDotManager, IRedDotManager>.instance.SendEvent(RedDotType.ActivityFortuneCat, false, 0, RedDotGroup.Activity);
             }
 
             // The toast text is built in onRecvReward, which may run later than the caller reads
@@ -134,7 +134,7 @@ namespace DaldaDor
 
     public class ReqLuckyCatPrizes : ReqmsgBase
     {
-        FishStructs.protoFortuneCatInfoRequest req;
+        FishStructs.protoFortuneCatInfoRequest req = new FishStructs.protoFortuneCatInfoRequest();
         private void sendequest()
         {
             req.uin = QWData.DataModule<QWData.DataUser>.instance.uin;

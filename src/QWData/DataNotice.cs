@@ -9,7 +9,7 @@ namespace QWData
     /// </summary>
     public class DataNotice:DataModule<DataNotice>
     {
-        List<NoticeItem> _itemList;
+        List<NoticeItem> _itemList = new List<NoticeItem>();
 
         public void add(NoticeItem item)
         {

@@ -55,7 +55,6 @@ namespace QWData
             bgUrl = msg.url;
             recvTime = DateTime.Now;
             uintLeftTime = (int)msg.leftTime;
-            // Assumes prizes was created elsewhere; a null list would throw here.
             prizes.Clear();
             foreach (FishStructs.SevenDaysRechargeInfo daily in msg.vecDailyInfo)
             {

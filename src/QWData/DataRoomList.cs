@@ -43,7 +43,7 @@ namespace QWData
 		/// Keyed by room id, so a repeated room from the server updates the existing entry instead
 		/// of adding a duplicate.
 		/// </summary>
-		Dictionary<uint, RoomItem> _roomList;
+		Dictionary<uint, RoomItem> _roomList = new Dictionary<uint, RoomItem>();
 		List<AreaItem> _areaList = new List<AreaItem>();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

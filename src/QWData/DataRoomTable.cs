@@ -4,6 +4,12 @@ namespace QWData
     {
         public string name;
         public uint coinCount;
+
+        public RoomTableUser(string name, uint coinCount)
+        {
+            this.name = name;
+            this.coinCount = coinCount;
+        }
     }
 
     public class RoomTable
@@ -11,7 +17,7 @@ namespace QWData
         public int index;
         public int num;
 
-        private System.Collections.Generic.Dictionary<UserSeat, RoomTableUser> _userList;
+        private System.Collections.Generic.Dictionary<UserSeat, RoomTableUser> _userList = new System.Collections.Generic.Dictionary<UserSeat, RoomTableUser>();
 
         /// <summary>
         /// A null user is ignored; a second user on the same seat replaces the first.
@@ -22,8 +28,6 @@ namespace QWData
             {
                 return;
             }
-            // _userList is never created in this class, so this relies on it being set before the
-            // first call.
             _userList[seat] = user;
         }
 
@@ -64,7 +68,7 @@ namespace QWData
     {
         public bool IsEnterHighRoom { get; set; }     //正在进入高倍因该房间
         public uint HighRoomID { get; set; }       //高倍房间
-        private System.Collections.Generic.List<RoomTable> _tableList;
+        private System.Collections.Generic.List<RoomTable> _tableList = new System.Collections.Generic.List<RoomTable>();
         /// <summary>
         /// Resets the room id and drops all tables; IsEnterHighRoom is left unchanged.
         /// </summary>

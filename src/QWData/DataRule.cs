@@ -3,8 +3,7 @@ using System.Collections.Generic;
 namespace QWData
 {
     /// <summary>
-    /// Holds the rule links and theme resource roots filled from the update server reply; both maps
-    /// are never created here, so they stay null until assigned.
+    /// Holds the rule links and theme resource roots filled from the update server reply.
     /// </summary>
     public class DataRule : DataModule<DataRule>
     {

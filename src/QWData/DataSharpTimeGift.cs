@@ -11,7 +11,7 @@ namespace QWData
     /// </summary>
     public class DataSharpTimeGift : DataModule<DataSharpTimeGift>
     {
-        List<SharpTimeGiftCellData> _giftList;
+        List<SharpTimeGiftCellData> _giftList = new List<SharpTimeGiftCellData>();
         int _nCurGiftKey;
         SharpTimeGiftCellData.Status _curGiftStatus;
 

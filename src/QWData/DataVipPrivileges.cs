@@ -18,7 +18,7 @@ namespace QWData
 			// gives 10000, VIP_EXP 1 gives 3333.33 minus 33.33, so 3300.
 			long num = (long)(vipData.VIP_EXP / 0.0003f - vipData.VIP_EXP / 0.0003f % 100f);
 			string text = string.Format("{0:N2} ", (double)(vipData.VIP_EXP / 6.625f));
-			string privleges = vipData.vip_privileges;
+			int privleges = vipData.vip_privileges;
 			string text2 = LanguageManager.getValue(privleges);
 			// The localized template fills placeholders 0 to 6 in this order; reordering arguments
 			// changes what each placeholder shows.

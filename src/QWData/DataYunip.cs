@@ -18,7 +18,7 @@ namespace QWData
         /// <summary>
         /// 代理分组，按优先级列表，第一组失效使用第二组，如果第二组也失效，则使用第三组。以此类推
         /// </summary>
-        private List<YunGroupItem> _dataList;
+        private List<YunGroupItem> _dataList = new List<YunGroupItem>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void init()

@@ -12,6 +12,17 @@ namespace QWData
         public int itemTypeID;
 
         /// <summary>
+        /// Values of type: 1 diamond, 2 coin, 3 ticket, 5 the item named by itemTypeID.
+        /// </summary>
+        public static class GiftType
+        {
+            public const int Diamond = 1;
+            public const int Coin = 2;
+            public const int Ticket = 3;
+            public const int Item = 5;
+        }
+
+        /// <summary>
         /// Parses "type:num" or "type:itemTypeID|num", e.g. "3:1001|5" gives type 3, itemTypeID
         /// 1001, num 5; an entry without ':' yields null.
         /// </summary>

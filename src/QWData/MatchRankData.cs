@@ -10,7 +10,7 @@ namespace QWData
     public class MatchRankData
     {
         public uint selfRank;
-        public List<MatchRankItem> rankList;
+        public List<MatchRankItem> rankList = new List<MatchRankItem>();
     }
 
     public class MatchRankItem
@@ -26,5 +26,14 @@ namespace QWData
         public bool isSelf;
         public bool isShowUp;
         public string des;
+
+        public MatchRankItem(NewRankInfoVip info)
+        {
+            uin = info.uin;
+            nick = info.nick;
+            score = (int)info.score;
+            rank = info.rank;
+            vip = info.vip;
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace QWData
         public int roomId;
         public int scheduleId;
         public MatchRoomType type;
-        private MATCH_STATUS _status;
+        private MATCH_STATUS _status = MATCH_STATUS.NONE;
         public string cost;
         public string costName;
         public int costType;
@@ -41,6 +41,15 @@ namespace QWData
         public Action onClickFunc;
 
         private ValbeRo.MatchStatusMachine statusMachine;
+
+        /// <summary>
+        /// The room is the context of its own state machine, so every state writes back to it.
+        /// </summary>
+        public MatchRoomData(FishStructs.ChallengeRoomData data)
+        {
+            statusMachine = new ValbeRo.MatchStatusMachine(this);
+            init(data);
+        }
 
         /// <summary>
         /// Status is assigned before the display fields are copied, because entering a state writes

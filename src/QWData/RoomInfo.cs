@@ -17,7 +17,7 @@ namespace QWData
         private int _type;
         private RoomType _roomType;
         private bool _showLottery;
-        private Dictionary<UserSeat, RoomUser> _userList;
+        private Dictionary<UserSeat, RoomUser> _userList = new Dictionary<UserSeat, RoomUser>();
         private Dictionary<uint, SeatGunSkinType> _userItemInfoList = new Dictionary<uint, SeatGunSkinType>();
 
         //保存当前用户的炮台信息

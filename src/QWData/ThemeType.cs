@@ -14,5 +14,6 @@ namespace QWData
         Type_SignIn = 3, //每日签到
         Type_SevenDaysLogin = 4, //七日登陆
         Type_DailyPackage = 5,//每日礼包红点状态
+        STORE = 6, //商城
     }
 }

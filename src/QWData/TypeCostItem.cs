@@ -11,5 +11,6 @@ namespace QWData
         GoldBarbetteCost = 4000003,//金炮碎片(金炮)
         SilverBarbetteCost = 4000002,//银炮碎片(银炮）
         BarbetteFragmentCost = 4000004,//炮碎片(自己可用的炮台碎片)
+        Item = 0,//其他道具
     }
 }

@@ -11,5 +11,11 @@ namespace QWData
 		public int itemId;
 
 		public uint costCount;
+
+		public VipRoomCostItem(int itemId, uint costCount)
+		{
+			this.itemId = itemId;
+			this.costCount = costCount;
+		}
 	}
 }

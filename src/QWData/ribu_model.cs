@@ -156,6 +156,33 @@ namespace QWData
         /// 充值活动入口ID
         /// </summary>
         public int rechargeID;
+
+        /// <summary>
+        /// Reads one entry of the shop's "shoplist". Keys are the lower-case names the shop server
+        /// uses elsewhere: "itemid", "itemname", "desc", "point" for the score, "label" for the
+        /// style the list was asked for.
+        /// </summary>
+        public GoodsModel(LitJson.JsonData data)
+        {
+            itemId = CParseJsonData.GetString(data, "itemid");
+            itemName = CParseJsonData.GetString(data, "itemname");
+            itemType = CParseJsonData.GetInt(data, "itemtype");
+            goodsStyle = CParseJsonData.GetInt(data, "label");
+            price = CParseJsonData.GetString(data, "price");
+            discount = CParseJsonData.GetString(data, "discount");
+            startTime = CParseJsonData.GetLong(data, "starttime");
+            endTime = CParseJsonData.GetLong(data, "endtime");
+            amount = CParseJsonData.GetInt(data, "amount");
+            status = CParseJsonData.GetInt(data, "status");
+            postion = CParseJsonData.GetInt(data, "postion");
+            url = CParseJsonData.GetString(data, "url");
+            description = CParseJsonData.GetString(data, "desc");
+            score = CParseJsonData.GetInt(data, "point");
+            resupplyStartTime = CParseJsonData.GetLong(data, "resupplystarttime");
+            resupplyTime = CParseJsonData.GetLong(data, "resupplytime");
+            costRmb = CParseJsonData.GetInt(data, "costrmb");
+            rechargeID = CParseJsonData.GetInt(data, "rechargeid");
+        }
     }
 
     /// <summary>

@@ -29,6 +29,37 @@ namespace Tools
 			return false;
 		}
 
+		/// <summary>
+		/// One item per double-byte Big5 character: id is its Big5 code, value2 the character,
+		/// value1 the same character passed through GB2312, which turns a character that GB2312
+		/// lacks (a traditional form) into '?'.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void init()
+		{
+			System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+			System.Text.Encoding big5 = System.Text.Encoding.GetEncoding(950);
+			System.Text.Encoding gb2312 = System.Text.Encoding.GetEncoding(20936);
+			_data = new System.Collections.Generic.List<CItem>();
+			for (int high = 0xA1; high <= 0xF9; high++)
+			{
+				for (int low = 0x40; low <= 0xFE; low++)
+				{
+					if (low > 0x7E && low < 0xA1)
+						continue;
+					string value = big5.GetString(new byte[] { (byte)high, (byte)low });
+					// Unassigned codes decode to a replacement character and are left out.
+					if (value.Length != 1 || value[0] == '?' || value[0] == '\uFFFD')
+						continue;
+					CItem item = new CItem();
+					item.id = (high << 8) | low;
+					item.value1 = gb2312.GetString(gb2312.GetBytes(value));
+					item.value2 = value;
+					_data.Add(item);
+				}
+			}
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void test1()
 		{

@@ -14,7 +14,7 @@ namespace ValbeRo
         OnParseRet onRet;
         Dictionary<string, AbFileItem> _oldList = new Dictionary<string, AbFileItem>();
         Dictionary<string, AbFileItem> _newList = new Dictionary<string, AbFileItem>();
-        public List<AbFileItem> _downList;
+        public List<AbFileItem> _downList = new List<AbFileItem>();
         public OnParseRet OnRet
         {
             set

@@ -311,7 +311,7 @@ namespace ValbeRo
 
         void ShowRealName()
         {
-            WindowManager.CreateWindow<AccountPanel>(false, true, true, RealNameType.Recharge);
+            WindowManager.CreateWindow<AccountPanel>(false, true, true, AccountPanel.SelectedAccountToggleType.RealName);
         }
 
         bool _isShowFinger;

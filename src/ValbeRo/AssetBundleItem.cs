@@ -17,6 +17,17 @@ namespace ValbeRo
         private string _name;
         private List<string> _dependList;
 
+        /// <summary>
+        /// A freshly loaded bundle starts with the one reference of the caller that loaded it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AssetBundleItem(AssetBundle assetBundle, string name)
+        {
+            _assetBundle = assetBundle;
+            _name = name;
+            _refCount = 1;
+        }
+
         public AssetBundle assetBundle
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

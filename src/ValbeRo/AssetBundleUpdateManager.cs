@@ -5,8 +5,8 @@ namespace ValbeRo
 {
     public class AssetBundleUpdateManager : MonoManagerBase<AssetBundleUpdateManager, IAssetBundleUpdateManager>, IAssetBundleUpdateManager
     {
-        AbFilesDownload _downMgr;
-        AbUpdateFilesParse _fileParse;
+        AbFilesDownload _downMgr = new AbFilesDownload();
+        AbUpdateFilesParse _fileParse = new AbUpdateFilesParse();
 
         public string strServerRootUrl { get; set; }
         public string strLocalRootPath { get { return _strLoacelFilePath; } }

@@ -4,7 +4,7 @@ namespace ValbeRo
 {
     public class AtlasManager : ManagerBase<AtlasManager, IAtlasManager>, IAtlasManager
     {
-        System.Collections.Generic.Dictionary<string, Atlas> _atlasDict;
+        System.Collections.Generic.Dictionary<string, Atlas> _atlasDict = new System.Collections.Generic.Dictionary<string, Atlas>();
 
         public override void clear()
         {

@@ -44,7 +44,7 @@ namespace ValbeRo
         private AbFileItem[] _downList;
         private int _curDownIndex;
         private int _totalCount;
-        private int _threadCount;
+        private int _threadCount = 3;
         private int _finishCount;
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,7 +9,7 @@ namespace ValbeRo
         public const string CONST_QWDEBUG_DEVICE_TYPE_KEY = "QWDebug_Key_DeviceType";
         public const string CONST_QWDEBUG_DEVICE_ID_KEY = "QWDebug_Key_DeviceId";
 
-        private ClientInfo _client;
+        private ClientInfo _client = Singleton<ClientInfo>.instance;
 
         public IClientInfo client {
             get { return _client;}

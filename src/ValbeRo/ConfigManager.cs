@@ -13,7 +13,7 @@ namespace ValbeRo
         /// <summary>
         /// The manager forwards all reads and writes to this store and adds reloading by mode.
         /// </summary>
-        private ConfigData _configData;
+        private ConfigData _configData = new ConfigData();
         private ConfigMode  _configMode;
         private ConfigReadType _configReadType;
 
@@ -47,11 +47,11 @@ namespace ValbeRo
 
             // Only the normal read type loads a file; any other type leaves the store empty and
             // returns false.
-            if( _configReadType == ConfigReadType.CRT_Normal )
+            if( _configReadType == ConfigReadType.Json )
             {
                 ReadJsonConfig reader = new ReadJsonConfig();
                 // The resource name is the description attached to the current mode value.
-                if( reader.readConfig( ValbeRo.GlobalTool.GetDescription( _configMode ) ) )
+                if( reader.readConfig( GlobalTool.GetDescription( _configMode ) ) )
                 {
                     // The SDK manager is told only when the file loaded; it is created here if it
                     // does not yet exist.

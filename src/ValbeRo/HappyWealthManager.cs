@@ -19,7 +19,7 @@ namespace ValbeRo
                 mstr.Append(NoticeList[i].szContent + "\n\n");
 
 
-                notString.Add(mstr.ToString().ConvertColor());
+                notString.Add(NGui2UGui.ConvertColor(mstr.ToString()));
 
             }
             DataModule<DataWealth>.instance.SetBullet(notString);

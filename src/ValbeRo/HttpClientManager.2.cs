@@ -24,7 +24,7 @@ namespace ValbeRo
         int reqHttpGet(string strUrl, float timeOut, onHttpCallback func = null);
         int reqHttpPost(string strUrl, WWWForm data, float timeOut, onHttpCallback func = null);
 
-        int reqHttpGet(HttpItem item, float timeOut, onHttpCallback func = null);
+        int reqHttpGet(HttpItem item, float timeOut = 0f, onHttpCallback func = null);
     }
 
     /// <summary>

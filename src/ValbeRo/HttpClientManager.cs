@@ -60,9 +60,9 @@ namespace ValbeRo
         /// item中需包含创建指令
         /// </summary>
         /// <param name="item"></param>
-        /// <param name="timeOut"></param>
+        /// <param name="timeOut">0, the default, waits without a time limit</param>
         /// <param name="func"></param>
-        public int reqHttpGet(HttpItem item, float timeOut, onHttpCallback func = null)
+        public int reqHttpGet(HttpItem item, float timeOut = 0f, onHttpCallback func = null)
         {
             if (null == item)
             {

@@ -101,6 +101,9 @@ namespace ValbeRo
                 iManager = _mgrList.addModule<T>();
                 if (null != iManager)
                 {
+                    // Registered for the login, connect and scene hooks, as Mono managers do in
+                    // their Awake.
+                    SingletonMonoBehaviorNoDestroy<MainController, IMainController>.instance.mgrFunc.addManager(iManager);
                     iManager.init();
                 }
             }

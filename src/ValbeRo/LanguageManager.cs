@@ -21,10 +21,11 @@ namespace ValbeRo
         private List<LanuageItem> _languageList = new List<LanuageItem>();
         private Dictionary<int, string> _dictLang = new Dictionary<int, string>();
         private RETURN_TYPE _type;
-        private LanuageItem _curType;
+        private LanuageItem _curType = new LanuageItem();
 
-        private string _languagePath;
-        private string _languageListFile;
+        // The language list and the language files sit in Resources/Json/Language.
+        private string _languagePath = "Json/Language";
+        private string _languageListFile = "LanguageList";
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void setReturnType(RETURN_TYPE type = RETURN_TYPE.VALUE)
@@ -122,14 +123,14 @@ namespace ValbeRo
                 TextAsset json = ResourceManager.instance.getResource<TextAsset>(languageListFile);
 
                 // The list file is a JSON array of objects with type, name and filename fields.
-                JsonData jsndata = ValbeRo.CParseJsonData.getJsonData(json.text);
+                JsonData jsndata = CParseJsonData.getJsonData(json.text);
                 for (int i = 0; i < jsndata.Count; ++i)
                 {
                     JsonData item = jsndata[i];
                     LanuageItem t = new LanuageItem();
-                    ValbeRo.CParseJsonData.getJsonData(item, "type", out t.type);
-                    ValbeRo.CParseJsonData.getJsonData(item, "name", out t.name);
-                    ValbeRo.CParseJsonData.getJsonData(item, "filename", out t.filename);
+                    CParseJsonData.getJsonData(item, "type", out t.type);
+                    CParseJsonData.getJsonData(item, "name", out t.name);
+                    CParseJsonData.getJsonData(item, "filename", out t.filename);
                     _languageList.Add(t);
                     if (_curType.type == t.type)
                     {

@@ -8,7 +8,24 @@ namespace ValbeRo
 {
     public class LoadSceneManager : MonoManagerBase<LoadSceneManager, ISceneManager>, ISceneManager
     {
-        Dictionary<SCENE, string> _scenetList = new Dictionary<SCENE, string>();
+        // Scene names by SCENE, as Assets/Scenes holds them; the skinned variants sit in Skin/.
+        Dictionary<SCENE, string> _scenetList = new Dictionary<SCENE, string>()
+        {
+            { SCENE.START, "Start" },
+            { SCENE.LOGO, "Logo" },
+            { SCENE.UPDATE, "Update" },
+            { SCENE.AUTOLOGIN, "AutoLogin" },
+            { SCENE.LOGIN, "Login" },
+            { SCENE.LOGIN_SDKANDGUEST, "Login_SdkAndGuest" },
+            { SCENE.LOGIN_YUENAN, "Login_Yuenan" },
+            { SCENE.HALL, "Hall" },
+            { SCENE.GAME, "Game" },
+            { SCENE.IDLE, "Idle" },
+            { SCENE.LOADING, "Loading" },
+            { SCENE.UPDATE_SKIN, "Skin/Update" },
+            { SCENE.HALL_SKIN, "Skin/Hall" },
+            { SCENE.GAME_SKIN, "Skin/Game" },
+        };
         SCENE _loadScene;
         SCENE _curScene;
 

@@ -23,6 +23,8 @@ namespace ValbeRo
         GUEST       = 1,
         SDK         = 2,
         MOBILE      = 3,
+        WEIXIN      = 4,
+        WAN_LE      = 5,
     }
 
 

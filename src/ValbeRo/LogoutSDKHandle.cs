@@ -9,6 +9,12 @@ namespace ValbeRo
 	public class LogoutSDKHandle : SDKHandle
 	{
 		bool _bIsInSDKLogout;
+
+		public LogoutSDKHandle(bool bIsInSDKLogout) : base()
+		{
+			_bIsInSDKLogout = bIsInSDKLogout;
+		}
+
 		protected override void init()
 		{
 			typeEventType = TypeEventType.EVENT_LOGOUT;

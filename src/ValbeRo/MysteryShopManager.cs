@@ -12,7 +12,7 @@ using IxbeRa;
 
     public class MysteryShopManager : MonoManagerBase<MysteryShopManager, IMysteryShopManager>, IMysteryShopManager
     {
-        private Dictionary<int, string> _md5Dict;
+        private Dictionary<int, string> _md5Dict = new Dictionary<int, string>();
         private long _serverTime;
         private DateTime _startTime;
         private bool isLoadingGoodsList;

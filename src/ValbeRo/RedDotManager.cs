@@ -370,6 +370,10 @@ namespace ValbeRo
     {
         private int _type;
         public OnSendEvent func;
+        public RedDotSender(int type)
+        {
+            _type = type;
+        }
         public void sendShow(bool show, int count)
         {
             if (func != null)

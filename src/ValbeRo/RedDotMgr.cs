@@ -17,7 +17,7 @@ namespace ValbeRo
 	/// </summary>
 	public class RedDotGroupInfo
 	{
-		private Dictionary<int, RedDotItem> _dataDict;
+		private Dictionary<int, RedDotItem> _dataDict = new Dictionary<int, RedDotItem>();
 		private int _redDotCount;
 
 		public RedDotItem GetDataItem(int type)

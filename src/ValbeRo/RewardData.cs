@@ -124,12 +124,12 @@ namespace ValbeRo
 
 		public RewardData(tDictReward item){
 
-			roomID = (int)item.room_id;
-			rank = getRewardRankList (item.award_rankings);
-			items = getRewardItemList (item.item_sets);
-			gold = (int)item.gold_sets;
-			diamond = (int)item.diamond_sets;
-			ticket = (int)item.ticket_sets;
+			roomID = item.ROOM_ID;
+			rank = getRewardRankList (item.RANKINGS);
+			items = getRewardItemList (item.ITEM_SETS);
+			gold = item.COIN_NUM;
+			diamond = item.DIAMOND_NUM;
+			ticket = item.TICKET_NUM;
 
 			rewardItems = new List<RewardItem> ();
 
@@ -137,14 +137,29 @@ namespace ValbeRo
 		}
 
 		public RewardData(FishStructs.DictReward item){
-			roomID = item.roomId;
-			rank =new List<int>( item.ranking);
+			roomID = (int)item.room_id;
+			rank = getRewardRankList (item.rankings);
 			// Server rewards carry no item list, so only currencies appear here; ID is not set by
 			// either constructor.
 			items = new List<string> ();
-			gold = item.goldSets;
-			diamond = item.diamondSets;
-			ticket = item.ticketSets;
+			gold = (int)item.coin_num;
+			diamond = (int)item.diamond_num;
+			ticket = (int)item.ticket_num;
+			rewardItems = new List<RewardItem> ();
+			makeRewardItems ();
+		}
+
+		/// <summary>
+		/// A copy with its own lists, so changing the copy leaves the cached entry as it was.
+		/// </summary>
+		public RewardData(RewardData item){
+			ID = item.ID;
+			roomID = item.roomID;
+			rank = new List<int> (item.rank);
+			items = new List<string> (item.items);
+			gold = item.gold;
+			diamond = item.diamond;
+			ticket = item.ticket;
 			rewardItems = new List<RewardItem> ();
 			makeRewardItems ();
 		}

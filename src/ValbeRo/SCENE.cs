@@ -18,5 +18,6 @@ namespace ValbeRo {
         UPDATE_SKIN,
         HALL_SKIN,
         GAME_SKIN,
+        MATCH,
     }
 }

@@ -8,6 +8,14 @@ namespace ValbeRo
 	public class SDKHandle : ISDKHandle
 	{
 		protected TypeEventType typeEventType;
+
+		/// <summary>
+		/// Each handle registers its callback as soon as it is made.
+		/// </summary>
+		public SDKHandle()
+		{
+			init();
+		}
 		
 		/// <summary>
 		/// Subclasses must set typeEventType before calling base.init, or the delegate is

@@ -6,6 +6,11 @@ namespace ValbeRo
     {
         public string GroupName;
         private Dictionary<string, object> _dataList;
+
+        public SRDebugDataGroup(string groupName)
+        {
+            GroupName = groupName;
+        }
         
         public void AddData(string key, object data)
         {

@@ -12,7 +12,7 @@ namespace ValbeRo
         public bool isLoginSucc { get; set; } = false;
         public string sdkAccount { get; set; } = string.Empty;
         
-        private ClientInfo _client;
+        private ClientInfo _client = Singleton<ClientInfo>.instance;
         public IClientInfo client => _client;
         public IClientInfoWriter clientWriter => _client;
 

@@ -24,7 +24,15 @@ namespace ValbeRo
         public delegate void OnEventFunc(object param);
 
         protected CState _CurState;
-        protected Dictionary<System.Enum, OnEventFunc> _eventFuncList;
+        protected Dictionary<System.Enum, OnEventFunc> _eventFuncList = new Dictionary<System.Enum, OnEventFunc>();
+
+        /// <summary>
+        /// theContext is the owner the states reach through getContext.
+        /// </summary>
+        public StateMachine(object theContext)
+        {
+            _context = theContext;
+        }
 
         public T getCurState<T>() where T:CState
         {

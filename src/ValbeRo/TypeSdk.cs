@@ -70,10 +70,10 @@ namespace ValbeRo
 		{
 			U3DTypeBaseData data = null;
 			data = new U3DTypeBaseData ();
-			data.SetData("role_id",IxbeRa.DataModule<IxbeRa.DataUser>.instance.uin.ToString());
-			data.SetData("role_name", IxbeRa.DataModule<IxbeRa.DataUser>.instance.nick);
-			data.SetData("role_level", IxbeRa.DataModule<IxbeRa.DataUser>.instance.level.ToString());
-			data.SetData("vip_level", IxbeRa.DataModule<IxbeRa.DataUser>.instance.vipLevel.ToString());
+			data.SetData("role_id",QWData.DataModule<QWData.DataUser>.instance.uin.ToString());
+			data.SetData("role_name", QWData.DataModule<QWData.DataUser>.instance.nick);
+			data.SetData("role_level", QWData.DataModule<QWData.DataUser>.instance.level.ToString());
+			data.SetData("vip_level", QWData.DataModule<QWData.DataUser>.instance.vipLevel.ToString());
 			U3DTypeSDK.Instance.updateRoleDate (data);
 		}
 

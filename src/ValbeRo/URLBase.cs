@@ -13,6 +13,14 @@ namespace ValbeRo
 
         public Action GetIpCallback;
 
+        /// <summary>
+        /// header is the scheme, "http" or "https".
+        /// </summary>
+        public UrlItem(string header)
+        {
+            _header = header;
+        }
+
         //解析连接
         public void InitServ(string url)
         {
@@ -123,6 +131,13 @@ namespace ValbeRo
         public UrlItem http;
         public UrlItem https;
         private SRDebugDataGroup _debug;
+
+        public UrlServer(string name)
+        {
+            _name = name;
+            http = new UrlItem("http");
+            https = new UrlItem("https");
+        }
 
         public void WriteDebug(SRDebugDataGroup debug)
         {

@@ -4,9 +4,9 @@ namespace ValbeRo
 {
     public class URLManager : ManagerBase<URLManager, IURLManager>, IURLManager
     {
-        private SRDebugDataGroup _debug;
-        private UrlServer _urlGoodsServer;		//商城地址
-        private UrlServer _urlPaymentServer;    //充值地址
+        private SRDebugDataGroup _debug = new SRDebugDataGroup("URLManager");
+        private UrlServer _urlGoodsServer = new UrlServer("MallServer");		//商城地址
+        private UrlServer _urlPaymentServer = new UrlServer("RechargeServer");    //充值地址
 
         public bool useHttps { get { return QWData.DataModule<QWData.DataSwitch>.instance.SwitchFlag(SwitchDefine.HTTPS, false); } }
         
@@ -111,21 +111,24 @@ namespace ValbeRo
             return string.Format("{0}{1}", _urlPaymentServer.https.GetUrl(), baseURL);
         }
         //http dns
+        // The HTTP DNS service's address comes from the settings.
+        private string HttpDnsServer { get { return ConfigManager.instance.getString("HttpDnsServer", string.Empty); } }
+
         public string GetHttpDnsUrl(string dnsEncrypt, int id)
         {
             if (!useHttps)
-                return string.Format("http://119.29.29.29/d?dn={0}&id={1}&ttl=1", dnsEncrypt, id);
+                return string.Format("http://{0}/d?dn={1}&id={2}&ttl=1", HttpDnsServer, dnsEncrypt, id);
             else
-                return string.Format("https://119.29.29.29/d?dn={0}&id={1}&ttl=1", dnsEncrypt, id);
+                return string.Format("https://{0}/d?dn={1}&id={2}&ttl=1", HttpDnsServer, dnsEncrypt, id);
         }
 	
 		//没有解析的http dns
 		public string GetHttpDnsUrl(string domainName)
 		{
             if (!useHttps)
-                return string.Format("http://119.29.29.29/d?dn={0}", domainName);
+                return string.Format("http://{0}/d?dn={1}", HttpDnsServer, domainName);
             else
-                return string.Format("https://119.29.29.29/d?dn={0}", domainName);
+                return string.Format("https://{0}/d?dn={1}", HttpDnsServer, domainName);
 		}
 
         public string GetlogUrl()

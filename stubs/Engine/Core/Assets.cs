@@ -31,6 +31,7 @@ namespace UnityEngine
         {
             Type t;
             if (s_Types.TryGetValue(name, out t)) return t;
+            LoadProgramAssemblies();
             foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type[] types;
@@ -45,6 +46,19 @@ namespace UnityEngine
             }
             if (t == null) throw new InvalidDataException("No component type named " + name);
             return s_Types[name] = t;
+        }
+
+        // The program's own assemblies may not be loaded yet when a file first names one of their types.
+        private static bool s_Loaded;
+        private static void LoadProgramAssemblies()
+        {
+            if (s_Loaded) return;
+            s_Loaded = true;
+            foreach (string dll in Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
+            {
+                try { System.Reflection.AssemblyName n = System.Reflection.AssemblyName.GetAssemblyName(dll); AppDomain.CurrentDomain.Load(n); }
+                catch (Exception) { }
+            }
         }
 
         // Builds the objects a prefab or scene file lists, as assets (no life cycle yet); returns the roots.

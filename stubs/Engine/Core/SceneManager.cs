@@ -12,7 +12,8 @@ namespace UnityEngine.SceneManagement
     {
         internal string m_Name;
         public string name { get { return m_Name; } }
-        public string path { get { return "Assets/Scenes/" + m_Name + ".scene"; } }
+        public string path { get { return "Assets/Scenes/" + m_Path + ".scene"; } }
+        internal string m_Path;
         public bool isLoaded { get { return m_Name != null; } }
         public int buildIndex { get { return 0; } }
         public bool IsValid() { return m_Name != null; }
@@ -27,7 +28,8 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() { return s_Active; }
 
-        private static string FileOf(string name) { return Path.Combine(AssetFiles.Root, "Scenes", Path.GetFileName(name) + ".scene"); }
+        // A scene is named by its path under Assets/Scenes, without the ending; Scene.name is its file name.
+        private static string FileOf(string name) { return Path.Combine(AssetFiles.Root, "Scenes", name + ".scene"); }
 
         public static void LoadScene(string sceneName) { LoadSceneAsync(sceneName); }
         public static void LoadScene(string sceneName, LoadSceneMode mode) { LoadSceneAsync(sceneName); }
@@ -61,7 +63,7 @@ namespace UnityEngine.SceneManagement
         {
             foreach (GameObject root in Runtime.Roots())
                 if (!root.m_DontDestroy) root.DestroyNow();
-            s_Active = new Scene { m_Name = Path.GetFileName(name) };
+            s_Active = new Scene { m_Name = Path.GetFileName(name), m_Path = name };
             Time.s_LevelLoadTime = Time.time;
             foreach (GameObject root in AssetFiles.Build(FileOf(name)))
                 Runtime.MakeLive(root);

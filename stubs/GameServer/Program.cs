@@ -1,0 +1,33 @@
+// Stand-in for the game's servers (update, IP and game servers, and the HTTP endpoints the client
+// calls): a console program on 127.0.0.1 that listens on the ports the client's settings file names
+// and answers each request from a small in-memory state.
+using System;
+using System.IO;
+using System.Threading;
+
+namespace GameServer
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            string root = args.Length > 0 ? args[0] : FindRoot();
+            Settings settings = Settings.Load(Path.Combine(root, "Assets", "Resources", "Json", "ClientConfig", "tDictClientConfig.json"));
+            Server server = new Server(settings, new State());
+            server.Start();
+            Console.WriteLine("stand-in server listening on 127.0.0.1: " + server.Describe());
+            string line;
+            while ((line = Console.ReadLine()) != null)
+                if (line.Trim() == "quit") return;
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        // The project folder: the nearest one above the working directory that holds Assets/.
+        private static string FindRoot()
+        {
+            for (DirectoryInfo d = new DirectoryInfo(Directory.GetCurrentDirectory()); d != null; d = d.Parent)
+                if (Directory.Exists(Path.Combine(d.FullName, "Assets", "Resources"))) return d.FullName;
+            return Directory.GetCurrentDirectory();
+        }
+    }
+}
