@@ -519,7 +519,7 @@ public class GlobalTool
 
     public static bool IsAndroid()
     {
-        return true;
+        return false;
     }
 
     public static bool IsiOS()
@@ -529,7 +529,7 @@ public class GlobalTool
 
     public static bool IsAndroidNotEditor()
     {
-        return true;
+        return false;
     }
 
     public static bool IsiOSNotEditor()

@@ -6,11 +6,8 @@ using ValbeRo;
 	
 public class ReqActivityToggleList : ReqmsgBase
 {
-	ActivityListRequest _msg;
+	ActivityListRequest _msg = new ActivityListRequest ();
 
-	/// <summary>
-	/// The request body _msg is never assigned in this class.
-	/// </summary>
 	public void sendReq ()
 	{
 		send (_msg, SEVER_TYPE.GAME_SERVER);

@@ -13,6 +13,7 @@ namespace DaldaDor
     public class ReqLoginV2 : ReqmsgBase
     {
         private protoAuthorizeReqV2 _loginmsg = new protoAuthorizeReqV2();
+        public ReqLoginV2() { msg = _loginmsg; }
 
         public bool req(ILoginAccount accout)
         {

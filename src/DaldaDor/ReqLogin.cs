@@ -7,6 +7,7 @@ namespace DaldaDor
     public class ReqLogin : ValbeRo.ReqmsgBase
     {
         private NewLoginRequest _loginmsg = new NewLoginRequest();
+        public ReqLogin() { msg = _loginmsg; }
 
         /// <summary>
         /// Any account type other than GUEST or SDK goes through the account and password login.

@@ -10,6 +10,7 @@ public class ReqHitFishs : ReqmsgBase
     static int s_maxCatchFishCount = 5;
     int _count = 0;
     FishStructs.HitFishRequest _req = new FishStructs.HitFishRequest();
+    public ReqHitFishs() { msg = _req; }
 
     /// <summary>
     /// hit fish

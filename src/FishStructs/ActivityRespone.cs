@@ -86,6 +86,7 @@ namespace FishStructs
 
 	public class protoSignInRequest : MsgHead
 	{
+		public protoSignInRequest() { protocol_id = (uint)MsgType.SSIGNIN_REQUEST; }
 		public uint uin;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)

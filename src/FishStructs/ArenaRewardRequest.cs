@@ -6,6 +6,7 @@ namespace FishStructs
 	/// </summary>
 	public class ArenaRewardRequest : MsgHead
 	{
+		public ArenaRewardRequest() { protocol_id = (uint)MsgType.ARENA_REWARD_REQUEST; }
 		public uint uin;
 
 		public uint room_id;

@@ -8,6 +8,7 @@ namespace FishStructs
 /// </summary>
 public class BuyItemRequest: MsgHead
 {
+	public BuyItemRequest() { protocol_id = (uint)MsgType.BUY_ITEM_REQUEST; }
 	public uint uin;
 	public uint item_typeid;
 		

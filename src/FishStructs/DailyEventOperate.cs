@@ -10,6 +10,7 @@ namespace FishStructs
     /// </summary>
     public class QueryOperateActivityRequest : MsgHead
     {
+        public QueryOperateActivityRequest() { protocol_id = (uint)MsgType.QUERY_OPERATE_ACTIVITY_REQUEST; }
         public uint uin;
         /// <summary>
         /// 数据打包

@@ -9,6 +9,7 @@ namespace FishStructs
     /// </summary>
     public class QueryLivenessTaskInfoRequest : MsgHead
     {
+        public QueryLivenessTaskInfoRequest() { protocol_id = (uint)MsgType.QUERY_LIVENESS_TASK_INFO_REQUEST; }
         public uint uin;
         /// <summary>
         /// 数据打包
@@ -103,6 +104,7 @@ namespace FishStructs
     /// </summary>
     public class QueryTaskInfoRequest : MsgHead
     {
+        public QueryTaskInfoRequest() { protocol_id = (uint)MsgType.QUERY_TASK_INFO_REQUEST; }
         public uint uin;
         /// <summary>
         /// 数据打包

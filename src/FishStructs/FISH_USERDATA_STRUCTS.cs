@@ -56,6 +56,7 @@ namespace FishStructs
     }
     public class protoUserMonthCardRequest : MsgHead
     {
+        public protoUserMonthCardRequest() { protocol_id = (uint)MsgType.USER_MONTH_CARD_REQUEST; }
         public uint uin;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
@@ -159,6 +160,7 @@ namespace FishStructs
     }
     public class protoUserNickRequest : MsgHead
     {
+        public protoUserNickRequest() { protocol_id = (uint)MsgType.USER_NICK_REQUEST; }
         public uint uin;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
@@ -205,6 +207,7 @@ namespace FishStructs
     }
     public class protoUserPresentInfoRequest : MsgHead
     {
+        public protoUserPresentInfoRequest() { protocol_id = (uint)MsgType.USER_PRESENT_INFO_REQUEST; }
         public uint uin;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
@@ -361,6 +364,7 @@ namespace FishStructs
     }
     public class protoUserTotalOnlineRequest : MsgHead
     {
+        public protoUserTotalOnlineRequest() { protocol_id = (uint)MsgType.USER_TOTAL_ONLINE_REQUEST; }
         public uint uin;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

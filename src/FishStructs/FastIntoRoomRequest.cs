@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class FastIntoRoomRequest : MsgHead
     {
+        public FastIntoRoomRequest() { protocol_id = (uint)MsgType.FASTINTOROOMREQUEST; }
         public uint uin;
         public uint game_typeid;
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class FindPasswdVerifyCodeNewRequest : MsgHead
     {
+        public FindPasswdVerifyCodeNewRequest() { protocol_id = (uint)MsgType.FINDPASSWD_VERIFYCODE_NEW_REQUEST; }
         public string msisdn;
         public string channel;
         public uint source;

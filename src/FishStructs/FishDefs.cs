@@ -54,6 +54,7 @@ namespace FishStructs
     /// </summary>
     public class ReceiveMailRewardRequest : MsgHead
     {
+        public ReceiveMailRewardRequest() { protocol_id = (uint)MsgType.RECEIVE_MAIL_REWARD_REQUEST; }
         public uint uin;
         public uint mail_id;
 
@@ -117,6 +118,7 @@ namespace FishStructs
     /// </summary>
     public class ReceiveSharpTimeGiftRequest : MsgHead
     {
+        public ReceiveSharpTimeGiftRequest() { protocol_id = (uint)MsgType.RECEIVE_SHARPTIME_GIFT_REQUEST; }
         public uint uin;
 
         public override void packData(ByteArray ba)
@@ -202,6 +204,7 @@ namespace FishStructs
     /// </summary>
     public class RechargeCheckExRequest : MsgHead
     {
+        public RechargeCheckExRequest() { protocol_id = (uint)MsgType.RECHARGE_CHECKEX_REQUEST; }
         public uint uin;
         public uint recharge_id;
 

@@ -11,6 +11,7 @@ namespace FishStructs
     /// </summary>
     public class RoomTableRequest : MsgHead
     {
+        public RoomTableRequest() { protocol_id = (uint)MsgType.ROOM_TABLE_REQUEST; }
         public UInt32   uin;
 	    public UInt32   roomId;
 
@@ -45,6 +46,7 @@ namespace FishStructs
     /// </summary>
     public class RuleOperateActivityRequest : MsgHead
     {
+        public RuleOperateActivityRequest() { protocol_id = (uint)MsgType.RULE_OPERATE_ACTIVITY_REQUEST; }
         public uint uin;
         public uint acti_id;
 

@@ -76,6 +76,7 @@ namespace FishStructs
     // 购买按配置档位的礼包（只能一次性礼包）
     public class BuyRetDiscountGiftRequest : MsgHead
     {
+        public BuyRetDiscountGiftRequest() { protocol_id = (uint)MsgType.BUYRET_DISCOUNTGIFT_REQUEST; }
         public uint uin;	// 玩家ID
         public uint recharge_id; 	// 支付档位
         public override void packData(ByteArray ba)
@@ -154,6 +155,7 @@ namespace FishStructs
     // 切换炮管
     public class ChangeGunRequest : MsgHead
     {
+        public ChangeGunRequest() { protocol_id = (uint)MsgType.CHANGEGUNREQUEST; }
         public uint uin;
         /// <summary>
         /// Valid values are 0 to 3. This range is not checked here, so the caller has to keep id
@@ -202,6 +204,7 @@ namespace FishStructs
     // 切换座位
     public class ChangeSeatRequest : MsgHead
     {
+        public ChangeSeatRequest() { protocol_id = (uint)MsgType.CHANGE_SEAT_REQUEST; }
         public uint uin;
         public uint roomId;
         public uint tableId;
@@ -324,6 +327,7 @@ namespace FishStructs
     // 心跳的作用是检测连接的畅通性（客户端与服务端）
     public class ClientHeartbeatRequest : MsgHead
     {
+        public ClientHeartbeatRequest() { protocol_id = (uint)MsgType.CLIENT_HEARTBEAT_REQUEST; }
         /// <summary>
         /// The client writes its own local time here, and the reply carries the server's local
         /// time. Comparing the two only makes sense if both sides use the same unit.

@@ -84,6 +84,7 @@ namespace FishStructs
 	}
 	public class OutGameRequest : MsgHead
 	{
+		public OutGameRequest() { protocol_id = (uint)MsgType.OUTGAMEREQUEST; }
 		public uint uin;
 		public override void packData(ByteArray ba)
 		{

@@ -100,6 +100,7 @@ namespace FishStructs
 	}
 	public class protoUseGiftRequest : MsgHead
 	{
+		public protoUseGiftRequest() { protocol_id = (uint)MsgType.USE_GIFT_REQUEST; }
 		public override void packData(ByteArray ba)
 		{
 			packHeader(ba);
@@ -167,6 +168,7 @@ namespace FishStructs
 	}
 	public class protoUseItemRequest : MsgHead
 	{
+		public protoUseItemRequest() { protocol_id = (uint)MsgType.USE_ITEM_REQUEST; }
 		public override void packData(ByteArray ba)
 		{
 			packHeader(ba);
@@ -224,6 +226,7 @@ namespace FishStructs
 	}
 	public class protoUseTorpedoItemRequest : MsgHead
 	{
+		public protoUseTorpedoItemRequest() { protocol_id = (uint)MsgType.USE_TORPEDO_ITEM_REQUEST; }
 		public override void packData(ByteArray ba)
 		{
 			packHeader(ba);

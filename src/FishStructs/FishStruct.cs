@@ -4,6 +4,7 @@ namespace FishStructs
 {
 	public class protoNewUserGiftStatusRequest : MsgHead
 	{
+		public protoNewUserGiftStatusRequest() { protocol_id = (uint)MsgType.NEWUSER_GIFT_STATUS_REQUEST; }
 		public uint uin;
 		public override void packData(ByteArray ba)
 		{
@@ -43,6 +44,7 @@ namespace FishStructs
 
 	public class protoNewbeeLoginInfoRequest : MsgHead
 	{
+		public protoNewbeeLoginInfoRequest() { protocol_id = (uint)MsgType.NEWBEE_LOGIN_INFO_REQUEST; }
 		public uint uin;
 		public override void packData(ByteArray ba)
 		{
@@ -272,6 +274,7 @@ namespace FishStructs
 
 	public class protoOARRankRequest : MsgHead
 	{
+		public protoOARRankRequest() { protocol_id = (uint)MsgType.OFFERAREWARD_RANK_REQUEST; }
 		public uint uin;
 		public override void packData(ByteArray ba)
 		{

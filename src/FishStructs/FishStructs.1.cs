@@ -173,6 +173,7 @@ public override void getData(ByteArray ba)
 	///请求排行榜
 	public class CoinRankRequest: MsgHead
 	{
+        public CoinRankRequest() { protocol_id = (uint)MsgType.COIN_RANK_REQUEST; }
         /// <summary>
         /// 玩家Id
         /// </summary>

@@ -374,6 +374,7 @@ namespace FishStructs
 	/// </summary>
 	public class ArenaRankRequestNew : MsgHead
 	{
+		public ArenaRankRequestNew() { protocol_id = (uint)MsgType.ARENA_RANK_REQUEST_NEW; }
 		public	uint	uin = 0;
 		public	uint	room_id = 0;
 		public	uint	date_flag = 0;

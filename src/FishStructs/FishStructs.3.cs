@@ -331,6 +331,7 @@ namespace FishStructs
 	/// </summary>
 	public class EnterSpecifySeatRequest : MsgHead
 	{
+		public EnterSpecifySeatRequest() { protocol_id = (uint)MsgType.ENTER_SPECIFY_SEAT_REQUEST; }
 		public uint uin;
 		public uint roomId;
 		public uint tableId;

@@ -129,6 +129,7 @@ namespace FishStructs
         }
     }
     public class protoGetRedPointStatusRequest : MsgHead {
+        public protoGetRedPointStatusRequest() { protocol_id = (uint)MsgType.GET_RED_POINT_STATUS_REQUEST; }
         public uint uin;
 
         public override void packData(ByteArray ba) {

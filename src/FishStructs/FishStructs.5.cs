@@ -163,6 +163,7 @@ namespace FishStructs
     /// </summary>
     public class protoQueryDictRewardRequest : MsgHead
     {
+        public protoQueryDictRewardRequest() { protocol_id = (uint)MsgType.QUERY_REWARDINFO_REQUEST; }
         public uint uin;
         public uint queryType;
         public string queryIdList;

@@ -142,6 +142,7 @@ namespace FishStructs
 
     public class AccessBankCoinRequest : MsgHead
     {
+        public AccessBankCoinRequest() { protocol_id = (uint)MsgType.ACCESS_BANK_COIN_REQUEST; }
         public uint uin;
         public uint coin_num;
         public uint flag;
@@ -238,6 +239,7 @@ namespace FishStructs
 
     public class AccountALMSInfoRequest : MsgHead
     {
+        public AccountALMSInfoRequest() { protocol_id = (uint)MsgType.ACCOUNTALMSINFOREQUEST; }
         public uint uin;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -316,6 +318,7 @@ namespace FishStructs
 
     public class AccountALMSRequest : MsgHead
     {
+        public AccountALMSRequest() { protocol_id = (uint)MsgType.ACCOUNTALMSREQUEST; }
         public uint uin;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -445,6 +448,7 @@ namespace FishStructs
 
     public class ActivityListRequest : MsgHead
     {
+        public ActivityListRequest() { protocol_id = (uint)MsgType.ACTIVITY_LIST_REQUEST; }
         public uint uin;
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class QuerySharpTimeGiftRequest : MsgHead
     {
+        public QuerySharpTimeGiftRequest() { protocol_id = (uint)MsgType.QUERY_SHARPTIME_GIFT_REQUEST; }
         public uint uin;
         /// <summary>
         /// 数据打包

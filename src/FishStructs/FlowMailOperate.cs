@@ -77,6 +77,7 @@ namespace FishStructs
     /// </summary>
     public class ReadNewMailRequest : MsgHead
     {
+        public ReadNewMailRequest() { protocol_id = (uint)MsgType.READ_NEWMAIL_REQUEST; }
         public uint uin;
 
         public uint mail_id;

@@ -7,6 +7,7 @@ namespace FishStructs
     /// </summary>
     public class GetLivenessGiftRequest : MsgHead
     {
+        public GetLivenessGiftRequest() { protocol_id = (uint)MsgType.GET_LIVENESS_GIFT_REQUEST; }
         public uint uin;
         public uint task_id;
         [MethodImpl(MethodImplOptions.NoInlining)]

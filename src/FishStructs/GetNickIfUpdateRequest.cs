@@ -8,6 +8,7 @@ namespace FishStructs
 	/// </summary>
 	public class GetNickIfUpdateRequest : MsgHead
 	{
+		public GetNickIfUpdateRequest() { protocol_id = (uint)MsgType.GETNICKIFUPDATEREQUEST; }
 		public uint uin;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

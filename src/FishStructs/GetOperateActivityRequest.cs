@@ -7,6 +7,7 @@ namespace FishStructs
 	/// </summary>
 	public class GetOperateActivityRequest : MsgHead
 	{
+		public GetOperateActivityRequest() { protocol_id = (uint)MsgType.GET_OPERATE_ACTIVITY_REQUEST; }
 		public uint uin;
 
 		public uint acti_id;

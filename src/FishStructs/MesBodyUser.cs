@@ -68,6 +68,7 @@ namespace FishStructs
     [Serializable]
     public class protoPauseHeartbeatRequest : MsgHead
     {
+        public protoPauseHeartbeatRequest() { protocol_id = (uint)MsgType.PAUSE_HEARTBEAT_REQUEST; }
         public uint uin;
 
         public override void packData(ByteArray ba)

@@ -6,6 +6,7 @@ namespace FishStructs
 	/// </summary>
 	public class UseObjectItemRequest : MsgHead
 	{
+		public UseObjectItemRequest() { protocol_id = (uint)MsgType.USE_OBJECT_ITEM_REQUEST; }
 		/// <summary>
 		/// 用户ID
 		/// </summary>
@@ -102,6 +103,7 @@ namespace FishStructs
 	/// </summary>
 	public class UseTelFareItemRequest : MsgHead
 	{
+		public UseTelFareItemRequest() { protocol_id = (uint)MsgType.USE_TEL_FARE_ITEM_REQUEST; }
 		/// <summary>
 		/// 用户ID
 		/// </summary>

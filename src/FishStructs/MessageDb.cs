@@ -256,6 +256,7 @@ namespace FishStructs
 
 	public class protoSendBroadcastRequest: MsgHead
 	{
+		public protoSendBroadcastRequest() { protocol_id = (uint)MsgType.SEND_BROADCAST_REQUEST; }
 		public uint uin;
 
 		public string msg;

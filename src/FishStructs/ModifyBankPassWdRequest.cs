@@ -5,6 +5,7 @@ namespace FishStructs
     /// </summary>
     public class ModifyBankPassWdRequest : MsgHead
     {
+        public ModifyBankPassWdRequest() { protocol_id = (uint)MsgType.MODIFY_BANK_PASSWD_REQUEST; }
         public uint uin;
         public string old_passwd;
         public string new_passwd;

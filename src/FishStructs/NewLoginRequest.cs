@@ -6,6 +6,7 @@ namespace FishStructs
     /// </summary>
     public class NewLoginRequest : MsgHead
     {
+        public NewLoginRequest() { protocol_id = (uint)MsgType.NEW_LOGIN_REQUEST; }
         public string device_id;
         public string account;
         public string passwd;

@@ -373,6 +373,7 @@ namespace FishStructs
     /// </summary>
     public class protoPackageInfoRequest : MsgHead
     {
+        public protoPackageInfoRequest() { protocol_id = (uint)MsgType.PACKAGE_INFO_REQUEST; }
         public uint uin;
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

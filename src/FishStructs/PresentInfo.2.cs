@@ -10,6 +10,7 @@ namespace FishStructs
     [Serializable]
     public class protoPresentCheckRequest : MsgHead
     {
+        public protoPresentCheckRequest() { protocol_id = (uint)MsgType.PRESENT_CHECK_REQUEST; }
         public uint uin;
         public uint type;
         public List<PresentInfo> vecPresent = new List<PresentInfo>();
@@ -140,6 +141,7 @@ namespace FishStructs
     [Serializable]
     public class protoPresentCondRequest : MsgHead
     {
+        public protoPresentCondRequest() { protocol_id = (uint)MsgType.PRESENT_COND_REQUEST; }
         public uint uin;
         public uint type;
         public override void packData(ByteArray ba)

@@ -138,6 +138,7 @@ namespace FishStructs
 
     public class protoSynUserQuitAuctionNotify : MsgHead
     {
+        public protoSynUserQuitAuctionNotify() { protocol_id = (uint)MsgType.PROTO_SYN_USERQUITAUCTIONNOTIFY; }
         public uint uin;
         public override void packData(ByteArray ba)
         {
@@ -154,6 +155,7 @@ namespace FishStructs
 
     public class protoSynUserQuitMsgBoardNotify : MsgHead
     {
+        public protoSynUserQuitMsgBoardNotify() { protocol_id = (uint)MsgType.PROTO_SYN_USER_QUIT_MSG_BOARD_NOTIFY; }
         public uint uin;
         public override void packData(ByteArray ba)
         {
@@ -296,6 +298,7 @@ namespace FishStructs
 
     public class protoTreasureChestLotteryRequest : MsgHead
     {
+        public protoTreasureChestLotteryRequest() { protocol_id = (uint)MsgType.TREASURE_CHEST_LOTTERY_REQUEST; }
         public uint uin;
         public uint lottery_id;
         public override void packData(ByteArray ba)

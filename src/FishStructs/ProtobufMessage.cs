@@ -21,6 +21,7 @@ namespace FishStructs
 
 	//请求捕获结构体（主鱼类型，主鱼编号，必带鱼类型数据，必带鱼编号数据，屏幕鱼类型数据，账单数据）
 	public class HitFishRequest : MsgHead  {
+		public HitFishRequest() { protocol_id = (uint)MsgType.HITFISHREQUEST; }
 		
 		public uint uin;
 		//主鱼类型，主鱼编号
@@ -278,6 +279,7 @@ namespace FishStructs
 
 	public class IntoGameRequest : MsgHead
 	{
+		public IntoGameRequest() { protocol_id = (uint)MsgType.INTOGAMEREQUEST; }
 		public uint uin;
 		public uint room_id;
 		public Int32 is_robot;

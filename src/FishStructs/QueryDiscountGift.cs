@@ -5,6 +5,7 @@ namespace FishStructs
 {
     public class QueryDiscountGiftExRequest : MsgHead
     {
+        public QueryDiscountGiftExRequest() { protocol_id = (uint)MsgType.QUERY_DISCOUNTGIFTEX_REQUEST; }
         public UInt32 uin;
 
         public override void packData(ByteArray ba)

@@ -8,6 +8,7 @@ namespace FishStructs
 	/// </summary>
 	public class ResetPasswdNewRequest : MsgHead {
 		public ResetPasswdNewRequest():base(){
+			protocol_id = (uint)MsgType.RESET_PASSWD_NEW_REQUEST;
 		}
 		public string msisdn;
 		public string channel;

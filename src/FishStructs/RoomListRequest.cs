@@ -7,6 +7,7 @@ namespace FishStructs
 	/// </summary>
 	public class RoomListRequest : MsgHead {
 		public RoomListRequest():base(){
+			protocol_id = (uint)MsgType.ROOMLISTREQUEST;
 		}
 		public uint uin;
 		public uint game_typeid;

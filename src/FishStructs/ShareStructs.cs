@@ -61,6 +61,7 @@ namespace FishStructs
     /// </summary>
     public class VerifyCodeRequest : MsgHead
     {
+        public VerifyCodeRequest() { protocol_id = (uint)MsgType.VERIFY_CODE_REQUEST; }
         public uint uin;
         public string msisdn;
 

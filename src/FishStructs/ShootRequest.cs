@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 /// tags.
 /// </summary>
 public class ShootRequest : MsgHead {
+	public ShootRequest() { protocol_id = (uint)MsgType.SHOOTREQUEST; }
 
 	public uint uin ;
 	public uint order ;

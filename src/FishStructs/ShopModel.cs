@@ -38,6 +38,7 @@ namespace FishStructs
 	/// </summary>
 	public class protoQueryItemInfoBatchRequest : MsgHead
 	{
+		public protoQueryItemInfoBatchRequest() { protocol_id = (uint)MsgType.QUERY_ITEM_INFO_BATCH_REQUEST; }
 		public uint				uin;
 		public List<uint> vecItemTypeId = new List<uint>();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -146,6 +147,7 @@ namespace FishStructs
 	}
 	public class protoQueryItemInfoRequest : MsgHead
 	{
+		public protoQueryItemInfoRequest() { protocol_id = (uint)MsgType.HALL_QUERY_ITEM_INFO_REQUEST; }
 		public uint	uin;
 		public uint	itemTypeId;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -267,6 +269,7 @@ namespace FishStructs
 	}
 	public class protoQueryPackageItemNumRequest : MsgHead
 	{
+		public protoQueryPackageItemNumRequest() { protocol_id = (uint)MsgType.HALL_QUERY_ITEM_NUM_REQUEST; }
 		public uint	uin;
 		public uint	itemTypeId;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -71,6 +71,7 @@ namespace FishStructs
     //批量查询字典(更新,绑定,广告)
     public class protoQueryDictUpdateCommonRequest : MsgHead
     {
+    	public protoQueryDictUpdateCommonRequest() { protocol_id = (uint)MsgType.PROTO_REQ_QUERY_DICT_UPDATE_COMMON; }
     	public uint type; 
     	public uint language; 
     	public uint source; 

@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 /// Three uints in the order uin, roomId, tableId; getData must read them back in that order.
 /// </summary>
 public class SyncSceneRequest : MsgHead {
+	public SyncSceneRequest() { protocol_id = (uint)MsgType.SYNC_SCENE_REQUEST; }
 
 	public uint uin ;
 	public uint roomId ;

@@ -7,6 +7,7 @@ namespace FishStructs
 	/// </summary>
 	public class TicketExchangeRequest : MsgHead
 	{
+		public TicketExchangeRequest() { protocol_id = (uint)MsgType.TICKET_EXCHANGE_REQUEST; }
 		public uint uin;
 		public uint item_typeid;
 		public int num;

@@ -7,6 +7,7 @@ namespace FishStructs
 	/// </summary>
 	public class TicketRankRequest : MsgHead
 	{
+		public TicketRankRequest() { protocol_id = (uint)MsgType.TICKET_RANK_REQUEST; }
 		public uint uin;
 		
 		public override void packData(ByteArray ba)

@@ -5,6 +5,7 @@ namespace FishStructs
 {
 	public class UpdateAcctInfoRequest : MsgHead
 	{
+		public UpdateAcctInfoRequest() { protocol_id = (uint)MsgType.UPDATEACCTINFOREQUEST; }
 		public UInt32 uin;
 		public UInt32 type;
 		public String data;

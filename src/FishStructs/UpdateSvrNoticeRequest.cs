@@ -5,6 +5,7 @@ namespace FishStructs
 {
 	public class UpdateSvrNoticeRequest : MsgHead
 	{
+		public UpdateSvrNoticeRequest() { protocol_id = (uint)MsgType.UPD_NOTICE_REQUEST; }
 		public UInt32 version;
 		public String channel;
 

@@ -5,6 +5,7 @@ namespace FishStructs
 {
 	public class UpdateSvrSwitchRequest : MsgHead
 	{
+		public UpdateSvrSwitchRequest() { protocol_id = (uint)MsgType.UPD_SWITCH_REQUEST; }
 		public UInt32 source;
 		public String channel;
 		public UInt32 version;

@@ -92,6 +92,7 @@ public class protoVipDictResponse : MsgHead
 /// </summary>
 public class protoVipRoomListRequest : MsgHead
     {
+        public protoVipRoomListRequest() { protocol_id = (uint)MsgType.VIP_ROOMLIST_REQUEST; }
         public uint uin;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
@@ -183,6 +184,7 @@ public class protoVipRoomListResponse : MsgHead
 /// </summary>
 public class protoVipRoomSignUpStatusRequest : MsgHead
     {
+        public protoVipRoomSignUpStatusRequest() { protocol_id = (uint)MsgType.VIPROOM_SIGNUP_STATUS_REQUEST; }
         public uint roomId;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
@@ -232,6 +234,7 @@ public class protoVipRoomSignUpStatusResponse : MsgHead
 /// </summary>
 public class protoWealthRankRequest : MsgHead
     {
+        public protoWealthRankRequest() { protocol_id = (uint)MsgType.WEALTH_RANK_REQUEST; }
         public uint uin;
         public uint type;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -310,6 +313,7 @@ public class protoWealthRankResponse : MsgHead
 /// </summary>
 public class protoWearedItemsRequest : MsgHead
     {
+        public protoWearedItemsRequest() { protocol_id = (uint)MsgType.WEARED_ITEMS_REQUEST; }
         public uint uin;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)

@@ -159,6 +159,7 @@ namespace FishStructs
     }
     public class protoAuthorizeReqV2 : MsgHead
     {
+        public protoAuthorizeReqV2() { protocol_id = (uint)MsgType.PROTO_CLIREQ_AUTHORIZE_V2; }
         public string account;
         public string passwd;
         public string device_id;
@@ -306,6 +307,7 @@ namespace FishStructs
     }
     public class protoBuyItemRequest : MsgHead
     {
+        public protoBuyItemRequest() { protocol_id = (uint)MsgType.HALL_BUY_ITEM_REQUEST; }
         public UInt32 uin;
         public UInt32 item_typeid;
         public UInt32 num;

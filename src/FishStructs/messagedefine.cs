@@ -129,6 +129,7 @@ namespace FishStructs
 
     public class protoTreasureNoticeRequest : MsgHead
     {
+        public protoTreasureNoticeRequest() { protocol_id = (uint)MsgType.TREASURE_NOTICE_REQUEST; }
         public uint nUin;
         public uint nTreasureId;
         public uint nLastIndex;
@@ -206,6 +207,7 @@ namespace FishStructs
 
     public class protoTreasureOpenRequest : MsgHead
     {
+        public protoTreasureOpenRequest() { protocol_id = (uint)MsgType.TREASURE_OPEN_REQUEST; }
         public uint nUin;
         public uint nTreasureId;
         /// <summary>
@@ -296,6 +298,7 @@ namespace FishStructs
 
     public class protoTreasureResetRequest : MsgHead
     {
+        public protoTreasureResetRequest() { protocol_id = (uint)MsgType.TREASURE_RESET_REQUEST; }
         public uint nUin;
         public uint nTreasureId;
 

@@ -4,6 +4,7 @@ namespace FishStructs {
 	/// matched.
 	/// </summary>
 	public class protoChallengeDynamicRankRequest : MsgHead {
+		public protoChallengeDynamicRankRequest() { protocol_id = (uint)MsgType.CHALLENGE_DYNAMIC_RANK_REQUEST; }
 		public uint uin; // uin
 		public uint roomId; // roomId
 		public uint scheduleId; // scheduleId

@@ -3,6 +3,7 @@ namespace FishStructs {
 	/// Both fields are written and read in the same order; keep them mirrored.
 	/// </summary>
 	public class protoChallengeListRequest : MsgHead {
+		public protoChallengeListRequest() { protocol_id = (uint)MsgType.CHALLENGE_LIST_REQUEST; }
 		public uint uin; // uin
 		public uint roomFlag; // roomFlag
 

@@ -3,6 +3,7 @@ namespace FishStructs {
 	/// Same three fields as the dynamic rank request, written and read in this order.
 	/// </summary>
 	public class protoChallengeRankRequest : MsgHead {
+		public protoChallengeRankRequest() { protocol_id = (uint)MsgType.CHALLENGE_RANK_REQUEST; }
 		public uint uin; // uin
 		public uint roomId; // roomId
 		public uint scheduleId; // scheduleId

@@ -8,6 +8,7 @@ namespace FishStructs
 	/// </summary>
 	public class protoChallengeSignUpRequest : MsgHead
 	{
+		public protoChallengeSignUpRequest() { protocol_id = (uint)MsgType.CHALLENGE_SIGNUP_REQUEST; }
 		public uint uin;
 
 		public uint roomId;

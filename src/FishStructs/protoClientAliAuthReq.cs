@@ -5,6 +5,7 @@ namespace FishStructs
     /// <summary>客户端认证2.0请求</summary>
 	public class protoClientAliAuthReq : MsgHead
     {
+        public protoClientAliAuthReq() { protocol_id = (uint)MsgType.PROTO_CLI_ALIAUTH_INFO; }
         public UInt32 uin;          ///< 玩家uid
         public String szRawData;    ///< JSON格式的原始数据
         public String szSign;       ///< 数据RSA签名

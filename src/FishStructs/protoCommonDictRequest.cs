@@ -5,6 +5,7 @@ namespace FishStructs
     /// <summary>通用文字替换查询请求</summary>
     public class protoCommonDictRequest : MsgHead
     {
+        public protoCommonDictRequest() { protocol_id = (uint)MsgType.HALL_COMMON_DICT_REQUEST; }
         public UInt32 uin;          //请求者ID
         public UInt32 id;           //报文ID
         /// <summary>

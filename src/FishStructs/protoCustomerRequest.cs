@@ -7,6 +7,7 @@ namespace FishStructs
 	/// </summary>
 	public class protoCustomerRequest : MsgHead
 	{
+		public protoCustomerRequest() { protocol_id = (uint)MsgType.PROTO_GAME_CUSTMOER_REQUEST; }
 		public uint uin;
 
 		public string channel;

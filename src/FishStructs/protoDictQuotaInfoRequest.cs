@@ -7,6 +7,7 @@ namespace FishStructs
 	/// </summary>
 	public class protoDictQuotaInfoRequest : MsgHead
 	{
+		public protoDictQuotaInfoRequest() { protocol_id = (uint)MsgType.DICT_QUOTA_INFO_REQUEST; }
 		public uint uin;
 
 		public uint type;

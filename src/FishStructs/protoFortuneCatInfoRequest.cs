@@ -6,6 +6,7 @@ namespace FishStructs
 {
     public class protoFortuneCatInfoRequest : MsgHead
     {
+        public protoFortuneCatInfoRequest() { protocol_id = (uint)MsgType.FORTUNECAT_INFO_REQUEST; }
         public uint uin;
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,6 +2,7 @@ namespace FishStructs
 {
     public class protoHallCompeteInfoRequest : MsgHead
     {
+        public protoHallCompeteInfoRequest() { protocol_id = (uint)MsgType.HALL_COMPETE_INFO_REQUEST; }
         public uint uin;
 
         /// <summary>

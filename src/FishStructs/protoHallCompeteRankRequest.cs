@@ -2,6 +2,7 @@ namespace FishStructs
 {
     public class protoHallCompeteRankRequest : MsgHead
     {
+        public protoHallCompeteRankRequest() { protocol_id = (uint)MsgType.HALL_COMPETE_RANK_REQUEST; }
         public uint uin;
         public uint roomId;
         public uint scheduleId;

@@ -2,6 +2,7 @@ namespace FishStructs
 {
     public class protoHallLimitIdInfoRequest : MsgHead
     {
+        public protoHallLimitIdInfoRequest() { protocol_id = (uint)MsgType.HALL_LIMIT_IDINFO_REQUEST; }
         public uint uin;
         public uint source;
         public string channel;

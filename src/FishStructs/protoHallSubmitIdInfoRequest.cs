@@ -7,6 +7,7 @@ namespace FishStructs
     /// </summary>
     public class protoHallSubmitIdInfoRequest : MsgHead
     {
+        public protoHallSubmitIdInfoRequest() { protocol_id = (uint)MsgType.HALL_SUBMIT_IDINFO_REQUEST; }
         public uint uin;
         public string idNo;
         public string name;

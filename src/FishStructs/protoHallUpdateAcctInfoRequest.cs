@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class protoHallUpdateAcctInfoRequest : MsgHead
     {
+        public protoHallUpdateAcctInfoRequest() { protocol_id = (uint)MsgType.HALL_UPDATE_ACCT_INFO_REQUEST; }
         public uint uin;
         public uint type;
         public string data;

@@ -115,6 +115,7 @@ namespace FishStructs
 	}
 	public class protoRegisterRequest:MsgHead
 	{
+		public protoRegisterRequest() { protocol_id = (uint)MsgType.REGISTER_REQUEST; }
 		/// <summary>
 		/// The field order below is the wire order for both directions. reverse1 and reverse2 are
 		/// sent even when unused, so they keep their slots in the layout.
@@ -245,6 +246,7 @@ namespace FishStructs
 	}
 	public class protoReqAuctionHistory:MsgHead
 	{
+		public protoReqAuctionHistory() { protocol_id = (uint)MsgType.AUCTION_HISTORY_REQUEST; }
 		public uint itemId;
 		/// <summary>
 		/// indexBegin is sent as given, with no range check, so the value the server expects as the
@@ -269,6 +271,7 @@ namespace FishStructs
 	}
 	public class protoReqAuctionItemInfo:MsgHead
 	{
+		public protoReqAuctionItemInfo() { protocol_id = (uint)MsgType.AUCTION_ITEM_INFO_REQUEST; }
 		public uint uin;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)
@@ -286,6 +289,7 @@ namespace FishStructs
 	}
 	public class protoReqAuctionLastPublish:MsgHead
 	{
+		public protoReqAuctionLastPublish() { protocol_id = (uint)MsgType.AUCTION_LAST_PUBLISH_REQUEST; }
 		public uint uin;
 		public uint indexBegin;
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -306,6 +310,7 @@ namespace FishStructs
 	}
 	public class protoReqAuctionOnGoing:MsgHead
 	{
+		public protoReqAuctionOnGoing() { protocol_id = (uint)MsgType.AUCTION_ONGOING_REQUEST; }
 		public uint uin;
 		public uint indexBegin;
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -330,6 +335,7 @@ namespace FishStructs
 	/// </summary>
 	public class protoReqAuctionPublish:MsgHead
 	{
+		public protoReqAuctionPublish() { protocol_id = (uint)MsgType.AUCTION_PUBLISH_REQUEST; }
 		public uint uin;
 		public uint indexBegin;
 		public uint type;

@@ -7,6 +7,7 @@ namespace FishStructs
     /// </summary>
     public class protoIappPayLimitRequest : MsgHead
     {
+        public protoIappPayLimitRequest() { protocol_id = (uint)MsgType.IAPPPAY_LIMIT_REQUEST; }
         public uint uin;
         public uint type;
 

@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class protoItemCompoundInfoRequest : MsgHead
     {
+        public protoItemCompoundInfoRequest() { protocol_id = (uint)MsgType.ITEM_COMPOUND_INFO_REQUEST; }
         public uint uin;
 
         public List<uint> itemList = new List<uint>();

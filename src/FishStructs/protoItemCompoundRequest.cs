@@ -6,6 +6,7 @@ namespace FishStructs
     /// </summary>
     public class protoItemCompoundRequest : MsgHead
     {
+        public protoItemCompoundRequest() { protocol_id = (uint)MsgType.ITEM_COMPOUND_REQUEST; }
         public uint uin;
 
         public uint itemTypeId;

@@ -6,6 +6,7 @@ namespace FishStructs
     /// </summary>
     public class protoItemCompoundRequestV1 : MsgHead
     {
+        public protoItemCompoundRequestV1() { protocol_id = (uint)MsgType.ITEM_COMPOUND_REQUEST_V1; }
         public uint uin;
         public uint itemTypeId;
         public uint targetItemTypeId;

@@ -5,6 +5,7 @@ namespace FishStructs
     /// </summary>
     public class protoItemWearRequest : MsgHead
     {
+        public protoItemWearRequest() { protocol_id = (uint)MsgType.ITEM_WEAR_REQUEST; }
         public uint uin;
         public uint itemTypeId;
         public uint type;

@@ -6,6 +6,7 @@ namespace FishStructs
     /// </summary>
     public class protoItemWearRequestV1 : MsgHead
     {
+        public protoItemWearRequestV1() { protocol_id = (uint)MsgType.ITEM_WEAR_REQUEST_V1; }
         public uint uin;
         public uint itemTypeId;
         public uint type;

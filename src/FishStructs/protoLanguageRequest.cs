@@ -7,6 +7,7 @@ namespace FishStructs
     /// </summary>
     public class protoLanguageRequest : MsgHead
     {
+        public protoLanguageRequest() { protocol_id = (uint)MsgType.LANGUAGE_REQUEST; }
         public uint uin;
         public uint languageId;
 

@@ -7,6 +7,7 @@ namespace FishStructs
     /// </summary>
     public class protoLotteryDrawRequest : MsgHead
     {
+        public protoLotteryDrawRequest() { protocol_id = (uint)MsgType.LOTTERY_DRAW_REQUEST; }
         public uint uin;
         public uint actiId;
 

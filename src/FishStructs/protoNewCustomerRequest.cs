@@ -5,6 +5,7 @@ namespace FishStructs{
 	/// Customer-service assignment request sending the user's uin and channel.
 	/// </summary>
 	public class protoNewCustomerRequest: MsgHead {		
+		public protoNewCustomerRequest() { protocol_id = (uint)MsgType.PROTO_NEW_GAME_CUSTMOER_REQUEST; }
 		public uint uin;
 		public string channel;
 		

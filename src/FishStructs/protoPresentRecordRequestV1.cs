@@ -12,6 +12,7 @@ namespace FishStructs
      *----------------------------------------------------------------------*/
     public class protoPresentRecordRequestV1 : MsgHead
     {
+        public protoPresentRecordRequestV1() { protocol_id = (uint)MsgType.PRESENT_RECORD_REQUEST_V1; }
         /// <summary>
         /// Field order here is the wire order; packData and getData must list uin then type
         /// identically or the peer misreads every field after the header.

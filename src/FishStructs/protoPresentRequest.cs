@@ -14,6 +14,7 @@ namespace FishStructs
      *----------------------------------------------------------------------*/
     public class protoPresentRequest : MsgHead
     {
+        public protoPresentRequest() { protocol_id = (uint)MsgType.PRESENT_REQUEST; }
         public uint uin;                  // 玩家ID
         public uint targetUin;            // 目标玩家ID
         public uint type;                 // 请求关联类型，1赠送渔票，2赠送鱼币

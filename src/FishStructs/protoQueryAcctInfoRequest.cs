@@ -12,6 +12,7 @@ namespace FishStructs
      *----------------------------------------------------------------------*/
     public class protoQueryAcctInfoRequest : MsgHead
     {
+        public protoQueryAcctInfoRequest() { protocol_id = (uint)MsgType.QUERY_ACCT_INFO_REQUEST; }
         public uint uin;             // 玩家ID
         /// <summary>
         /// The meaning of the string in protoQueryAcctInfoResponse depends on this type value.

@@ -7,6 +7,7 @@ namespace FishStructs
     /// </summary>
     public class protoQuerySignInRequest : MsgHead
     {
+	    public protoQuerySignInRequest() { protocol_id = (uint)MsgType.QUERY_SIGNIN_REQUEST; }
 	    public uint      uin;		//玩家ID
 
 	    public override void packData(ByteArray ba)

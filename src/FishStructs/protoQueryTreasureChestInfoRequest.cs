@@ -9,6 +9,7 @@ namespace FishStructs
     /// </summary>
     public class protoQueryTreasureChestInfoRequest : MsgHead
     {
+	    public protoQueryTreasureChestInfoRequest() { protocol_id = (uint)MsgType.QUERY_TREASURE_CHEST_INFO_REQUEST; }
 	    public uint      uin;		//玩家ID
 	    public uint      lottery_id;		//活动ID
 

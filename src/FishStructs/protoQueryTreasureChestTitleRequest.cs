@@ -7,6 +7,7 @@ namespace FishStructs
     /// </summary>
     public class protoQueryTreasureChestTitleRequest : MsgHead
     {
+	    public protoQueryTreasureChestTitleRequest() { protocol_id = (uint)MsgType.QUERY_TREASURE_CHEST_TITLE_REQUEST; }
 	    public uint      uin;		//玩家ID
 
 	    public override void packData(ByteArray ba)

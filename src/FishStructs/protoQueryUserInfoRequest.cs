@@ -5,6 +5,7 @@ namespace FishStructs
     //20151026添加查询玩家的用户信息
     public class protoQueryUserInfoRequest : MsgHead
     {
+	    public protoQueryUserInfoRequest() { protocol_id = (uint)MsgType.QUERY_USER_INFO_REQUEST; }
 	    /// <summary>
 	    /// The only body field; it sits between the header and the trailer.
 	    /// </summary>

@@ -1,6 +1,7 @@
 namespace FishStructs {
     // 领取新手指引奖励协议
     public class protoReceiveNewbeeRewardRequest : MsgHead {
+        public protoReceiveNewbeeRewardRequest() { protocol_id = (uint)MsgType.RECEIVE_NEWBEE_REWARD_REQUEST; }
         /// <summary>
         /// Type picks which newcomer reward is claimed and is written after uin.
         /// </summary>

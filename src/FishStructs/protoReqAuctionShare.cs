@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class protoReqAuctionShare : MsgHead
     {
+        public protoReqAuctionShare() { protocol_id = (uint)MsgType.AUCTION_SHARE_REQUEST; }
         public uint itemId;
 
         public uint periods;

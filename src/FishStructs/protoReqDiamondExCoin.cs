@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class protoReqDiamondExCoin : MsgHead
     {
+        public protoReqDiamondExCoin() { protocol_id = (uint)MsgType.DIAMOND_EX_COIN_REQUEST; }
         public uint diamond;
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -7,6 +7,7 @@ namespace FishStructs
     /// </summary>
     public class protoReqGetAuctionRule : MsgHead
     {
+        public protoReqGetAuctionRule() { protocol_id = (uint)MsgType.PROTO_REQ_GETAUCTIONRULE; }
         public uint uin;
 
         [MethodImpl(MethodImplOptions.NoInlining)]

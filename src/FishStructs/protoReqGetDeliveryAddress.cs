@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class protoReqGetDeliveryAddress : MsgHead
     {
+        public protoReqGetDeliveryAddress() { protocol_id = (uint)MsgType.GET_DELIVERY_ADDRESS_REQUEST; }
         public uint uin;
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class protoReqGetUploadToken : MsgHead
     {
+        public protoReqGetUploadToken() { protocol_id = (uint)MsgType.PROTO_REQ_GETUPLOADTOKEN; }
         public uint uin;
 
         [MethodImpl(MethodImplOptions.NoInlining)]

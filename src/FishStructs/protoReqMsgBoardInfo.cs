@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class protoReqMsgBoardInfo : MsgHead
     {
+        public protoReqMsgBoardInfo() { protocol_id = (uint)MsgType.PROTO_REQ_MSG_BOARD_INFO; }
         public uint uin;
 
         public uint index;

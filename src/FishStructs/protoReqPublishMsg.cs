@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class protoReqPublishMsg : MsgHead
     {
+        public protoReqPublishMsg() { protocol_id = (uint)MsgType.PROTO_REQ_PUBLISH_MSG; }
         public uint uin;
 
         public string nick;

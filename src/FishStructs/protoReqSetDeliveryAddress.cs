@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class protoReqSetDeliveryAddress : MsgHead
     {
+        public protoReqSetDeliveryAddress() { protocol_id = (uint)MsgType.SET_DELIVERY_ADDRESS_REQUEST; }
         public string phoneNum;
 
         public string postCode;

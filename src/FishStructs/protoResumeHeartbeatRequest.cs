@@ -7,6 +7,7 @@ namespace FishStructs
     /// </summary>
     public class protoResumeHeartbeatRequest : MsgHead
     {
+        public protoResumeHeartbeatRequest() { protocol_id = (uint)MsgType.RESUME_HEARTBEAT_REQUEST; }
         public uint uin;
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,6 +8,7 @@ namespace FishStructs
 	/// </summary>
 	public class protoSetRedPointStatusRequest : MsgHead
 	{
+		public protoSetRedPointStatusRequest() { protocol_id = (uint)MsgType.CLEAR_RED_POINT_STATUS_REQUEST; }
 		public uint uin;
 		public uint redPointType;
 		public uint redPointId;

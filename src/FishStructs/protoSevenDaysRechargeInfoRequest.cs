@@ -8,6 +8,7 @@ namespace FishStructs
 	/// </summary>
 	public class protoSevenDaysRechargeInfoRequest : MsgHead
 	{
+		public protoSevenDaysRechargeInfoRequest() { protocol_id = (uint)MsgType.SEVENDAYS_RECHARGE_INFO_REQUEST; }
 		public uint uin;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)

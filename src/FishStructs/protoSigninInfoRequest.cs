@@ -8,6 +8,7 @@ namespace FishStructs
 	/// </summary>
 	public class protoSigninInfoRequest : MsgHead
 	{
+		public protoSigninInfoRequest() { protocol_id = (uint)MsgType.SIGNIN_INFO_REQUEST; }
 		public uint uin;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void packData(ByteArray ba)

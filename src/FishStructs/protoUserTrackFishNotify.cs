@@ -3,6 +3,7 @@ namespace FishStructs {
 	/// Notice carrying a player's uin and the instance id of the fish being tracked.
 	/// </summary>
 	public class protoUserTrackFishNotify:MsgHead {
+		public protoUserTrackFishNotify() { protocol_id = (uint)MsgType.USER_TRACK_FISH_NOTIFY; }
 		public uint uin;
 		public uint fishInsId;
 		public override void packData(ByteArray ba){

@@ -3,6 +3,7 @@ namespace FishStructs {
 	/// Asks for the items worn by the player with this uin.
 	/// </summary>
 	public class protoUserWearedItemsRequest:MsgHead {
+		public protoUserWearedItemsRequest() { protocol_id = (uint)MsgType.USER_WEARED_ITEMS_REQUEST; }
 		public uint uin;
 		public override void packData(ByteArray ba){
 			packHeader(ba);

@@ -4,6 +4,7 @@ namespace FishStructs
 {
 	public class protoWinLotteryInfoRequest : MsgHead
 	{
+		public protoWinLotteryInfoRequest() { protocol_id = (uint)MsgType.WINLOTTERY_INFO_REQUEST; }
 		/// <summary>
 		/// Read and written in the same order, uin first then actiId; swapping either side alone
 		/// misreads both fields.

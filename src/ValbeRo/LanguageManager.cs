@@ -46,6 +46,7 @@ namespace ValbeRo
 
         public override void init()
         {
+            setReturnType();
             // Reads the saved language before the list is loaded, so initLanguageList can swap
             // _curType for the matching entry from the file.
             _curType.readType();

@@ -27,9 +27,13 @@ namespace ValbeRo
             {
                 RegisterSdk<TypeSdk>();
             }
-            else
+            else if (GlobalTool.IsAndroidNotEditor())
             {
                 RegisterSdk<AndroidSDK>();
+            }
+            else
+            {
+                RegisterSdk<WindowSdk>();
             }
 #if !LOCAL_SERVER
             StartCoroutine(ReadConfig());

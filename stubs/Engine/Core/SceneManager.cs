@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.SceneManagement (Unity engine): loading a scene destroys the objects that
 // are not DontDestroyOnLoad and creates the root objects listed in Assets/Scenes/<name>.scene.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine.Events;
 
@@ -22,8 +23,7 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         private static Scene s_Active;
-        private static string s_Pending;
-        private static AsyncOperation s_PendingOp;
+        private static readonly Queue<KeyValuePair<string, AsyncOperation>> s_Pending = new Queue<KeyValuePair<string, AsyncOperation>>();
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
         public static Scene GetActiveScene() { return s_Active; }
@@ -40,23 +40,20 @@ namespace UnityEngine.SceneManagement
                 Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings");
                 return null;
             }
-            s_Pending = sceneName;
-            s_PendingOp = new AsyncOperation();
-            s_PendingOp.m_Progress = 0.9f;
-            return s_PendingOp;
+            AsyncOperation op = new AsyncOperation();
+            op.m_Progress = 0.9f;
+            s_Pending.Enqueue(new KeyValuePair<string, AsyncOperation>(sceneName, op));
+            return op;
         }
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) { return LoadSceneAsync(sceneName); }
 
-        // A requested load takes place at the start of the next frame (once its operation allows it).
+        // Requested loads take place in order, one at the start of each frame (once its operation allows it).
         internal static void ProcessPending()
         {
-            if (s_Pending == null || !s_PendingOp.allowSceneActivation) return;
-            string name = s_Pending;
-            AsyncOperation op = s_PendingOp;
-            s_Pending = null;
-            s_PendingOp = null;
-            Load(name);
-            op.Finish();
+            if (s_Pending.Count == 0 || !s_Pending.Peek().Value.allowSceneActivation) return;
+            KeyValuePair<string, AsyncOperation> next = s_Pending.Dequeue();
+            Load(next.Key);
+            next.Value.Finish();
         }
 
         internal static void Load(string name)
