@@ -15,7 +15,7 @@ public class QWEventWriterManager : ValbeRo.ManagerBase<QWEventWriterManager, IQ
 {
     private partial class JsonStruct
     {
-        private Dictionary<string, object> data;
+        private Dictionary<string, object> data = new Dictionary<string, object>();
 
         public void setValue(string key, object value)
         {

@@ -2,8 +2,17 @@ using ValbeRo;
 
 public class ReqGameSwitchFlag : ReqmsgBase
 {
+	public ReqGameSwitchFlag()
+	{
+		FishStructs.GameSvrSwitchRequest req = new FishStructs.GameSvrSwitchRequest();
+		req.source = ClientInfo.instance.source;
+		req.channel = ClientInfo.instance.channel;
+		req.version = ClientInfo.instance.verCode;
+		msg = req;
+	}
+
 	/// <summary>
-	/// Unlike the update request, this sends no payload fields, only the target server.
+	/// Sends the source, channel and version the constructor set, like the update request.
 	/// </summary>
 	public void req()
 	{

@@ -18,6 +18,14 @@ namespace DaldaDor
         public bool req(ILoginAccount accout)
         {
             if (SystemObjectEx.IsNullOrDestroyed(accout)) return false;
+            // Fields common to every account type; the branches below set what differs.
+            _loginmsg.account = _loginmsg.passwd = _loginmsg.reserve2 = string.Empty;
+            _loginmsg.device_id = Singleton<ClientInfo>.instance.deviceId;
+            _loginmsg.channel = Singleton<ClientInfo>.instance.channel;
+            _loginmsg.source = Singleton<ClientInfo>.instance.source;
+            _loginmsg.version = Singleton<ClientInfo>.instance.verCode;
+            _loginmsg.clientip = Singleton<ClientInfo>.instance.uIp;
+            _loginmsg.language = (byte)ManagerBase<LanguageManager, ILanguageManager>.instance.getCurLangType().type;
             if (accout.accountType == ACCOUNT_TYPE.GUEST)
             {
                 _loginmsg.new_flag = 1;

@@ -84,6 +84,13 @@ namespace DaldaDor
 
     public class ReqMailList : ReqmsgBase
     {
+        public ReqMailList()
+        {
+            NewMailListRequest req = new NewMailListRequest();
+            req.uin = DataUser.instance.uin;
+            msg = req;
+        }
+
         [Codegen]
         public void req()
         {

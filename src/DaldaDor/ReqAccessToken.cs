@@ -7,11 +7,13 @@ using QWData;
 /************************************************************************/
 namespace DaldaDor
 { 
-	/// <summary>
-	/// Request type with no members of its own.
-	/// </summary>
 	public class ReqAccessToken : ReqmsgBase
 	{
-      
+        public ReqAccessToken()
+        {
+            FishStructs.GiftShopLoginRequest req = new FishStructs.GiftShopLoginRequest();
+            req.uin = DataModule<DataUser>.instance.uin;
+            msg = req;
+        }
     }
 }

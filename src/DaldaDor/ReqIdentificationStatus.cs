@@ -9,6 +9,13 @@ namespace DaldaDor
     /// </summary>
     public class ReqIdentificationStatus : ReqmsgBase
     {
+        public ReqIdentificationStatus()
+        {
+            protoHallQueryIdInfoRequest req = new protoHallQueryIdInfoRequest();
+            req.uin = DataModule<DataUser>.instance.uin;
+            msg = req;
+        }
+
         public void req()
         {
             send(msg, SEVER_TYPE.GAME_SERVER);

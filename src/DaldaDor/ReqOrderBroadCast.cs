@@ -7,11 +7,13 @@ using QWData;
 /************************************************************************/
 namespace DaldaDor
 { 
-	/// <summary>
-	/// Request type with no members of its own.
-	/// </summary>
 	public class ReqOrderBroadCast : ReqmsgBase
 	{
-      
+        public ReqOrderBroadCast()
+        {
+            FishStructs.OrderBroadcastRequest req = new FishStructs.OrderBroadcastRequest();
+            req.uin = DataModule<DataUser>.instance.uin;
+            msg = req;
+        }
     }
 }

@@ -9,6 +9,13 @@ namespace DaldaDor
 { 
 	public class ReqQueryNewUserGift : ReqmsgBase
 	{
+        public ReqQueryNewUserGift()
+        {
+            FishStructs.protoNewUserGiftStatusRequest req = new FishStructs.protoNewUserGiftStatusRequest();
+            req.uin = DataModule<DataUser>.instance.uin;
+            msg = req;
+        }
+
         /// <summary>
         /// Asks the game server for the gift status of the current uin, which is 0 before login.
         /// </summary>

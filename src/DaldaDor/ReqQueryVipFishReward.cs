@@ -7,11 +7,13 @@ using QWData;
 /************************************************************************/
 namespace DaldaDor
 { 
-	/// <summary>
-	/// Request type with no members of its own.
-	/// </summary>
 	public class ReqQueryVipFishReward : ReqmsgBase
 	{
-      
+        public ReqQueryVipFishReward()
+        {
+            FishStructs.QueryVipFishRewardRequest req = new FishStructs.QueryVipFishRewardRequest();
+            req.uin = DataModule<DataUser>.instance.uin;
+            msg = req;
+        }
     }
 }

@@ -7,8 +7,14 @@ namespace DaldaDor {
     /// 请求详细的活动信息
     /// </summary>
     public class ReqTreasureDetail : ReqmsgBase {
+        public ReqTreasureDetail() {
+            protoTreasureDetailRequest req = new protoTreasureDetailRequest();
+            req.nUin = DataModule<DataUser>.instance.uin;
+            msg = req;
+        }
+
         public void Req() {
-            // Sends the base message as it stands; no fields are set here.
+            // Sends the message the constructor built for the current uin.
             send(msg, SEVER_TYPE.GAME_SERVER);
         }
     }

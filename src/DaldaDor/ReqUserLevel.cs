@@ -4,9 +4,16 @@ namespace DaldaDor
 {
     public class ReqUserLevel : ReqmsgBase
     {
+        public ReqUserLevel()
+        {
+            FishStructs.protoUserLevelRequest req = new FishStructs.protoUserLevelRequest();
+            req.uin = QWData.DataModule<QWData.DataUser>.instance.uin;
+            msg = req;
+        }
+
         public void sendReq()
         {
-            // The request has no body; only the target server is given.
+            // Only the target server is given; the message is built by the constructor.
             send(SEVER_TYPE.GAME_SERVER);
         }
 

@@ -7,12 +7,15 @@ using QWData;
 /// </summary>
 namespace DaldaDor
 {
-    /// <summary>
-    /// Request type with no members of its own.
-    /// </summary>
     public class ReqUserLimit : ReqmsgBase
 	{
-      
+        public ReqUserLimit()
+        {
+            FishStructs.protoUserLimitRequest req = new FishStructs.protoUserLimitRequest();
+            req.uin = DataModule<DataUser>.instance.uin;
+            req.version = Singleton<ClientInfo>.instance.verCode;
+            msg = req;
+        }
     }
 
 }

@@ -7,11 +7,13 @@ using QWData;
 /************************************************************************/
 namespace DaldaDor
 { 
-	/// <summary>
-	/// Request type with no members of its own.
-	/// </summary>
 	public class ReqUserPicture : ReqmsgBase
 	{
-      
+        public ReqUserPicture()
+        {
+            FishStructs.GetPlayerPicRequest req = new FishStructs.GetPlayerPicRequest();
+            req.data = string.Empty;
+            msg = req;
+        }
     }
 }

@@ -11,6 +11,18 @@ namespace DaldaDor
 	/// </summary>
 	public class ReqYungroup : ReqmsgBase
 	{
+        public ReqYungroup()
+        {
+            protoUserGroupRequest req = new protoUserGroupRequest();
+            req.uin = QWData.DataModule<QWData.DataUser>.instance.uin;
+            req.version = Singleton<ClientInfo>.instance.verCode;
+            req.source = Singleton<ClientInfo>.instance.source;
+            req.channel = Singleton<ClientInfo>.instance.channel;
+            req.deviceId = Singleton<ClientInfo>.instance.deviceId;
+            req.reverse2 = string.Empty;
+            msg = req;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void req()
         {

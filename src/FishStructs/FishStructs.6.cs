@@ -109,6 +109,7 @@ namespace FishStructs
 	}
 	public class protoUserGroupRequest : MsgHead
 	{
+		public protoUserGroupRequest() { protocol_id = (uint)MsgType.USER_GROUP_REQUEST; }
 		public uint uin;
 
 		public uint version;
@@ -205,6 +206,7 @@ namespace FishStructs
 	}
 	public class protoUserLevelRequest : MsgHead
 	{
+		public protoUserLevelRequest() { protocol_id = (uint)MsgType.USER_LEVEL_REQUEST; }
 		public uint uin;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -331,6 +333,7 @@ namespace FishStructs
 	}
 	public class protoUserLimitRequest : MsgHead
 	{
+		public protoUserLimitRequest() { protocol_id = (uint)MsgType.USER_FUNCTION_LIMIT_REQUEST; }
 		public uint uin;
 
 		public uint limitId;

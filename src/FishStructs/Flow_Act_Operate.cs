@@ -40,6 +40,7 @@ namespace FishStructs
     /// </summary>
     public class QueryVipFishRewardRequest : MsgHead
     {
+        public QueryVipFishRewardRequest() { protocol_id = (uint)MsgType.QUERY_VIPFISHREWARD_REQUEST; }
         public uint uin;
         /// <summary>
         /// 数据打包

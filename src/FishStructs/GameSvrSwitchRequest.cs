@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class GameSvrSwitchRequest : MsgHead
     {
+        public GameSvrSwitchRequest() { protocol_id = (uint)MsgType.GAME_SWITCH_REQUEST; }
         public uint source;
         public string channel;
         public uint version;

@@ -8,6 +8,7 @@ namespace FishStructs
 	/// </summary>
 	public class GetPlayerPicRequest : MsgHead
 	{
+		public GetPlayerPicRequest() { protocol_id = (uint)MsgType.GETPLAYERPICREQUEST; }
 		public uint type;
 
 		public string data;

@@ -7,6 +7,7 @@ namespace FishStructs
 	/// </summary>
 	public class GiftShopLoginRequest : MsgHead
 	{
+		public GiftShopLoginRequest() { protocol_id = (uint)MsgType.GIFTSHOP_LOGIN_REQUEST; }
 		public uint uin;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

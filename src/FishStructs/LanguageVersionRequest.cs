@@ -8,6 +8,7 @@ namespace FishStructs
 	/// </summary>
 	public class LanguageVersionRequest : MsgHead
 	{
+		public LanguageVersionRequest() { protocol_id = (uint)MsgType.LANGUAGE_VERSION_REQUEST; }
 		public uint uin;
 
 		public int language;

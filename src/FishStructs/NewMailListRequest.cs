@@ -5,6 +5,7 @@ namespace FishStructs
     /// </summary>
     public class NewMailListRequest : MsgHead
     {
+        public NewMailListRequest() { protocol_id = (uint)MsgType.NEW_MAILLIST_REQUEST; }
         public uint uin;
 
         public override void packData(ByteArray ba)

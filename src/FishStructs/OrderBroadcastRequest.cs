@@ -6,6 +6,7 @@ namespace FishStructs
     /// </summary>
     public class OrderBroadcastRequest : MsgHead
     {
+        public OrderBroadcastRequest() { protocol_id = (uint)MsgType.ORDER_BROADCAST_REQUEST; }
         public uint uin;
 
         public override void packData(ByteArray ba)

@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class protoTreasureDetailRequest : MsgHead
     {
+        public protoTreasureDetailRequest() { protocol_id = (uint)MsgType.TREASURE_DETAIL_REQUEST; }
         public uint nUin;
 
         [MethodImpl(MethodImplOptions.NoInlining)]

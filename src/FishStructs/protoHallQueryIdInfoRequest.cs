@@ -8,6 +8,7 @@ namespace FishStructs
     /// </summary>
     public class protoHallQueryIdInfoRequest : MsgHead
     {
+        public protoHallQueryIdInfoRequest() { protocol_id = (uint)MsgType.HALL_QUERY_IDINFO_REQUEST; }
         public uint uin;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -4,7 +4,7 @@ namespace ValbeRo
 {
     public class DictCommenManager : ManagerBase<DictCommenManager, IDictCommenManager>, IDictCommenManager
     {
-        private Dictionary<uint, FishStructs.COMMON_INFO> _commenDict;
+        private Dictionary<uint, FishStructs.COMMON_INFO> _commenDict = new Dictionary<uint, FishStructs.COMMON_INFO>();
         private Dictionary<uint, OnRecDictCommenFunc> _funcsDict = new Dictionary<uint, OnRecDictCommenFunc>();
 
         public override void init()
@@ -85,7 +85,7 @@ namespace ValbeRo
 
             foreach (FishStructs.COMMON_INFO com in comInfos)
             {
-                // The cache is created lazily here when the first reply arrives.
+                // The cache is created with the manager; this only guards against a null one.
                 if (_commenDict == null)
                 {
                     _commenDict = new Dictionary<uint, FishStructs.COMMON_INFO>();

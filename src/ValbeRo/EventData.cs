@@ -10,7 +10,7 @@ namespace ValbeRo
     /// </summary>
     public class EventData
     {
-        private Dictionary<string,object> _data;
+        private Dictionary<string,object> _data = new Dictionary<string, object>();
         public Dictionary<string, object> data
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

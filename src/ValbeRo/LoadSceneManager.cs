@@ -73,6 +73,7 @@ namespace ValbeRo
         /// </summary>
         IEnumerator assetBundleLoadProc(string value)
         {
+            SCENE target = _loadScene;
             string key = value.ToLower();
             AssetBundleItem item = AssetBundleLoaderManager.instance.getResource(key);
             if (SystemObjectEx.IsNullOrDestroyed(item))
@@ -84,18 +85,20 @@ namespace ValbeRo
             yield return op;
 
             Debug.Log("Loading complete");
-            _curScene = _loadScene;
+            _curScene = target;
             _loadScene = SCENE.NONE;
             // Releases this load's reference to the bundle once the scene is active.
             item.SubRefCount();
         }
         IEnumerator loadProc(string value)
         {
+            // Loads can overlap, so each one keeps the scene it was started for.
+            SCENE target = _loadScene;
             AsyncOperation op = SceneManager.LoadSceneAsync(value);
             op.allowSceneActivation = true;
             yield return op;
             Debug.Log("Loading complete");
-            _curScene = _loadScene;
+            _curScene = target;
             _loadScene = SCENE.NONE;
             // The callback runs once and is then cleared, so each load needs a new one.
             if (!SystemObjectEx.IsNullOrDestroyed(FinishCallBack))

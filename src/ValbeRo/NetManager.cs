@@ -129,7 +129,9 @@ namespace ValbeRo
                 return;
             }
 
-            _recvList.Enqueue(packet);
+            // Filled by the worker thread and emptied by Update, so both sides take the lock.
+            lock (_recvList)
+                _recvList.Enqueue(packet);
         }
 
         /// <summary>
@@ -137,8 +139,9 @@ namespace ValbeRo
         /// </summary>
         public RecvPacket getPacket()
         {
-            if (_poolPacket.Count > 0)
-                return _poolPacket.Dequeue();
+            lock (_poolPacket)
+                if (_poolPacket.Count > 0)
+                    return _poolPacket.Dequeue();
             return new RecvPacket();
         }
 
@@ -149,7 +152,8 @@ namespace ValbeRo
                 // The packet is cleared before it goes back to the pool, so the next getPacket
                 // caller starts from an empty packet.
                 packet.clear();
-                _poolPacket.Enqueue(packet);
+                lock (_poolPacket)
+                    _poolPacket.Enqueue(packet);
             }
         }
 
@@ -249,9 +253,13 @@ namespace ValbeRo
         {
             while (true)
             {
-                if (_recvList.Count == 0)
-                    break;
-                RecvPacket packet = _recvList.Dequeue();
+                RecvPacket packet;
+                lock (_recvList)
+                {
+                    if (_recvList.Count == 0)
+                        break;
+                    packet = _recvList.Dequeue();
+                }
                 // A handler exception is logged and does not stop the loop. The packet is recycled
                 // either way.
                 try

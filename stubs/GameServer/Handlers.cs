@@ -12,6 +12,24 @@ namespace GameServer
             { MsgType.UPD_SWITCH_REQUEST, UpdateSwitch },
             { MsgType.UPD_NOTICE_REQUEST, UpdateNotice },
             { MsgType.PROTO_REQ_QUERY_DICT_UPDATE_COMMON, QueryDictUpdate },
+            { MsgType.PROTO_CLIREQ_AUTHORIZE_V2, Authorize },
+            { MsgType.PROTO_CLI_ALIAUTH_INFO, AliAuth },
+            { MsgType.LANGUAGE_REQUEST, LanguageText },
+            { MsgType.LANGUAGE_VERSION_REQUEST, NoReply },
+            { MsgType.USER_FUNCTION_LIMIT_REQUEST, NoReply },
+            { MsgType.NEW_MAILLIST_REQUEST, MailList },
+            { MsgType.QUERY_VIPFISHREWARD_REQUEST, VipFishReward },
+            { MsgType.NEWUSER_GIFT_STATUS_REQUEST, NewUserGift },
+            { MsgType.GETPLAYERPICREQUEST, PlayerPic },
+            { MsgType.ORDER_BROADCAST_REQUEST, OrderBroadcast },
+            { MsgType.USER_LEVEL_REQUEST, UserLevel },
+            { MsgType.GIFTSHOP_LOGIN_REQUEST, GiftShopLogin },
+            { MsgType.USER_GROUP_REQUEST, UserGroup },
+            { MsgType.HALL_QUERY_IDINFO_REQUEST, IdInfo },
+            { MsgType.TREASURE_DETAIL_REQUEST, TreasureDetail },
+            { MsgType.GAME_SWITCH_REQUEST, GameSwitch },
+            { MsgType.DICT_QUOTA_INFO_REQUEST, DictQuota },
+            { MsgType.PACKAGE_INFO_REQUEST, PackageInfo },
         };
 
         public static void OnConnect(Session s)
@@ -24,6 +42,7 @@ namespace GameServer
         public static void Handle(Session s, MsgType type, byte[] data)
         {
             Action<Session, byte[]> handler;
+            Console.WriteLine("DBG " + type + " len " + data.Length);
             if (s_Handlers.TryGetValue(type, out handler)) handler(s, data);
             else Console.WriteLine("no answer for " + type + " (" + (uint)type + ")");
         }
@@ -53,6 +72,121 @@ namespace GameServer
         private static void QueryDictUpdate(Session s, byte[] data)
         {
             s.Send(MsgType.PROTO_RSP_QUERY_DICT_UPDATE_COMMON, new protoQueryDictUpdateCommonResponse());
+        }
+
+        // Login: a guest (account_type 1) by its device, an account (2) by name or mobile and password.
+        private static void Authorize(Session s, byte[] data)
+        {
+            protoAuthorizeReqV2 req = Read<protoAuthorizeReqV2>(data);
+            Account a = req.account_type == 1 ? s.State.Guest(req.device_id) : s.State.Find(req.account);
+            AuthErrorCode err = a == null ? AuthErrorCode.errAccountNotExist
+                : req.account_type != 1 && a.Password != req.passwd ? AuthErrorCode.errAccountFault : AuthErrorCode.errOk;
+            s.Send(MsgType.PROTO_AUTHRESP_AUTHRESULT, new protoAuthorizeResp
+            {
+                errcode = (int)err, uin = a != null ? a.Uin : 0, nick = a != null ? a.Nick : "", note = "",
+                channel = req.channel ?? "", source = req.source, version = req.version
+            });
+            if (err != AuthErrorCode.errOk) return;
+            s.Account = a;
+            s.Send(MsgType.LOGIN_RESPONE, new LoginRespone
+            {
+                device_id = req.device_id ?? "", account = a.Name, uin = a.Uin, source = req.source, nick = a.Nick,
+                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond
+            });
+        }
+
+        // The requests that the client decodes no reply for (language version, function limits).
+        private static void NoReply(Session s, byte[] data) { }
+
+        private static uint Uin(Session s) { return s.Account != null ? s.Account.Uin : 0; }
+
+        // The signature cannot be checked here: a logged-in player's own uin passes.
+        private static void AliAuth(Session s, byte[] data)
+        {
+            protoClientAliAuthReq req = Read<protoClientAliAuthReq>(data);
+            s.Send(MsgType.PROTO_CLI_ALIAUTH_INFO_RESP, new protoClientAliAuthResp { uin = req.uin, result = req.uin == Uin(s) ? 0 : 1 });
+        }
+
+        // The server has no texts of its own: the id comes back with an empty text.
+        private static void LanguageText(Session s, byte[] data)
+        {
+            protoLanguageRequest req = Read<protoLanguageRequest>(data);
+            s.Send(MsgType.LANGUAGE_RESPONSE, new protoLanguageRespone { languageId = req.languageId, value = "" });
+        }
+
+        private static void MailList(Session s, byte[] data)
+        {
+            s.Send(MsgType.NEW_MAILLIST_RESPONE, new NewMailListRespone());
+        }
+
+        private static void VipFishReward(Session s, byte[] data)
+        {
+            s.Send(MsgType.QUERY_VIPFISHREWARD_RESPONE, new QueryVipFishRewardRespone { ticket = 0 });
+        }
+
+        // A guest made by this server counts as a new user.
+        private static void NewUserGift(Session s, byte[] data)
+        {
+            s.Send(MsgType.NEWUSER_GIFT_STATUS_RESPONSE, new protoNewUserGiftStatusResponse { newuser = s.Account != null && s.Account.Device.Length > 0 ? 1 : 0 });
+        }
+
+        private static void PlayerPic(Session s, byte[] data)
+        {
+            s.Send(MsgType.GETPLAYERPICRESPONE, new GetPlayerPicRespone { flag = (uint)GetPlayerPicRespone.FLAG.DEFAULT_PIC, data = "" });
+        }
+
+        private static void OrderBroadcast(Session s, byte[] data)
+        {
+            s.Send(MsgType.ORDER_BROADCAST_RESPONE, new OrderBroadcastRespone());
+        }
+
+        private static void UserLevel(Session s, byte[] data)
+        {
+            s.Send(MsgType.USER_LEVEL_RESPONSE, new protoUserLevelResponse { level = 1, exp = 0, needExp = 100 });
+        }
+
+        private static void GiftShopLogin(Session s, byte[] data)
+        {
+            s.Send(MsgType.GIFTSHOP_LOGIN_RESPONE, new GiftShopLoginResponse { uin = Uin(s), token = "token" + Uin(s), reserve = "" });
+        }
+
+        private static void UserGroup(Session s, byte[] data)
+        {
+            s.Send(MsgType.USER_GROUP_RESPONSE, new protoUserGroupResponse());
+        }
+
+        // No player has submitted identity data: empty, status 0.
+        private static void IdInfo(Session s, byte[] data)
+        {
+            s.Send(MsgType.HALL_QUERY_IDINFO_RESPONSE, new protoHallQueryIdInfoResponse { idNo = "", name = "", status = 0 });
+        }
+
+        // The treasure activity is not running (WEALTH_RESULT.End).
+        private static void TreasureDetail(Session s, byte[] data)
+        {
+            s.Send(MsgType.TREASURE_DETAIL_RESPONSE, new protoTreasureDetailResponse { nResult = 151012, szIconUrl = "", szUrl = "" });
+        }
+
+        private static void GameSwitch(Session s, byte[] data)
+        {
+            GameSvrSwitchRespone rsp = new GameSvrSwitchRespone();
+            foreach (uint[] sw in s.State.Switches) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
+            s.Send(MsgType.GAME_SWITCH_RESPONSE, rsp);
+        }
+
+        // The exchange scale and other quotas: one diamond to one point.
+        private static void DictQuota(Session s, byte[] data)
+        {
+            protoDictQuotaInfoRequest req = Read<protoDictQuotaInfoRequest>(data);
+            protoDictQuotaInfoResponse rsp = new protoDictQuotaInfoResponse();
+            rsp.infoList.Add(new DictQuotaInfo { type = req.type, value = 1, point = 1 });
+            s.Send(MsgType.DICT_QUOTA_INFO_RESPONSE, rsp);
+        }
+
+        // The players own no items.
+        private static void PackageInfo(Session s, byte[] data)
+        {
+            s.Send(MsgType.PACKAGE_INFO_RESPONSE, new protoPackageInfoResponse());
         }
     }
 }
