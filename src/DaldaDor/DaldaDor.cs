@@ -29,6 +29,8 @@ namespace DaldaDor
         {
             req.uin = DataUser.instance.uin;
             req.id = typeId;
+            // MD5(uin + key + id) needs the server's key, which the client does not hold.
+            req.sign = string.Empty;
             send(req, SEVER_TYPE.GAME_SERVER);
         }
 

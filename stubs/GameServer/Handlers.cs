@@ -30,6 +30,7 @@ namespace GameServer
             { MsgType.GAME_SWITCH_REQUEST, GameSwitch },
             { MsgType.DICT_QUOTA_INFO_REQUEST, DictQuota },
             { MsgType.PACKAGE_INFO_REQUEST, PackageInfo },
+            { MsgType.HALL_COMMON_DICT_REQUEST, CommonDict },
         };
 
         public static void OnConnect(Session s)
@@ -187,6 +188,15 @@ namespace GameServer
         private static void PackageInfo(Session s, byte[] data)
         {
             s.Send(MsgType.PACKAGE_INFO_RESPONSE, new protoPackageInfoResponse());
+        }
+
+        // The common dictionary entries hold no values here: the entry asked for, with empty fields.
+        private static void CommonDict(Session s, byte[] data)
+        {
+            protoCommonDictRequest req = Read<protoCommonDictRequest>(data);
+            protoCommonDictResponse rsp = new protoCommonDictResponse { sign = "" };
+            rsp.vecDictCommon.Add(new COMMON_INFO { id = req.id, param1 = "", param2 = "", param3 = "", param4 = "", param5 = "", param6 = "", param7 = "", param8 = "" });
+            s.Send(MsgType.HALL_COMMON_DICT_RESPONSE, rsp);
         }
     }
 }

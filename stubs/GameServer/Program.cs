@@ -22,11 +22,12 @@ namespace GameServer
             Thread.Sleep(Timeout.Infinite);
         }
 
-        // The project folder: the nearest one above the working directory that holds Assets/.
+        // The project folder: the nearest one above the working directory or the program that holds Assets/.
         private static string FindRoot()
         {
-            for (DirectoryInfo d = new DirectoryInfo(Directory.GetCurrentDirectory()); d != null; d = d.Parent)
-                if (Directory.Exists(Path.Combine(d.FullName, "Assets", "Resources"))) return d.FullName;
+            foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+                for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+                    if (Directory.Exists(Path.Combine(d.FullName, "Assets", "Resources"))) return d.FullName;
             return Directory.GetCurrentDirectory();
         }
     }

@@ -118,6 +118,7 @@ namespace UnityEngine
     {
         internal bool m_IsDone;
         internal float m_Progress;
+        internal int m_RequestFrame;
         public bool isDone { get { return m_IsDone; } }
         public float progress { get { return m_Progress; } }
         public bool allowSceneActivation { get; set; } = true;

@@ -24,6 +24,7 @@ namespace UnityEngine.SceneManagement
     {
         private static Scene s_Active;
         private static readonly Queue<KeyValuePair<string, AsyncOperation>> s_Pending = new Queue<KeyValuePair<string, AsyncOperation>>();
+        private static int s_LastLoadFrame;
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
         public static Scene GetActiveScene() { return s_Active; }
@@ -42,15 +43,19 @@ namespace UnityEngine.SceneManagement
             }
             AsyncOperation op = new AsyncOperation();
             op.m_Progress = 0.9f;
+            op.m_RequestFrame = Time.frameCount;
             s_Pending.Enqueue(new KeyValuePair<string, AsyncOperation>(sceneName, op));
             return op;
         }
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) { return LoadSceneAsync(sceneName); }
 
-        // Requested loads take place in order, one at the start of each frame (once its operation allows it).
+        // Requested loads take place in order, as in Unity never sooner than the second frame after
+        // the request and one a frame, once the operation allows activation.
         internal static void ProcessPending()
         {
             if (s_Pending.Count == 0 || !s_Pending.Peek().Value.allowSceneActivation) return;
+            if (Time.frameCount < s_Pending.Peek().Value.m_RequestFrame + 2 || Time.frameCount == s_LastLoadFrame) return;
+            s_LastLoadFrame = Time.frameCount;
             KeyValuePair<string, AsyncOperation> next = s_Pending.Dequeue();
             Load(next.Key);
             next.Value.Finish();
