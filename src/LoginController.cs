@@ -5,7 +5,7 @@ using ValbeRo;
 /// <summary>
 /// 登陆界面
 /// </summary>
-public class LoginController:ControllerBase<AutoLoginController>
+public class LoginController:ControllerBase<LoginController>
 {
 	LoginPanel _mainPanel;
 	/// <summary>

@@ -4,7 +4,7 @@ using ValbeRo;
 /// Drives the SDK-and-guest login screen: shows status text on connect, success and failure, and
 /// leaves for the hall when login finishes.
 /// </summary>
-public class LoginController_SdkAndGuest : ControllerBase<AutoLoginController>
+public class LoginController_SdkAndGuest : ControllerBase<LoginController_SdkAndGuest>
 {
     LoginPanel_SdkAndGuest _mainPanel = null;
     protected override void onAwake()

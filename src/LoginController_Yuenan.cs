@@ -4,7 +4,7 @@ using ValbeRo;
 /// Same status messages as the SDK-and-guest controller, but with no LoginFinshed handler, so
 /// leaving this screen is not triggered here.
 /// </summary>
-public class LoginController_Yuenan : ControllerBase<AutoLoginController>
+public class LoginController_Yuenan : ControllerBase<LoginController_Yuenan>
 {
     LoginPanel_Yuenan _mainPanel = null;
     protected override void onAwake()

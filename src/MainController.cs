@@ -120,9 +120,8 @@ public class MainController : SingletonMonoBehaviorNoDestroy<MainController, IMa
         MainControllerInit.beforeInit();
         initMgrList();
 
+        // ClientManager adds the SdkManager, whose SDK calls InitFinish once it has read the settings.
         mgrList.addMonoManager<ClientManager>();
-
-        InitFinish();
     }
 
     /// <summary>

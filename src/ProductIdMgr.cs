@@ -11,7 +11,7 @@ public class ProductIdMgr : Singleton<ProductIdMgr>
     
     
     private Dictionary<string, string> _dict = new Dictionary<string, string>();
-    private string _productPath;
+    private string _productPath = "Json/Product";
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void init()

@@ -34,6 +34,7 @@ public class RegisterAccountWindow : WindowBase
         // This button name starts with a capital B, while the reset window uses "btnVerification".
         // Each must match its own prefab.
         _btnVerifyCode = QWButton.initButton(_window.transform, "BtnVerification", OnBtnVerifyCodeClick, true);
+        QWButton.initButton(_window.transform, "BtnRegister", OnBtnRegisterClick, true);
         _verifyCodeTxt = UITools.findChild<QWText>(_btnVerifyCode.transform, "QWText", false);
 
         // The window closes only when the success event is received.

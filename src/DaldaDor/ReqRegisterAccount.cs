@@ -30,6 +30,7 @@ namespace DaldaDor
             request.msisdn = phoneNum;
             request.password = pwd;
             request.verifyCode = verifyCode;
+            request.reverse2 = string.Empty;
 
             send(request, SEVER_TYPE.VERIFY_CODE_SERVER);
         }

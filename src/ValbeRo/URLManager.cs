@@ -148,9 +148,9 @@ namespace ValbeRo
 
         public string GetRegisterAccountVerifyCodeUrl()
         {
-            // The port is fixed at 18084 and appended to whatever GameServer holds, so that config
-            // value must already include its scheme.
-            return string.Format("{0}:{1}/registercode", ConfigManager.instance.getString("GameServer", string.Empty), 18084);
+            // The port is fixed at 18084 and appended to the GameServer host, which the game
+            // connection also uses and so holds no scheme; the scheme follows the switch flag.
+            return string.Format("{0}://{1}:{2}/registercode", useHttps ? "https" : "http", ConfigManager.instance.getString("GameServer", string.Empty), 18084);
         }
     }
 }

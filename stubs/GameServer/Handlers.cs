@@ -31,6 +31,13 @@ namespace GameServer
             { MsgType.DICT_QUOTA_INFO_REQUEST, DictQuota },
             { MsgType.PACKAGE_INFO_REQUEST, PackageInfo },
             { MsgType.HALL_COMMON_DICT_REQUEST, CommonDict },
+            { MsgType.ITEM_COMPOUND_INFO_REQUEST, ItemCompoundInfo },
+            { MsgType.QUERY_ITEM_INFO_BATCH_REQUEST, ItemInfoBatch },
+            { MsgType.USER_TOTAL_ONLINE_REQUEST, TotalOnline },
+            { MsgType.QUERY_ACCT_INFO_REQUEST, AcctInfo },
+            { MsgType.FINDPASSWD_VERIFYCODE_NEW_REQUEST, ResetCode },
+            { MsgType.RESET_PASSWD_NEW_REQUEST, ResetPassword },
+            { MsgType.REGISTER_REQUEST, Register },
         };
 
         public static void OnConnect(Session s)
@@ -43,7 +50,6 @@ namespace GameServer
         public static void Handle(Session s, MsgType type, byte[] data)
         {
             Action<Session, byte[]> handler;
-            Console.WriteLine("DBG " + type + " len " + data.Length);
             if (s_Handlers.TryGetValue(type, out handler)) handler(s, data);
             else Console.WriteLine("no answer for " + type + " (" + (uint)type + ")");
         }
@@ -197,6 +203,66 @@ namespace GameServer
             protoCommonDictResponse rsp = new protoCommonDictResponse { sign = "" };
             rsp.vecDictCommon.Add(new COMMON_INFO { id = req.id, param1 = "", param2 = "", param3 = "", param4 = "", param5 = "", param6 = "", param7 = "", param8 = "" });
             s.Send(MsgType.HALL_COMMON_DICT_RESPONSE, rsp);
+        }
+
+        // No item can be compounded, and the server knows no item types to describe.
+        private static void ItemCompoundInfo(Session s, byte[] data)
+        {
+            s.Send(MsgType.ITEM_COMPOUND_INFO_RESPONSE, new protoItemCompoundInfoResponse());
+        }
+
+        private static void ItemInfoBatch(Session s, byte[] data)
+        {
+            s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, new protoQueryItemInfoBatchResponse());
+        }
+
+        // No anti-addiction limit applies: normal status, no earnings cut.
+        private static void TotalOnline(Session s, byte[] data)
+        {
+            s.Send(MsgType.USER_TOTAL_ONLINE_NOTIFY, new protoUserTotalOnlineNotify { status = 0, take_of = 0, reserve1 = "" });
+        }
+
+        // No player has written a signature (or other account data) yet.
+        private static void AcctInfo(Session s, byte[] data)
+        {
+            protoQueryAcctInfoRequest req = Read<protoQueryAcctInfoRequest>(data);
+            s.Send(MsgType.QUERY_ACCT_INFO_RESPONSE, new protoQueryAcctInfoResponse { type = req.type, data = "" });
+        }
+
+        // A reset code goes to a phone number that an account is bound to (-2 when none is).
+        private static void ResetCode(Session s, byte[] data)
+        {
+            FindPasswdVerifyCodeNewRequest req = Read<FindPasswdVerifyCodeNewRequest>(data);
+            Account a = s.State.Find(req.msisdn);
+            if (a != null) s.State.NewCode("reset", req.msisdn);
+            s.Send(MsgType.FINDPASSWD_VERIFYCODE_NEW_RESPONE, new FindPasswdVerifyCodeNewRespone { result = a != null ? 0 : -2 });
+        }
+
+        // The new password is set when the code is the one made for this phone number.
+        private static void ResetPassword(Session s, byte[] data)
+        {
+            ResetPasswdNewRequest req = Read<ResetPasswdNewRequest>(data);
+            Account a = s.State.Find(req.msisdn);
+            bool ok = a != null && s.State.UseCode("reset", req.msisdn, req.verify_code);
+            if (ok) a.Password = req.new_passwd;
+            s.Send(MsgType.RESET_PASSWD_NEW_RESPONE, new ResetPasswdNewRespone { result = ok ? 0 : 1 });
+        }
+
+        // A new account named after the phone number: 6 when the name is taken, 1 for a wrong code.
+        private static void Register(Session s, byte[] data)
+        {
+            protoRegisterRequest req = Read<protoRegisterRequest>(data);
+            protoRegisterResponse rsp = new protoRegisterResponse { note = "", nick = "" };
+            if (s.State.Find(req.msisdn) != null) rsp.result = 6;
+            else if (!s.State.UseCode("register", req.msisdn, req.verifyCode.ToString())) rsp.result = 1;
+            else
+            {
+                Account a = s.State.AddAccount(req.msisdn, req.password, "Player " + req.msisdn.Substring(Math.Max(0, req.msisdn.Length - 4)), 20000);
+                a.Mobile = req.msisdn;
+                rsp.uin = a.Uin;
+                rsp.nick = a.Nick;
+            }
+            s.Send(MsgType.REGISTER_RESPONSE, rsp);
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in server: the HTTP endpoints the client calls (HTTP DNS, and the others as the jobs need them).
+// Stand-in server: the HTTP endpoints the client calls (HTTP DNS, the event log, the registration code).
 using System;
 using System.Net;
 using System.Text;
@@ -10,6 +10,9 @@ namespace GameServer
         // The client appends this port to its GameServer address for the verify-code requests.
         public const int VerifyCodePort = 18084;
 
+        // The event kinds the client's log writer posts to (QWEventWriterManager).
+        private static readonly string[] LogEvents = { "/login", "/recharge", "/bindphone", "/mysteryshop", "/otherevent" };
+
         public static void Serve(HttpListener http, State state)
         {
             while (true)
@@ -20,6 +23,10 @@ namespace GameServer
                 string path = ctx.Request.Url.AbsolutePath;
                 if (path == "/d")
                     body = Dns.GetHostAddresses(ctx.Request.QueryString["dn"] ?? "localhost")[0].MapToIPv4().ToString();
+                else if (Array.IndexOf(LogEvents, path) >= 0)
+                    body = "";
+                else if (path == "/registercode")
+                    body = RegisterCode(state, ctx.Request.QueryString["msisdn"] ?? "");
                 else
                 {
                     status = 404;
@@ -31,6 +38,14 @@ namespace GameServer
                 ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 ctx.Response.Close();
             }
+        }
+
+        // A registration code for a phone number that no account has yet ("2" when one has).
+        private static string RegisterCode(State state, string msisdn)
+        {
+            if (state.Find(msisdn) != null) return "{\"result\":\"2\"}";
+            state.NewCode("register", msisdn);
+            return "{\"result\":\"0\"}";
         }
     }
 }
