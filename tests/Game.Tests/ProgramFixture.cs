@@ -34,8 +34,7 @@ public sealed class ProgramFixture : IDisposable
         Directory.CreateDirectory(_dataPath);
         EngineHost.DataPath = _dataPath;
 
-        string config = Path.Combine(EngineHost.AssetsPath, "Resources", "Json", "ClientConfig", "tDictClientConfig.json");
-        new GameServer.Server(GameServer.Settings.Load(config), new GameServer.State()).Start();
+        TestServer.Start();
 
         EngineHost.LoadScene("Start");
         if (!RunUntil(() => MainController.isCreatedInstance() && NetManager.isCreatedInstance(), 30))

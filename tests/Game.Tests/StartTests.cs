@@ -34,8 +34,8 @@ public class StartTests
         Assert.Equal("AutoLogin", SceneManager.GetActiveScene().name);
     }
 
-    // The start asks for Logo, Update, Logo (once the SDK has read the settings) and Update again, each before
-    // the previous load has finished; once they settle, the current scene is the one on screen.
+    // Scene loads can overlap (each takes a frame or more); the scene LoadSceneManager reports as
+    // current is the one on screen.
     [Fact]
     public void CurrentSceneIsTheUpdateSceneWhenItShowsItsEnterButton()
     {
