@@ -32,6 +32,7 @@ public class LoginTests
     private static string Run(string dir, string commands)
     {
         string example = Path.Combine(Path.GetDirectoryName(EngineHost.AssetsPath), "example", "bin", "Debug", "net10.0", "Example.dll");
+        Assert.True(File.Exists(example), "the program is not built: " + example);
         ProcessStartInfo info = new ProcessStartInfo("dotnet", "\"" + example + "\"")
         {
             WorkingDirectory = dir,
