@@ -20,10 +20,17 @@ public class LoginTests
     private const string Reset = "LoginController/Windows/WindowMgr/windowList/PwdResetWindow/window/";
     private const string UserName = "HallController/MainPanel/TopPanel/UserInfo/UserName";
 
+    private static readonly string s_Root = Path.Combine(Path.GetTempPath(), "game-login-" + Guid.NewGuid().ToString("N"));
+
+    static LoginTests()
+    {
+        AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(s_Root, true); } catch (IOException) { } };
+    }
+
     private static string NewFolder()
     {
         TestServer.Start();
-        string dir = Path.Combine(Path.GetTempPath(), "game-login-" + Guid.NewGuid().ToString("N"));
+        string dir = Path.Combine(s_Root, Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         return dir;
     }
