@@ -12,10 +12,11 @@ using Xunit;
 [Collection("Program")]
 public class LoginTests
 {
-    private const string Enter = "wait 3\ntoggle UpdateController/MainPanel/license/btnShow\nclick UpdateController/MainPanel/EnterGame\nwait 6\n";
-    private const string Logout = "click HallController/MainPanel/TopPanel/UserInfo/PortraitBG\nwait 1\n"
-        + "click HallController/Windows/WindowMgr/windowList/AccountPanel_V2/window/UserBindPanel/btnLoginOut\nwait 1\n"
-        + "click MainController/GlobalUI/MessageNotify/window/Icon/btnOK\nwait 2\n";
+    // The waits leave room for a slow machine: each command is taken only when the one before is done.
+    private const string Enter = "wait 5\ntoggle UpdateController/MainPanel/license/btnShow\nclick UpdateController/MainPanel/EnterGame\nwait 8\n";
+    private const string Logout = "click HallController/MainPanel/TopPanel/UserInfo/PortraitBG\nwait 2\n"
+        + "click HallController/Windows/WindowMgr/windowList/AccountPanel_V2/window/UserBindPanel/btnLoginOut\nwait 2\n"
+        + "click MainController/GlobalUI/MessageNotify/window/Icon/btnOK\nwait 3\n";
     private const string Panel = "LoginController/MainPanel/LoginPanel/";
     private const string Reset = "LoginController/Windows/WindowMgr/windowList/PwdResetWindow/window/";
     private const string UserName = "HallController/MainPanel/TopPanel/UserInfo/UserName";
