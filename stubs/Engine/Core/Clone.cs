@@ -75,7 +75,6 @@ namespace UnityEngine
 
         private static void CopyFields(Component src, Component dst, Dictionary<Object, Object> map)
         {
-            bool engine = src.GetType().Assembly == typeof(Object).Assembly;
             for (Type t = src.GetType(); t != null && Array.IndexOf(s_EngineBases, t) < 0; t = t.BaseType)
             {
                 bool engineType = t.Assembly == typeof(Object).Assembly;

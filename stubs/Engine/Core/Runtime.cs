@@ -16,7 +16,7 @@ namespace UnityEngine
         private static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
         private static readonly List<KeyValuePair<Object, float>> s_Destroys = new List<KeyValuePair<Object, float>>();
         private static readonly List<Action> s_UpdateHooks = new List<Action>();
-        private static readonly Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();
+        private static readonly Dictionary<(Type, string), MethodInfo> s_Methods = new Dictionary<(Type, string), MethodInfo>();
         internal static readonly object Lock = new object();
 
         private class InvokeEntry { public MonoBehaviour owner; public string name; public float due; public float repeat; }
@@ -207,7 +207,7 @@ namespace UnityEngine
 
         internal static MethodInfo FindMethod(Type type, string name)
         {
-            string key = type.FullName + "::" + name;
+            (Type, string) key = (type, name);
             MethodInfo m;
             if (s_Methods.TryGetValue(key, out m)) return m;
             for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)

@@ -166,19 +166,18 @@ namespace UnityEngine
         public TouchPhase phase { get; set; }
     }
 
-    // No device here: nothing is pressed unless a host command presses it.
+    // No device here: nothing is pressed.
     public static class Input
     {
-        internal static readonly HashSet<KeyCode> s_KeysDown = new HashSet<KeyCode>();
-        public static Vector3 mousePosition { get; internal set; }
+        public static Vector3 mousePosition { get { return Vector3.zero; } }
         public static int touchCount { get { return 0; } }
         public static bool multiTouchEnabled { get; set; }
         public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
-        public static bool GetKeyDown(KeyCode key) { return s_KeysDown.Contains(key); }
-        public static bool GetKey(KeyCode key) { return s_KeysDown.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return false; }
+        public static bool GetKey(KeyCode key) { return false; }
         public static bool GetKeyUp(KeyCode key) { return false; }
     }
 
@@ -249,7 +248,6 @@ namespace UnityEngine
             float r;
             return v != null && v[0] == 'f' && float.TryParse(v.Substring(1), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out r) ? r : defaultValue;
         }
-        internal static void Reload() { s_Values = null; }
     }
 
     public struct LayerMask
