@@ -9,8 +9,7 @@ public class LoginController_SdkAndGuest : ControllerBase<LoginController_SdkAnd
     LoginPanel_SdkAndGuest _mainPanel = null;
     protected override void onAwake()
     {
-        // Only this controller handles LoginFinshed; without it the screen would stay after a
-        // successful login.
+        // Without the LoginFinshed handler the screen would stay after a successful login.
         register(Event_Login.LoginFinshed, onLoginFinshed);
         _nextScene = SCENE.HALL;
 

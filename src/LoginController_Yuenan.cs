@@ -1,8 +1,8 @@
 using UnityEngine;
 using ValbeRo;
 /// <summary>
-/// Same status messages as the SDK-and-guest controller, but with no LoginFinshed handler, so
-/// leaving this screen is not triggered here.
+/// Same status messages as the SDK-and-guest controller, and leaves for the hall when login
+/// finishes.
 /// </summary>
 public class LoginController_Yuenan : ControllerBase<LoginController_Yuenan>
 {
@@ -16,6 +16,12 @@ public class LoginController_Yuenan : ControllerBase<LoginController_Yuenan>
         register(Event_Login.connectSucc, onConneSucc);
         register(Event_Login.LoginSucc, onLoginSucc);
         register(Event_Login.LoginFailed, onLoginFailed);
+        register(Event_Login.LoginFinshed, onLoginFinshed);
+    }
+
+    void onLoginFinshed(int id, object param)
+    {
+        MainController.instance.goNextScene();
     }
 
     protected override void onStart()

@@ -20,6 +20,7 @@ public class ProgramCollection : ICollectionFixture<ProgramFixture>
 public sealed class ProgramFixture : IDisposable
 {
     public const string EnterButton = "UpdateController/MainPanel/EnterGame";
+    private const string License = "UpdateController/MainPanel/license/btnShow";
 
     private readonly string _dataPath;
 
@@ -42,6 +43,27 @@ public sealed class ProgramFixture : IDisposable
         EnterShown = RunUntil(() => Shown(EnterButton), 30);
         if (EnterShown)
             SceneWhenEnterShown = MonoManagerBase<LoadSceneManager, ISceneManager>.instance.curScene;
+    }
+
+    /// <summary>What entering showed: the commands' answers and the scene current after them.</summary>
+    public string EnterAnswers { get; private set; }
+    public string SceneAfterEnter { get; private set; }
+
+    /// <summary>
+    /// Accepts the licence and enters from the Update scene as the player does, once for every test
+    /// that goes on from there, whichever comes first.
+    /// </summary>
+    public void Enter()
+    {
+        if (EnterAnswers != null)
+            return;
+        EnterAnswers = "";
+        if (!EngineHost.FindPath(License).GetComponent<UnityEngine.UI.Toggle>().isOn)
+            EnterAnswers += EngineHost.Execute("toggle " + License);
+        EnterAnswers += EngineHost.Execute("click " + EnterButton);
+        ISceneManager scenes = MonoManagerBase<LoadSceneManager, ISceneManager>.instance;
+        RunUntil(() => scenes.curScene == SCENE.AUTOLOGIN, 15);
+        SceneAfterEnter = scenes.curScene + " " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
     }
 
     public static bool Shown(string path)
