@@ -5,7 +5,7 @@ using FishStructs;
 
 namespace GameServer
 {
-    public static class Handlers
+    public static partial class Handlers
     {
         private static readonly Dictionary<MsgType, Action<Session, byte[]>> s_Handlers = new Dictionary<MsgType, Action<Session, byte[]>>
         {

@@ -16,7 +16,7 @@ namespace GameServer
         public long Diamond;
     }
 
-    public class State
+    public partial class State
     {
         private readonly object _lock = new object();
         private readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();

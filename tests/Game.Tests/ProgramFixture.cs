@@ -66,6 +66,29 @@ public sealed class ProgramFixture : IDisposable
         SceneAfterEnter = scenes.curScene + " " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
     }
 
+    public const string UserName = "HallController/MainPanel/TopPanel/UserInfo/UserName";
+
+    /// <summary>Enters if no test has yet, and waits for the hall: each job of the hall starts there.</summary>
+    public void InHall()
+    {
+        Enter();
+        Assert.True(RunUntil(() => Shown(UserName), 30), "no hall:\n" + EngineHost.Show());
+    }
+
+    /// <summary>Runs typed commands, one a line, each of which must be taken without an answer.</summary>
+    public static void Do(string commands)
+    {
+        foreach (string line in commands.Split('\n'))
+            Assert.True(EngineHost.Execute(line) == "", line + ":\n" + EngineHost.Show());
+    }
+
+    /// <summary>The text of an active object, or null where none is shown.</summary>
+    public static string TextOf(string path)
+    {
+        GameObject go = EngineHost.FindPath(path);
+        return go != null && go.activeInHierarchy ? go.GetComponent<UnityEngine.UI.Text>().text : null;
+    }
+
     public static bool Shown(string path)
     {
         GameObject go = EngineHost.FindPath(path);

@@ -16,7 +16,6 @@ public class RegistrationTests
 {
     private const string Panel = "LoginController_Yuenan/MainPanel/";
     private const string Window = "LoginController_Yuenan/Windows/WindowMgr/windowList/RegisterAccountWindow/window/";
-    private const string UserName = "HallController/MainPanel/TopPanel/UserInfo/UserName";
     private const string Context = "MainController/GlobalUI/MessageNotify/window/TextInfo/context";
 
     private readonly ProgramFixture _program;
@@ -26,40 +25,27 @@ public class RegistrationTests
         _program = program;
     }
 
-    private static void Do(string commands)
-    {
-        foreach (string line in commands.Split('\n'))
-            Assert.True(EngineHost.Execute(line) == "", line + ":\n" + EngineHost.Show());
-    }
-
-    private static string TextOf(string path)
-    {
-        GameObject go = EngineHost.FindPath(path);
-        return go != null && go.activeInHierarchy ? go.GetComponent<Text>().text : null;
-    }
-
     [Fact]
     public void ATakenPhoneGetsItsMessageAndANewOneWithItsCodeIsLoggedInToTheHall()
     {
-        _program.Enter();
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(UserName), 30), "no hall:\n" + EngineHost.Show());
+        _program.InHall();
         MonoManagerBase<ClientManager, IClientManager>.instance.clientWriter.loginType = 2;
-        Do("click HallController/MainPanel/TopPanel/UserInfo/PortraitBG\nwait 2\n"
+        ProgramFixture.Do("click HallController/MainPanel/TopPanel/UserInfo/PortraitBG\nwait 2\n"
             + "click HallController/Windows/WindowMgr/windowList/AccountPanel_V2/window/UserBindPanel/btnLoginOut\nwait 2\n"
             + "click MainController/GlobalUI/MessageNotify/window/Icon/btnOK\nwait 3\n"
             + "click " + Panel + "SelectLogin/BtnAccount\nclick " + Panel + "AccountLogin/btnRegister\nwait 1");
 
-        Do("type " + Window + "Phone 13800000001\ntype " + Window + "Verification 123456\n"
+        ProgramFixture.Do("type " + Window + "Phone 13800000001\ntype " + Window + "Verification 123456\n"
             + "type " + Window + "Password newpass11\ntype " + Window + "PasswordConfirm newpass11\n"
             + "click " + Window + "BtnRegister\nwait 3");
-        Assert.Equal("This account already exists.", TextOf(Context));
+        Assert.Equal("This account already exists.", ProgramFixture.TextOf(Context));
 
         StringWriter console = new StringWriter();
         TextWriter before = Console.Out;
         Console.SetOut(console);
         try
         {
-            Do("click MainController/GlobalUI/MessageNotify/window/Icon/btnConfirm\n"
+            ProgramFixture.Do("click MainController/GlobalUI/MessageNotify/window/Icon/btnConfirm\n"
                 + "type " + Window + "Phone 13800000009\nclick " + Window + "BtnVerification\nwait 2");
         }
         finally
@@ -68,8 +54,8 @@ public class RegistrationTests
         }
         string code = Regex.Match(console.ToString(), @"verify code for register 13800000009: (\d+)").Groups[1].Value;
         Assert.NotEqual("", code);
-        Do("type " + Window + "Verification " + code + "\nclick " + Window + "BtnRegister");
+        ProgramFixture.Do("type " + Window + "Verification " + code + "\nclick " + Window + "BtnRegister");
 
-        Assert.True(ProgramFixture.RunUntil(() => TextOf(UserName) == "Player 0009", 30), "no hall for the new account:\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(ProgramFixture.UserName) == "Player 0009", 30), "no hall for the new account:\n" + EngineHost.Show());
     }
 }
