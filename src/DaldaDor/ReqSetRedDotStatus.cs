@@ -21,6 +21,7 @@ namespace DaldaDor
             request.redPointId = (uint)id;
             request.status = (uint)status;
             request.clearFlag = (uint)clearFlag;
+            request.reserve = string.Empty;
             send(request, SEVER_TYPE.GAME_SERVER);
         }
     }

@@ -78,7 +78,7 @@ namespace QWData
 		/// <summary>
 		/// 财富榜列表
 		/// </summary>
-		public List<MultipleRankCellInfo> rankInfoList;
+		public List<MultipleRankCellInfo> rankInfoList = new List<MultipleRankCellInfo>();
 	}
 
 	/// <summary>

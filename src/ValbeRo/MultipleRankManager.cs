@@ -67,8 +67,6 @@ namespace ValbeRo
 				{
 					wealthRankData.myRank = item.rank;
 				}
-				// rankInfoList is never created in WealthRankData, so this Add needs the list to
-				// be allocated elsewhere beforehand.
 				wealthRankData.rankInfoList.Add (item);
 			}
 			// Listeners get the whole result at once; myRank stays 0 when the player is absent.

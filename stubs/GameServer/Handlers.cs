@@ -38,6 +38,10 @@ namespace GameServer
             { MsgType.FINDPASSWD_VERIFYCODE_NEW_REQUEST, ResetCode },
             { MsgType.RESET_PASSWD_NEW_REQUEST, ResetPassword },
             { MsgType.REGISTER_REQUEST, Register },
+            // hall
+            { MsgType.WEALTH_RANK_REQUEST, WealthRank },
+            { MsgType.GET_RED_POINT_STATUS_REQUEST, RedPoints },
+            { MsgType.CLEAR_RED_POINT_STATUS_REQUEST, SetRedPoint },
         };
 
         public static void OnConnect(Session s)
@@ -95,10 +99,11 @@ namespace GameServer
             });
             if (err != AuthErrorCode.errOk) return;
             s.Account = a;
+            s.State.GoOnline(s);
             s.Send(MsgType.LOGIN_RESPONE, new LoginRespone
             {
                 device_id = req.device_id ?? "", account = a.Name, uin = a.Uin, source = req.source, nick = a.Nick,
-                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond
+                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond, vip = a.Vip
             });
         }
 

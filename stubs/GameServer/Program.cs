@@ -13,12 +13,21 @@ namespace GameServer
         {
             string root = args.Length > 0 ? args[0] : FindRoot();
             Settings settings = Settings.Load(Path.Combine(root, "Assets", "Resources", "Json", "ClientConfig", "tDictClientConfig.json"));
-            Server server = new Server(settings, new State());
+            State state = new State();
+            Server server = new Server(settings, state);
             server.Start();
             Console.WriteLine("stand-in server listening on 127.0.0.1: " + server.Describe());
             string line;
             while ((line = Console.ReadLine()) != null)
-                if (line.Trim() == "quit") return;
+            {
+                string[] words = line.Trim().Split(' ', 3);
+                if (words[0] == "quit") return;
+                // broadcast system TEXT, broadcast vip TEXT: a message to every player online.
+                if (words[0] == "broadcast" && words.Length == 3 && (words[1] == "system" || words[1] == "vip"))
+                    Console.WriteLine("broadcast to " + state.Broadcast(words[1] == "vip" ? 5u : 4u, words[2]) + " player(s)");
+                else if (words[0].Length > 0)
+                    Console.WriteLine("commands: broadcast system TEXT, broadcast vip TEXT, quit");
+            }
             Thread.Sleep(Timeout.Infinite);
         }
 

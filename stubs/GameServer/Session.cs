@@ -52,6 +52,7 @@ namespace GameServer
             }
             catch (IOException) { }
             catch (ObjectDisposedException) { }
+            State.GoOffline(this);
             _client.Close();
         }
 

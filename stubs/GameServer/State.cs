@@ -14,6 +14,12 @@ namespace GameServer
         public string Device = "";
         public long Coin;
         public long Diamond;
+        public uint Vip;
+        // Red points by type and id, as RedDotManager reads them: 1 shows the dot, 0 clears it.
+        public readonly Dictionary<(uint Type, uint Id), uint> RedPoints = new Dictionary<(uint Type, uint Id), uint>
+        {
+            { (1, 100), 1 }, { (3, 102), 1 },
+        };
     }
 
     public partial class State
@@ -24,16 +30,36 @@ namespace GameServer
         private readonly Random _random = new Random();
         private uint _nextUin = 100001;
 
-        // Switch id and flag, as SwitchDefine numbers them: notices shown on the update screen, and
-        // the account switch (CHANGE_ACCOUNT) that lets a player leave the hall for the login screen.
-        public readonly uint[][] Switches = { new uint[] { 3000, 1 }, new uint[] { 2400, 1 } };
+        // Switch id and flag (1 on, 0 off), as SwitchDefine numbers them: notices (BULLET_SWITCH,
+        // also the hall's notice button), the account switch (CHANGE_ACCOUNT) that lets a player
+        // leave the hall for the login screen, the top panel's diamonds, coin shop and VIP, the
+        // player's level, and the hall's buttons: mall, arena, mystery shop, match, torpedoes,
+        // rank, mail, free coins, daily task, auction, treasure seas, message board, daily
+        // package, month card, VIP package, novice package, VIP rooms, real name. Off: the
+        // cornucopia and the top panel's tickets.
+        public readonly uint[][] Switches =
+        {
+            new uint[] { 3000, 1 }, new uint[] { 2400, 1 }, new uint[] { 1900, 1 }, new uint[] { 1200, 1 },
+            new uint[] { 1800, 1 }, new uint[] { 2402, 1 }, new uint[] { 1600, 1 }, new uint[] { 1500, 1 },
+            new uint[] { 175000, 1 }, new uint[] { 1506501, 1 }, new uint[] { 1400, 1 }, new uint[] { 2100, 1 },
+            new uint[] { 3700, 1 }, new uint[] { 3200, 1 }, new uint[] { 1104, 1 }, new uint[] { 1506300, 1 },
+            new uint[] { 1506400, 1 }, new uint[] { 1506503, 1 }, new uint[] { 1504800, 1 }, new uint[] { 3300, 1 },
+            new uint[] { 1506504, 1 }, new uint[] { 18000, 1 }, new uint[] { 3500, 1 },
+            new uint[] { 1001106, 0 }, new uint[] { 1300, 0 },
+        };
 
         public readonly string[][] Notices = { new[] { "1", "Welcome", "The stand-in server is up.", "2026-12-14" } };
 
         public State()
         {
-            AddAccount("player1", "pass1", "Player One", 50000).Mobile = "13800000001";
-            AddAccount("player2", "pass2", "Player Two", 80000).Mobile = "13800000002";
+            Account one = AddAccount("player1", "pass1", "Player One", 50000);
+            one.Mobile = "13800000001";
+            one.Diamond = 120;
+            one.Vip = 3;
+            Account two = AddAccount("player2", "pass2", "Player Two", 80000);
+            two.Mobile = "13800000002";
+            two.Diamond = 300;
+            two.Vip = 5;
         }
 
         public Account AddAccount(string name, string password, string nick, long coin)

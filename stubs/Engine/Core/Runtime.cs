@@ -182,8 +182,12 @@ namespace UnityEngine
                     c.m_Destroyed = true;
                 }
             foreach (GameObject g in all) g.m_Destroyed = true;
-            Transform p = go.m_Transform.m_Parent;
-            if (p != null) p.m_Children.Remove(go.m_Transform);
+            // Each destroyed object leaves its parent, also one that an OnDestroy moved it under.
+            foreach (GameObject g in all)
+            {
+                Transform p = g.m_Transform.m_Parent;
+                if (p != null && !p.m_GameObject.m_Destroyed) p.m_Children.Remove(g.m_Transform);
+            }
             s_Objects.RemoveAll(x => x.m_Destroyed);
         }
 

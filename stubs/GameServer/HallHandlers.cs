@@ -1,0 +1,42 @@
+// Stand-in server: the hall's requests (the wealth rank, the red points).
+using System.Collections.Generic;
+using System.Linq;
+using FishStructs;
+
+namespace GameServer
+{
+    public static partial class Handlers
+    {
+        // The gold rank (type 30) ranks every account by its coins, most first; the server keeps
+        // no other wealth, so the other rank types are empty.
+        private static void WealthRank(Session s, byte[] data)
+        {
+            protoWealthRankRequest req = Read<protoWealthRankRequest>(data);
+            protoWealthRankResponse rsp = new protoWealthRankResponse { type = (int)req.type };
+            if (req.type == 30)
+                foreach (Account a in s.State.Accounts().OrderByDescending(a => a.Coin))
+                    rsp.infoList.Add(new WealthRankInfo { uin = a.Uin, nick = a.Nick, pic = "", wealth = (ulong)a.Coin, vip = a.Vip, signature = "" });
+            s.Send(MsgType.WEALTH_RANK_RESPONSE, rsp);
+        }
+
+        private static void RedPoints(Session s, byte[] data)
+        {
+            protoGetRedPointStatusResponse rsp = new protoGetRedPointStatusResponse();
+            if (s.Account != null)
+                lock (s.Account.RedPoints)
+                    foreach (KeyValuePair<(uint Type, uint Id), uint> p in s.Account.RedPoints)
+                        rsp.redPointStatus.Add(new RedPointInfo { redPointType = p.Key.Type, redPointId = p.Key.Id, status = p.Value, reserve = "" });
+            s.Send(MsgType.GET_RED_POINT_STATUS_RESPONSE, rsp);
+        }
+
+        // The client sets a red point read (status 0) when the player has seen what it marks.
+        private static void SetRedPoint(Session s, byte[] data)
+        {
+            protoSetRedPointStatusRequest req = Read<protoSetRedPointStatusRequest>(data);
+            if (s.Account != null)
+                lock (s.Account.RedPoints)
+                    s.Account.RedPoints[(req.redPointType, req.redPointId)] = req.status;
+            s.Send(MsgType.CLEAR_RED_POINT_STATUS_RESPONSE, new protoSetRedPointStatusResponse { result = s.Account != null ? 0u : 1u });
+        }
+    }
+}

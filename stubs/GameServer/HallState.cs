@@ -1,0 +1,37 @@
+// Stand-in server: the players online in the hall or a room, and the broadcasts sent to them.
+using System.Collections.Generic;
+using FishStructs;
+
+namespace GameServer
+{
+    public partial class State
+    {
+        private readonly List<Session> _online = new List<Session>();
+
+        public void GoOnline(Session s)
+        {
+            lock (_online) if (!_online.Contains(s)) _online.Add(s);
+        }
+
+        public void GoOffline(Session s)
+        {
+            lock (_online) _online.Remove(s);
+        }
+
+        public List<Account> Accounts()
+        {
+            lock (_lock) return new List<Account>(_accounts.Values);
+        }
+
+        // A broadcast to every player online: 4 a system message, 5 a VIP room's (as the client's
+        // RecvSystemBroadcastRespone reads the types). Tells how many players it reached.
+        public int Broadcast(uint type, string text)
+        {
+            List<Session> online;
+            lock (_online) online = new List<Session>(_online);
+            foreach (Session s in online)
+                s.Send(MsgType.SYSTEMBROADCASTRESPONE, new SystemBroadcastRespone { type = type, data = text });
+            return online.Count;
+        }
+    }
+}

@@ -1,0 +1,103 @@
+using System.Linq;
+using QWData;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The hall's jobs, each from the running program in the hall against the stand-in server's state.
+/// </summary>
+[Collection("Program")]
+public class HallTests
+{
+    private const string Buttons = "HallController/MainPanel/ButtonList/";
+    private const string Windows = "HallController/Windows/WindowMgr/windowList/";
+
+    private readonly ProgramFixture _program;
+
+    public HallTests(ProgramFixture program)
+    {
+        _program = program;
+    }
+
+    private static GameServer.Account Me()
+    {
+        uint uin = DataModule<DataUser>.instance.uin;
+        return TestServer.Start().Accounts().First(a => a.Uin == uin);
+    }
+
+    [Fact]
+    public void ButtonsShowByTheServersSwitchesAndOpenTheirWindows()
+    {
+        _program.InHall();
+        Assert.True(ProgramFixture.Shown(Buttons + "btnMail"), EngineHost.Show());
+        Assert.True(ProgramFixture.Shown(Buttons + "btnStart"));
+        // The server turns the cornucopia's switch off.
+        Assert.False(ProgramFixture.Shown(Buttons + "btnCornucopia"));
+
+        ProgramFixture.Do("click " + Buttons + "btnMail\nwait 1");
+        Assert.True(ProgramFixture.Shown(Windows + "MailPanel"), EngineHost.Show());
+        ProgramFixture.Do("click " + Windows + "MailPanel/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Windows + "MailPanel"));
+    }
+
+    [Fact]
+    public void TheHallRankShowsThePlayersMostCoinsFirst()
+    {
+        _program.InHall();
+        GameServer.Account[] ranked = TestServer.Start().Accounts().OrderByDescending(a => a.Coin).ToArray();
+        const string Rank = "HallController/MainPanel/HallRank/Rank/Rank";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Rank + "0"), 10), EngineHost.Show());
+        // The hall rank asks once it has data: the first three as the server ranked them then.
+        Assert.Equal(ranked[0].Vip.ToString(), ProgramFixture.TextOf(Rank + "0/Vip/text"));
+        Assert.Equal(ranked[1].Vip.ToString(), ProgramFixture.TextOf(Rank + "1/Vip/text"));
+    }
+
+    [Fact]
+    public void SystemAndVipBroadcastsShowInTheHallsMarquees()
+    {
+        _program.InHall();
+        Assert.True(TestServer.Start().Broadcast(4, "System broadcast for the hall") > 0);
+        TestServer.Start().Broadcast(5, "VIP broadcast for the hall");
+        const string Strip = "HallController/MainPanel/Broadcast/Mask/BroadcastItem/Text";
+        const string VipStrip = "HallController/MainPanel/VipBroadcast/Mask/BroadVipItem/Text";
+        bool system = false, vip = false;
+        ProgramFixture.RunUntil(() =>
+        {
+            system |= (ProgramFixture.TextOf(Strip) ?? "").Contains("System broadcast for the hall");
+            vip |= (ProgramFixture.TextOf(VipStrip) ?? "").Contains("VIP broadcast for the hall");
+            return system && vip;
+        }, 40);
+        Assert.True(system && vip, "system " + system + ", vip " + vip + ":\n" + EngineHost.Show());
+    }
+
+    [Fact]
+    public void RedDotsShowWhereTheServerMarksAndClearWhenRead()
+    {
+        _program.InHall();
+        GameServer.Account me = Me();
+        // A dot stands under the button's RedDot anchor.
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Buttons + "btnFreeCoin/RedDot/RedDot") == (me.RedPoints[(3, 102)] == 1), 10), EngineHost.Show());
+
+        ProgramFixture.Do("click " + Buttons + "btnFreeCoin\nwait 1\nclick " + Windows + "FreeCoinPanel/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Buttons + "btnFreeCoin/RedDot/RedDot"));
+        Assert.True(ProgramFixture.RunUntil(() => me.RedPoints[(3, 102)] == 0, 5));
+    }
+
+    [Fact]
+    public void TheHeadOpensTheAccountsInfoAndTheTopShowsItsWealth()
+    {
+        _program.InHall();
+        GameServer.Account me = Me();
+        const string Top = "HallController/MainPanel/TopPanel/";
+        Assert.Equal(GlobalTool.formateMoney(me.Coin), ProgramFixture.TextOf(Top + "TopList/GoldCoin/Coin"));
+        Assert.Equal(GlobalTool.formateMoney(me.Diamond), ProgramFixture.TextOf(Top + "TopList/Diamond/Diamond"));
+        Assert.Equal(me.Vip.ToString(), ProgramFixture.TextOf(Top + "UserInfo/Vip/VipLevel"));
+
+        ProgramFixture.Do("click " + Top + "UserInfo/PortraitBG\nwait 1");
+        const string Info = Windows + "AccountPanel_V2/window/UserBindPanel/";
+        Assert.Equal(me.Nick, ProgramFixture.TextOf(Info + "Name/content"));
+        Assert.Equal("ID:" + me.Uin, ProgramFixture.TextOf(Info + "ID/content"));
+        ProgramFixture.Do("click " + Windows + "AccountPanel_V2/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Windows + "AccountPanel_V2"));
+    }
+}
