@@ -22,6 +22,6 @@ namespace QWData
     public class PresentPropsInfo
     {
         public PresentRecodeType recordType;
-        public List<PresentPropsRecordInfo> infoList;
+        public List<PresentPropsRecordInfo> infoList = new List<PresentPropsRecordInfo>();
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in server: the answer to each request the client sends, computed from the request and the state.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using FishStructs;
 
 namespace GameServer
@@ -38,6 +39,16 @@ namespace GameServer
             { MsgType.FINDPASSWD_VERIFYCODE_NEW_REQUEST, ResetCode },
             { MsgType.RESET_PASSWD_NEW_REQUEST, ResetPassword },
             { MsgType.REGISTER_REQUEST, Register },
+            // torpedo
+            { MsgType.PRESENT_COND_REQUEST, PresentCond },
+            { MsgType.QUERY_USER_INFO_REQUEST, QueryUserInfo },
+            { MsgType.PRESENT_CHECK_REQUEST, PresentCheck },
+            { MsgType.PRESENT_REQUEST, Present },
+            { MsgType.PRESENT_RECORD_REQUEST_V1, PresentRecords },
+            { MsgType.USER_PRESENT_INFO_REQUEST, UserPresentInfo },
+            { MsgType.MODIFY_BANK_PASSWD_REQUEST, ModifySecondPassword },
+            { MsgType.USE_ITEM_REQUEST, SellTorpedo },
+            { MsgType.ITEM_COMPOUND_REQUEST_V1, CompoundTorpedo },
         };
 
         public static void OnConnect(Session s)
@@ -64,7 +75,7 @@ namespace GameServer
         private static void UpdateSwitch(Session s, byte[] data)
         {
             UpdateSvrSwitchRespone rsp = new UpdateSvrSwitchRespone();
-            foreach (uint[] sw in s.State.Switches) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
+            foreach (uint[] sw in s.State.Switches.Concat(s.State.TorpedoSwitches)) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
             s.Send(MsgType.UPD_SWITCH_RESPONE, rsp);
         }
 
@@ -177,7 +188,7 @@ namespace GameServer
         private static void GameSwitch(Session s, byte[] data)
         {
             GameSvrSwitchRespone rsp = new GameSvrSwitchRespone();
-            foreach (uint[] sw in s.State.Switches) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
+            foreach (uint[] sw in s.State.Switches.Concat(s.State.TorpedoSwitches)) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
             s.Send(MsgType.GAME_SWITCH_RESPONSE, rsp);
         }
 
@@ -190,10 +201,10 @@ namespace GameServer
             s.Send(MsgType.DICT_QUOTA_INFO_RESPONSE, rsp);
         }
 
-        // The players own no items.
+        // The players own no items but their torpedoes.
         private static void PackageInfo(Session s, byte[] data)
         {
-            s.Send(MsgType.PACKAGE_INFO_RESPONSE, new protoPackageInfoResponse());
+            s.Send(MsgType.PACKAGE_INFO_RESPONSE, new protoPackageInfoResponse { packageList = TorpedoPackage(s.State, s.Account) });
         }
 
         // The common dictionary entries hold no values here: the entry asked for, with empty fields.
@@ -201,19 +212,25 @@ namespace GameServer
         {
             protoCommonDictRequest req = Read<protoCommonDictRequest>(data);
             protoCommonDictResponse rsp = new protoCommonDictResponse { sign = "" };
-            rsp.vecDictCommon.Add(new COMMON_INFO { id = req.id, param1 = "", param2 = "", param3 = "", param4 = "", param5 = "", param6 = "", param7 = "", param8 = "" });
+            COMMON_INFO info = new COMMON_INFO { id = req.id, param1 = "", param2 = "", param3 = "", param4 = "", param5 = "", param6 = "", param7 = "", param8 = "" };
+            if (req.id == 1020) TorpedoDict(s.State, info);
+            rsp.vecDictCommon.Add(info);
             s.Send(MsgType.HALL_COMMON_DICT_RESPONSE, rsp);
         }
 
-        // No item can be compounded, and the server knows no item types to describe.
+        // Torpedoes are compounded of chips, and the torpedoes are the item types the server describes.
         private static void ItemCompoundInfo(Session s, byte[] data)
         {
-            s.Send(MsgType.ITEM_COMPOUND_INFO_RESPONSE, new protoItemCompoundInfoResponse());
+            protoItemCompoundInfoResponse rsp = new protoItemCompoundInfoResponse();
+            TorpedoCompoundInfos(s.State, Read<protoItemCompoundInfoRequest>(data), rsp);
+            s.Send(MsgType.ITEM_COMPOUND_INFO_RESPONSE, rsp);
         }
 
         private static void ItemInfoBatch(Session s, byte[] data)
         {
-            s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, new protoQueryItemInfoBatchResponse());
+            protoQueryItemInfoBatchResponse rsp = new protoQueryItemInfoBatchResponse();
+            TorpedoItemInfos(s.State, Read<protoQueryItemInfoBatchRequest>(data), rsp);
+            s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, rsp);
         }
 
         // No anti-addiction limit applies: normal status, no earnings cut.
