@@ -1,0 +1,143 @@
+using System.Collections.Generic;
+using QWData;
+using UnityEngine;
+using ValbeRo;
+using Xunit;
+
+/// <summary>
+/// The torpedo window of the hall (btnBarbette): the player's torpedoes, giving them to another
+/// player by id with the second password, the records, selling and synthesis, against the stand-in
+/// server's torpedoes of each account.
+/// </summary>
+[Collection("Program")]
+public class TorpedoTests
+{
+    private const string Window = "HallController/Windows/WindowMgr/windowList/TorpedoWindow/";
+    private const string W = Window + "window/";
+    private const string Confirm = Window + "subWindow/TorpedoGiveConfirmWindow/window/";
+    private const string Login = "LoginController/MainPanel/LoginPanel/";
+
+    private readonly ProgramFixture _program;
+
+    public TorpedoTests(ProgramFixture program)
+    {
+        _program = program;
+    }
+
+    private static void Open()
+    {
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnBarbette\nwait 2");
+        Assert.True(ProgramFixture.Shown(W + "TorpedoSell/SellInfo/SelTorpedoInfo/Name"), "no torpedo window:\n" + EngineHost.Show());
+    }
+
+    private static void Close()
+    {
+        ProgramFixture.Do("click " + Window + "btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(W), "the torpedo window stays open:\n" + EngineHost.Show());
+    }
+
+    private static Dictionary<uint, uint> ServerTorpedoes()
+    {
+        GameServer.State state = TestServer.Start();
+        return state.Torpedoes(state.FindByUin(DataModule<DataUser>.instance.uin));
+    }
+
+    private static uint Count(string panel)
+    {
+        return uint.Parse(ProgramFixture.TextOf(W + panel + "/SelTorpedoInfo/Count").Replace(",", ""));
+    }
+
+    private static bool Toasted(string text)
+    {
+        return EngineHost.Show().Contains("tipInfo \"" + text + "\"");
+    }
+
+    [Fact]
+    public void TheWindowListsThePlayersTorpedoesWithTheServersCounts()
+    {
+        _program.InHall();
+        Open();
+        Dictionary<uint, uint> held = ServerTorpedoes();
+        uint[] listed = { 4000002, 4000007, 4000003, 4000008 };
+        for (int i = 0; i < listed.Length; i++)
+        {
+            uint n;
+            held.TryGetValue(listed[i], out n);
+            Assert.Equal(n.ToString(), ProgramFixture.TextOf(W + "TorpedoSell/TorpedoList/Viewport/Content/TorpedoListCell" + (i + 1) + "/Count"));
+        }
+        Assert.Equal("Bronze Torpedo", ProgramFixture.TextOf(W + "TorpedoSell/SellInfo/SelTorpedoInfo/Name"));
+        Assert.Equal(held[GameServer.State.TorpedoChip].ToString(), ProgramFixture.TextOf(W + "TorpedoSynthesis/SynthesisInfo/TorpedoChipInfo/Count"));
+        Close();
+    }
+
+    // Giving needs a bound phone, so player1 gives; the program stays logged in as player1.
+    [Fact]
+    public void GivingByIdTakesTheSecondPasswordMovesTheTorpedoesAndIsRecorded()
+    {
+        _program.InHall();
+        MonoManagerBase<ClientManager, IClientManager>.instance.clientWriter.loginType = 0;
+        ProgramFixture.Do("click HallController/MainPanel/TopPanel/UserInfo/PortraitBG\nwait 2\n"
+            + "click HallController/Windows/WindowMgr/windowList/AccountPanel_V2/window/UserBindPanel/btnLoginOut\nwait 2\n"
+            + "click MainController/GlobalUI/MessageNotify/window/Icon/btnOK\nwait 3\n"
+            + "type " + Login + "InputAccount player1\ntype " + Login + "InputPasswd pass1\nclick " + Login + "btnLogin");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(ProgramFixture.UserName) == "Player One", 30), "no hall for player1:\n" + EngineHost.Show());
+        GameServer.Account player2 = TestServer.Start().Find("player2");
+        uint before = TestServer.Start().Torpedoes(player2)[4000002];
+        Open();
+        uint had = Count("TorpedoGive/GiveInfo");
+
+        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggGive\ntype " + W + "TorpedoGive/GiveInfo/GiveID/InputID 999999\nwait 1");
+        Assert.True(Toasted("No player has this ID."), EngineHost.Show());
+
+        ProgramFixture.Do("type " + W + "TorpedoGive/GiveInfo/GiveNum/Num 3\ntype " + W + "TorpedoGive/GiveInfo/GiveID/InputID " + player2.Uin + "\nwait 1\n"
+            + "click " + W + "TorpedoGive/GiveInfo/BtnGive\nwait 1");
+        Assert.Equal("Player Two", ProgramFixture.TextOf(Confirm + "GiveNick/Content"));
+        ProgramFixture.Do("type " + Confirm + "InputPwd 654321\nclick " + Confirm + "BtnConfirm\nwait 1");
+        Assert.True(Toasted("The second password is wrong."), EngineHost.Show());
+        Assert.Equal(before, TestServer.Start().Torpedoes(player2)[4000002]);
+
+        ProgramFixture.Do("type " + Confirm + "InputPwd " + GameServer.State.StartSecondPassword + "\nclick " + Confirm + "BtnConfirm\nwait 1");
+        Assert.True(Toasted("Given."), EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(Confirm), EngineHost.Show());
+        Assert.Equal(had - 3, Count("TorpedoGive/GiveInfo"));
+        Assert.Equal(before + 3, TestServer.Start().Torpedoes(player2)[4000002]);
+
+        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggGiveRecord\ntoggle " + W + "TorpedoGiveRecord/ToggGroup/ToggSend\nwait 1");
+        string cell = W + "TorpedoGiveRecord/SendView/Content/TorpedoGiveRecordCell/TorpedoGiveRecordCell/";
+        Assert.Equal("ID:" + player2.Uin, ProgramFixture.TextOf(cell + "ID"));
+        Assert.Equal("-3", ProgramFixture.TextOf(cell + "Count"));
+        Close();
+    }
+
+    [Fact]
+    public void SellingNoMoreThanTheCountTakesTheTorpedoes()
+    {
+        _program.InHall();
+        Open();
+        uint had = Count("TorpedoSell/SellInfo");
+        ProgramFixture.Do("type " + W + "TorpedoSell/SellInfo/SellNum/Num " + (had + 5) + "\nwait 1");
+        Assert.True(Toasted("You do not have that many."), EngineHost.Show());
+        Assert.Equal(had.ToString(), EngineHost.FindPath(W + "TorpedoSell/SellInfo/SellNum/Num").GetComponent<UnityEngine.UI.InputField>().text);
+
+        ProgramFixture.Do("type " + W + "TorpedoSell/SellInfo/SellNum/Num 2\nclick " + W + "TorpedoSell/SellInfo/BtnSell\nwait 1");
+        Assert.True(Toasted("Sold."), EngineHost.Show());
+        Assert.Equal(had - 2, Count("TorpedoSell/SellInfo"));
+        Assert.Equal(had - 2, ServerTorpedoes()[4000002]);
+        Close();
+    }
+
+    [Fact]
+    public void SynthesisMakesATorpedoOfItsChips()
+    {
+        _program.InHall();
+        Open();
+        uint had = Count("TorpedoSynthesis/SynthesisInfo");
+        uint chips = ServerTorpedoes()[GameServer.State.TorpedoChip];
+        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggSynthesis\ntype " + W + "TorpedoSynthesis/SynthesisInfo/SynthesisNum/Num 1\n"
+            + "click " + W + "TorpedoSynthesis/SynthesisInfo/BtnSynthesis\nwait 1");
+        Assert.True(Toasted("Made."), EngineHost.Show());
+        Assert.Equal(had + 1, Count("TorpedoSynthesis/SynthesisInfo"));
+        Assert.Equal((chips - 10).ToString(), ProgramFixture.TextOf(W + "TorpedoSynthesis/SynthesisInfo/TorpedoChipInfo/Count"));
+        Close();
+    }
+}
