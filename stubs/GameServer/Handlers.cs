@@ -49,6 +49,16 @@ namespace GameServer
             { MsgType.MODIFY_BANK_PASSWD_REQUEST, ModifySecondPassword },
             { MsgType.USE_ITEM_REQUEST, SellTorpedo },
             { MsgType.ITEM_COMPOUND_REQUEST_V1, CompoundTorpedo },
+            { MsgType.AUCTION_ITEM_INFO_REQUEST, AuctionItems },
+            { MsgType.AUCTION_SHARE_REQUEST, AuctionShare },
+            { MsgType.AUCTION_ONGOING_REQUEST, AuctionOnGoing },
+            { MsgType.AUCTION_PUBLISH_REQUEST, AuctionPublish },
+            { MsgType.AUCTION_LAST_PUBLISH_REQUEST, AuctionNewest },
+            { MsgType.AUCTION_HISTORY_REQUEST, AuctionHistory },
+            { MsgType.GET_DELIVERY_ADDRESS_REQUEST, AuctionUserInfo },
+            { MsgType.SET_DELIVERY_ADDRESS_REQUEST, AuctionSubmitUserInfo },
+            { MsgType.PROTO_REQ_GETAUCTIONRULE, AuctionRule },
+            { MsgType.PROTO_SYN_USERQUITAUCTIONNOTIFY, NoReply },
         };
 
         public static void OnConnect(Session s)
