@@ -47,7 +47,7 @@ public class TorpedoTests
         return uint.Parse(ProgramFixture.TextOf(W + panel + "/SelTorpedoInfo/Count").Replace(",", ""));
     }
 
-    private static bool Toasted(string text)
+    public static bool Toasted(string text)
     {
         return EngineHost.Show().Contains("tipInfo \"" + text + "\"");
     }
@@ -70,17 +70,27 @@ public class TorpedoTests
         Close();
     }
 
-    // Giving needs a bound phone, so player1 gives; the program stays logged in as player1.
-    [Fact]
-    public void GivingByIdTakesTheSecondPasswordMovesTheTorpedoesAndIsRecorded()
+    /// <summary>
+    /// Giving and buying shares need a bound phone, which a guest lacks: player1 logs in through the
+    /// login screen of this PC build (login type 0) unless it is in already, and stays logged in.
+    /// </summary>
+    public static void InHallAsPlayerOne()
     {
-        _program.InHall();
+        if (ProgramFixture.TextOf(ProgramFixture.UserName) == "Player One")
+            return;
         MonoManagerBase<ClientManager, IClientManager>.instance.clientWriter.loginType = 0;
         ProgramFixture.Do("click HallController/MainPanel/TopPanel/UserInfo/PortraitBG\nwait 2\n"
             + "click HallController/Windows/WindowMgr/windowList/AccountPanel_V2/window/UserBindPanel/btnLoginOut\nwait 2\n"
             + "click MainController/GlobalUI/MessageNotify/window/Icon/btnOK\nwait 3\n"
             + "type " + Login + "InputAccount player1\ntype " + Login + "InputPasswd pass1\nclick " + Login + "btnLogin");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(ProgramFixture.UserName) == "Player One", 30), "no hall for player1:\n" + EngineHost.Show());
+    }
+
+    [Fact]
+    public void GivingByIdTakesTheSecondPasswordMovesTheTorpedoesAndIsRecorded()
+    {
+        _program.InHall();
+        InHallAsPlayerOne();
         GameServer.Account player2 = TestServer.Start().Find("player2");
         uint before = TestServer.Start().Torpedoes(player2)[4000002];
         Open();
