@@ -73,6 +73,7 @@ public class TorpedoTests
     /// <summary>
     /// Giving and buying shares need a bound phone, which a guest lacks: player1 logs in through the
     /// login screen of this PC build (login type 0) unless it is in already, and stays logged in.
+    /// Its password is the server's (another test may have reset it).
     /// </summary>
     public static void InHallAsPlayerOne()
     {
@@ -82,7 +83,7 @@ public class TorpedoTests
         ProgramFixture.Do("click HallController/MainPanel/TopPanel/UserInfo/PortraitBG\nwait 2\n"
             + "click HallController/Windows/WindowMgr/windowList/AccountPanel_V2/window/UserBindPanel/btnLoginOut\nwait 2\n"
             + "click MainController/GlobalUI/MessageNotify/window/Icon/btnOK\nwait 3\n"
-            + "type " + Login + "InputAccount player1\ntype " + Login + "InputPasswd pass1\nclick " + Login + "btnLogin");
+            + "type " + Login + "InputAccount player1\ntype " + Login + "InputPasswd " + TestServer.Start().Find("player1").Password + "\nclick " + Login + "btnLogin");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(ProgramFixture.UserName) == "Player One", 30), "no hall for player1:\n" + EngineHost.Show());
     }
 
