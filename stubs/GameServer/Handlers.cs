@@ -42,6 +42,26 @@ namespace GameServer
             { MsgType.WEALTH_RANK_REQUEST, WealthRank },
             { MsgType.GET_RED_POINT_STATUS_REQUEST, RedPoints },
             { MsgType.CLEAR_RED_POINT_STATUS_REQUEST, SetRedPoint },
+            // torpedo
+            { MsgType.PRESENT_COND_REQUEST, PresentCond },
+            { MsgType.QUERY_USER_INFO_REQUEST, QueryUserInfo },
+            { MsgType.PRESENT_CHECK_REQUEST, PresentCheck },
+            { MsgType.PRESENT_REQUEST, Present },
+            { MsgType.PRESENT_RECORD_REQUEST_V1, PresentRecords },
+            { MsgType.USER_PRESENT_INFO_REQUEST, UserPresentInfo },
+            { MsgType.MODIFY_BANK_PASSWD_REQUEST, ModifySecondPassword },
+            { MsgType.USE_ITEM_REQUEST, SellTorpedo },
+            { MsgType.ITEM_COMPOUND_REQUEST_V1, CompoundTorpedo },
+            { MsgType.AUCTION_ITEM_INFO_REQUEST, AuctionItems },
+            { MsgType.AUCTION_SHARE_REQUEST, AuctionShare },
+            { MsgType.AUCTION_ONGOING_REQUEST, AuctionOnGoing },
+            { MsgType.AUCTION_PUBLISH_REQUEST, AuctionPublish },
+            { MsgType.AUCTION_LAST_PUBLISH_REQUEST, AuctionNewest },
+            { MsgType.AUCTION_HISTORY_REQUEST, AuctionHistory },
+            { MsgType.GET_DELIVERY_ADDRESS_REQUEST, AuctionUserInfo },
+            { MsgType.SET_DELIVERY_ADDRESS_REQUEST, AuctionSubmitUserInfo },
+            { MsgType.PROTO_REQ_GETAUCTIONRULE, AuctionRule },
+            { MsgType.PROTO_SYN_USERQUITAUCTIONNOTIFY, NoReply },
         };
 
         public static void OnConnect(Session s)
@@ -195,10 +215,10 @@ namespace GameServer
             s.Send(MsgType.DICT_QUOTA_INFO_RESPONSE, rsp);
         }
 
-        // The players own no items.
+        // The players own no items but their torpedoes.
         private static void PackageInfo(Session s, byte[] data)
         {
-            s.Send(MsgType.PACKAGE_INFO_RESPONSE, new protoPackageInfoResponse());
+            s.Send(MsgType.PACKAGE_INFO_RESPONSE, new protoPackageInfoResponse { packageList = TorpedoPackage(s.State, s.Account) });
         }
 
         // The common dictionary entries hold no values here: the entry asked for, with empty fields.
@@ -206,19 +226,25 @@ namespace GameServer
         {
             protoCommonDictRequest req = Read<protoCommonDictRequest>(data);
             protoCommonDictResponse rsp = new protoCommonDictResponse { sign = "" };
-            rsp.vecDictCommon.Add(new COMMON_INFO { id = req.id, param1 = "", param2 = "", param3 = "", param4 = "", param5 = "", param6 = "", param7 = "", param8 = "" });
+            COMMON_INFO info = new COMMON_INFO { id = req.id, param1 = "", param2 = "", param3 = "", param4 = "", param5 = "", param6 = "", param7 = "", param8 = "" };
+            if (req.id == 1020) TorpedoDict(s.State, info);
+            rsp.vecDictCommon.Add(info);
             s.Send(MsgType.HALL_COMMON_DICT_RESPONSE, rsp);
         }
 
-        // No item can be compounded, and the server knows no item types to describe.
+        // Torpedoes are compounded of chips, and the torpedoes are the item types the server describes.
         private static void ItemCompoundInfo(Session s, byte[] data)
         {
-            s.Send(MsgType.ITEM_COMPOUND_INFO_RESPONSE, new protoItemCompoundInfoResponse());
+            protoItemCompoundInfoResponse rsp = new protoItemCompoundInfoResponse();
+            TorpedoCompoundInfos(s.State, Read<protoItemCompoundInfoRequest>(data), rsp);
+            s.Send(MsgType.ITEM_COMPOUND_INFO_RESPONSE, rsp);
         }
 
         private static void ItemInfoBatch(Session s, byte[] data)
         {
-            s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, new protoQueryItemInfoBatchResponse());
+            protoQueryItemInfoBatchResponse rsp = new protoQueryItemInfoBatchResponse();
+            TorpedoItemInfos(s.State, Read<protoQueryItemInfoBatchRequest>(data), rsp);
+            s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, rsp);
         }
 
         // No anti-addiction limit applies: normal status, no earnings cut.
