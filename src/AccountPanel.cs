@@ -29,7 +29,7 @@ public class AccountPanel : WindowBase
         base.onAwake();
         _toggleUserInfo = UITools.findChild<Toggle>(_window, "tableBtnList/btnBind", false);
         _toggleRealName = UITools.findChild<Toggle>(_window, "tableBtnList/btnRealName", false);
-        _toggleSetting = UITools.findChild<Toggle>(_window, "tableBtnList/btnRealName", false);
+        _toggleSetting = UITools.findChild<Toggle>(_window, "tableBtnList/btnSetting", false);
         btnRealName = _transform.FindChild("window/tableBtnList/btnRealName").gameObject;
         _toggleUserInfo.onValueChanged.AddListener(OnToggleValueChanged);
         _toggleRealName.onValueChanged.AddListener(OnToggleValueChanged);

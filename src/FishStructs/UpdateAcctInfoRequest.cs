@@ -9,7 +9,7 @@ namespace FishStructs
 		public UInt32 uin;
 		public UInt32 type;
 		public String data;
-		public String value;
+		public String value = "";
 
 		public override void packData(ByteArray ba) 
 		{ 

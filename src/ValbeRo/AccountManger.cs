@@ -137,6 +137,12 @@ namespace ValbeRo
                 if (values.Length == 2)
                     _dictChgValue[type] = string.Format("{0}|{1}", data, values[1]);
             }
+            // A password change sends the old password as data and the new one as value: the new
+            // one is what the saved login keeps.
+            else if (type == UserInfoUpdateOperateCodeType.UpdatePassword)
+            {
+                _dictChgValue[type] = value;
+            }
             else
             {
                 _dictChgValue[type] = data;

@@ -38,6 +38,10 @@ namespace GameServer
             { MsgType.FINDPASSWD_VERIFYCODE_NEW_REQUEST, ResetCode },
             { MsgType.RESET_PASSWD_NEW_REQUEST, ResetPassword },
             { MsgType.REGISTER_REQUEST, Register },
+            // setting
+            { MsgType.UPDATEACCTINFOREQUEST, UpdateAcctInfo },
+            { MsgType.GETNICKIFUPDATEREQUEST, NickChangeCost },
+            { MsgType.HALL_UPDATE_ACCT_INFO_REQUEST, ChgAcctInfo },
         };
 
         public static void OnConnect(Session s)
@@ -137,11 +141,6 @@ namespace GameServer
             s.Send(MsgType.NEWUSER_GIFT_STATUS_RESPONSE, new protoNewUserGiftStatusResponse { newuser = s.Account != null && s.Account.Device.Length > 0 ? 1 : 0 });
         }
 
-        private static void PlayerPic(Session s, byte[] data)
-        {
-            s.Send(MsgType.GETPLAYERPICRESPONE, new GetPlayerPicRespone { flag = (uint)GetPlayerPicRespone.FLAG.DEFAULT_PIC, data = "" });
-        }
-
         private static void OrderBroadcast(Session s, byte[] data)
         {
             s.Send(MsgType.ORDER_BROADCAST_RESPONE, new OrderBroadcastRespone());
@@ -220,13 +219,6 @@ namespace GameServer
         private static void TotalOnline(Session s, byte[] data)
         {
             s.Send(MsgType.USER_TOTAL_ONLINE_NOTIFY, new protoUserTotalOnlineNotify { status = 0, take_of = 0, reserve1 = "" });
-        }
-
-        // No player has written a signature (or other account data) yet.
-        private static void AcctInfo(Session s, byte[] data)
-        {
-            protoQueryAcctInfoRequest req = Read<protoQueryAcctInfoRequest>(data);
-            s.Send(MsgType.QUERY_ACCT_INFO_RESPONSE, new protoQueryAcctInfoResponse { type = req.type, data = "" });
         }
 
         // A reset code goes to a phone number that an account is bound to (-2 when none is).

@@ -1,0 +1,84 @@
+// Stand-in server: the player's account (nick, password, bound phone, head, signature), computed
+// from the request and the logged-in account.
+using FishStructs;
+
+namespace GameServer
+{
+    public static partial class Handlers
+    {
+        // UserInfoUpdateResultCodeType: 1 done, 2 nick taken, 4 wrong old password, 5 wrong verify
+        // code, 6 no code for this phone (it is bound already), 11 empty nick. A new-style nick
+        // change (8) is answered as a nick change (1), the type the client applies.
+        private static void UpdateAcctInfo(Session s, byte[] data)
+        {
+            UpdateAcctInfoRequest req = Read<UpdateAcctInfoRequest>(data);
+            Account a = s.Account;
+            uint flag = 1, type = req.type;
+            switch (req.type)
+            {
+                case 1:
+                case 8:
+                    type = 1;
+                    if (string.IsNullOrEmpty(req.data)) flag = 11;
+                    else if (s.State.NickTaken(req.data, a) != null) flag = 2;
+                    else a.Nick = req.data;
+                    break;
+                case 2:
+                    if (a.Password != req.data) flag = 4;
+                    else a.Password = req.value;
+                    break;
+                case 3:
+                {
+                    string[] v = (req.value ?? "").Split('|');
+                    if (v.Length != 2 || !s.State.UseCode("bind", req.data, v[0])) flag = 5;
+                    else
+                    {
+                        a.Mobile = req.data;
+                        a.Password = v[1];
+                    }
+                    break;
+                }
+                case 5:
+                    s.State.ProfileOf(a.Uin).Pic = req.data;
+                    break;
+                case 6:
+                    if (s.State.Find(req.data) != null) flag = 6;
+                    else s.State.NewCode("bind", req.data);
+                    break;
+                default:
+                    flag = 0;
+                    break;
+            }
+            s.Send(MsgType.UPDATEACCTINFORESPONE, new UpdateAcctInfoRespone { flag = flag, type = type });
+        }
+
+        // A nick change costs nothing here.
+        private static void NickChangeCost(Session s, byte[] data)
+        {
+            s.Send(MsgType.GETNICKIFUPDATERESPONE, new GetNickIfUpdateRespone { number = 0 });
+        }
+
+        // The head chosen last, or the default one.
+        private static void PlayerPic(Session s, byte[] data)
+        {
+            string pic = s.State.ProfileOf(Uin(s)).Pic;
+            s.Send(MsgType.GETPLAYERPICRESPONE, new GetPlayerPicRespone { flag = pic.Length > 0 ? 0 : (uint)GetPlayerPicRespone.FLAG.DEFAULT_PIC, data = pic });
+        }
+
+        // Type 1 is the signature.
+        private static void AcctInfo(Session s, byte[] data)
+        {
+            protoQueryAcctInfoRequest req = Read<protoQueryAcctInfoRequest>(data);
+            s.Send(MsgType.QUERY_ACCT_INFO_RESPONSE, new protoQueryAcctInfoResponse { type = req.type, data = req.type == 1 ? s.State.ProfileOf(req.uin).Signature : "" });
+        }
+
+        // Type 9 writes the signature; an empty one is refused (1).
+        private static void ChgAcctInfo(Session s, byte[] data)
+        {
+            protoHallUpdateAcctInfoRequest req = Read<protoHallUpdateAcctInfoRequest>(data);
+            bool ok = req.type == 9 && !string.IsNullOrEmpty(req.value);
+            if (ok) s.State.ProfileOf(Uin(s)).Signature = req.value;
+            s.Send(MsgType.HALL_UPDATE_ACCT_INFO_RESPONSE, new protoHallUpdateAcctInfoResponse { result = ok ? 0 : 1, type = req.type, data = req.data ?? "", value = req.value ?? "" });
+        }
+    }
+}
