@@ -11,7 +11,7 @@ namespace FishStructs
         public protoHallUpdateAcctInfoRequest() { protocol_id = (uint)MsgType.HALL_UPDATE_ACCT_INFO_REQUEST; }
         public uint uin;
         public uint type;
-        public string data;
+        public string data = "";
         public string value;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
