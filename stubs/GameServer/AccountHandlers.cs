@@ -1,5 +1,8 @@
 // Stand-in server: the player's account (nick, password, bound phone, head, signature), computed
 // from the request and the logged-in account.
+using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using FishStructs;
 
 namespace GameServer
@@ -79,6 +82,34 @@ namespace GameServer
             bool ok = req.type == 9 && !string.IsNullOrEmpty(req.value);
             if (ok) s.State.ProfileOf(Uin(s)).Signature = req.value;
             s.Send(MsgType.HALL_UPDATE_ACCT_INFO_RESPONSE, new protoHallUpdateAcctInfoResponse { result = ok ? 0 : 1, type = req.type, data = req.data ?? "", value = req.value ?? "" });
+        }
+
+        private static void IdInfo(Session s, byte[] data)
+        {
+            Profile p = s.State.ProfileOf(Uin(s));
+            s.Send(MsgType.HALL_QUERY_IDINFO_RESPONSE, new protoHallQueryIdInfoResponse { idNo = p.IdNo, name = p.RealName, status = p.AuthStatus });
+        }
+
+        // 1 when already authenticated, 2 for an ID number that is not 17 digits and a digit or X,
+        // 3 for an empty name; else 0, and the player is an adult (2) or a minor (4) by the birth
+        // date in the ID number.
+        private static void SubmitIdInfo(Session s, byte[] data)
+        {
+            protoHallSubmitIdInfoRequest req = Read<protoHallSubmitIdInfoRequest>(data);
+            Profile p = s.State.ProfileOf(Uin(s));
+            uint result = 0;
+            DateTime born;
+            if (p.AuthStatus == 2 || p.AuthStatus == 4) result = 1;
+            else if (!Regex.IsMatch(req.idNo ?? "", "^[0-9]{17}[0-9Xx]$")
+                || !DateTime.TryParseExact(req.idNo.Substring(6, 8), "yyyyMMdd", null, DateTimeStyles.None, out born)) result = 2;
+            else if (string.IsNullOrEmpty(req.name)) result = 3;
+            else
+            {
+                p.IdNo = req.idNo;
+                p.RealName = req.name;
+                p.AuthStatus = born.AddYears(18) <= DateTime.Today ? 2u : 4u;
+            }
+            s.Send(MsgType.HALL_SUBMIT_IDINFO_RESPONSE, new protoHallSubmitIdInfoResponse { result = result, status = p.AuthStatus });
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in server: what each account keeps beside its login (signature, head), by uin.
+// Stand-in server: what each account keeps beside its login (signature, head, real name), by uin.
 using System.Collections.Generic;
 
 namespace GameServer
@@ -7,6 +7,10 @@ namespace GameServer
     {
         public string Signature = "";
         public string Pic = "";
+        // Real-name authentication: the ID number and name given, and RealNameStatus (0 none).
+        public string IdNo = "";
+        public string RealName = "";
+        public uint AuthStatus;
     }
 
     public partial class State

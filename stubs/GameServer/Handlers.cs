@@ -1,6 +1,7 @@
 // Stand-in server: the answer to each request the client sends, computed from the request and the state.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using FishStructs;
 
 namespace GameServer
@@ -42,6 +43,7 @@ namespace GameServer
             { MsgType.UPDATEACCTINFOREQUEST, UpdateAcctInfo },
             { MsgType.GETNICKIFUPDATEREQUEST, NickChangeCost },
             { MsgType.HALL_UPDATE_ACCT_INFO_REQUEST, ChgAcctInfo },
+            { MsgType.HALL_SUBMIT_IDINFO_REQUEST, SubmitIdInfo },
         };
 
         public static void OnConnect(Session s)
@@ -68,7 +70,7 @@ namespace GameServer
         private static void UpdateSwitch(Session s, byte[] data)
         {
             UpdateSvrSwitchRespone rsp = new UpdateSvrSwitchRespone();
-            foreach (uint[] sw in s.State.Switches) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
+            foreach (uint[] sw in s.State.Switches.Concat(s.State.SettingSwitches)) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
             s.Send(MsgType.UPD_SWITCH_RESPONE, rsp);
         }
 
@@ -161,12 +163,6 @@ namespace GameServer
             s.Send(MsgType.USER_GROUP_RESPONSE, new protoUserGroupResponse());
         }
 
-        // No player has submitted identity data: empty, status 0.
-        private static void IdInfo(Session s, byte[] data)
-        {
-            s.Send(MsgType.HALL_QUERY_IDINFO_RESPONSE, new protoHallQueryIdInfoResponse { idNo = "", name = "", status = 0 });
-        }
-
         // The treasure activity is not running (WEALTH_RESULT.End).
         private static void TreasureDetail(Session s, byte[] data)
         {
@@ -176,7 +172,7 @@ namespace GameServer
         private static void GameSwitch(Session s, byte[] data)
         {
             GameSvrSwitchRespone rsp = new GameSvrSwitchRespone();
-            foreach (uint[] sw in s.State.Switches) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
+            foreach (uint[] sw in s.State.Switches.Concat(s.State.SettingSwitches)) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
             s.Send(MsgType.GAME_SWITCH_RESPONSE, rsp);
         }
 
