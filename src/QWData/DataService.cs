@@ -14,7 +14,7 @@ public class ServiceInfoCell
 public class DataService : DataModule<DataService>
 {
 	// 客服信息
-    private List<ServiceInfoCell> _serviceInfoList;
+    private List<ServiceInfoCell> _serviceInfoList = new List<ServiceInfoCell>();
     //客服时间
     public string openTime;
 

@@ -44,6 +44,7 @@ namespace GameServer
             { MsgType.GETNICKIFUPDATEREQUEST, NickChangeCost },
             { MsgType.HALL_UPDATE_ACCT_INFO_REQUEST, ChgAcctInfo },
             { MsgType.HALL_SUBMIT_IDINFO_REQUEST, SubmitIdInfo },
+            { MsgType.PROTO_NEW_GAME_CUSTMOER_REQUEST, ServiceInfo },
         };
 
         public static void OnConnect(Session s)
