@@ -45,6 +45,8 @@ namespace GameServer
             { MsgType.HALL_UPDATE_ACCT_INFO_REQUEST, ChgAcctInfo },
             { MsgType.HALL_SUBMIT_IDINFO_REQUEST, SubmitIdInfo },
             { MsgType.PROTO_NEW_GAME_CUSTMOER_REQUEST, ServiceInfo },
+            { MsgType.PROTO_REQ_MSG_BOARD_INFO, MsgBoardInfo },
+            { MsgType.PROTO_REQ_PUBLISH_MSG, PublishMsg },
         };
 
         public static void OnConnect(Session s)

@@ -1,4 +1,4 @@
-// Stand-in server: the hall's service, notice and message-board windows, answered from the state.
+// Stand-in server: the hall's service and message-board windows, answered from the state.
 using FishStructs;
 
 namespace GameServer
@@ -9,6 +9,23 @@ namespace GameServer
         private static void ServiceInfo(Session s, byte[] data)
         {
             s.Send(MsgType.PROTO_NEW_GAME_CUSTMOER_RESPONSE, new protoNewCustomerResponse { result = 0, customer = string.Join(";", s.State.ServiceContacts), serviceTime = s.State.ServiceHours });
+        }
+
+        private static void MsgBoardInfo(Session s, byte[] data)
+        {
+            protoReqMsgBoardInfo req = Read<protoReqMsgBoardInfo>(data);
+            protoRspMsgBoardInfo rsp = new protoRspMsgBoardInfo();
+            rsp.msgBoardInfo.AddRange(s.State.BoardPage(req.index, req.count));
+            s.Send(MsgType.PROTO_RSP_MSG_BOARD_INFO, rsp);
+        }
+
+        // PublishMsgResult: 0 published, 3 (system error) for an empty message.
+        private static void PublishMsg(Session s, byte[] data)
+        {
+            protoReqPublishMsg req = Read<protoReqPublishMsg>(data);
+            bool ok = !string.IsNullOrWhiteSpace(req.content);
+            if (ok) s.State.Publish(Uin(s), req.nick, req.face, req.content.Trim());
+            s.Send(MsgType.PROTO_RSP_PUBLISH_MSG, new protoRspPublishMsg { result = ok ? 0u : 3u });
         }
     }
 }
