@@ -1,0 +1,170 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using QWData;
+using UnityEngine;
+using ValbeRo;
+using Xunit;
+
+/// <summary>
+/// The account panel that the hall's head opens, and its sub-panels (name, signature, phone,
+/// password, real name), against the stand-in server; each test closes what it opened.
+/// </summary>
+[Collection("Program")]
+public class AccountTests
+{
+    private const string Head = "HallController/MainPanel/TopPanel/UserInfo/PortraitBG";
+    private const string Panel = "HallController/Windows/WindowMgr/windowList/AccountPanel_V2/";
+    private const string Bind = Panel + "window/UserBindPanel/";
+    private const string Sub = Panel + "subWindow/";
+    private const string Notify = "MainController/GlobalUI/MessageNotify/window/";
+
+    private readonly ProgramFixture _program;
+
+    public AccountTests(ProgramFixture program)
+    {
+        _program = program;
+    }
+
+    private static void Close()
+    {
+        ProgramFixture.Do("click " + Panel + "btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Panel), EngineHost.Show());
+    }
+
+    private static string UpdateError(UserInfoUpdateResultCodeType code)
+    {
+        return ManagerBase<ErrorCodeManager, IErrorCodeManager>.instance.getErrMsg((int)code, ErrorGroup.UserInfoUpdate);
+    }
+
+    // Runs the commands and returns the verify code the server printed for the phone.
+    private static string CodeFor(string phone, string commands)
+    {
+        StringWriter console = new StringWriter();
+        TextWriter before = Console.Out;
+        Console.SetOut(console);
+        try
+        {
+            ProgramFixture.Do(commands);
+        }
+        finally
+        {
+            Console.SetOut(before);
+        }
+        return Regex.Match(console.ToString(), @"verify code for bind " + phone + @": (\d+)").Groups[1].Value;
+    }
+
+    // Binds a phone to the player (with its password) unless one is bound; the panel stays open.
+    private static void BindPhone(string phone, string password)
+    {
+        if (!string.IsNullOrEmpty(DataModule<DataUser>.instance.mobile))
+            return;
+        const string Window = Sub + "PhonePanel/window/";
+        string code = CodeFor(phone, "click " + Bind + "BindPanel/Phone\nwait 1\ntype " + Window + "Phone " + phone + "\nclick " + Window + "btnVerification\nwait 1");
+        Assert.NotEqual("", code);
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Window + "Verification " + code + "\ntype " + Window + "Password " + password
+            + "\ntype " + Window + "PasswordConfirm " + password + "\nclick " + Window + "btnConfirm\nwait 1\nclick " + Notify + "Icon/btnOK\nwait 1\nclick " + Notify + "Icon/btnConfirm");
+        Assert.Equal(phone, DataModule<DataUser>.instance.mobile);
+    }
+
+    [Fact]
+    public void ThePanelShowsTheNickAndIdAndHoldsTheSettings()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Head + "\nwait 1");
+        Assert.Equal(ProgramFixture.TextOf(ProgramFixture.UserName), ProgramFixture.TextOf(Bind + "Name/content"));
+        Assert.Equal("ID:" + DataModule<DataUser>.instance.uin, ProgramFixture.TextOf(Bind + "ID/content"));
+        Assert.True(ProgramFixture.Shown(Panel + "window/AccountInfoSettingPanel/MuteToggle"), EngineHost.Show());
+        Close();
+    }
+
+    [Fact]
+    public void ATraditionalOrTakenNameIsRefusedAndANewOneShowsInTheHall()
+    {
+        _program.InHall();
+        TestServer.Start().AddAccount("angler", "angler123", "钓鱼王", 0);
+        const string Window = Sub + "NameModifyPanel/window/";
+        string confirm = "click " + Window + "btnConfirm\nwait 1\nclick " + Notify + "Icon/btnOK\nwait 1";
+        ProgramFixture.Do("click " + Head + "\nwait 1\nclick " + Bind + "Name\nwait 1\ntype " + Window + "InputNickName 國王\n" + confirm);
+        Assert.Equal(LanguageManager.getValue(130471), ProgramFixture.TextOf(Notify + "TextInfo/context"));
+
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Window + "InputNickName 钓鱼王\n" + confirm);
+        Assert.Equal(UpdateError(UserInfoUpdateResultCodeType.NickRepeat), ProgramFixture.TextOf(Notify + "TextInfo/context"));
+
+        string nick = "渔夫" + DataModule<DataUser>.instance.uin % 1000;
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Window + "InputNickName " + nick + "\n" + confirm + "\nclick " + Notify + "Icon/btnConfirm");
+        Assert.Equal(nick, ProgramFixture.TextOf(ProgramFixture.UserName));
+        Assert.Equal(nick, ProgramFixture.TextOf(Bind + "Name/content"));
+        Close();
+    }
+
+    [Fact]
+    public void AnEmptySignatureIsRefusedAndANewOneShows()
+    {
+        _program.InHall();
+        const string Window = Sub + "AutographPanel/window/";
+        ProgramFixture.Do("click " + Head + "\nwait 1\nclick " + Bind + "Autograph\nwait 1\ntype " + Window + "Autograph \nclick " + Window + "btnConfirm\nwait 1");
+        Assert.Equal(LanguageManager.getValue(150829), ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Window + "Autograph Gone fishing\nclick " + Window + "btnConfirm\nwait 1");
+        Assert.Equal("Gone fishing", ProgramFixture.TextOf(Bind + "Autograph/ExplainText"));
+        Close();
+    }
+
+    [Fact]
+    public void AWrongVerifyCodeIsRefusedAndTheRightOneBindsThePhone()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Head + "\nwait 1");
+        if (string.IsNullOrEmpty(DataModule<DataUser>.instance.mobile))
+        {
+            const string Window = Sub + "PhonePanel/window/";
+            ProgramFixture.Do("click " + Bind + "BindPanel/Phone\nwait 1\ntype " + Window + "Phone 13800000077\ntype " + Window + "Verification 000000\n"
+                + "type " + Window + "Password fishing123\ntype " + Window + "PasswordConfirm fishing123\nclick " + Window + "btnConfirm\nwait 1\n"
+                + "click " + Notify + "Icon/btnOK\nwait 1");
+            Assert.Equal(UpdateError(UserInfoUpdateResultCodeType.VerifyCodeErr), ProgramFixture.TextOf(Notify + "TextInfo/context"));
+            ProgramFixture.Do("click " + Notify + "Icon/btnConfirm");
+            BindPhone("13800000077", "fishing123");
+        }
+        Assert.Equal("13800000077", ProgramFixture.TextOf(Bind + "BindPanel/Phone/content"));
+        Assert.Equal("13800000077", PlayerPrefs.GetString("Account", ""));
+        Close();
+    }
+
+    [Fact]
+    public void AWrongOldPasswordIsRefusedAndTheNewOneIsKeptForTheNextLogin()
+    {
+        _program.InHall();
+        const string Window = Sub + "PwdModifyPanel/window/";
+        ProgramFixture.Do("click " + Head + "\nwait 1");
+        BindPhone("13800000077", "fishing123");
+        string old = TestServer.Start().Find("13800000077").Password;
+        string fresh = old == "fishing123" ? "fishing456" : "fishing123";
+        string change = "click " + Bind + "BindPanel/Password\nwait 1\ntype " + Window + "Password " + fresh + "\ntype " + Window + "PasswordConfirm " + fresh + "\n";
+        ProgramFixture.Do(change + "type " + Window + "OriginalPassword wrongpass1\nclick " + Window + "btnConfirm\nwait 1");
+        Assert.Equal(UpdateError(UserInfoUpdateResultCodeType.OldPasswordErr), ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Window + "OriginalPassword " + old + "\nclick " + Window + "btnConfirm\nwait 1\nclick " + Notify + "Icon/btnConfirm");
+        Assert.False(ProgramFixture.Shown(Sub + "PwdModifyPanel"), EngineHost.Show());
+        Assert.Equal(fresh, PlayerPrefs.GetString("Passwd", ""));
+        Assert.Equal(fresh, TestServer.Start().Find("13800000077").Password);
+        Close();
+    }
+
+    [Fact]
+    public void AMalformedIdNumberIsRefusedAndAnAdultsIsAuthenticated()
+    {
+        _program.InHall();
+        const string Real = Panel + "window/RealNamePanel/";
+        ProgramFixture.Do("click " + Head + "\nwait 1");
+        if (DataModule<DataRealName>.instance.getData() == null || DataModule<DataRealName>.instance.getData().status == RealNameStatus.None)
+        {
+            ProgramFixture.Do("type " + Real + "InputList/identityCard 12345\ntype " + Real + "InputList/userName 张三\nclick " + Real + "BtnSubmit\nwait 1");
+            Assert.Equal(LanguageManager.getValue(150029), ProgramFixture.TextOf(Notify + "TextInfo/context"));
+            ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Real + "InputList/identityCard 110101199001011234\nclick " + Real + "BtnSubmit\nwait 1\n"
+                + "click " + Notify + "Icon/btnConfirm\nclick " + Head + "\nwait 1");
+        }
+        Assert.Equal(LanguageManager.getValue(150034), ProgramFixture.TextOf(Real + "InputList/verifyStatus/StatusText"));
+        Assert.Equal("*三", EngineHost.FindPath(Real + "InputList/userName").GetComponent<UnityEngine.UI.InputField>().text);
+        Assert.False(ProgramFixture.Shown("HallController/MainPanel/ButtonList/btnIdentification"), EngineHost.Show());
+        Close();
+    }
+}
