@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using QWData;
 using UnityEngine;
@@ -54,12 +55,30 @@ public class AccountTests
         return Regex.Match(console.ToString(), @"verify code for bind " + phone + @": (\d+)").Groups[1].Value;
     }
 
+    // A player with a phone bound already (another test may have left one logged in) is logged out
+    // and the device's guest logged in, on whichever login screen the login type shows.
+    private static void AsUnboundPlayer()
+    {
+        if (string.IsNullOrEmpty(DataModule<DataUser>.instance.mobile))
+            return;
+        const string Guest = "LoginController/MainPanel/LoginPanel/btnGuest";
+        const string GuestYuenan = "LoginController_Yuenan/MainPanel/SelectLogin/BtnGuest";
+        ProgramFixture.Do("click " + Head + "\nwait 1\nclick " + Bind + "btnLoginOut\nwait 1\nclick " + Notify + "Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Guest) || ProgramFixture.Shown(GuestYuenan), 15), EngineHost.Show());
+        ProgramFixture.Do("click " + (ProgramFixture.Shown(Guest) ? Guest : GuestYuenan));
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 30), EngineHost.Show());
+    }
+
     // Binds a phone to the player (with its password) unless one is bound; the panel stays open.
     private static void BindPhone(string phone, string password)
     {
         if (!string.IsNullOrEmpty(DataModule<DataUser>.instance.mobile))
             return;
         const string Window = Sub + "PhonePanel/window/";
+        // Every verify code (registration, reset, binding) shares one 180-second cooldown, which
+        // another test may have started: the test lets that time pass at once.
+        typeof(DataBindPhone).GetField("_lastTime", BindingFlags.NonPublic | BindingFlags.Instance)
+            .SetValue(DataModule<DataBindPhone>.instance, DateTime.Now.AddSeconds(-180));
         string code = CodeFor(phone, "click " + Bind + "BindPanel/Phone\nwait 1\ntype " + Window + "Phone " + phone + "\nclick " + Window + "btnVerification\nwait 1");
         Assert.NotEqual("", code);
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Window + "Verification " + code + "\ntype " + Window + "Password " + password
@@ -114,6 +133,7 @@ public class AccountTests
     public void AWrongVerifyCodeIsRefusedAndTheRightOneBindsThePhone()
     {
         _program.InHall();
+        AsUnboundPlayer();
         ProgramFixture.Do("click " + Head + "\nwait 1");
         if (string.IsNullOrEmpty(DataModule<DataUser>.instance.mobile))
         {
@@ -137,7 +157,8 @@ public class AccountTests
         const string Window = Sub + "PwdModifyPanel/window/";
         ProgramFixture.Do("click " + Head + "\nwait 1");
         BindPhone("13800000077", "fishing123");
-        string old = TestServer.Start().Find("13800000077").Password;
+        string phone = DataModule<DataUser>.instance.mobile;
+        string old = TestServer.Start().Find(phone).Password;
         string fresh = old == "fishing123" ? "fishing456" : "fishing123";
         string change = "click " + Bind + "BindPanel/Password\nwait 1\ntype " + Window + "Password " + fresh + "\ntype " + Window + "PasswordConfirm " + fresh + "\n";
         ProgramFixture.Do(change + "type " + Window + "OriginalPassword wrongpass1\nclick " + Window + "btnConfirm\nwait 1");
@@ -145,7 +166,7 @@ public class AccountTests
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Window + "OriginalPassword " + old + "\nclick " + Window + "btnConfirm\nwait 1\nclick " + Notify + "Icon/btnConfirm");
         Assert.False(ProgramFixture.Shown(Sub + "PwdModifyPanel"), EngineHost.Show());
         Assert.Equal(fresh, PlayerPrefs.GetString("Passwd", ""));
-        Assert.Equal(fresh, TestServer.Start().Find("13800000077").Password);
+        Assert.Equal(fresh, TestServer.Start().Find(phone).Password);
         Close();
     }
 
