@@ -35,6 +35,7 @@ namespace ValbeRo
             list.Sort();
             return list.ToArray();
         }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool isInclude(string strValue)
         {
