@@ -60,6 +60,25 @@ namespace Tools
 			}
 		}
 
+		/// <summary>
+		/// The table test1 writes out, which ValbeRo.TestTradChinese reads: the sorted UTF-16 units
+		/// of the Big5 characters that GB2312 lacks, the traditional forms.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static int[] table()
+		{
+			TestTradChinese_make make = new TestTradChinese_make();
+			make.init();
+			System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
+			foreach (CItem current in make._data)
+			{
+				if (!current.value1.Equals(current.value2))
+					list.Add(current.value2[0]);
+			}
+			list.Sort();
+			return list.ToArray();
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void test1()
 		{

@@ -5,7 +5,10 @@ namespace ValbeRo
 {
     public class TestTradChinese
     {
-        private int[] big5_unicode;
+        // The table that Tools.TestTradChinese_make writes out, made once.
+        private int[] big5_unicode = s_big5_unicode ?? (s_big5_unicode = Tools.TestTradChinese_make.table());
+        private static int[] s_big5_unicode;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool isInclude(string strValue)
         {

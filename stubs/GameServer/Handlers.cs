@@ -62,6 +62,14 @@ namespace GameServer
             { MsgType.SET_DELIVERY_ADDRESS_REQUEST, AuctionSubmitUserInfo },
             { MsgType.PROTO_REQ_GETAUCTIONRULE, AuctionRule },
             { MsgType.PROTO_SYN_USERQUITAUCTIONNOTIFY, NoReply },
+            // setting
+            { MsgType.UPDATEACCTINFOREQUEST, UpdateAcctInfo },
+            { MsgType.GETNICKIFUPDATEREQUEST, NickChangeCost },
+            { MsgType.HALL_UPDATE_ACCT_INFO_REQUEST, ChgAcctInfo },
+            { MsgType.HALL_SUBMIT_IDINFO_REQUEST, SubmitIdInfo },
+            { MsgType.PROTO_NEW_GAME_CUSTMOER_REQUEST, ServiceInfo },
+            { MsgType.PROTO_REQ_MSG_BOARD_INFO, MsgBoardInfo },
+            { MsgType.PROTO_REQ_PUBLISH_MSG, PublishMsg },
         };
 
         public static void OnConnect(Session s)
@@ -162,11 +170,6 @@ namespace GameServer
             s.Send(MsgType.NEWUSER_GIFT_STATUS_RESPONSE, new protoNewUserGiftStatusResponse { newuser = s.Account != null && s.Account.Device.Length > 0 ? 1 : 0 });
         }
 
-        private static void PlayerPic(Session s, byte[] data)
-        {
-            s.Send(MsgType.GETPLAYERPICRESPONE, new GetPlayerPicRespone { flag = (uint)GetPlayerPicRespone.FLAG.DEFAULT_PIC, data = "" });
-        }
-
         private static void OrderBroadcast(Session s, byte[] data)
         {
             s.Send(MsgType.ORDER_BROADCAST_RESPONE, new OrderBroadcastRespone());
@@ -185,12 +188,6 @@ namespace GameServer
         private static void UserGroup(Session s, byte[] data)
         {
             s.Send(MsgType.USER_GROUP_RESPONSE, new protoUserGroupResponse());
-        }
-
-        // No player has submitted identity data: empty, status 0.
-        private static void IdInfo(Session s, byte[] data)
-        {
-            s.Send(MsgType.HALL_QUERY_IDINFO_RESPONSE, new protoHallQueryIdInfoResponse { idNo = "", name = "", status = 0 });
         }
 
         // The treasure activity is not running (WEALTH_RESULT.End).
@@ -251,13 +248,6 @@ namespace GameServer
         private static void TotalOnline(Session s, byte[] data)
         {
             s.Send(MsgType.USER_TOTAL_ONLINE_NOTIFY, new protoUserTotalOnlineNotify { status = 0, take_of = 0, reserve1 = "" });
-        }
-
-        // No player has written a signature (or other account data) yet.
-        private static void AcctInfo(Session s, byte[] data)
-        {
-            protoQueryAcctInfoRequest req = Read<protoQueryAcctInfoRequest>(data);
-            s.Send(MsgType.QUERY_ACCT_INFO_RESPONSE, new protoQueryAcctInfoResponse { type = req.type, data = "" });
         }
 
         // A reset code goes to a phone number that an account is bound to (-2 when none is).
