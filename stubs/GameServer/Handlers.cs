@@ -1,6 +1,7 @@
 // Stand-in server: the answer to each request the client sends, computed from the request and the state.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using FishStructs;
 
 namespace GameServer
@@ -38,6 +39,9 @@ namespace GameServer
             { MsgType.FINDPASSWD_VERIFYCODE_NEW_REQUEST, ResetCode },
             { MsgType.RESET_PASSWD_NEW_REQUEST, ResetPassword },
             { MsgType.REGISTER_REQUEST, Register },
+            // mail
+            { MsgType.READ_NEWMAIL_REQUEST, ReadMail },
+            { MsgType.RECEIVE_MAIL_REWARD_REQUEST, MailReward },
         };
 
         public static void OnConnect(Session s)
@@ -64,7 +68,7 @@ namespace GameServer
         private static void UpdateSwitch(Session s, byte[] data)
         {
             UpdateSvrSwitchRespone rsp = new UpdateSvrSwitchRespone();
-            foreach (uint[] sw in s.State.Switches) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
+            foreach (uint[] sw in s.State.Switches.Concat(s.State.MailSwitches)) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
             s.Send(MsgType.UPD_SWITCH_RESPONE, rsp);
         }
 
@@ -121,11 +125,6 @@ namespace GameServer
             s.Send(MsgType.LANGUAGE_RESPONSE, new protoLanguageRespone { languageId = req.languageId, value = "" });
         }
 
-        private static void MailList(Session s, byte[] data)
-        {
-            s.Send(MsgType.NEW_MAILLIST_RESPONE, new NewMailListRespone());
-        }
-
         private static void VipFishReward(Session s, byte[] data)
         {
             s.Send(MsgType.QUERY_VIPFISHREWARD_RESPONE, new QueryVipFishRewardRespone { ticket = 0 });
@@ -177,7 +176,7 @@ namespace GameServer
         private static void GameSwitch(Session s, byte[] data)
         {
             GameSvrSwitchRespone rsp = new GameSvrSwitchRespone();
-            foreach (uint[] sw in s.State.Switches) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
+            foreach (uint[] sw in s.State.Switches.Concat(s.State.MailSwitches)) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
             s.Send(MsgType.GAME_SWITCH_RESPONSE, rsp);
         }
 
@@ -190,12 +189,6 @@ namespace GameServer
             s.Send(MsgType.DICT_QUOTA_INFO_RESPONSE, rsp);
         }
 
-        // The players own no items.
-        private static void PackageInfo(Session s, byte[] data)
-        {
-            s.Send(MsgType.PACKAGE_INFO_RESPONSE, new protoPackageInfoResponse());
-        }
-
         // The common dictionary entries hold no values here: the entry asked for, with empty fields.
         private static void CommonDict(Session s, byte[] data)
         {
@@ -205,15 +198,10 @@ namespace GameServer
             s.Send(MsgType.HALL_COMMON_DICT_RESPONSE, rsp);
         }
 
-        // No item can be compounded, and the server knows no item types to describe.
+        // No item can be compounded.
         private static void ItemCompoundInfo(Session s, byte[] data)
         {
             s.Send(MsgType.ITEM_COMPOUND_INFO_RESPONSE, new protoItemCompoundInfoResponse());
-        }
-
-        private static void ItemInfoBatch(Session s, byte[] data)
-        {
-            s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, new protoQueryItemInfoBatchResponse());
         }
 
         // No anti-addiction limit applies: normal status, no earnings cut.

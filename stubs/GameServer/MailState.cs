@@ -1,0 +1,133 @@
+// Stand-in server: each account's mails (with the coins, diamonds, tickets and items they bring),
+// its backpack items with their counts, and its storehouse coins and password.
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class Mail
+    {
+        public uint Id;
+        public string Sender;
+        public string Title;
+        public string Time;
+        public string Content;
+        public uint Coin;
+        public uint Ticket;
+        public uint Money;
+        public string Items = "";
+    }
+
+    // One kind of item: its class as ItemClass numbers it (5 a card, 6 goods sent to an address).
+    public class ItemType
+    {
+        public uint TypeId;
+        public string Name;
+        public uint Class;
+        public string Url;
+    }
+
+    // Items of one kind that a player holds, under their own item id.
+    public class Item
+    {
+        public uint Id;
+        public ItemType Type;
+        public uint Num;
+    }
+
+    public partial class State
+    {
+        // Switch id and flag, as SwitchDefine numbers them: the mail button (MAIL_BUTTON), the
+        // backpack's bag and storehouse tabs (BAG_BUTTON, BANK) and the storehouse's buttons
+        // (BANK_SAVE, BANK_DRAW).
+        public readonly uint[][] MailSwitches = { new uint[] { 2100, 1 }, new uint[] { 2000, 1 }, new uint[] { 4000, 1 }, new uint[] { 1506506, 1 }, new uint[] { 1506507, 1 } };
+
+        public readonly ItemType[] ItemTypes =
+        {
+            new ItemType { TypeId = 30001, Name = "Phone fare 10", Class = 5, Url = "item/30001.png" },
+            new ItemType { TypeId = 30002, Name = "Headphones", Class = 6, Url = "item/30002.png" },
+        };
+
+        private readonly Dictionary<uint, List<Mail>> _mails = new Dictionary<uint, List<Mail>>();
+        private readonly Dictionary<uint, List<Item>> _items = new Dictionary<uint, List<Item>>();
+        private readonly Dictionary<uint, uint> _bankCoins = new Dictionary<uint, uint>();
+        private uint _nextMailId = 1;
+        private uint _nextItemId = 5001;
+
+        public ItemType FindItemType(uint typeId)
+        {
+            return Array.Find(ItemTypes, t => t.TypeId == typeId);
+        }
+
+        // An account's mails: two wait for it when it first looks, a gift of coins and a prize of
+        // diamonds and items.
+        public List<Mail> Mails(uint uin)
+        {
+            lock (_lock)
+            {
+                List<Mail> list;
+                if (_mails.TryGetValue(uin, out list)) return list;
+                list = new List<Mail>
+                {
+                    new Mail { Id = _nextMailId++, Sender = "System", Title = "Welcome aboard", Time = "20261214080000",
+                        Content = "Welcome to the fishing grounds: here are some coins to start with.", Coin = 10000 },
+                    new Mail { Id = _nextMailId++, Sender = "Events", Title = "Prize of the week", Time = "20261214090000",
+                        Content = "Your prizes from the weekly race.", Money = 20, Items = "30001:1;30002:1" },
+                };
+                return _mails[uin] = list;
+            }
+        }
+
+        // An account's backpack: one phone fare card and one pair of headphones to begin with.
+        public List<Item> Items(uint uin)
+        {
+            lock (_lock)
+            {
+                List<Item> list;
+                if (_items.TryGetValue(uin, out list)) return list;
+                list = new List<Item>();
+                foreach (ItemType t in ItemTypes) list.Add(new Item { Id = _nextItemId++, Type = t, Num = 1 });
+                return _items[uin] = list;
+            }
+        }
+
+        // Adds items of one kind to the account's backpack: to the ones it holds, or as new ones.
+        public void AddItems(uint uin, ItemType type, uint num)
+        {
+            lock (_lock)
+            {
+                List<Item> list = Items(uin);
+                Item item = list.Find(x => x.Type == type);
+                if (item != null) item.Num += num;
+                else list.Add(new Item { Id = _nextItemId++, Type = type, Num = num });
+            }
+        }
+
+        // Takes one of the account's items by its id (and kind); false when it holds none.
+        public bool UseItem(uint uin, uint itemId, uint typeId)
+        {
+            lock (_lock)
+            {
+                List<Item> list = Items(uin);
+                Item item = list.Find(x => x.Id == itemId && x.Type.TypeId == typeId);
+                if (item == null || item.Num == 0) return false;
+                if (--item.Num == 0) list.Remove(item);
+                return true;
+            }
+        }
+
+        public uint BankCoin(uint uin)
+        {
+            lock (_lock)
+            {
+                uint coin;
+                return _bankCoins.TryGetValue(uin, out coin) ? coin : 0;
+            }
+        }
+
+        public void SetBankCoin(uint uin, uint coin)
+        {
+            lock (_lock) _bankCoins[uin] = coin;
+        }
+    }
+}
