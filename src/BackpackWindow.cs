@@ -27,6 +27,10 @@ public class BackpackWindow : WindowBase
         _toggleBag = UITools.findChild<Toggle>(_window, "ToggleGroup/ToggBackpack", false);
         _goBank = _window.FindChild("StoreHouse").gameObject;
         _toggleBank = UITools.findChild<Toggle>(_window, "ToggleGroup/ToggStoreHouse", false);
+        // The tabs' toggles are one group, and each shows or hides its own panel.
+        _toggleBag.group = _toggleBank.group = _toggleBag.transform.parent.GetComponent<ToggleGroup>();
+        _toggleBag.onValueChanged.AddListener(_goBag.SetActive);
+        _toggleBank.onValueChanged.AddListener(_goBank.SetActive);
         // Switch flags are read once at awake, so a later switch change only applies to a new
         // window instance.
         _bBag = DataModule<DataSwitch>.instance.SwitchFlag(SwitchDefine.BAG_BUTTON, false);

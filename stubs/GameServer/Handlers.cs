@@ -42,6 +42,10 @@ namespace GameServer
             // mail
             { MsgType.READ_NEWMAIL_REQUEST, ReadMail },
             { MsgType.RECEIVE_MAIL_REWARD_REQUEST, MailReward },
+            { MsgType.VERIFY_CODE_REQUEST, VerifyCode },
+            { MsgType.USE_TEL_FARE_ITEM_REQUEST, UseTelFare },
+            { MsgType.USE_OBJECT_ITEM_REQUEST, UseObject },
+            { MsgType.ACCESS_BANK_COIN_REQUEST, AccessBankCoin },
         };
 
         public static void OnConnect(Session s)
@@ -102,7 +106,7 @@ namespace GameServer
             s.Send(MsgType.LOGIN_RESPONE, new LoginRespone
             {
                 device_id = req.device_id ?? "", account = a.Name, uin = a.Uin, source = req.source, nick = a.Nick,
-                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond
+                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond, bank_coin = s.State.BankCoin(a.Uin)
             });
         }
 

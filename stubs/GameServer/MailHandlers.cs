@@ -1,4 +1,5 @@
-// Stand-in server: the mailbox (list, reading a mail, taking what it brings) and the backpack.
+// Stand-in server: the mailbox (list, reading a mail, taking what it brings), the backpack (its items,
+// a phone fare card used for a phone number, goods sent to an address) and the storehouse.
 using System;
 using System.Collections.Generic;
 using FishStructs;
@@ -74,6 +75,56 @@ namespace GameServer
                     rsp.infoList.Add(new DictItemInfo { itemTypeId = t.TypeId, itemName = t.Name, itemClass = t.Class, pngUrl = t.Url, itemDesc = "", reverse4 = "", reverse5 = "", reverse6 = "" });
             }
             s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, rsp);
+        }
+
+        // Error codes the client's error table knows: an item the player does not hold, a wrong
+        // verify code, too few coins carried or stored, a wrong storehouse password.
+        private const int NoSuchItem = 113, WrongCode = 114, TooFewCoins = 110, TooFewStored = 111, WrongBankPassword = 112;
+
+        private static void Error(Session s, int code)
+        {
+            s.Send(MsgType.ERROR_RESPONE, new ErrorRespone { error_code = code });
+        }
+
+        // A verify code for the phone that a phone fare card is used for, printed on the console.
+        private static void VerifyCode(Session s, byte[] data)
+        {
+            VerifyCodeRequest req = Read<VerifyCodeRequest>(data);
+            s.State.NewCode("phone fare", req.msisdn);
+            s.Send(MsgType.VERIFY_CODE_RESPONE, new VerifyCodeRespone { uin = Uin(s) });
+        }
+
+        // A phone fare card goes to the phone whose verify code came with it.
+        private static void UseTelFare(Session s, byte[] data)
+        {
+            UseTelFareItemRequest req = Read<UseTelFareItemRequest>(data);
+            if (!s.State.UseCode("phone fare", req.msisdn, req.verify_code.ToString())) Error(s, WrongCode);
+            else if (!s.State.UseItem(Uin(s), req.item_id)) Error(s, NoSuchItem);
+            else s.Send(MsgType.USE_TEL_FARE_ITEM_RESPONE, new UseTelFareItemRespone { uin = Uin(s), item_typeid = req.item_typeid });
+        }
+
+        // Goods go to the address given.
+        private static void UseObject(Session s, byte[] data)
+        {
+            UseObjectItemRequest req = Read<UseObjectItemRequest>(data);
+            if (!s.State.UseItem(Uin(s), req.item_id)) Error(s, NoSuchItem);
+            else
+            {
+                Console.WriteLine("goods " + req.item_typeid + " to " + req.consignee + ", " + req.address + ", " + req.phone);
+                s.Send(MsgType.USE_OBJECT_ITEM_RESPONE, new UseObjectItemRespone { uin = Uin(s), item_typeid = req.item_typeid });
+            }
+        }
+
+        // Coins go into the storehouse (flag 0) or come out of it (flag 1), no more than there are.
+        private static void AccessBankCoin(Session s, byte[] data)
+        {
+            AccessBankCoinRequest req = Read<AccessBankCoinRequest>(data);
+            uint stored = s.State.BankCoin(Uin(s));
+            if (req.flag == 0 && req.coin_num > s.Account.Coin) { Error(s, TooFewCoins); return; }
+            if (req.flag == 1 && req.coin_num > stored) { Error(s, TooFewStored); return; }
+            s.Account.Coin += req.flag == 0 ? -req.coin_num : req.coin_num;
+            s.State.SetBankCoin(Uin(s), req.flag == 0 ? stored + req.coin_num : stored - req.coin_num);
+            s.Send(MsgType.ACCESS_BANK_COIN_RESPONE, new AccessBankCoinRespone { uin = Uin(s), coin = (uint)s.Account.Coin, bank_coin = s.State.BankCoin(Uin(s)) });
         }
     }
 }

@@ -103,13 +103,13 @@ namespace GameServer
             }
         }
 
-        // Takes one of the account's items by its id (and kind); false when it holds none.
-        public bool UseItem(uint uin, uint itemId, uint typeId)
+        // Takes one of the account's items by its id; false when it holds none.
+        public bool UseItem(uint uin, uint itemId)
         {
             lock (_lock)
             {
                 List<Item> list = Items(uin);
-                Item item = list.Find(x => x.Id == itemId && x.Type.TypeId == typeId);
+                Item item = list.Find(x => x.Id == itemId);
                 if (item == null || item.Num == 0) return false;
                 if (--item.Num == 0) list.Remove(item);
                 return true;

@@ -1,6 +1,7 @@
 // Stand-in for Unity's asset loading (Unity engine): Resources.Load reads Assets/Resources (TextAssets
 // from .json/.txt/.bytes files, GameObjects from .prefab files, art as blank placeholders named after
-// the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`).
+// the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`, where the word
+// `inactive` marks an object saved inactive).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -80,8 +81,10 @@ namespace UnityEngine
                 }
                 GameObject go = parts.Length == 1 ? root : root.m_Transform.Find(path.Substring(parts[0].Length + 1)).m_GameObject;
                 if (colon < 0) continue;
+                // The word `inactive` among the components marks an object saved inactive, as a prefab keeps it.
                 foreach (string comp in line.Substring(colon + 1).Split(','))
-                    if (comp.Trim().Length > 0) go.AddComponent(FindType(comp.Trim()));
+                    if (comp.Trim() == "inactive") go.m_ActiveSelf = false;
+                    else if (comp.Trim().Length > 0) go.AddComponent(FindType(comp.Trim()));
             }
             return roots;
         }
