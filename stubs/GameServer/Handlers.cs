@@ -46,6 +46,7 @@ namespace GameServer
             { MsgType.USE_TEL_FARE_ITEM_REQUEST, UseTelFare },
             { MsgType.USE_OBJECT_ITEM_REQUEST, UseObject },
             { MsgType.ACCESS_BANK_COIN_REQUEST, AccessBankCoin },
+            { MsgType.MODIFY_BANK_PASSWD_REQUEST, ModifyBankPassword },
         };
 
         public static void OnConnect(Session s)

@@ -126,5 +126,14 @@ namespace GameServer
             s.State.SetBankCoin(Uin(s), req.flag == 0 ? stored + req.coin_num : stored - req.coin_num);
             s.Send(MsgType.ACCESS_BANK_COIN_RESPONE, new AccessBankCoinRespone { uin = Uin(s), coin = (uint)s.Account.Coin, bank_coin = s.State.BankCoin(Uin(s)) });
         }
+
+        // The storehouse password changes when the old one given is right.
+        private static void ModifyBankPassword(Session s, byte[] data)
+        {
+            ModifyBankPassWdRequest req = Read<ModifyBankPassWdRequest>(data);
+            if (req.old_passwd != s.State.BankPassword(Uin(s))) { Error(s, WrongBankPassword); return; }
+            s.State.SetBankPassword(Uin(s), req.new_passwd);
+            s.Send(MsgType.MODIFY_BANK_PASSWD_RESPONE, new ModifyBankPassWdRespone { uin = Uin(s) });
+        }
     }
 }

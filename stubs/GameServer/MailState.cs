@@ -51,6 +51,7 @@ namespace GameServer
         private readonly Dictionary<uint, List<Mail>> _mails = new Dictionary<uint, List<Mail>>();
         private readonly Dictionary<uint, List<Item>> _items = new Dictionary<uint, List<Item>>();
         private readonly Dictionary<uint, uint> _bankCoins = new Dictionary<uint, uint>();
+        private readonly Dictionary<uint, string> _bankPasswords = new Dictionary<uint, string>();
         private uint _nextMailId = 1;
         private uint _nextItemId = 5001;
 
@@ -128,6 +129,21 @@ namespace GameServer
         public void SetBankCoin(uint uin, uint coin)
         {
             lock (_lock) _bankCoins[uin] = coin;
+        }
+
+        // The storehouse password: 000000 until the player changes it.
+        public string BankPassword(uint uin)
+        {
+            lock (_lock)
+            {
+                string password;
+                return _bankPasswords.TryGetValue(uin, out password) ? password : "000000";
+            }
+        }
+
+        public void SetBankPassword(uint uin, string password)
+        {
+            lock (_lock) _bankPasswords[uin] = password;
         }
     }
 }
