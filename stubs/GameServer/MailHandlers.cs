@@ -50,7 +50,8 @@ namespace GameServer
             }
             s.Send(MsgType.RECEIVE_MAIL_REWARD_RESPONE, rsp);
             if (m == null) return;
-            if (m.Coin != 0) s.Send(MsgType.ACCOUNTRESPONE, new AccountRespone { uin = Uin(s), type = (uint)AccountRespone.ENUM_TYPE.ENUM_COIN, number = (uint)s.Account.Coin });
+            if (m.Coin != 0 || m.Money != 0)
+                s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond });
             if (m.Items.Length > 0) PackageInfo(s, null);
         }
 
