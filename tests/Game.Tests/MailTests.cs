@@ -15,6 +15,7 @@ using Xunit;
 public class MailTests
 {
     private const string Mail = "HallController/Windows/WindowMgr/windowList/MailPanel/";
+    private const string RedDot = "HallController/MainPanel/ButtonList/btnMail/RedDot/RedDot";
     private const string FirstMail = Mail + "window/MailList/Content/MailItem/MailItem/";
     private const string Info = Mail + "window/MailInfoPanel/Window/";
     private const string Confirm = "MainController/GlobalUI/MessageNotify/window/Icon/btnConfirm";
@@ -38,6 +39,7 @@ public class MailTests
     {
         _program.InHall();
         uint coin = DataModule<DataUser>.instance.coin;
+        Assert.True(ProgramFixture.Shown(RedDot), EngineHost.Show());
         ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnMail\nwait 2");
         Assert.True(ProgramFixture.TextOf(FirstMail + "MailTitle") == "Welcome aboard", EngineHost.Show());
 
@@ -58,6 +60,7 @@ public class MailTests
 
         ProgramFixture.Do("click " + Mail + "btnClose\nwait 1");
         Assert.False(ProgramFixture.Shown(Mail + "window"));
+        Assert.False(ProgramFixture.Shown(RedDot));
     }
 
     // Opens the backpack, turns to its bag tab and clicks the row of the item named (rows share
