@@ -182,8 +182,9 @@ namespace UnityEngine
                     c.m_Destroyed = true;
                 }
             foreach (GameObject g in all) g.m_Destroyed = true;
-            Transform p = go.m_Transform.m_Parent;
-            if (p != null) p.m_Children.Remove(go.m_Transform);
+            // Each leaves its parent, the root's or the one an OnDestroy moved it under.
+            foreach (GameObject g in all)
+                if (g.m_Transform.m_Parent != null) g.m_Transform.m_Parent.m_Children.Remove(g.m_Transform);
             s_Objects.RemoveAll(x => x.m_Destroyed);
         }
 
