@@ -1,7 +1,6 @@
 // Stand-in server: the mailbox (list, reading a mail, taking what it brings), the backpack (its items,
 // a phone fare card used for a phone number, goods sent to an address) and the storehouse.
 using System;
-using System.Collections.Generic;
 using FishStructs;
 
 namespace GameServer
@@ -29,12 +28,10 @@ namespace GameServer
         private static void MailReward(Session s, byte[] data)
         {
             ReceiveMailRewardRequest req = Read<ReceiveMailRewardRequest>(data);
-            List<Mail> mails = s.State.Mails(Uin(s));
-            Mail m = mails.Find(x => x.Id == req.mail_id);
+            Mail m = s.State.TakeMail(Uin(s), req.mail_id);
             ReceiveMailRewardRespone rsp = new ReceiveMailRewardRespone { result = -1, items = "" };
             if (m != null)
             {
-                mails.Remove(m);
                 rsp.result = m.Coin != 0 || m.Money != 0 || m.Ticket != 0 || m.Items.Length > 0 ? 1 : 0;
                 rsp.coin = m.Coin;
                 rsp.ticket = m.Ticket;

@@ -79,6 +79,18 @@ namespace GameServer
             }
         }
 
+        // Takes a mail out of the account's mailbox; null when it has no such mail.
+        public Mail TakeMail(uint uin, uint mailId)
+        {
+            lock (_lock)
+            {
+                List<Mail> list = Mails(uin);
+                Mail m = list.Find(x => x.Id == mailId);
+                if (m != null) list.Remove(m);
+                return m;
+            }
+        }
+
         // An account's backpack: one phone fare card and one pair of headphones to begin with.
         public List<Item> Items(uint uin)
         {
