@@ -49,7 +49,6 @@ namespace GameServer
             { MsgType.PRESENT_REQUEST, Present },
             { MsgType.PRESENT_RECORD_REQUEST_V1, PresentRecords },
             { MsgType.USER_PRESENT_INFO_REQUEST, UserPresentInfo },
-            { MsgType.MODIFY_BANK_PASSWD_REQUEST, ModifySecondPassword },
             { MsgType.USE_ITEM_REQUEST, SellTorpedo },
             { MsgType.ITEM_COMPOUND_REQUEST_V1, CompoundTorpedo },
             { MsgType.AUCTION_ITEM_INFO_REQUEST, AuctionItems },
@@ -70,6 +69,14 @@ namespace GameServer
             { MsgType.PROTO_NEW_GAME_CUSTMOER_REQUEST, ServiceInfo },
             { MsgType.PROTO_REQ_MSG_BOARD_INFO, MsgBoardInfo },
             { MsgType.PROTO_REQ_PUBLISH_MSG, PublishMsg },
+            // mail
+            { MsgType.READ_NEWMAIL_REQUEST, ReadMail },
+            { MsgType.RECEIVE_MAIL_REWARD_REQUEST, MailReward },
+            { MsgType.VERIFY_CODE_REQUEST, VerifyCode },
+            { MsgType.USE_TEL_FARE_ITEM_REQUEST, UseTelFare },
+            { MsgType.USE_OBJECT_ITEM_REQUEST, UseObject },
+            { MsgType.ACCESS_BANK_COIN_REQUEST, AccessBankCoin },
+            { MsgType.MODIFY_BANK_PASSWD_REQUEST, ModifyBankPassword },
         };
 
         public static void OnConnect(Session s)
@@ -131,7 +138,7 @@ namespace GameServer
             s.Send(MsgType.LOGIN_RESPONE, new LoginRespone
             {
                 device_id = req.device_id ?? "", account = a.Name, uin = a.Uin, source = req.source, nick = a.Nick,
-                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond, vip = a.Vip
+                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond, vip = a.Vip, bank_coin = s.State.BankCoin(a.Uin)
             });
         }
 
@@ -152,11 +159,6 @@ namespace GameServer
         {
             protoLanguageRequest req = Read<protoLanguageRequest>(data);
             s.Send(MsgType.LANGUAGE_RESPONSE, new protoLanguageRespone { languageId = req.languageId, value = "" });
-        }
-
-        private static void MailList(Session s, byte[] data)
-        {
-            s.Send(MsgType.NEW_MAILLIST_RESPONE, new NewMailListRespone());
         }
 
         private static void VipFishReward(Session s, byte[] data)
@@ -212,12 +214,6 @@ namespace GameServer
             s.Send(MsgType.DICT_QUOTA_INFO_RESPONSE, rsp);
         }
 
-        // The players own no items but their torpedoes.
-        private static void PackageInfo(Session s, byte[] data)
-        {
-            s.Send(MsgType.PACKAGE_INFO_RESPONSE, new protoPackageInfoResponse { packageList = TorpedoPackage(s.State, s.Account) });
-        }
-
         // The common dictionary entries hold no values here: the entry asked for, with empty fields.
         private static void CommonDict(Session s, byte[] data)
         {
@@ -229,19 +225,12 @@ namespace GameServer
             s.Send(MsgType.HALL_COMMON_DICT_RESPONSE, rsp);
         }
 
-        // Torpedoes are compounded of chips, and the torpedoes are the item types the server describes.
+        // Torpedoes are compounded of chips.
         private static void ItemCompoundInfo(Session s, byte[] data)
         {
             protoItemCompoundInfoResponse rsp = new protoItemCompoundInfoResponse();
             TorpedoCompoundInfos(s.State, Read<protoItemCompoundInfoRequest>(data), rsp);
             s.Send(MsgType.ITEM_COMPOUND_INFO_RESPONSE, rsp);
-        }
-
-        private static void ItemInfoBatch(Session s, byte[] data)
-        {
-            protoQueryItemInfoBatchResponse rsp = new protoQueryItemInfoBatchResponse();
-            TorpedoItemInfos(s.State, Read<protoQueryItemInfoBatchRequest>(data), rsp);
-            s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, rsp);
         }
 
         // No anti-addiction limit applies: normal status, no earnings cut.

@@ -35,8 +35,9 @@ namespace GameServer
         // leave the hall for the login screen, the top panel's diamonds, coin shop and VIP, the
         // player's level, and the hall's buttons: mall, arena, mystery shop, match, torpedoes,
         // rank, mail, free coins, daily task, auction, treasure seas, message board, daily
-        // package, month card, VIP package, novice package, VIP rooms, real name. Off: the
-        // cornucopia and the top panel's tickets.
+        // package, month card, VIP package, novice package, VIP rooms, real name, the backpack's bag
+        // and storehouse tabs with the storehouse's save and draw. Off: the cornucopia and the top
+        // panel's tickets.
         public readonly uint[][] Switches =
         {
             new uint[] { 3000, 1 }, new uint[] { 2400, 1 }, new uint[] { 1900, 1 }, new uint[] { 1200, 1 },
@@ -44,7 +45,8 @@ namespace GameServer
             new uint[] { 175000, 1 }, new uint[] { 1506501, 1 }, new uint[] { 1400, 1 }, new uint[] { 2100, 1 },
             new uint[] { 3700, 1 }, new uint[] { 3200, 1 }, new uint[] { 1104, 1 }, new uint[] { 1506300, 1 },
             new uint[] { 1506400, 1 }, new uint[] { 1506503, 1 }, new uint[] { 1504800, 1 }, new uint[] { 3300, 1 },
-            new uint[] { 1506504, 1 }, new uint[] { 18000, 1 }, new uint[] { 3500, 1 },
+            new uint[] { 1506504, 1 }, new uint[] { 18000, 1 }, new uint[] { 3500, 1 }, new uint[] { 2000, 1 },
+            new uint[] { 4000, 1 }, new uint[] { 1506506, 1 }, new uint[] { 1506507, 1 },
             new uint[] { 1001106, 0 }, new uint[] { 1300, 0 },
         };
 

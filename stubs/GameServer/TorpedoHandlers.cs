@@ -109,7 +109,7 @@ namespace GameServer
             protoPresentRequest req = Read<protoPresentRequest>(data);
             Account to = s.State.FindByUin(req.targetUin);
             uint result = s.Account == null || req.vecPresent.Count != 1 ? PresentNotGiven
-                : !s.State.SecondPasswordIs(s.Account, req.passwd) ? PresentWrongPassword
+                : req.passwd != s.State.BankPassword(s.Account.Uin) ? PresentWrongPassword
                 : to == null || to == s.Account ? PresentNoPlayer
                 : s.State.Present(s.Account, to, req.vecPresent[0].id, req.vecPresent[0].num, (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             s.Send(MsgType.PRESENT_RESPONSE, new protoPresentResponse { result = result });
@@ -139,14 +139,6 @@ namespace GameServer
                 leftTotalTimes = uint.MaxValue, leftTodayTimes = uint.MaxValue, presentDailyMaxTimes = uint.MaxValue, presentSingleMaxPoint = uint.MaxValue,
                 curLevelMaxPoint = uint.MaxValue, costPoint = 0, leftPresentPriceToday = uint.MaxValue, leftPointToday = uint.MaxValue
             });
-        }
-
-        // The second password changes when the old one is right; the client reads no result.
-        private static void ModifySecondPassword(Session s, byte[] data)
-        {
-            ModifyBankPassWdRequest req = Read<ModifyBankPassWdRequest>(data);
-            bool ok = s.Account != null && s.State.ChangeSecondPassword(s.Account, req.old_passwd, req.new_passwd);
-            s.Send(MsgType.MODIFY_BANK_PASSWD_RESPONE, new ModifyBankPassWdRespone { uin = Uin(s) });
         }
 
         // Selling takes the torpedoes and pays their price in coins.

@@ -41,11 +41,7 @@ namespace GameServer
         private static readonly uint[][] s_StartTorpedoes = { new uint[] { 4000002, 20 }, new uint[] { 4000007, 5 }, new uint[] { 4000003, 2 }, new uint[] { TorpedoChip, 30 } };
 
         private readonly Dictionary<uint, Dictionary<uint, uint>> _torpedoes = new Dictionary<uint, Dictionary<uint, uint>>();
-        private readonly Dictionary<uint, string> _secondPasswords = new Dictionary<uint, string>();
         private readonly List<PresentRecord> _presents = new List<PresentRecord>();
-
-        // The second password that giving asks for, until the player changes it.
-        public const string StartSecondPassword = "123456";
 
         public TorpedoType FindTorpedoType(uint id)
         {
@@ -84,25 +80,6 @@ namespace GameServer
         {
             uint n;
             return TorpedoesOf(a).TryGetValue(type, out n) ? n : 0;
-        }
-
-        public bool SecondPasswordIs(Account a, string pwd)
-        {
-            lock (_lock)
-            {
-                string kept;
-                return (_secondPasswords.TryGetValue(a.Uin, out kept) ? kept : StartSecondPassword) == pwd;
-            }
-        }
-
-        public bool ChangeSecondPassword(Account a, string oldPwd, string newPwd)
-        {
-            lock (_lock)
-            {
-                if (!SecondPasswordIs(a, oldPwd)) return false;
-                _secondPasswords[a.Uin] = newPwd;
-                return true;
-            }
         }
 
         // Whether an account may give num torpedoes of a type: 0, or the present error of Handlers.

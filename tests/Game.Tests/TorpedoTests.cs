@@ -107,7 +107,7 @@ public class TorpedoTests
         Assert.True(Toasted("The second password is wrong."), EngineHost.Show());
         Assert.Equal(before, TestServer.Start().Torpedoes(player2)[4000002]);
 
-        ProgramFixture.Do("type " + Confirm + "InputPwd " + GameServer.State.StartSecondPassword + "\nclick " + Confirm + "BtnConfirm\nwait 1");
+        ProgramFixture.Do("type " + Confirm + "InputPwd " + GameServer.State.StartBankPassword + "\nclick " + Confirm + "BtnConfirm\nwait 1");
         Assert.True(Toasted("Given."), EngineHost.Show());
         Assert.False(ProgramFixture.Shown(Confirm), EngineHost.Show());
         Assert.Equal(had - 3, Count("TorpedoGive/GiveInfo"));
