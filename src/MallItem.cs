@@ -105,11 +105,11 @@ public class MallItem : UITableItemBase
             string unit = string.Empty;
             if (info.type == GiftExtraInfo.GiftType.Coin)
             {
-                unit = LanguageManager.getValue(150109);
+                unit = LanguageManager.getValue(150025);
             }
             else if (info.type == GiftExtraInfo.GiftType.Diamond)
             {
-                unit = LanguageManager.getValue(150025);
+                unit = LanguageManager.getValue(150109);
             }
             else if (info.type == GiftExtraInfo.GiftType.Ticket)
             {

@@ -1,6 +1,7 @@
 // Stand-in server: the answer to each request the client sends, computed from the request and the state.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using FishStructs;
 
 namespace GameServer
@@ -64,7 +65,7 @@ namespace GameServer
         private static void UpdateSwitch(Session s, byte[] data)
         {
             UpdateSvrSwitchRespone rsp = new UpdateSvrSwitchRespone();
-            foreach (uint[] sw in s.State.Switches) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
+            foreach (uint[] sw in s.State.Switches.Concat(s.State.MallSwitches)) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
             s.Send(MsgType.UPD_SWITCH_RESPONE, rsp);
         }
 
@@ -177,7 +178,7 @@ namespace GameServer
         private static void GameSwitch(Session s, byte[] data)
         {
             GameSvrSwitchRespone rsp = new GameSvrSwitchRespone();
-            foreach (uint[] sw in s.State.Switches) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
+            foreach (uint[] sw in s.State.Switches.Concat(s.State.MallSwitches)) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
             s.Send(MsgType.GAME_SWITCH_RESPONSE, rsp);
         }
 

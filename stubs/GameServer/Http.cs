@@ -27,6 +27,10 @@ namespace GameServer
                     body = "";
                 else if (path == "/registercode")
                     body = RegisterCode(state, ctx.Request.QueryString["msisdn"] ?? "");
+                else if (path == "/rechargeitem/list.aspx")
+                    body = Handlers.RechargeItemList(state, ctx.Request.QueryString);
+                else if (path == "/payorder/result.aspx")
+                    body = Handlers.PayOrder(state, ctx.Request.QueryString);
                 else
                 {
                     status = 404;

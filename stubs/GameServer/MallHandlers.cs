@@ -1,0 +1,41 @@
+// Stand-in server: the mall, recharge and packages (the goods lists over HTTP, orders that stay unpaid).
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Text;
+using FishStructs;
+
+namespace GameServer
+{
+    public static partial class Handlers
+    {
+        // The goods of one list type, with a checksum of the list (the client keeps it with its copy).
+        public static string RechargeItemList(State state, NameValueCollection query)
+        {
+            int type;
+            int.TryParse(query["item_type"], out type);
+            StringBuilder items = new StringBuilder();
+            foreach (MallGoods g in state.Goods)
+            {
+                if (g.Type != type) continue;
+                if (items.Length > 0) items.Append(',');
+                items.AppendFormat("{{\"type\":{0},\"recharge_id\":{1},\"name\":\"{2}\",\"pos\":{3},\"icon\":\"\",\"label\":{4},\"rmb\":{5},\"money\":{5},\"gift_extra\":\"{6}\",\"discount\":\"0\",\"buy_num\":0,\"item_typeid\":{7}}}",
+                    g.Type, g.Id, g.Name, g.Pos, g.Label, g.Rmb, g.GiftExtra, g.ItemTypeId);
+            }
+            string md5 = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(items.ToString()))).ToLowerInvariant();
+            return "{\"md5\":\"" + md5 + "\",\"itemlist\":[" + items + "]}";
+        }
+
+        // An order for goods of the list, for the pay channel to take; no channel pays here, so no
+        // recharge ever follows it. Unknown goods get the order server's refusal (-105).
+        public static string PayOrder(State state, NameValueCollection query)
+        {
+            int id;
+            uint uin;
+            int.TryParse(query["rechargeid"], out id);
+            uint.TryParse(query["uin"], out uin);
+            if (state.ByUin(uin) == null || Array.Find(state.Goods, g => g.Id == id) == null) return "{\"Result\":\"-105\"}";
+            return "{\"Result\":\"0\",\"orderid\":\"" + state.NewOrder(uin) + "\",\"Wareid\":\"" + id + "\"}";
+        }
+    }
+}

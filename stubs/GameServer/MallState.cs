@@ -1,0 +1,61 @@
+// Stand-in server: the mall's state (its switches, the goods on sale, the orders made).
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class MallGoods
+    {
+        public int Type;        // VipRechargeType: 90 coins, 91 diamonds, 92 items, 9 novice, 10 daily, 1000 mystery shop
+        public int Id;
+        public string Name;
+        public int Rmb;
+        public int Pos;
+        public int Label;       // 2 recommended, 3 hot
+        public string GiftExtra = "";
+        public int ItemTypeId;
+    }
+
+    public partial class State
+    {
+        // Switch id and flag, as SwitchDefine numbers them: the mall and its coin, diamond and item
+        // tabs (1800, 1201, 1202, 1208), recharge without the real-name step (3501), the top panel's
+        // diamonds (1900), the mystery shop (1500), diamonds to gold (1209), the coin exchange
+        // (3600), the VIP packages (3300), the month card (1504800), the daily and novice packages
+        // (1506503, 1506504).
+        public readonly uint[][] MallSwitches =
+        {
+            new uint[] { 1800, 1 }, new uint[] { 1201, 1 }, new uint[] { 1202, 1 }, new uint[] { 1208, 1 },
+            new uint[] { 3501, 1 }, new uint[] { 1900, 1 }, new uint[] { 1500, 1 }, new uint[] { 1209, 1 },
+            new uint[] { 3600, 1 }, new uint[] { 3300, 1 }, new uint[] { 1504800, 1 }, new uint[] { 1506503, 1 },
+            new uint[] { 1506504, 1 }
+        };
+
+        // What the mall sells for money, by list type; "W" in a name is the client's ten-thousand.
+        public readonly MallGoods[] Goods =
+        {
+            new MallGoods { Type = 90, Id = 9001, Name = "6W coins", Rmb = 6, Pos = 1, Label = 2, GiftExtra = "2:60000" },
+            new MallGoods { Type = 90, Id = 9002, Name = "30W coins", Rmb = 30, Pos = 2, Label = 3, GiftExtra = "2:300000;2:30000" },
+            new MallGoods { Type = 91, Id = 9101, Name = "60 diamonds", Rmb = 6, Pos = 1, GiftExtra = "1:60" },
+            new MallGoods { Type = 91, Id = 9102, Name = "300 diamonds", Rmb = 30, Pos = 2, GiftExtra = "1:300;1:30" },
+            new MallGoods { Type = 92, Id = 9201, Name = "Lock", Rmb = 2, Pos = 1, GiftExtra = "5:1001|1", ItemTypeId = 1001 },
+        };
+
+        private int _nextOrder = 1;
+
+        public Account ByUin(uint uin)
+        {
+            lock (_lock)
+            {
+                foreach (Account a in _accounts.Values)
+                    if (a.Uin == uin) return a;
+                return null;
+            }
+        }
+
+        public string NewOrder(uint uin)
+        {
+            lock (_lock) return uin + "-" + _nextOrder++;
+        }
+    }
+}
