@@ -199,6 +199,11 @@ public class HallTopPanel : QWMonoBehaviour
 
     private void OnAddCoinClick()
     {
+        if (DataModule<DataSwitch>.instance.SwitchFlag(SwitchDefine.DIAMOND_TO_GOLD))
+        {
+            WindowManager.CreateWindow<DiamondToGoldWindow>();
+            return;
+        }
         WindowManager.CreateWindow<MallWindow>(false, true, true, 2);
     }
 

@@ -39,6 +39,8 @@ namespace GameServer
             { MsgType.FINDPASSWD_VERIFYCODE_NEW_REQUEST, ResetCode },
             { MsgType.RESET_PASSWD_NEW_REQUEST, ResetPassword },
             { MsgType.REGISTER_REQUEST, Register },
+            // mall
+            { MsgType.DIAMOND_EX_COIN_REQUEST, DiamondToGold },
         };
 
         public static void OnConnect(Session s)

@@ -37,5 +37,29 @@ namespace GameServer
             if (state.ByUin(uin) == null || Array.Find(state.Goods, g => g.Id == id) == null) return "{\"Result\":\"-105\"}";
             return "{\"Result\":\"0\",\"orderid\":\"" + state.NewOrder(uin) + "\",\"Wareid\":\"" + id + "\"}";
         }
+
+        // The player's coins, diamonds and tickets, as the client keeps them after each change.
+        private static void SendCurrency(Session s)
+        {
+            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = s.Account.Uin, money = (uint)s.Account.Diamond, coin = (uint)s.Account.Coin });
+        }
+
+        // One diamond buys 10000 coins (the window's own rate); 1 when the player has too few.
+        private static void DiamondToGold(Session s, byte[] data)
+        {
+            protoReqDiamondExCoin req = Read<protoReqDiamondExCoin>(data);
+            uint result = 1;
+            lock (s.Account)
+            {
+                if (req.diamond > 0 && req.diamond <= s.Account.Diamond)
+                {
+                    s.Account.Diamond -= req.diamond;
+                    s.Account.Coin += req.diamond * 10000L;
+                    result = 0;
+                }
+            }
+            if (result == 0) SendCurrency(s);
+            s.Send(MsgType.DIAMOND_EX_COIN_RESPONE, new protoRspDiamondExCoin { result = result, coin = (uint)s.Account.Coin });
+        }
     }
 }

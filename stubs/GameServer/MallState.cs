@@ -19,13 +19,13 @@ namespace GameServer
     public partial class State
     {
         // Switch id and flag, as SwitchDefine numbers them: the mall and its coin, diamond and item
-        // tabs (1800, 1201, 1202, 1208), recharge without the real-name step (3501), the top panel's
+        // tabs (1800, 1200, 1201, 1202, 1208), recharge without the real-name step (3501), the top panel's
         // diamonds (1900), the mystery shop (1500), diamonds to gold (1209), the coin exchange
         // (3600), the VIP packages (3300), the month card (1504800), the daily and novice packages
         // (1506503, 1506504).
         public readonly uint[][] MallSwitches =
         {
-            new uint[] { 1800, 1 }, new uint[] { 1201, 1 }, new uint[] { 1202, 1 }, new uint[] { 1208, 1 },
+            new uint[] { 1800, 1 }, new uint[] { 1200, 1 }, new uint[] { 1201, 1 }, new uint[] { 1202, 1 }, new uint[] { 1208, 1 },
             new uint[] { 3501, 1 }, new uint[] { 1900, 1 }, new uint[] { 1500, 1 }, new uint[] { 1209, 1 },
             new uint[] { 3600, 1 }, new uint[] { 3300, 1 }, new uint[] { 1504800, 1 }, new uint[] { 1506503, 1 },
             new uint[] { 1506504, 1 }

@@ -13,7 +13,7 @@ namespace GameServer
         public string Mobile = "";
         public string Device = "";
         public long Coin;
-        public long Diamond;
+        public long Diamond = 20;   // every player starts with a few diamonds for the mall
     }
 
     public partial class State
