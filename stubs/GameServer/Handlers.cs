@@ -41,6 +41,7 @@ namespace GameServer
             { MsgType.REGISTER_REQUEST, Register },
             // mall
             { MsgType.DIAMOND_EX_COIN_REQUEST, DiamondToGold },
+            { MsgType.QUERY_DISCOUNTGIFTEX_REQUEST, VipPackage },
         };
 
         public static void OnConnect(Session s)

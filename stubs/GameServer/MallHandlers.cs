@@ -19,11 +19,11 @@ namespace GameServer
             {
                 if (g.Type != type) continue;
                 if (items.Length > 0) items.Append(',');
-                items.AppendFormat("{{\"type\":{0},\"recharge_id\":{1},\"name\":\"{2}\",\"pos\":{3},\"icon\":\"\",\"label\":{4},\"rmb\":{5},\"money\":{5},\"gift_extra\":\"{6}\",\"discount\":\"0\",\"buy_num\":0,\"item_typeid\":{7}}}",
-                    g.Type, g.Id, g.Name, g.Pos, g.Label, g.Rmb, g.GiftExtra, g.ItemTypeId);
+                items.AppendFormat("{{\"type\":{0},\"recharge_id\":{1},\"name\":\"{2}\",\"pos\":{3},\"icon\":\"\",\"label\":{4},\"rmb\":{5},\"money\":{5},\"gift_extra\":\"{6}\",\"discount\":\"0\",\"buy_num\":{8},\"bought_num\":0,\"item_typeid\":{7}}}",
+                    g.Type, g.Id, g.Name, g.Pos, g.Label, g.Rmb, g.GiftExtra, g.ItemTypeId, g.BuyNum);
             }
             string md5 = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(items.ToString()))).ToLowerInvariant();
-            return "{\"md5\":\"" + md5 + "\",\"itemlist\":[" + items + "]}";
+            return "{\"md5\":\"" + md5 + "\",\"discount\":\"" + state.NoviceDiscount + "\",\"itemlist\":[" + items + "]}";
         }
 
         // An order for goods of the list, for the pay channel to take; no channel pays here, so no
@@ -60,6 +60,16 @@ namespace GameServer
             }
             if (result == 0) SendCurrency(s);
             s.Send(MsgType.DIAMOND_EX_COIN_RESPONE, new protoRspDiamondExCoin { result = result, coin = (uint)s.Account.Coin });
+        }
+
+        // No player has paid, so all are below VIP 1: nothing at their own level, the VIP 1
+        // packages as the next level's.
+        private static void VipPackage(Session s, byte[] data)
+        {
+            QueryDiscountGiftExRespone rsp = new QueryDiscountGiftExRespone { activity = 0 };
+            foreach (uint[] p in s.State.VipPackages)
+                rsp.gift_next.Add(new DiscountGift { recharge_id = p[0], price = p[1], num = p[2], reward = "2:" + p[3], addreward = p[4], pos = p[5] });
+            s.Send(MsgType.QUERY_DISCOUNTGIFTEX_RESPONE, rsp);
         }
     }
 }

@@ -14,6 +14,7 @@ namespace GameServer
         public int Label;       // 2 recommended, 3 hot
         public string GiftExtra = "";
         public int ItemTypeId;
+        public int BuyNum;      // times one player may buy it, 0 for no limit
     }
 
     public partial class State
@@ -39,7 +40,17 @@ namespace GameServer
             new MallGoods { Type = 91, Id = 9101, Name = "60 diamonds", Rmb = 6, Pos = 1, GiftExtra = "1:60" },
             new MallGoods { Type = 91, Id = 9102, Name = "300 diamonds", Rmb = 30, Pos = 2, GiftExtra = "1:300;1:30" },
             new MallGoods { Type = 92, Id = 9201, Name = "Lock", Rmb = 2, Pos = 1, GiftExtra = "5:1001|1", ItemTypeId = 1001 },
+            new MallGoods { Type = 9, Id = 901, Name = "Novice 1", Rmb = 1, Pos = 1, GiftExtra = "2:20000;1:2", BuyNum = 1 },
+            new MallGoods { Type = 9, Id = 902, Name = "Novice 6", Rmb = 6, Pos = 2, GiftExtra = "2:120000;1:12", BuyNum = 1 },
+            new MallGoods { Type = 9, Id = 903, Name = "Novice 30", Rmb = 30, Pos = 3, GiftExtra = "2:600000;1:60", BuyNum = 1 },
         };
+
+        // The VIP packages (recharge id, price, times it may be bought, reward "2:coins", extra coins
+        // in it, position) of VIP level 1, the level above a player who has not paid yet.
+        public readonly uint[][] VipPackages = { new uint[] { 3001, 6, 3, 66000, 6000, 1 }, new uint[] { 3002, 30, 1, 360000, 60000, 2 } };
+
+        // The novice packages' discount against their contents' worth, in percent.
+        public string NoviceDiscount = "50";
 
         private int _nextOrder = 1;
 
