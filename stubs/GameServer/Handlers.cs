@@ -42,6 +42,8 @@ namespace GameServer
             // mall
             { MsgType.DIAMOND_EX_COIN_REQUEST, DiamondToGold },
             { MsgType.QUERY_DISCOUNTGIFTEX_REQUEST, VipPackage },
+            { MsgType.USER_MONTH_CARD_REQUEST, MonthCardInfo },
+            { MsgType.RECEIVE_MONTH_CARD_REWARD_REQUEST, MonthCardReward },
         };
 
         public static void OnConnect(Session s)

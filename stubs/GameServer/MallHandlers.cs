@@ -71,5 +71,26 @@ namespace GameServer
                 rsp.gift_next.Add(new DiscountGift { recharge_id = p[0], price = p[1], num = p[2], reward = "2:" + p[3], addreward = p[4], pos = p[5] });
             s.Send(MsgType.QUERY_DISCOUNTGIFTEX_RESPONE, rsp);
         }
+
+        private static void MonthCardInfo(Session s, byte[] data)
+        {
+            protoUserMonthCardResponse rsp = new protoUserMonthCardResponse { leftDay = State.MonthCardDays };
+            lock (s.State.MonthCardTaken) rsp.isReceive = s.State.MonthCardTaken.Contains(s.Account.Uin) ? 1 : 0;
+            foreach (uint[] r in s.State.MonthCardRewards) rsp.infoList.Add(new MonthCardRewardInfo { type = r[0], num = r[1] });
+            s.Send(MsgType.USER_MONTH_CARD_RESPONSE, rsp);
+        }
+
+        // Today's coins of the month card, once (1 when already taken).
+        private static void MonthCardReward(Session s, byte[] data)
+        {
+            bool first;
+            lock (s.State.MonthCardTaken) first = s.State.MonthCardTaken.Add(s.Account.Uin);
+            if (first)
+            {
+                lock (s.Account) s.Account.Coin += s.State.MonthCardRewards[0][1];
+                SendCurrency(s);
+            }
+            s.Send(MsgType.RECEIVE_MONTH_CARD_REWARD_RESPONSE, new protoReceiveMonthCardRewardResponse { result = first ? 0 : 1 });
+        }
     }
 }

@@ -52,6 +52,12 @@ namespace GameServer
         // The novice packages' discount against their contents' worth, in percent.
         public string NoviceDiscount = "50";
 
+        // The month card every player holds here (days left) and its daily rewards: coins (type 0)
+        // and the sign-in bonus (type 3, in ten-thousandths); the players who took today's reward.
+        public const int MonthCardDays = 30;
+        public readonly uint[][] MonthCardRewards = { new uint[] { 0, 10000 }, new uint[] { 3, 15000 } };
+        public readonly HashSet<uint> MonthCardTaken = new HashSet<uint>();
+
         private int _nextOrder = 1;
 
         public Account ByUin(uint uin)
