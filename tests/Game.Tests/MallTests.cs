@@ -21,6 +21,16 @@ public class MallTests
         _program = program;
     }
 
+    private const string Novice = Windows + "NovicePackageWindow_v2/";
+
+    /// <summary>Closes the novice package that the hall offers a new player on entering.</summary>
+    private static void CloseNovice()
+    {
+        ProgramFixture.RunUntil(() => false, 1);
+        if (ProgramFixture.Shown(Novice + "window"))
+            ProgramFixture.Do("click " + Novice + "btnClose\nwait 1");
+    }
+
     private static int DiamondCount()
     {
         return int.Parse(ProgramFixture.TextOf(Diamonds));
@@ -30,6 +40,7 @@ public class MallTests
     public void TheMallListsTheServersGoodsAndAPurchaseThroughThePcPayPathStaysUnpaid()
     {
         _program.InHall();
+        CloseNovice();
         string cell = Windows + "MallWindow/window/Content/CoinListPanel/Viewport/Content/cell/MallItem/ShopItem/";
         ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnPayment");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(cell + "ItemName") == "60,000 coins", 15), EngineHost.Show());
@@ -46,6 +57,7 @@ public class MallTests
     public void DiamondsTurnIntoGoldAndMoreDiamondsThanThePlayerHasAreRefused()
     {
         _program.InHall();
+        CloseNovice();
         string window = Windows + "DiamondToGoldWindow/window/";
         int before = DiamondCount();
         ProgramFixture.Do("click HallController/MainPanel/TopPanel/TopList/GoldCoin/btnAdd\nwait 1\n"
@@ -60,5 +72,69 @@ public class MallTests
         Assert.Equal((before - 2).ToString(), ProgramFixture.TextOf(window + "Exchange/Diamond/Count"));
         Assert.True(ProgramFixture.RunUntil(() => EngineHost.Show().Contains("tipInfo \"Not enough diamonds.\""), 2), EngineHost.Show());
         ProgramFixture.Do("click " + Windows + "DiamondToGoldWindow/btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheVipPackagesShowTwoPackagesAndAPlayerBelowVipIsSentToRecharge()
+    {
+        _program.InHall();
+        CloseNovice();
+        string window = Windows + "VipPackagePanel/";
+        string detail = window + "window/WinGround/VipPackageDetail/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnVipPackage");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "PackageInfo/BasicGold") == "60000", 15), EngineHost.Show());
+        Assert.Equal("6000", ProgramFixture.TextOf(detail + "PackageInfo/ExtraGold"));
+        Assert.Equal("For VIP 1 players", ProgramFixture.TextOf(detail + "Limit"));
+
+        // The second package's cell is a toggle of the same name as the first.
+        Transform content = EngineHost.FindPath(window + "window/WinGround/TableList/Viewport/Content").transform;
+        Assert.Equal("30 yuan package", content.GetChild(1).Find("Text").GetComponent<UnityEngine.UI.Text>().text);
+        content.GetChild(1).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+        Assert.Equal("300000", ProgramFixture.TextOf(detail + "PackageInfo/BasicGold"));
+        Assert.Equal("60000", ProgramFixture.TextOf(detail + "PackageInfo/ExtraGold"));
+
+        ProgramFixture.Do("click " + detail + "BtnRecharge\nwait 2");
+        // The novice package takes the VIP window's place.
+        Assert.True(ProgramFixture.Shown(Novice + "window"), EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(window + "window"));
+        ProgramFixture.Do("click " + Novice + "btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheNovicePackagesComeFromTheServersListAndBuyingOneStaysUnpaid()
+    {
+        _program.InHall();
+        CloseNovice();
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnNewUser_V2");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Novice + "window/sale3/BtnBuy/QWText") == "30 yuan package", 15), EngineHost.Show());
+        Assert.Equal("1 yuan package", ProgramFixture.TextOf(Novice + "window/sale1/BtnBuy/QWText"));
+        Assert.Equal("50%", ProgramFixture.TextOf(Novice + "window/Tips/Rebate"));
+
+        ProgramFixture.Do("click " + Novice + "window/sale2/BtnBuy\nwait 1\nclick " + Notice + "Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "Payment is not available in the PC version: nothing was paid.", 15), EngineHost.Show());
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick " + Novice + "btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheMonthCardsCoinsAreTakenOnceADay()
+    {
+        _program.InHall();
+        CloseNovice();
+        string window = Windows + "MonthCardPanel/";
+        string coins = "HallController/MainPanel/TopPanel/TopList/GoldCoin/Coin";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnMonthCard");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(window + "window/Main/Left/LeftDay") == "30", 15), EngineHost.Show());
+        Assert.Equal("10000 coins a day", ProgramFixture.TextOf(window + "window/Main/ItemCoin/Content"));
+        Assert.False(ProgramFixture.Shown(window + "window/Main/ItemCoin/Received"));
+        long before = QWData.DataUser.instance.coin;
+
+        ProgramFixture.Do("click " + window + "window/Main/ItemCoin");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "The reward has been taken.", 15), EngineHost.Show());
+        Assert.Equal(before + 10000, QWData.DataUser.instance.coin);
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick " + window + "window/Main/ItemCoin\nwait 1");
+        Assert.False(ProgramFixture.Shown(Notice + "TextInfo/context"), EngineHost.Show());
+        Assert.True(ProgramFixture.Shown(window + "window/Main/ItemCoin/Received"));
+        Assert.Equal(before + 10000, QWData.DataUser.instance.coin);
+        ProgramFixture.Do("click " + window + "btnClose\nwait 1");
     }
 }
