@@ -40,6 +40,8 @@ namespace GameServer
             new MallGoods { Type = 91, Id = 9101, Name = "60 diamonds", Rmb = 6, Pos = 1, GiftExtra = "1:60" },
             new MallGoods { Type = 91, Id = 9102, Name = "300 diamonds", Rmb = 30, Pos = 2, GiftExtra = "1:300;1:30" },
             new MallGoods { Type = 92, Id = 9201, Name = "Lock", Rmb = 2, Pos = 1, GiftExtra = "5:1001|1", ItemTypeId = 1001 },
+            new MallGoods { Type = 10, Id = 1001, Name = "Morning package", Rmb = 6, Pos = 1, GiftExtra = "2:80000;1:5", BuyNum = 1 },
+            new MallGoods { Type = 10, Id = 1002, Name = "Evening package", Rmb = 12, Pos = 2, GiftExtra = "2:160000;1:10;5:1001|2", BuyNum = 3 },
             new MallGoods { Type = 9, Id = 901, Name = "Novice 1", Rmb = 1, Pos = 1, GiftExtra = "2:20000;1:2", BuyNum = 1 },
             new MallGoods { Type = 9, Id = 902, Name = "Novice 6", Rmb = 6, Pos = 2, GiftExtra = "2:120000;1:12", BuyNum = 1 },
             new MallGoods { Type = 9, Id = 903, Name = "Novice 30", Rmb = 30, Pos = 3, GiftExtra = "2:600000;1:60", BuyNum = 1 },
