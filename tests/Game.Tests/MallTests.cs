@@ -137,4 +137,43 @@ public class MallTests
         Assert.Equal(before + 10000, QWData.DataUser.instance.coin);
         ProgramFixture.Do("click " + window + "btnClose\nwait 1");
     }
+
+    [Fact]
+    public void TheDailyPackagesShowTheirContentsAndBuyingOneStaysUnpaid()
+    {
+        _program.InHall();
+        CloseNovice();
+        string window = Windows + "DailyPackageWindow/";
+        string cells = window + "window/ToggleList/Viewport/Content";
+        string detail = window + "window/DailyPackageDetail/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnDailyPackage");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "ContentList/Viewport/Content/Package1/Count") == "x8万", 15), EngineHost.Show());
+        Assert.Equal("x5", ProgramFixture.TextOf(detail + "ContentList/Viewport/Content/Package2/Count"));
+        Assert.Equal("1", ProgramFixture.TextOf(detail + "DailyTimes/Count"));
+
+        // The second package's cell has the first one's name.
+        Transform second = EngineHost.FindPath(cells).transform.GetChild(1).GetChild(0);
+        Assert.Equal("Evening package", second.Find("Text").GetComponent<UnityEngine.UI.Text>().text);
+        second.GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+        Assert.Equal("x16万", ProgramFixture.TextOf(detail + "ContentList/Viewport/Content/Package1/Count"));
+        Assert.Equal("3", ProgramFixture.TextOf(detail + "DailyTimes/Count"));
+
+        ProgramFixture.Do("click " + detail + "BtnBuy\nwait 1\nclick " + Notice + "Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "Payment is not available in the PC version: nothing was paid.", 15), EngineHost.Show());
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick " + window + "btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheVipPrivilegesShowEachLevelFromTheVipTable()
+    {
+        _program.InHall();
+        CloseNovice();
+        string window = Windows + "VipPrivilegesWindow/";
+        ProgramFixture.Do("click HallController/MainPanel/TopPanel/UserInfo/Vip\nwait 1");
+        Assert.Equal("VIP 1 privileges", ProgramFixture.TextOf(window + "window/VipInfo/VipLevel"));
+        Assert.Equal("VIP 1: sign-in reward +10%, fish worth x1.01, 1 more matches a day", ProgramFixture.TextOf(window + "window/VipInfo/Scroll View/Viewport/Content/QWText"));
+        ProgramFixture.Do("click " + window + "window/VipInfo/BtnNext");
+        Assert.Equal("VIP 2: sign-in reward +20%, fish worth x1.02, 2 more matches a day", ProgramFixture.TextOf(window + "window/VipInfo/Scroll View/Viewport/Content/QWText"));
+        ProgramFixture.Do("click " + window + "btnClose\nwait 1");
+    }
 }
