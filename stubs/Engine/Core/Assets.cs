@@ -1,6 +1,7 @@
 // Stand-in for Unity's asset loading (Unity engine): Resources.Load reads Assets/Resources (TextAssets
 // from .json/.txt/.bytes files, GameObjects from .prefab files, art as blank placeholders named after
-// the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`).
+// the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`;
+// `-Component` marks a component the object lacks, which the code adds itself: none is made on demand).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -81,7 +82,8 @@ namespace UnityEngine
                 GameObject go = parts.Length == 1 ? root : root.m_Transform.Find(path.Substring(parts[0].Length + 1)).m_GameObject;
                 if (colon < 0) continue;
                 foreach (string comp in line.Substring(colon + 1).Split(','))
-                    if (comp.Trim().Length > 0) go.AddComponent(FindType(comp.Trim()));
+                    if (comp.Trim().StartsWith("-")) (go.m_NotMade ?? (go.m_NotMade = new HashSet<Type>())).Add(FindType(comp.Trim().Substring(1)));
+                    else if (comp.Trim().Length > 0) go.AddComponent(FindType(comp.Trim()));
             }
             return roots;
         }

@@ -45,6 +45,7 @@ namespace UnityEngine
             GameObject go = new GameObject(src.name, src.m_Transform is RectTransform ? new[] { typeof(RectTransform) } : new Type[0]);
             go.m_IsAsset = true;
             go.m_Placeholder = src.m_Placeholder;
+            go.m_NotMade = src.m_NotMade;
             go.m_ActiveSelf = src.m_ActiveSelf;
             go.tag = src.tag;
             go.layer = src.layer;

@@ -13,6 +13,7 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
         internal bool m_IsAsset;       // part of a prefab asset (or a tree being built): no life cycle
         internal bool m_Placeholder;   // came from a prefab or scene file: missing children and components are made
+        internal HashSet<Type> m_NotMade; // types its file marks `-Type`: the code adds them itself, so none is made
         internal bool m_DontDestroy;   // root kept across scene loads
 
         public string tag { get; set; } = "Untagged";
@@ -106,7 +107,7 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             Component c = FindComponent(type);
-            if (c == null && m_Placeholder && !type.IsAbstract && !type.IsInterface && typeof(Component).IsAssignableFrom(type)
+            if (c == null && m_Placeholder && (m_NotMade == null || !m_NotMade.Contains(type)) && !type.IsAbstract && !type.IsInterface && typeof(Component).IsAssignableFrom(type)
                 && !m_Destroyed)
                 c = AddComponent(type);
             return c;
