@@ -31,6 +31,14 @@ namespace GameServer
                     body = Handlers.RechargeItemList(state, ctx.Request.QueryString);
                 else if (path == "/payorder/result.aspx")
                     body = Handlers.PayOrder(state, ctx.Request.QueryString);
+                else if (path == "/shop/notice.aspx")
+                    body = Handlers.ShopNotice(state);
+                else if (path == "/shop/shop_list.aspx")
+                    body = Handlers.ShopList(state, ctx.Request.QueryString);
+                else if (path == "/shop/item_desc.aspx")
+                    body = Handlers.ShopItemDesc(state, ctx.Request.QueryString);
+                else if (path == "/shop/exchange_check.aspx")
+                    body = Handlers.ShopExchangeCheck(state, ctx.Request.QueryString);
                 else
                 {
                     status = 404;

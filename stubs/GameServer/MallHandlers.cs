@@ -92,5 +92,44 @@ namespace GameServer
             }
             s.Send(MsgType.RECEIVE_MONTH_CARD_REWARD_RESPONSE, new protoReceiveMonthCardRewardResponse { result = first ? 0 : 1 });
         }
+
+        public static string ShopNotice(State state)
+        {
+            return "{\"code\":\"0\",\"notice\":\"" + state.ShopNotice + "\"}";
+        }
+
+        // The mystery shop's goods of one label, on sale now (status 0), with the server's clock.
+        public static string ShopList(State state, NameValueCollection query)
+        {
+            StringBuilder items = new StringBuilder();
+            foreach (string[] g in state.ShopGoods)
+            {
+                if (g[3] != query["label"]) continue;
+                if (items.Length > 0) items.Append(',');
+                items.AppendFormat("{{\"itemid\":\"{0}\",\"itemname\":\"{1}\",\"itemtype\":{2},\"label\":{3},\"price\":\"{4}\",\"discount\":\"\",\"amount\":{5},\"status\":0,\"postion\":{6},\"url\":\"\",\"desc\":\"{7}\",\"point\":0,\"costrmb\":0,\"rechargeid\":0}}",
+                    g[0], g[1], g[2], g[3], g[4], g[5], items.Length, g[6]);
+            }
+            string md5 = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(items.ToString()))).ToLowerInvariant();
+            return "{\"code\":\"0\",\"svrTime\":\"" + DateTimeOffset.UtcNow.ToUnixTimeSeconds() + "\",\"md5\":\"" + md5 + "\",\"shoplist\":[" + items + "]}";
+        }
+
+        public static string ShopItemDesc(State state, NameValueCollection query)
+        {
+            string[] g = Array.Find(state.ShopGoods, x => x[0] == query["itemId"]);
+            if (g == null) return "{\"code\":\"1\",\"msg\":\"No such goods.\"}";
+            return "{\"code\":\"0\",\"itemid\":" + g[0] + ",\"itemname\":\"" + g[1] + "\",\"desc\":\"" + g[6] + "\",\"point\":0}";
+        }
+
+        // An exchange may go on when the goods are on sale in that number and the player has the
+        // tickets for them; nobody holds tickets here, so it is refused with the shop's message.
+        public static string ShopExchangeCheck(State state, NameValueCollection query)
+        {
+            string[] g = Array.Find(state.ShopGoods, x => x[0] == query["itemId"]);
+            int num;
+            int.TryParse(query["num"], out num);
+            if (g == null || num <= 0 || num > int.Parse(g[5])) return "{\"code\":\"1\",\"msg\":\"These goods are sold out.\"}";
+            if (int.Parse(g[4]) * num > 0) return "{\"code\":\"2\",\"msg\":\"Not enough tickets.\"}";
+            return "{\"code\":\"0\"}";
+        }
     }
 }

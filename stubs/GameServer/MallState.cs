@@ -60,6 +60,16 @@ namespace GameServer
         public readonly uint[][] MonthCardRewards = { new uint[] { 0, 10000 }, new uint[] { 3, 15000 } };
         public readonly HashSet<uint> MonthCardTaken = new HashSet<uint>();
 
+        // The mystery shop: its notice, and its goods (item id, name, item type, label 1 normal or
+        // 3 hot, price in tickets, amount left, description).
+        public string ShopNotice = "New goods every Monday.";
+        public readonly string[][] ShopGoods =
+        {
+            new[] { "2001", "Phone card", "3", "3", "100", "20", "A phone card worth 10 yuan." },
+            new[] { "2002", "Lock x5", "5", "3", "20", "50", "Five locks for the cannon." },
+            new[] { "2003", "10000 coins", "2", "1", "10", "100", "Ten thousand coins." },
+        };
+
         private int _nextOrder = 1;
 
         public Account ByUin(uint uin)
