@@ -45,6 +45,11 @@ public class MallTests
         ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnPayment");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(cell + "ItemName") == "60,000 coins", 15), EngineHost.Show());
         Assert.Equal("6 yuan", ProgramFixture.TextOf(cell + "Black/Money/Text"));
+        // The diamond tab lists its own goods, and a gift of diamonds is named as diamonds.
+        Transform diamonds = EngineHost.FindPath(Windows + "MallWindow/window/Content/DiamondsListPanel/Viewport/Content").transform;
+        Assert.True(ProgramFixture.RunUntil(() => diamonds.childCount == 2, 15), EngineHost.Show());
+        Assert.Equal("300 diamonds", diamonds.GetChild(1).Find("MallItem/ShopItem/ItemName").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("Extra 30 diamonds", diamonds.GetChild(1).Find("MallItem/ShopItem/GiftMsg").GetComponent<UnityEngine.UI.Text>().text);
 
         ProgramFixture.Do("click " + cell.TrimEnd('/') + "\nwait 1");
         Assert.Equal("Buy this item?", ProgramFixture.TextOf(Notice + "TextInfo/context"));
@@ -175,5 +180,32 @@ public class MallTests
         ProgramFixture.Do("click " + window + "window/VipInfo/BtnNext");
         Assert.Equal("VIP 2: sign-in reward +20%, fish worth x1.02, 2 more matches a day", ProgramFixture.TextOf(window + "window/VipInfo/Scroll View/Viewport/Content/QWText"));
         ProgramFixture.Do("click " + window + "btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheMysteryShopListsItsGoodsAndAnExchangeWithoutTicketsIsRefused()
+    {
+        _program.InHall();
+        CloseNovice();
+        string window = Windows + "MysteryShopPanel/";
+        string goods = window + "window/GoodsListWin/Bottom/HotGoodsPanel/TableList/Viewport/Content";
+        string detail = window + "window/GoodsExchangeWin/Bottom/GoodsDetailWin/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnShop");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(goods + "/MysteryShopItemCell/MysteryShopItem/ItemBack/GoodsName") == "Phone card", 15), EngineHost.Show());
+        Assert.Equal("New goods every Monday.", ProgramFixture.TextOf(window + "window/GoodsListWin/Top/Notice"));
+        Transform second = EngineHost.FindPath(goods).transform.GetChild(1);
+        Assert.Equal("Lock x5", second.Find("MysteryShopItem/ItemBack/GoodsName").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("20", second.Find("MysteryShopItem/ItemBack/GoodsPrice/CurrentPrice/Original").GetComponent<UnityEngine.UI.Text>().text);
+
+        ProgramFixture.Do("click " + goods + "/MysteryShopItemCell/MysteryShopItem/ItemBack");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "ExchangeOne/Describe") == "A phone card worth 10 yuan.", 15), EngineHost.Show());
+
+        // A player without a bound phone is asked to bind one first; one with a phone is told the
+        // server's answer.
+        bool bound = QWData.DataUser.instance.mobile.Length > 0;
+        ProgramFixture.Do("click " + detail + "ExchangeOne/BtnExchange");
+        string expected = bound ? "Not enough tickets." : "Bind a phone number before exchanging.";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == expected, 15), EngineHost.Show());
+        ProgramFixture.Do("click " + Notice + "Icon/" + (bound ? "btnConfirm" : "btnCancel") + "\nclick " + window + "window/GoodsExchangeWin/Top/Left/BtnReturn\nclick " + window + "btnClose\nwait 1");
     }
 }
