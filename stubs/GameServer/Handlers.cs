@@ -44,6 +44,8 @@ namespace GameServer
             { MsgType.QUERY_DISCOUNTGIFTEX_REQUEST, VipPackage },
             { MsgType.USER_MONTH_CARD_REQUEST, MonthCardInfo },
             { MsgType.RECEIVE_MONTH_CARD_REWARD_REQUEST, MonthCardReward },
+            { MsgType.QUERY_SHARPTIME_GIFT_REQUEST, SharpTimeGiftStatus },
+            { MsgType.RECEIVE_SHARPTIME_GIFT_REQUEST, ReceiveSharpTimeGift },
         };
 
         public static void OnConnect(Session s)

@@ -131,5 +131,37 @@ namespace GameServer
             if (int.Parse(g[4]) * num > 0) return "{\"code\":\"2\",\"msg\":\"Not enough tickets.\"}";
             return "{\"code\":\"0\"}";
         }
+
+        // The sharp-time gift due now (1, 2 or 3) and whether this player took it today.
+        private static int SharpTimeKey(Session s, out string taken)
+        {
+            int key = Array.FindLastIndex(s.State.SharpTimeHours, h => h <= DateTime.Now.Hour) + 1;
+            taken = s.Account.Uin + ":" + key + ":" + DateTime.Now.DayOfYear;
+            return key;
+        }
+
+        private static void SharpTimeGiftStatus(Session s, byte[] data)
+        {
+            string taken;
+            int key = SharpTimeKey(s, out taken);
+            int status;
+            lock (s.State.SharpTimeTaken) status = s.State.SharpTimeTaken.Contains(taken) ? 1 : 0;
+            s.Send(MsgType.QUERY_SHARPTIME_GIFT_RESPONE, new QuerySharpTimeGiftRespone { act_key = (uint)key, status = status });
+        }
+
+        // The gift due now gives its coins once (-1 when already taken).
+        private static void ReceiveSharpTimeGift(Session s, byte[] data)
+        {
+            string taken;
+            int key = SharpTimeKey(s, out taken);
+            bool first;
+            lock (s.State.SharpTimeTaken) first = s.State.SharpTimeTaken.Add(taken);
+            if (first)
+            {
+                lock (s.Account) s.Account.Coin += s.State.SharpTimeCoins[key - 1];
+                SendCurrency(s);
+            }
+            s.Send(MsgType.RECEIVE_SHARPTIME_GIFT_RESPONE, new ReceiveSharpTimeGiftRespone { result = first ? 0 : -1 });
+        }
     }
 }

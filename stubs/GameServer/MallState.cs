@@ -23,13 +23,13 @@ namespace GameServer
         // tabs (1800, 1200, 1201, 1202, 1208), recharge without the real-name step (3501), the top panel's
         // diamonds (1900), the mystery shop (1500), diamonds to gold (1209), the coin exchange
         // (3600), the VIP packages (3300), the month card (1504800), the daily and novice packages
-        // (1506503, 1506504).
+        // (1506503, 1506504), the free coins that hold the sharp-time gift (3700).
         public readonly uint[][] MallSwitches =
         {
             new uint[] { 1800, 1 }, new uint[] { 1200, 1 }, new uint[] { 1201, 1 }, new uint[] { 1202, 1 }, new uint[] { 1208, 1 },
             new uint[] { 3501, 1 }, new uint[] { 1900, 1 }, new uint[] { 1500, 1 }, new uint[] { 1209, 1 },
             new uint[] { 3600, 1 }, new uint[] { 3300, 1 }, new uint[] { 1504800, 1 }, new uint[] { 1506503, 1 },
-            new uint[] { 1506504, 1 }
+            new uint[] { 1506504, 1 }, new uint[] { 3700, 1 }
         };
 
         // What the mall sells for money, by list type; "W" in a name is the client's ten-thousand.
@@ -69,6 +69,12 @@ namespace GameServer
             new[] { "2002", "Lock x5", "5", "3", "20", "50", "Five locks for the cannon." },
             new[] { "2003", "10000 coins", "2", "1", "10", "100", "Ten thousand coins." },
         };
+
+        // The sharp-time gifts: from which hour of the day each is due (its key is its place), and
+        // its coins as the reward table gives them; the gifts each player took, as uin:key:day.
+        public readonly int[] SharpTimeHours = { 0, 8, 16 };
+        public readonly long[] SharpTimeCoins = { 1000, 2000, 3000 };
+        public readonly HashSet<string> SharpTimeTaken = new HashSet<string>();
 
         private int _nextOrder = 1;
 

@@ -208,4 +208,34 @@ public class MallTests
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == expected, 15), EngineHost.Show());
         ProgramFixture.Do("click " + Notice + "Icon/" + (bound ? "btnConfirm" : "btnCancel") + "\nclick " + window + "window/GoodsExchangeWin/Top/Left/BtnReturn\nclick " + window + "btnClose\nwait 1");
     }
+
+    [Fact]
+    public void TheSharpTimeGiftDueNowIsTakenOnce()
+    {
+        _program.InHall();
+        CloseNovice();
+        string window = Windows + "SharpTimeGiftPanel/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnFreeCoin\nwait 1\n"
+            + "click " + Windows + "FreeCoinPanel/window/ItemList/TimeGift/scale/btnIcon");
+        Transform content = null;
+        Assert.True(ProgramFixture.RunUntil(() => (content = EngineHost.FindPath(window + "window/GiftList/Content")?.transform) != null
+            && content.childCount == 3 && ProgramFixture.Shown(window + "window/GiftList/Content/SharpTimeGiftItem/SharpTimeGiftItem/TimeText"), 15), EngineHost.Show());
+
+        // The gift of this hour is the one that can be taken; the cells share one name.
+        int due = System.DateTime.Now.Hour / 8;
+        Transform gift = content.GetChild(due).GetChild(0);
+        Assert.Equal((1000 * (due + 1)).ToString(), gift.Find("Reward/RewardText").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.True(gift.Find("AcceptButton").gameObject.activeInHierarchy, EngineHost.Show());
+        long before = QWData.DataUser.instance.coin;
+        gift.Find("AcceptButton").GetComponent<QWButton>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "You took the gift.", 15), EngineHost.Show());
+        Assert.Equal(before + 1000 * (due + 1), QWData.DataUser.instance.coin);
+
+        // Taken: the cell says so and offers it no more.
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nwait 1");
+        gift = EngineHost.FindPath(window + "window/GiftList/Content").transform.GetChild(due).GetChild(0);
+        Assert.False(gift.Find("AcceptButton").gameObject.activeInHierarchy, EngineHost.Show());
+        Assert.Equal("Taken", gift.Find("AcceptedButton/QWText").GetComponent<UnityEngine.UI.Text>().text);
+        ProgramFixture.Do("click " + window + "btnClose\nwait 1");
+    }
 }
