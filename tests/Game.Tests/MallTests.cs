@@ -98,11 +98,13 @@ public class MallTests
         Assert.Equal("300000", ProgramFixture.TextOf(detail + "PackageInfo/BasicGold"));
         Assert.Equal("60000", ProgramFixture.TextOf(detail + "PackageInfo/ExtraGold"));
 
+        // A new player is offered the novice packages, any other the mall; either takes the VIP
+        // window's place.
+        string next = QWData.DataUser.instance.UserGiftInfo.isNewUser ? Novice : Windows + "MallWindow/";
         ProgramFixture.Do("click " + detail + "BtnRecharge\nwait 2");
-        // The novice package takes the VIP window's place.
-        Assert.True(ProgramFixture.Shown(Novice + "window"), EngineHost.Show());
+        Assert.True(ProgramFixture.Shown(next + "window"), EngineHost.Show());
         Assert.False(ProgramFixture.Shown(window + "window"));
-        ProgramFixture.Do("click " + Novice + "btnClose\nwait 1");
+        ProgramFixture.Do("click " + next + "btnClose\nwait 1");
     }
 
     [Fact]
@@ -110,6 +112,13 @@ public class MallTests
     {
         _program.InHall();
         CloseNovice();
+        // Only a new player (a guest of this server) is offered them; another test may have
+        // logged in an account that is not new.
+        if (!QWData.DataUser.instance.UserGiftInfo.isNewUser)
+        {
+            Assert.False(ProgramFixture.Shown("HallController/MainPanel/ButtonList/btnNewUser_V2"));
+            return;
+        }
         ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnNewUser_V2");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Novice + "window/sale3/BtnBuy/QWText") == "30 yuan package", 15), EngineHost.Show());
         Assert.Equal("1 yuan package", ProgramFixture.TextOf(Novice + "window/sale1/BtnBuy/QWText"));
