@@ -22,8 +22,14 @@ namespace GameServer
                 items.AppendFormat("{{\"type\":{0},\"recharge_id\":{1},\"name\":\"{2}\",\"pos\":{3},\"icon\":\"\",\"label\":{4},\"rmb\":{5},\"money\":{5},\"gift_extra\":\"{6}\",\"discount\":\"0\",\"buy_num\":{8},\"bought_num\":0,\"item_typeid\":{7}}}",
                     g.Type, g.Id, g.Name, g.Pos, g.Label, g.Rmb, g.GiftExtra, g.ItemTypeId, g.BuyNum);
             }
-            string md5 = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(items.ToString()))).ToLowerInvariant();
+            string md5 = Md5(items.ToString());
             return "{\"md5\":\"" + md5 + "\",\"discount\":\"" + state.NoviceDiscount + "\",\"itemlist\":[" + items + "]}";
+        }
+
+        // The checksum the client keeps with its copy of a list.
+        private static string Md5(string list)
+        {
+            return Convert.ToHexString(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(list))).ToLowerInvariant();
         }
 
         // An order for goods of the list, for the pay channel to take; no channel pays here, so no
@@ -109,7 +115,7 @@ namespace GameServer
                 items.AppendFormat("{{\"itemid\":\"{0}\",\"itemname\":\"{1}\",\"itemtype\":{2},\"label\":{3},\"price\":\"{4}\",\"discount\":\"\",\"amount\":{5},\"status\":0,\"postion\":{6},\"url\":\"\",\"desc\":\"{7}\",\"point\":0,\"costrmb\":0,\"rechargeid\":0}}",
                     g[0], g[1], g[2], g[3], g[4], g[5], items.Length, g[6]);
             }
-            string md5 = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(items.ToString()))).ToLowerInvariant();
+            string md5 = Md5(items.ToString());
             return "{\"code\":\"0\",\"svrTime\":\"" + DateTimeOffset.UtcNow.ToUnixTimeSeconds() + "\",\"md5\":\"" + md5 + "\",\"shoplist\":[" + items + "]}";
         }
 
