@@ -19,8 +19,8 @@ namespace GameServer
 
     public partial class State
     {
-        // Switch id and flag, as SwitchDefine numbers them: the mall and its coin, diamond and item
-        // tabs (1800, 1200, 1201, 1202, 1208), recharge without the real-name step (3501), the top panel's
+        // Switch id and flag, as SwitchDefine numbers them: the mall (1800), its shop button (1200)
+        // and coin, diamond and item tabs (1201, 1202, 1208), recharge without the real-name step (3501), the top panel's
         // diamonds (1900), the mystery shop (1500), diamonds to gold (1209), the coin exchange
         // (3600), the VIP packages (3300), the month card (1504800), the daily and novice packages
         // (1506503, 1506504), the free coins that hold the sharp-time gift (3700).
