@@ -77,6 +77,13 @@ namespace GameServer
             { MsgType.USE_OBJECT_ITEM_REQUEST, UseObject },
             { MsgType.ACCESS_BANK_COIN_REQUEST, AccessBankCoin },
             { MsgType.MODIFY_BANK_PASSWD_REQUEST, ModifyBankPassword },
+            // mall
+            { MsgType.DIAMOND_EX_COIN_REQUEST, DiamondToGold },
+            { MsgType.QUERY_DISCOUNTGIFTEX_REQUEST, VipPackage },
+            { MsgType.USER_MONTH_CARD_REQUEST, MonthCardInfo },
+            { MsgType.RECEIVE_MONTH_CARD_REWARD_REQUEST, MonthCardReward },
+            { MsgType.QUERY_SHARPTIME_GIFT_REQUEST, SharpTimeGiftStatus },
+            { MsgType.RECEIVE_SHARPTIME_GIFT_REQUEST, ReceiveSharpTimeGift },
         };
 
         public static void OnConnect(Session s)

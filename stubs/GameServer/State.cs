@@ -13,7 +13,7 @@ namespace GameServer
         public string Mobile = "";
         public string Device = "";
         public long Coin;
-        public long Diamond;
+        public long Diamond = 20;   // every player starts with a few diamonds for the mall
         public uint Vip;
         // Red points by type and id, as RedDotManager reads them: 1 shows the dot, 0 clears it.
         public readonly Dictionary<(uint Type, uint Id), uint> RedPoints = new Dictionary<(uint Type, uint Id), uint>
@@ -36,8 +36,9 @@ namespace GameServer
         // player's level, and the hall's buttons: mall, arena, mystery shop, match, torpedoes,
         // rank, mail, free coins, daily task, auction, treasure seas, message board, daily
         // package, month card, VIP package, novice package, VIP rooms, real name, the backpack's bag
-        // and storehouse tabs with the storehouse's save and draw. Off: the cornucopia and the top
-        // panel's tickets.
+        // and storehouse tabs with the storehouse's save and draw, the mall's coin, diamond and item
+        // tabs, recharge without the real-name step, diamonds to gold, the coin exchange. Off: the
+        // cornucopia and the top panel's tickets.
         public readonly uint[][] Switches =
         {
             new uint[] { 3000, 1 }, new uint[] { 2400, 1 }, new uint[] { 1900, 1 }, new uint[] { 1200, 1 },
@@ -46,7 +47,8 @@ namespace GameServer
             new uint[] { 3700, 1 }, new uint[] { 3200, 1 }, new uint[] { 1104, 1 }, new uint[] { 1506300, 1 },
             new uint[] { 1506400, 1 }, new uint[] { 1506503, 1 }, new uint[] { 1504800, 1 }, new uint[] { 3300, 1 },
             new uint[] { 1506504, 1 }, new uint[] { 18000, 1 }, new uint[] { 3500, 1 }, new uint[] { 2000, 1 },
-            new uint[] { 4000, 1 }, new uint[] { 1506506, 1 }, new uint[] { 1506507, 1 },
+            new uint[] { 4000, 1 }, new uint[] { 1506506, 1 }, new uint[] { 1506507, 1 }, new uint[] { 1201, 1 },
+            new uint[] { 1202, 1 }, new uint[] { 1208, 1 }, new uint[] { 3501, 1 }, new uint[] { 1209, 1 }, new uint[] { 3600, 1 },
             new uint[] { 1001106, 0 }, new uint[] { 1300, 0 },
         };
 

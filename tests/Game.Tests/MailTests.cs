@@ -47,7 +47,7 @@ public class MailTests
         Assert.Contains("here are some coins", ProgramFixture.TextOf(Info + "MailInfoLabel"));
         Assert.Equal("10000", ProgramFixture.TextOf(Info + "NormalReward/NormalReward0/QWText"));
         ProgramFixture.Do("click " + Info + "BtnSure\nwait 2");
-        Assert.Equal("The mail's rewards are yours.", ProgramFixture.TextOf(Context));
+        Assert.Equal("The rewards are yours.", ProgramFixture.TextOf(Context));
         Assert.Equal(coin + 10000, DataModule<DataUser>.instance.coin);
 
         ProgramFixture.Do("click " + Confirm + "\nclick " + FirstMail + "bg\nwait 2");

@@ -1,7 +1,8 @@
 // Stand-in for Unity's asset loading (Unity engine): Resources.Load reads Assets/Resources (TextAssets
 // from .json/.txt/.bytes files, GameObjects from .prefab files, art as blank placeholders named after
-// the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`, where the word
-// `inactive` marks an object saved inactive).
+// the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`,
+// where the word `inactive` marks an object saved inactive, and `-Component` a component the object
+// lacks, which the code adds itself: none is made on demand).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -84,6 +85,7 @@ namespace UnityEngine
                 // The word `inactive` among the components marks an object saved inactive, as a prefab keeps it.
                 foreach (string comp in line.Substring(colon + 1).Split(','))
                     if (comp.Trim() == "inactive") go.m_ActiveSelf = false;
+                    else if (comp.Trim().StartsWith("-")) (go.m_NotMade ?? (go.m_NotMade = new HashSet<Type>())).Add(FindType(comp.Trim().Substring(1)));
                     else if (comp.Trim().Length > 0) go.AddComponent(FindType(comp.Trim()));
             }
             return roots;

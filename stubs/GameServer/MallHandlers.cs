@@ -1,0 +1,173 @@
+// Stand-in server: the mall, recharge and packages (the goods lists over HTTP, orders that stay unpaid).
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Text;
+using FishStructs;
+
+namespace GameServer
+{
+    public static partial class Handlers
+    {
+        // The goods of one list type, with a checksum of the list (the client keeps it with its copy).
+        public static string RechargeItemList(State state, NameValueCollection query)
+        {
+            int type;
+            int.TryParse(query["item_type"], out type);
+            StringBuilder items = new StringBuilder();
+            foreach (MallGoods g in state.Goods)
+            {
+                if (g.Type != type) continue;
+                if (items.Length > 0) items.Append(',');
+                items.AppendFormat("{{\"type\":{0},\"recharge_id\":{1},\"name\":\"{2}\",\"pos\":{3},\"icon\":\"\",\"label\":{4},\"rmb\":{5},\"money\":{5},\"gift_extra\":\"{6}\",\"discount\":\"0\",\"buy_num\":{8},\"bought_num\":0,\"item_typeid\":{7}}}",
+                    g.Type, g.Id, g.Name, g.Pos, g.Label, g.Rmb, g.GiftExtra, g.ItemTypeId, g.BuyNum);
+            }
+            string md5 = Md5(items.ToString());
+            return "{\"md5\":\"" + md5 + "\",\"discount\":\"" + state.NoviceDiscount + "\",\"itemlist\":[" + items + "]}";
+        }
+
+        // The checksum the client keeps with its copy of a list.
+        private static string Md5(string list)
+        {
+            return Convert.ToHexString(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(list))).ToLowerInvariant();
+        }
+
+        // An order for goods of the list, for the pay channel to take; no channel pays here, so no
+        // recharge ever follows it. Unknown goods get the order server's refusal (-105).
+        public static string PayOrder(State state, NameValueCollection query)
+        {
+            int id;
+            uint uin;
+            int.TryParse(query["rechargeid"], out id);
+            uint.TryParse(query["uin"], out uin);
+            if (state.ByUin(uin) == null || Array.Find(state.Goods, g => g.Id == id) == null) return "{\"Result\":\"-105\"}";
+            return "{\"Result\":\"0\",\"orderid\":\"" + state.NewOrder(uin) + "\",\"Wareid\":\"" + id + "\"}";
+        }
+
+        // The player's coins, diamonds and tickets, as the client keeps them after each change.
+        private static void SendCurrency(Session s)
+        {
+            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = s.Account.Uin, money = (uint)s.Account.Diamond, coin = (uint)s.Account.Coin });
+        }
+
+        // One diamond buys 10000 coins (the window's own rate); 1 when the player has too few.
+        private static void DiamondToGold(Session s, byte[] data)
+        {
+            protoReqDiamondExCoin req = Read<protoReqDiamondExCoin>(data);
+            uint result = 1;
+            lock (s.Account)
+            {
+                if (req.diamond > 0 && req.diamond <= s.Account.Diamond)
+                {
+                    s.Account.Diamond -= req.diamond;
+                    s.Account.Coin += req.diamond * 10000L;
+                    result = 0;
+                }
+            }
+            if (result == 0) SendCurrency(s);
+            s.Send(MsgType.DIAMOND_EX_COIN_RESPONE, new protoRspDiamondExCoin { result = result, coin = (uint)s.Account.Coin });
+        }
+
+        // No player has paid, so all are below VIP 1: nothing at their own level, the VIP 1
+        // packages as the next level's.
+        private static void VipPackage(Session s, byte[] data)
+        {
+            QueryDiscountGiftExRespone rsp = new QueryDiscountGiftExRespone { activity = 0 };
+            foreach (uint[] p in s.State.VipPackages)
+                rsp.gift_next.Add(new DiscountGift { recharge_id = p[0], price = p[1], num = p[2], reward = "2:" + p[3], addreward = p[4], pos = p[5] });
+            s.Send(MsgType.QUERY_DISCOUNTGIFTEX_RESPONE, rsp);
+        }
+
+        private static void MonthCardInfo(Session s, byte[] data)
+        {
+            protoUserMonthCardResponse rsp = new protoUserMonthCardResponse { leftDay = State.MonthCardDays };
+            lock (s.State.MonthCardTaken) rsp.isReceive = s.State.MonthCardTaken.Contains(s.Account.Uin) ? 1 : 0;
+            foreach (uint[] r in s.State.MonthCardRewards) rsp.infoList.Add(new MonthCardRewardInfo { type = r[0], num = r[1] });
+            s.Send(MsgType.USER_MONTH_CARD_RESPONSE, rsp);
+        }
+
+        // Today's coins of the month card, once (1 when already taken).
+        private static void MonthCardReward(Session s, byte[] data)
+        {
+            bool first;
+            lock (s.State.MonthCardTaken) first = s.State.MonthCardTaken.Add(s.Account.Uin);
+            if (first)
+            {
+                lock (s.Account) s.Account.Coin += s.State.MonthCardRewards[0][1];
+                SendCurrency(s);
+            }
+            s.Send(MsgType.RECEIVE_MONTH_CARD_REWARD_RESPONSE, new protoReceiveMonthCardRewardResponse { result = first ? 0 : 1 });
+        }
+
+        public static string ShopNotice(State state)
+        {
+            return "{\"code\":\"0\",\"notice\":\"" + state.ShopNotice + "\"}";
+        }
+
+        // The mystery shop's goods of one label, on sale now (status 0), with the server's clock.
+        public static string ShopList(State state, NameValueCollection query)
+        {
+            StringBuilder items = new StringBuilder();
+            foreach (string[] g in state.ShopGoods)
+            {
+                if (g[3] != query["label"]) continue;
+                if (items.Length > 0) items.Append(',');
+                items.AppendFormat("{{\"itemid\":\"{0}\",\"itemname\":\"{1}\",\"itemtype\":{2},\"label\":{3},\"price\":\"{4}\",\"discount\":\"\",\"amount\":{5},\"status\":0,\"postion\":{6},\"url\":\"\",\"desc\":\"{7}\",\"point\":0,\"costrmb\":0,\"rechargeid\":0}}",
+                    g[0], g[1], g[2], g[3], g[4], g[5], items.Length, g[6]);
+            }
+            string md5 = Md5(items.ToString());
+            return "{\"code\":\"0\",\"svrTime\":\"" + DateTimeOffset.UtcNow.ToUnixTimeSeconds() + "\",\"md5\":\"" + md5 + "\",\"shoplist\":[" + items + "]}";
+        }
+
+        public static string ShopItemDesc(State state, NameValueCollection query)
+        {
+            string[] g = Array.Find(state.ShopGoods, x => x[0] == query["itemId"]);
+            if (g == null) return "{\"code\":\"1\",\"msg\":\"No such goods.\"}";
+            return "{\"code\":\"0\",\"itemid\":" + g[0] + ",\"itemname\":\"" + g[1] + "\",\"desc\":\"" + g[6] + "\",\"point\":0}";
+        }
+
+        // An exchange may go on when the goods are on sale in that number and the player has the
+        // tickets for them; nobody holds tickets here, so it is refused with the shop's message.
+        public static string ShopExchangeCheck(State state, NameValueCollection query)
+        {
+            string[] g = Array.Find(state.ShopGoods, x => x[0] == query["itemId"]);
+            int num;
+            int.TryParse(query["num"], out num);
+            if (g == null || num <= 0 || num > int.Parse(g[5])) return "{\"code\":\"1\",\"msg\":\"These goods are sold out.\"}";
+            if (int.Parse(g[4]) * num > 0) return "{\"code\":\"2\",\"msg\":\"Not enough tickets.\"}";
+            return "{\"code\":\"0\"}";
+        }
+
+        // The sharp-time gift due now (1, 2 or 3) and whether this player took it today.
+        private static int SharpTimeKey(Session s, out string taken)
+        {
+            int key = Array.FindLastIndex(s.State.SharpTimeHours, h => h <= DateTime.Now.Hour) + 1;
+            taken = s.Account.Uin + ":" + key + ":" + DateTime.Now.DayOfYear;
+            return key;
+        }
+
+        private static void SharpTimeGiftStatus(Session s, byte[] data)
+        {
+            string taken;
+            int key = SharpTimeKey(s, out taken);
+            int status;
+            lock (s.State.SharpTimeTaken) status = s.State.SharpTimeTaken.Contains(taken) ? 1 : 0;
+            s.Send(MsgType.QUERY_SHARPTIME_GIFT_RESPONE, new QuerySharpTimeGiftRespone { act_key = (uint)key, status = status });
+        }
+
+        // The gift due now gives its coins once (-1 when already taken).
+        private static void ReceiveSharpTimeGift(Session s, byte[] data)
+        {
+            string taken;
+            int key = SharpTimeKey(s, out taken);
+            bool first;
+            lock (s.State.SharpTimeTaken) first = s.State.SharpTimeTaken.Add(taken);
+            if (first)
+            {
+                lock (s.Account) s.Account.Coin += s.State.SharpTimeCoins[key - 1];
+                SendCurrency(s);
+            }
+            s.Send(MsgType.RECEIVE_SHARPTIME_GIFT_RESPONE, new ReceiveSharpTimeGiftRespone { result = first ? 0 : -1 });
+        }
+    }
+}

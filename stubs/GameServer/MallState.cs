@@ -1,0 +1,83 @@
+// Stand-in server: the mall's state (the goods on sale, the orders made).
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class MallGoods
+    {
+        public int Type;        // VipRechargeType: 90 coins, 91 diamonds, 92 items, 9 novice, 10 daily, 1000 mystery shop
+        public int Id;
+        public string Name;
+        public int Rmb;
+        public int Pos;
+        public int Label;       // 2 recommended, 3 hot
+        public string GiftExtra = "";
+        public int ItemTypeId;
+        public int BuyNum;      // times one player may buy it, 0 for no limit
+    }
+
+    public partial class State
+    {
+        // What the mall sells for money, by list type; "W" in a name is the client's ten-thousand.
+        public readonly MallGoods[] Goods =
+        {
+            new MallGoods { Type = 90, Id = 9001, Name = "6W coins", Rmb = 6, Pos = 1, Label = 2, GiftExtra = "2:60000" },
+            new MallGoods { Type = 90, Id = 9002, Name = "30W coins", Rmb = 30, Pos = 2, Label = 3, GiftExtra = "2:300000;2:30000" },
+            new MallGoods { Type = 91, Id = 9101, Name = "60 diamonds", Rmb = 6, Pos = 1, GiftExtra = "1:60" },
+            new MallGoods { Type = 91, Id = 9102, Name = "300 diamonds", Rmb = 30, Pos = 2, GiftExtra = "1:300;1:30" },
+            new MallGoods { Type = 92, Id = 9201, Name = "Lock", Rmb = 2, Pos = 1, GiftExtra = "5:1001|1", ItemTypeId = 1001 },
+            new MallGoods { Type = 10, Id = 1001, Name = "Morning package", Rmb = 6, Pos = 1, GiftExtra = "2:80000;1:5", BuyNum = 1 },
+            new MallGoods { Type = 10, Id = 1002, Name = "Evening package", Rmb = 12, Pos = 2, GiftExtra = "2:160000;1:10;5:1001|2", BuyNum = 3 },
+            new MallGoods { Type = 9, Id = 901, Name = "Novice 1", Rmb = 1, Pos = 1, GiftExtra = "2:20000;1:2", BuyNum = 1 },
+            new MallGoods { Type = 9, Id = 902, Name = "Novice 6", Rmb = 6, Pos = 2, GiftExtra = "2:120000;1:12", BuyNum = 1 },
+            new MallGoods { Type = 9, Id = 903, Name = "Novice 30", Rmb = 30, Pos = 3, GiftExtra = "2:600000;1:60", BuyNum = 1 },
+        };
+
+        // The VIP packages (recharge id, price, times it may be bought, reward "2:coins", extra coins
+        // in it, position) of VIP level 1, the level above a player who has not paid yet.
+        public readonly uint[][] VipPackages = { new uint[] { 3001, 6, 3, 66000, 6000, 1 }, new uint[] { 3002, 30, 1, 360000, 60000, 2 } };
+
+        // The novice packages' discount against their contents' worth, in percent.
+        public string NoviceDiscount = "50";
+
+        // The month card every player holds here (days left) and its daily rewards: coins (type 0)
+        // and the sign-in bonus (type 3, in ten-thousandths); the players who took today's reward.
+        public const int MonthCardDays = 30;
+        public readonly uint[][] MonthCardRewards = { new uint[] { 0, 10000 }, new uint[] { 3, 15000 } };
+        public readonly HashSet<uint> MonthCardTaken = new HashSet<uint>();
+
+        // The mystery shop: its notice, and its goods (item id, name, item type, label 1 normal or
+        // 3 hot, price in tickets, amount left, description).
+        public string ShopNotice = "New goods every Monday.";
+        public readonly string[][] ShopGoods =
+        {
+            new[] { "2001", "Phone card", "3", "3", "100", "20", "A phone card worth 10 yuan." },
+            new[] { "2002", "Lock x5", "5", "3", "20", "50", "Five locks for the cannon." },
+            new[] { "2003", "10000 coins", "2", "1", "10", "100", "Ten thousand coins." },
+        };
+
+        // The sharp-time gifts: from which hour of the day each is due (its key is its place), and
+        // its coins as the reward table gives them; the gifts each player took, as uin:key:day.
+        public readonly int[] SharpTimeHours = { 0, 8, 16 };
+        public readonly long[] SharpTimeCoins = { 1000, 2000, 3000 };
+        public readonly HashSet<string> SharpTimeTaken = new HashSet<string>();
+
+        private int _nextOrder = 1;
+
+        public Account ByUin(uint uin)
+        {
+            lock (_lock)
+            {
+                foreach (Account a in _accounts.Values)
+                    if (a.Uin == uin) return a;
+                return null;
+            }
+        }
+
+        public string NewOrder(uint uin)
+        {
+            lock (_lock) return uin + "-" + _nextOrder++;
+        }
+    }
+}

@@ -1,0 +1,250 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The mall, recharge and packages, driven from the hall's own buttons against the stand-in
+/// server: goods from the server's lists, purchases with coins or diamonds from its purse, and
+/// every payment through a channel left unpaid.
+/// </summary>
+[Collection("Program")]
+public class MallTests
+{
+    private const string Windows = "HallController/Windows/WindowMgr/windowList/";
+    private const string Notice = "MainController/GlobalUI/MessageNotify/window/";
+    private const string Diamonds = "HallController/MainPanel/TopPanel/TopList/Diamond/Diamond";
+
+    private readonly ProgramFixture _program;
+
+    public MallTests(ProgramFixture program)
+    {
+        _program = program;
+    }
+
+    private const string Novice = Windows + "NovicePackageWindow_v2/";
+
+    /// <summary>Closes the novice package that the hall offers a new player on entering.</summary>
+    private static void CloseNovice()
+    {
+        ProgramFixture.RunUntil(() => false, 1);
+        if (ProgramFixture.Shown(Novice + "window"))
+            ProgramFixture.Do("click " + Novice + "btnClose\nwait 1");
+    }
+
+    private static int DiamondCount()
+    {
+        return int.Parse(ProgramFixture.TextOf(Diamonds));
+    }
+
+    [Fact]
+    public void TheMallListsTheServersGoodsAndAPurchaseThroughThePcPayPathStaysUnpaid()
+    {
+        _program.InHall();
+        CloseNovice();
+        string cell = Windows + "MallWindow/window/Content/CoinListPanel/Viewport/Content/cell/MallItem/ShopItem/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnPayment");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(cell + "ItemName") == "60,000 coins", 15), EngineHost.Show());
+        Assert.Equal("6 yuan", ProgramFixture.TextOf(cell + "Black/Money/Text"));
+        // The diamond tab lists its own goods, and a gift of diamonds is named as diamonds.
+        Transform diamonds = EngineHost.FindPath(Windows + "MallWindow/window/Content/DiamondsListPanel/Viewport/Content").transform;
+        Assert.True(ProgramFixture.RunUntil(() => diamonds.childCount == 2, 15), EngineHost.Show());
+        Assert.Equal("300 diamonds", diamonds.GetChild(1).Find("MallItem/ShopItem/ItemName").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("Extra 30 diamonds", diamonds.GetChild(1).Find("MallItem/ShopItem/GiftMsg").GetComponent<UnityEngine.UI.Text>().text);
+
+        ProgramFixture.Do("click " + cell.TrimEnd('/') + "\nwait 1");
+        Assert.Equal("Buy this item?", ProgramFixture.TextOf(Notice + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notice + "Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "Payment is not available in the PC version: nothing was paid.", 15), EngineHost.Show());
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick " + Windows + "MallWindow/btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void DiamondsTurnIntoGoldAndMoreDiamondsThanThePlayerHasAreRefused()
+    {
+        _program.InHall();
+        CloseNovice();
+        string window = Windows + "DiamondToGoldWindow/window/";
+        int before = DiamondCount();
+        ProgramFixture.Do("click HallController/MainPanel/TopPanel/TopList/GoldCoin/btnAdd\nwait 1\n"
+            + "click " + window + "Control/BtnAdd\nclick " + window + "Control/BtnAdd");
+        Assert.Equal("2万", ProgramFixture.TextOf(window + "Exchange/Gold/Count"));
+        ProgramFixture.Do("click " + window + "ButtonOk");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "The diamonds were exchanged for gold.", 15), EngineHost.Show());
+        Assert.Equal(before - 2, DiamondCount());
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm");
+
+        ProgramFixture.Do(string.Join("\n", Enumerable.Repeat("click " + window + "Control/BtnAdd", before - 1)));
+        Assert.Equal((before - 2).ToString(), ProgramFixture.TextOf(window + "Exchange/Diamond/Count"));
+        Assert.True(ProgramFixture.RunUntil(() => EngineHost.Show().Contains("tipInfo \"Not enough diamonds.\""), 2), EngineHost.Show());
+        ProgramFixture.Do("click " + Windows + "DiamondToGoldWindow/btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheVipPackagesShowTwoPackagesAndAPlayerBelowVipIsSentToRecharge()
+    {
+        _program.InHall();
+        CloseNovice();
+        string window = Windows + "VipPackagePanel/";
+        string detail = window + "window/WinGround/VipPackageDetail/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnVipPackage");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "PackageInfo/BasicGold") == "60000", 15), EngineHost.Show());
+        Assert.Equal("6000", ProgramFixture.TextOf(detail + "PackageInfo/ExtraGold"));
+        Assert.Equal("For VIP 1 players", ProgramFixture.TextOf(detail + "Limit"));
+
+        // The second package's cell is a toggle of the same name as the first.
+        Transform content = EngineHost.FindPath(window + "window/WinGround/TableList/Viewport/Content").transform;
+        Assert.Equal("30 yuan package", content.GetChild(1).Find("Text").GetComponent<UnityEngine.UI.Text>().text);
+        content.GetChild(1).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+        Assert.Equal("300000", ProgramFixture.TextOf(detail + "PackageInfo/BasicGold"));
+        Assert.Equal("60000", ProgramFixture.TextOf(detail + "PackageInfo/ExtraGold"));
+
+        // A new player is offered the novice packages, any other the mall; either takes the VIP
+        // window's place.
+        string next = QWData.DataUser.instance.UserGiftInfo.isNewUser ? Novice : Windows + "MallWindow/";
+        ProgramFixture.Do("click " + detail + "BtnRecharge\nwait 2");
+        Assert.True(ProgramFixture.Shown(next + "window"), EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(window + "window"));
+        ProgramFixture.Do("click " + next + "btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheNovicePackagesComeFromTheServersListAndBuyingOneStaysUnpaid()
+    {
+        _program.InHall();
+        CloseNovice();
+        // Only a new player (a guest of this server) is offered them; another test may have
+        // logged in an account that is not new.
+        if (!QWData.DataUser.instance.UserGiftInfo.isNewUser)
+        {
+            Assert.False(ProgramFixture.Shown("HallController/MainPanel/ButtonList/btnNewUser_V2"));
+            return;
+        }
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnNewUser_V2");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Novice + "window/sale3/BtnBuy/QWText") == "30 yuan package", 15), EngineHost.Show());
+        Assert.Equal("1 yuan package", ProgramFixture.TextOf(Novice + "window/sale1/BtnBuy/QWText"));
+        Assert.Equal("50%", ProgramFixture.TextOf(Novice + "window/Tips/Rebate"));
+
+        ProgramFixture.Do("click " + Novice + "window/sale2/BtnBuy\nwait 1\nclick " + Notice + "Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "Payment is not available in the PC version: nothing was paid.", 15), EngineHost.Show());
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick " + Novice + "btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheMonthCardsCoinsAreTakenOnceADay()
+    {
+        _program.InHall();
+        CloseNovice();
+        string window = Windows + "MonthCardPanel/";
+        string coins = "HallController/MainPanel/TopPanel/TopList/GoldCoin/Coin";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnMonthCard");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(window + "window/Main/Left/LeftDay") == "30", 15), EngineHost.Show());
+        Assert.Equal("10000 coins a day", ProgramFixture.TextOf(window + "window/Main/ItemCoin/Content"));
+        Assert.False(ProgramFixture.Shown(window + "window/Main/ItemCoin/Received"));
+        long before = QWData.DataUser.instance.coin;
+
+        ProgramFixture.Do("click " + window + "window/Main/ItemCoin");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "The reward has been taken.", 15), EngineHost.Show());
+        Assert.Equal(before + 10000, QWData.DataUser.instance.coin);
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick " + window + "window/Main/ItemCoin\nwait 1");
+        Assert.False(ProgramFixture.Shown(Notice + "TextInfo/context"), EngineHost.Show());
+        Assert.True(ProgramFixture.Shown(window + "window/Main/ItemCoin/Received"));
+        Assert.Equal(before + 10000, QWData.DataUser.instance.coin);
+        ProgramFixture.Do("click " + window + "btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheDailyPackagesShowTheirContentsAndBuyingOneStaysUnpaid()
+    {
+        _program.InHall();
+        CloseNovice();
+        string window = Windows + "DailyPackageWindow/";
+        string cells = window + "window/ToggleList/Viewport/Content";
+        string detail = window + "window/DailyPackageDetail/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnDailyPackage");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "ContentList/Viewport/Content/Package1/Count") == "x8万", 15), EngineHost.Show());
+        Assert.Equal("x5", ProgramFixture.TextOf(detail + "ContentList/Viewport/Content/Package2/Count"));
+        Assert.Equal("1", ProgramFixture.TextOf(detail + "DailyTimes/Count"));
+
+        // The second package's cell has the first one's name.
+        Transform second = EngineHost.FindPath(cells).transform.GetChild(1).GetChild(0);
+        Assert.Equal("Evening package", second.Find("Text").GetComponent<UnityEngine.UI.Text>().text);
+        second.GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+        Assert.Equal("x16万", ProgramFixture.TextOf(detail + "ContentList/Viewport/Content/Package1/Count"));
+        Assert.Equal("3", ProgramFixture.TextOf(detail + "DailyTimes/Count"));
+
+        ProgramFixture.Do("click " + detail + "BtnBuy\nwait 1\nclick " + Notice + "Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "Payment is not available in the PC version: nothing was paid.", 15), EngineHost.Show());
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick " + window + "btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheVipPrivilegesShowEachLevelFromTheVipTable()
+    {
+        _program.InHall();
+        CloseNovice();
+        string window = Windows + "VipPrivilegesWindow/";
+        ProgramFixture.Do("click HallController/MainPanel/TopPanel/UserInfo/Vip\nwait 1");
+        Assert.Equal("VIP 1 privileges", ProgramFixture.TextOf(window + "window/VipInfo/VipLevel"));
+        Assert.Equal("VIP 1: sign-in reward +10%, fish worth x1.01, 1 more matches a day", ProgramFixture.TextOf(window + "window/VipInfo/Scroll View/Viewport/Content/QWText"));
+        ProgramFixture.Do("click " + window + "window/VipInfo/BtnNext");
+        Assert.Equal("VIP 2: sign-in reward +20%, fish worth x1.02, 2 more matches a day", ProgramFixture.TextOf(window + "window/VipInfo/Scroll View/Viewport/Content/QWText"));
+        ProgramFixture.Do("click " + window + "btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheMysteryShopListsItsGoodsAndAnExchangeWithoutTicketsIsRefused()
+    {
+        _program.InHall();
+        CloseNovice();
+        string window = Windows + "MysteryShopPanel/";
+        string goods = window + "window/GoodsListWin/Bottom/HotGoodsPanel/TableList/Viewport/Content";
+        string detail = window + "window/GoodsExchangeWin/Bottom/GoodsDetailWin/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnShop");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(goods + "/MysteryShopItemCell/MysteryShopItem/ItemBack/GoodsName") == "Phone card", 15), EngineHost.Show());
+        Assert.Equal("New goods every Monday.", ProgramFixture.TextOf(window + "window/GoodsListWin/Top/Notice"));
+        Transform second = EngineHost.FindPath(goods).transform.GetChild(1);
+        Assert.Equal("Lock x5", second.Find("MysteryShopItem/ItemBack/GoodsName").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("20", second.Find("MysteryShopItem/ItemBack/GoodsPrice/CurrentPrice/Original").GetComponent<UnityEngine.UI.Text>().text);
+
+        ProgramFixture.Do("click " + goods + "/MysteryShopItemCell/MysteryShopItem/ItemBack");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "ExchangeOne/Describe") == "A phone card worth 10 yuan.", 15), EngineHost.Show());
+
+        // A player without a bound phone is asked to bind one first; one with a phone is told the
+        // server's answer.
+        bool bound = QWData.DataUser.instance.mobile.Length > 0;
+        ProgramFixture.Do("click " + detail + "ExchangeOne/BtnExchange");
+        string expected = bound ? "Not enough tickets." : "Bind a phone number before exchanging.";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == expected, 15), EngineHost.Show());
+        ProgramFixture.Do("click " + Notice + "Icon/" + (bound ? "btnConfirm" : "btnCancel") + "\nclick " + window + "window/GoodsExchangeWin/Top/Left/BtnReturn\nclick " + window + "btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheSharpTimeGiftDueNowIsTakenOnce()
+    {
+        _program.InHall();
+        CloseNovice();
+        string window = Windows + "SharpTimeGiftPanel/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnFreeCoin\nwait 1\n"
+            + "click " + Windows + "FreeCoinPanel/window/ItemList/TimeGift/scale/btnIcon");
+        Transform content = null;
+        Assert.True(ProgramFixture.RunUntil(() => (content = EngineHost.FindPath(window + "window/GiftList/Content")?.transform) != null
+            && content.childCount == 3 && ProgramFixture.Shown(window + "window/GiftList/Content/SharpTimeGiftItem/SharpTimeGiftItem/TimeText"), 15), EngineHost.Show());
+
+        // The gift of this hour is the one that can be taken; the cells share one name.
+        int due = System.DateTime.Now.Hour / 8;
+        Transform gift = content.GetChild(due).GetChild(0);
+        Assert.Equal((1000 * (due + 1)).ToString(), gift.Find("Reward/RewardText").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.True(gift.Find("AcceptButton").gameObject.activeInHierarchy, EngineHost.Show());
+        long before = QWData.DataUser.instance.coin;
+        gift.Find("AcceptButton").GetComponent<QWButton>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "The rewards are yours.", 15), EngineHost.Show());
+        Assert.Equal(before + 1000 * (due + 1), QWData.DataUser.instance.coin);
+
+        // Taken: the cell says so and offers it no more.
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nwait 1");
+        gift = EngineHost.FindPath(window + "window/GiftList/Content").transform.GetChild(due).GetChild(0);
+        Assert.False(gift.Find("AcceptButton").gameObject.activeInHierarchy, EngineHost.Show());
+        Assert.Equal("Taken", gift.Find("AcceptedButton/QWText").GetComponent<UnityEngine.UI.Text>().text);
+        ProgramFixture.Do("click " + window + "btnClose\nwait 1");
+    }
+}
