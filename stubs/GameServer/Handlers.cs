@@ -1,6 +1,7 @@
 // Stand-in server: the answer to each request the client sends, computed from the request and the state.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using FishStructs;
 
 namespace GameServer
@@ -62,6 +63,10 @@ namespace GameServer
             { MsgType.SET_DELIVERY_ADDRESS_REQUEST, AuctionSubmitUserInfo },
             { MsgType.PROTO_REQ_GETAUCTIONRULE, AuctionRule },
             { MsgType.PROTO_SYN_USERQUITAUCTIONNOTIFY, NoReply },
+            // rank
+            { MsgType.COIN_RANK_REQUEST, CoinRank },
+            { MsgType.TICKET_RANK_REQUEST, TicketRank },
+            { MsgType.OFFERAREWARD_RANK_REQUEST, RewardRank },
         };
 
         public static void OnConnect(Session s)
@@ -88,7 +93,7 @@ namespace GameServer
         private static void UpdateSwitch(Session s, byte[] data)
         {
             UpdateSvrSwitchRespone rsp = new UpdateSvrSwitchRespone();
-            foreach (uint[] sw in s.State.Switches) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
+            foreach (uint[] sw in s.State.Switches.Concat(s.State.RankSwitches)) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
             s.Send(MsgType.UPD_SWITCH_RESPONE, rsp);
         }
 
@@ -202,7 +207,7 @@ namespace GameServer
         private static void GameSwitch(Session s, byte[] data)
         {
             GameSvrSwitchRespone rsp = new GameSvrSwitchRespone();
-            foreach (uint[] sw in s.State.Switches) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
+            foreach (uint[] sw in s.State.Switches.Concat(s.State.RankSwitches)) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
             s.Send(MsgType.GAME_SWITCH_RESPONSE, rsp);
         }
 
