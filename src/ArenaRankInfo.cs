@@ -59,6 +59,9 @@ public class ArenaRankInfo : QWMonoBehaviour
             _btnEnterGame = transform.Find("Label/BtnEnterGame").gameObject;
             _btnEnterGame.GetComponent<QWButton>().onClickFunc = onBtnEnterGameClicked;
         }
+        // A tab already enabled (with its window) asked before its room was set: it asks again for this room.
+        if (isActiveAndEnabled)
+            MonoManagerBase<ArenaManager, IArenaManager>.instance.ReqArenaRank(_roomId, _rankType);
     }
 
 

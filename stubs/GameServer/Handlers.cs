@@ -67,6 +67,9 @@ namespace GameServer
             { MsgType.COIN_RANK_REQUEST, CoinRank },
             { MsgType.TICKET_RANK_REQUEST, TicketRank },
             { MsgType.OFFERAREWARD_RANK_REQUEST, RewardRank },
+            { MsgType.QUERY_REWARDINFO_REQUEST, RewardInfo },
+            { MsgType.ARENA_RANK_REQUEST_NEW, ArenaRank },
+            { MsgType.ARENA_REWARD_REQUEST, ArenaReward },
         };
 
         public static void OnConnect(Session s)

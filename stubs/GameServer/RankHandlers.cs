@@ -41,5 +41,52 @@ namespace GameServer
             rsp.rank_list = RankList(s, s.State.Rewards, out rsp.rank);
             s.Send(MsgType.OFFERAREWARD_RANK_RESPONSE, rsp);
         }
+    
+        // The reward tiers of a list key (type 1: an arena room or a match); no single reward ids (type 0) are kept here.
+        private static void RewardInfo(Session s, byte[] data)
+        {
+            protoQueryDictRewardRequest req = Read<protoQueryDictRewardRequest>(data);
+            protoQueryDictRewardResponse rsp = new protoQueryDictRewardResponse { reqId = req.reqId };
+            RewardTier[] tiers;
+            if (req.queryType == 1 && s.State.RewardTiers.TryGetValue(req.queryIdList ?? "", out tiers))
+                foreach (RewardTier t in tiers)
+                    rsp.rewardList.Add(new DictReward { reward_id = t.Id, room_id = uint.Parse(req.queryIdList), rankings = t.From + ";" + t.To, item_sets = "", coin_num = t.Coin });
+            s.Send(MsgType.QUERY_REWARDINFO_RESPONE, rsp);
+        }
+
+        // The players of a board, best first, as the arena's and the matches' rank rows.
+        private static List<NewRankInfoVip> BoardRows(Session s, string board, out int rank)
+        {
+            List<NewRankInfoVip> rows = new List<NewRankInfoVip>();
+            uint place;
+            foreach (RankInfo r in RankList(s, a => s.State.Score(board, a), out place))
+                rows.Add(new NewRankInfoVip { uin = r.uin, nick = r.nick, score = r.score, rank = (int)r.rank, vip = 0 });
+            rank = (int)place;
+            return rows;
+        }
+
+        // Today's (date_flag 1) or yesterday's (0) rank of an arena room, and whether yesterday's reward was taken.
+        private static void ArenaRank(Session s, byte[] data)
+        {
+            ArenaRankRequestNew req = Read<ArenaRankRequestNew>(data);
+            string board = "arena:" + req.room_id + ":" + req.date_flag;
+            ArenaRankResponeNew rsp = new ArenaRankResponeNew { date_flag = req.date_flag, score = s.State.Score(board, s.Account) };
+            rsp.rank_list = BoardRows(s, board, out rsp.rank);
+            rsp.reward_flag = s.State.Taken(board, s.Account) ? 1u : 0u;
+            s.Send(MsgType.ARENA_RANK_RESPONE_NEW, rsp);
+        }
+
+        // Yesterday's place in an arena room pays its tier's coins once; a place without a tier, or a reward taken before, gets reward id 0.
+        private static void ArenaReward(Session s, byte[] data)
+        {
+            ArenaRewardRequest req = Read<ArenaRewardRequest>(data);
+            string board = "arena:" + req.room_id + ":0";
+            int rank;
+            BoardRows(s, board, out rank);
+            RewardTier tier = s.State.Tier(req.room_id.ToString(), rank);
+            bool paid = tier != null && s.State.Take(board, s.Account);
+            if (paid) s.State.AddCoin(s.Account, tier.Coin);
+            s.Send(MsgType.ARENA_REWARD_RESPONE, new ArenaRewardRespone { reward_id = paid ? tier.Id : 0 });
+        }
     }
 }

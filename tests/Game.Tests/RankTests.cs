@@ -42,4 +42,27 @@ public class RankTests
         ProgramFixture.Do("click " + Windows + "RankPanel/btnClose\nwait 1");
         Assert.False(ProgramFixture.Shown(window), EngineHost.Show());
     }
+    [Fact]
+    public void AnArenaRoomShowsItsRewardsAndRanksAndPaysYesterdaysFirstPlaceOnce()
+    {
+        _program.InHall();
+        GameServer.State state = TestServer.Start();
+        GameServer.Account me = state.ByUin(DataModule<DataUser>.instance.uin);
+        state.AddScore("arena:16781570:0", me, 10000 + state.Score("arena:16781570:0", state.Find("player2")));
+        long coin = me.Coin;
+        string detail = Windows + "ArenaRoomDetailPanel/window/RoomInfo/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnArena\nwait 1\n"
+            + "click " + Windows + "ArenaWindow/window/ArenaRooms/RoomList/DeepRoom");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "RankInfoYestoday/Label/PlayerRankLabel") == "1", 10), EngineHost.Show());
+        Assert.Equal("Place 1", ProgramFixture.TextOf(detail + "RuleView/Viewport/Container/CellContainer/ArenaDetailRuleCell/rank"));
+        Assert.Equal(me.Nick, ProgramFixture.TextOf(detail + "RankInfoYestoday" + Rows + "ArenaRankItem/ArenaRankItem/Name"));
+
+        ProgramFixture.Do("click " + detail + "RankInfoYestoday/Label/BtnGetReward\nwait 1");
+        Assert.Equal("The reward has been taken.", ProgramFixture.TextOf("MainController/GlobalUI/MessageNotify/window/TextInfo/context"));
+        Assert.Equal("Taken", ProgramFixture.TextOf(detail + "RankInfoYestoday/Label/BtnGetReward/text"));
+        ProgramFixture.Do("click " + detail + "RankInfoYestoday/Label/BtnGetReward\nwait 1");
+        Assert.Equal(coin + 20000, me.Coin);
+        ProgramFixture.Do("click " + Windows + "ArenaRoomDetailPanel/btnClose\nclick " + Windows + "ArenaWindow/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Windows + "ArenaWindow/window"), EngineHost.Show());
+    }
 }
