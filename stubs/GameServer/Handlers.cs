@@ -70,6 +70,10 @@ namespace GameServer
             { MsgType.QUERY_REWARDINFO_REQUEST, RewardInfo },
             { MsgType.ARENA_RANK_REQUEST_NEW, ArenaRank },
             { MsgType.ARENA_REWARD_REQUEST, ArenaReward },
+            { MsgType.CHALLENGE_LIST_REQUEST, MatchList },
+            { MsgType.CHALLENGE_SIGNUP_REQUEST, MatchSignUp },
+            { MsgType.CHALLENGE_RANK_REQUEST, MatchRank },
+            { MsgType.CHALLENGE_DYNAMIC_RANK_REQUEST, MatchDynamicRank },
         };
 
         public static void OnConnect(Session s)
@@ -147,11 +151,12 @@ namespace GameServer
             s.Send(MsgType.PROTO_CLI_ALIAUTH_INFO_RESP, new protoClientAliAuthResp { uin = req.uin, result = req.uin == Uin(s) ? 0 : 1 });
         }
 
-        // The server has no texts of its own: the id comes back with an empty text.
+        // The texts the server keeps (the match rules); any other id comes back with an empty text.
         private static void LanguageText(Session s, byte[] data)
         {
             protoLanguageRequest req = Read<protoLanguageRequest>(data);
-            s.Send(MsgType.LANGUAGE_RESPONSE, new protoLanguageRespone { languageId = req.languageId, value = "" });
+            string text;
+            s.Send(MsgType.LANGUAGE_RESPONSE, new protoLanguageRespone { languageId = req.languageId, value = s.State.Texts.TryGetValue(req.languageId, out text) ? text : "" });
         }
 
         private static void MailList(Session s, byte[] data)

@@ -2,6 +2,7 @@
 // matches and the points race), answered from the state.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using FishStructs;
 
 namespace GameServer
@@ -87,6 +88,70 @@ namespace GameServer
             bool paid = tier != null && s.State.Take(board, s.Account);
             if (paid) s.State.AddCoin(s.Account, tier.Coin);
             s.Send(MsgType.ARENA_REWARD_RESPONE, new ArenaRewardRespone { reward_id = paid ? tier.Id : 0 });
+        }
+
+        private static ChallengeRoomData MatchRow(Session s, Match m)
+        {
+            uint seconds;
+            int status = s.State.MatchStatus(m, s.Account, out seconds);
+            return new ChallengeRoomData
+            {
+                roomId = m.Room, scheduleId = m.Schedule, status = status, cost = m.Cost, costType = 2,
+                beginTime = m.Begin.ToString("yyyy-MM-dd HH:mm:ss"), duration = seconds, number = (uint)m.SignedUp.Count,
+                roomType = m.Type, minNumber = m.Min, maxNumber = m.Max, icon = "", roomName = m.Name
+            };
+        }
+
+        // The matches of a type, or (99) the ones the player signed up for.
+        private static void MatchList(Session s, byte[] data)
+        {
+            protoChallengeListRequest req = Read<protoChallengeListRequest>(data);
+            protoChallengeListResponse rsp = new protoChallengeListResponse { roomFlag = req.roomFlag, roomList = new List<ChallengeRoomData>() };
+            foreach (Match m in s.State.Matches)
+                if (req.roomFlag == 99 ? m.SignedUp.Contains(Uin(s)) : m.Type == req.roomFlag)
+                    rsp.roomList.Add(MatchRow(s, m));
+            s.Send(MsgType.CHALLENGE_LIST_RESPONSE, rsp);
+        }
+
+        // A sign-up pays the cost; the match's new status then goes to the player's own matches (99).
+        private static void MatchSignUp(Session s, byte[] data)
+        {
+            protoChallengeSignUpRequest req = Read<protoChallengeSignUpRequest>(data);
+            Match m = s.State.FindMatch(req.roomId, req.scheduleId);
+            int result = m == null ? 3 : s.State.SignUp(m, s.Account);
+            s.Send(MsgType.CHALLENGE_SIGNUP_RESPONSE, new protoChallengeSignUpResponse
+            {
+                result = result, roomId = req.roomId, scheduleId = req.scheduleId, cost = m != null ? m.Cost : 0, costType = 2, number = m != null ? (uint)m.SignedUp.Count : 0
+            });
+            if (result != 0) return;
+            ChallengeRoomData row = MatchRow(s, m);
+            s.Send(MsgType.CHALLENGE_STATUS_NOTIFY, new protoChallengeStatusNotify
+            {
+                roomId = row.roomId, scheduleId = row.scheduleId, status = row.status, beginTime = row.beginTime, duration = row.duration, number = row.number, roomType = 99
+            });
+        }
+
+        // A match's rank (the detail of a match played) and its rank while it is played.
+        private static void MatchRank(Session s, byte[] data)
+        {
+            protoChallengeRankRequest req = Read<protoChallengeRankRequest>(data);
+            string board = "match:" + req.roomId + ":" + req.scheduleId;
+            protoChallengeRankResponse rsp = new protoChallengeRankResponse { roomId = req.roomId, scheduleId = req.scheduleId, score = (uint)s.State.Score(board, s.Account) };
+            int rank;
+            rsp.vecRank = BoardRows(s, board, out rank);
+            rsp.rank = (uint)rank;
+            s.Send(MsgType.CHALLENGE_RANK_RESPONSE, rsp);
+        }
+
+        private static void MatchDynamicRank(Session s, byte[] data)
+        {
+            protoChallengeDynamicRankRequest req = Read<protoChallengeDynamicRankRequest>(data);
+            string board = "match:" + req.roomId + ":" + req.scheduleId;
+            protoChallengeDynamicRankResponse rsp = new protoChallengeDynamicRankResponse { roomId = req.roomId, scheduleId = req.scheduleId, score = (uint)s.State.Score(board, s.Account) };
+            int rank;
+            rsp.vecRank = BoardRows(s, board, out rank).Take(5).ToList();
+            rsp.rank = (uint)rank;
+            s.Send(MsgType.CHALLENGE_DYNAMIC_RANK_RESPONSE, rsp);
         }
     }
 }

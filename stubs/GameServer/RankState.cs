@@ -14,6 +14,24 @@ namespace GameServer
         public uint Coin;
     }
 
+    // A match: its room and schedule, type (MatchRoomType: 7 quick, 8 elite, 9 especially), entry
+    // cost in coins, when it begins; sign-up opens 90 minutes before and play lasts 10 minutes.
+    public class Match
+    {
+        public uint Room;
+        public uint Schedule;
+        public uint Type;
+        public string Name;
+        public uint Cost;
+        public DateTime Begin;
+        public uint Min = 2;
+        public uint Max = 50;
+        public readonly HashSet<uint> SignedUp = new HashSet<uint>();
+
+        public DateTime SignUpOpens { get { return Begin.AddMinutes(-90); } }
+        public DateTime End { get { return Begin.AddMinutes(10); } }
+    }
+
     public partial class State
     {
         // Switch id and flag, as SwitchDefine numbers them: the hall's rank (RANK_BUTTON), arena
@@ -30,6 +48,7 @@ namespace GameServer
             { "arena:16781569:1", new Dictionary<uint, long> { { 100002, 3200 }, { 100001, 1500 } } },
             { "arena:16781569:0", new Dictionary<uint, long> { { 100001, 4800 }, { 100002, 2100 } } },
             { "arena:16781570:0", new Dictionary<uint, long> { { 100002, 9000 } } },
+            { "match:16781825:100", new Dictionary<uint, long> { { 100002, 1320 }, { 100001, 880 } } },
         };
 
         // The reward tiers of a room or match (its id as the client asks for it), places From to To.
@@ -37,6 +56,28 @@ namespace GameServer
         {
             { "16781569", new[] { new RewardTier { Id = 5001, From = 1, To = 1, Coin = 5000 }, new RewardTier { Id = 5002, From = 2, To = 3, Coin = 2000 } } },
             { "16781570", new[] { new RewardTier { Id = 5011, From = 1, To = 1, Coin = 20000 }, new RewardTier { Id = 5012, From = 2, To = 5, Coin = 8000 } } },
+            { "16781825", new[] { new RewardTier { Id = 5101, From = 1, To = 1, Coin = 10000 }, new RewardTier { Id = 5102, From = 2, To = 3, Coin = 3000 } } },
+            { "16781826", new[] { new RewardTier { Id = 5111, From = 1, To = 3, Coin = 30000 } } },
+            { "16781827", new[] { new RewardTier { Id = 5121, From = 1, To = 10, Coin = 8000 } } },
+        };
+
+        // The matches, timed from the server's start: a quick cup played two hours ago (its scores
+        // below) and one open for sign-up, an elite cup whose sign-up opens in two hours, a grand cup
+        // open for sign-up.
+        public readonly List<Match> Matches = new List<Match>
+        {
+            new Match { Room = 16781825, Schedule = 100, Type = 7, Name = "Quick Cup", Cost = 1000, Begin = DateTime.Now.AddHours(-2) },
+            new Match { Room = 16781825, Schedule = 101, Type = 7, Name = "Quick Cup", Cost = 1000, Begin = DateTime.Now.AddMinutes(30) },
+            new Match { Room = 16781826, Schedule = 202, Type = 8, Name = "Elite Cup", Cost = 5000, Begin = DateTime.Now.AddMinutes(210) },
+            new Match { Room = 16781827, Schedule = 301, Type = 9, Name = "Grand Cup", Cost = 2000, Begin = DateTime.Now.AddMinutes(80), Max = 200 },
+        };
+
+        // The texts the server keeps, by language id: the rules of the match rooms (their FIELD3_KEY).
+        public readonly Dictionary<uint, string> Texts = new Dictionary<uint, string>
+        {
+            { 290301, "Sign up before the cup begins; score the most in ten minutes of play." },
+            { 290302, "The elite cup: the three best scores win." },
+            { 290303, "The grand cup: the ten best scores win." },
         };
 
         // The rewards taken, as "board:uin".
@@ -99,6 +140,41 @@ namespace GameServer
         public void AddCoin(Account a, long coin)
         {
             lock (_lock) a.Coin += coin;
+        }
+
+        public Match FindMatch(uint room, uint schedule)
+        {
+            return Matches.FirstOrDefault(m => m.Room == room && m.Schedule == schedule);
+        }
+
+        // A match's status (MATCH_STATUS) for a player, and the seconds left in it.
+        public int MatchStatus(Match m, Account a, out uint seconds)
+        {
+            DateTime now = DateTime.Now;
+            lock (_lock)
+            {
+                if (now < m.SignUpOpens) { seconds = (uint)(m.SignUpOpens - now).TotalSeconds; return 0; }
+                if (now < m.Begin) { seconds = (uint)(m.Begin - now).TotalSeconds; return m.SignedUp.Contains(a.Uin) ? 10 : 2; }
+                if (now < m.End) { seconds = (uint)(m.End - now).TotalSeconds; return 6; }
+                seconds = 0;
+                return 9;
+            }
+        }
+
+        // Signs a player up (SIGN_UP_STATUS): 2 signed up before, 4 not in its sign-up time, 5 too few coins.
+        public int SignUp(Match m, Account a)
+        {
+            uint seconds;
+            lock (_lock)
+            {
+                int status = MatchStatus(m, a, out seconds);
+                if (status == 10) return 2;
+                if (status != 2) return 4;
+                if (a.Coin < m.Cost) return 5;
+                a.Coin -= m.Cost;
+                m.SignedUp.Add(a.Uin);
+                return 0;
+            }
         }
     }
 }

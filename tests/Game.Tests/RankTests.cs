@@ -65,4 +65,48 @@ public class RankTests
         ProgramFixture.Do("click " + Windows + "ArenaRoomDetailPanel/btnClose\nclick " + Windows + "ArenaWindow/btnClose\nwait 1");
         Assert.False(ProgramFixture.Shown(Windows + "ArenaWindow/window"), EngineHost.Show());
     }
+    private const string Matches = Windows + "MatchPanel/window/";
+    private const string FirstMatch = "/TableList/Viewport/Content/MatchCell/MatchCell/";
+
+    [Fact]
+    public void AMatchOpenForSignUpTakesItsCostOnceConfirmedAndJoinsThePlayersOwnMatches()
+    {
+        _program.InHall();
+        GameServer.Account me = TestServer.Start().ByUin(DataModule<DataUser>.instance.uin);
+        long coin = me.Coin;
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnMatch\nwait 1");
+        Assert.Equal("Not open", ProgramFixture.TextOf(Matches + "Elite" + FirstMatch + "BtnSignUp/text"));
+        Assert.Equal("Sign up", ProgramFixture.TextOf(Matches + "Especially" + FirstMatch + "BtnSignUp/text"));
+
+        ProgramFixture.Do("click " + Matches + "Especially" + FirstMatch + "BtnSignUp\nwait 1");
+        Assert.Equal("Pay 2000 coins to sign up?", ProgramFixture.TextOf("MainController/GlobalUI/MessageNotify/window/TextInfo/context"));
+        ProgramFixture.Do("click MainController/GlobalUI/MessageNotify/window/Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Matches + "MyGame" + FirstMatch + "matcNamebg/text") == "Grand Cup", 10), EngineHost.Show());
+        Assert.True(ProgramFixture.Shown("MainController/GlobalUI/GlobalWindowManger/windowList/MatchNotifyWindow/window"), EngineHost.Show());
+        Assert.Equal("Signed up", ProgramFixture.TextOf(Matches + "Especially" + FirstMatch + "BtnSignUp/text"));
+        Assert.Equal("1/200", ProgramFixture.TextOf(Matches + "Especially" + FirstMatch + "People/Score"));
+        Assert.Equal(coin - 2000, me.Coin);
+
+        ProgramFixture.Do("wait 2.5\nclick " + Windows + "MatchPanel/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown("MainController/GlobalUI/GlobalWindowManger/windowList/MatchNotifyWindow/window"), EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(Matches), EngineHost.Show());
+    }
+
+    [Fact]
+    public void AMatchPlayedShowsItsRulesItsRankWithPrizesAndItsRewards()
+    {
+        _program.InHall();
+        string detail = Windows + "MatchDetailPanel/window/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnMatch\nwait 1\nclick " + Matches + "Quick" + FirstMatch + "Btn");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "Explain/TableList/Viewport/Container/Rule/text") != ""
+            && ProgramFixture.TextOf(detail + "Rank" + Rows + "MatchDetailRankCell/MatchDetailRankCell/reward") != "", 10), EngineHost.Show());
+        Assert.Equal("Quick Cup", ProgramFixture.TextOf(detail + "Explain/text"));
+        Assert.Equal("Sign up before the cup begins; score the most in ten minutes of play.", ProgramFixture.TextOf(detail + "Explain/TableList/Viewport/Container/Rule/text"));
+        Assert.Equal("Player Two", ProgramFixture.TextOf(detail + "Rank" + Rows + "MatchDetailRankCell/MatchDetailRankCell/Name"));
+        Assert.Equal("10000 coins", ProgramFixture.TextOf(detail + "Rank" + Rows + "MatchDetailRankCell/MatchDetailRankCell/reward"));
+        Assert.Equal("Place 1", ProgramFixture.TextOf(detail + "Reward" + Rows + "MatchDetailRewardCell/MatchDetailRewardCell/RankLabel"));
+
+        ProgramFixture.Do("click " + Windows + "MatchDetailPanel/btnClose\nclick " + Windows + "MatchPanel/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Matches), EngineHost.Show());
+    }
 }
