@@ -74,6 +74,8 @@ namespace GameServer
             { MsgType.CHALLENGE_SIGNUP_REQUEST, MatchSignUp },
             { MsgType.CHALLENGE_RANK_REQUEST, MatchRank },
             { MsgType.CHALLENGE_DYNAMIC_RANK_REQUEST, MatchDynamicRank },
+            { MsgType.HALL_COMPETE_INFO_REQUEST, PointsRaceInfo },
+            { MsgType.HALL_COMPETE_RANK_REQUEST, PointsRaceRank },
         };
 
         public static void OnConnect(Session s)

@@ -153,5 +153,48 @@ namespace GameServer
             rsp.rank = (uint)rank;
             s.Send(MsgType.CHALLENGE_DYNAMIC_RANK_RESPONSE, rsp);
         }
+
+        private static uint Unix(DateTime t)
+        {
+            return (uint)new DateTimeOffset(t).ToUnixTimeSeconds();
+        }
+
+        // The points race running now (begin 0 when none), its rooms and rewards.
+        private static void PointsRaceInfo(Session s, byte[] data)
+        {
+            int race = s.State.PointsRaceNow();
+            protoHallCompeteInfoResponse rsp = new protoHallCompeteInfoResponse
+            {
+                uin = Uin(s), beginTime = race > 0 ? Unix(s.State.PointsRaceBegins[race - 1]) : 0, svrTime = Unix(DateTime.Now),
+                roomId = State.PointsRaceRoom, curRewardRoomId = State.PointsRaceRoom
+            };
+            rsp.enterRoomIds.AddRange(s.State.PointsRaceRooms);
+            rsp.rewardRoomIds.Add(State.PointsRaceRoom);
+            s.Send(MsgType.HALL_COMPETE_INFO_RESPONSE, rsp);
+        }
+
+        // The rank of the race running now (type 0), or of a race run (type 1; schedule 0 the latest), each
+        // row's vip the id of the reward its place wins.
+        private static void PointsRaceRank(Session s, byte[] data)
+        {
+            protoHallCompeteRankRequest req = Read<protoHallCompeteRankRequest>(data);
+            int race = req.type == 0 ? s.State.PointsRaceNow() : req.scheduleId > 0 ? (int)req.scheduleId : s.State.PointsRaceBegins.Count(b => b <= DateTime.Now);
+            race = Math.Max(1, Math.Min(race, s.State.PointsRaceBegins.Length));
+            string board = "points:" + race;
+            protoHallCompeteRankResponse rsp = new protoHallCompeteRankResponse
+            {
+                uin = Uin(s), roomId = State.PointsRaceRoom, scheduleId = (uint)race, score = (ulong)s.State.Score(board, s.Account), type = req.type,
+                beginTime = Unix(s.State.PointsRaceBegins[race - 1]), endTime = Unix(s.State.PointsRaceBegins[race - 1] + State.PointsRaceLength)
+            };
+            int rank;
+            rsp.vecRank = BoardRows(s, board, out rank);
+            foreach (NewRankInfoVip r in rsp.vecRank)
+            {
+                RewardTier tier = s.State.Tier(State.PointsRaceRoom.ToString(), r.rank);
+                r.vip = tier != null ? tier.Id : 0;
+            }
+            rsp.rank = (uint)rank;
+            s.Send(MsgType.HALL_COMPETE_RANK_RESPONSE, rsp);
+        }
     }
 }

@@ -49,6 +49,7 @@ namespace GameServer
             { "arena:16781569:0", new Dictionary<uint, long> { { 100001, 4800 }, { 100002, 2100 } } },
             { "arena:16781570:0", new Dictionary<uint, long> { { 100002, 9000 } } },
             { "match:16781825:100", new Dictionary<uint, long> { { 100002, 1320 }, { 100001, 880 } } },
+            { "points:1", new Dictionary<uint, long> { { 100001, 640 }, { 100002, 410 } } },
         };
 
         // The reward tiers of a room or match (its id as the client asks for it), places From to To.
@@ -59,6 +60,7 @@ namespace GameServer
             { "16781825", new[] { new RewardTier { Id = 5101, From = 1, To = 1, Coin = 10000 }, new RewardTier { Id = 5102, From = 2, To = 3, Coin = 3000 } } },
             { "16781826", new[] { new RewardTier { Id = 5111, From = 1, To = 3, Coin = 30000 } } },
             { "16781827", new[] { new RewardTier { Id = 5121, From = 1, To = 10, Coin = 8000 } } },
+            { "16782081", new[] { new RewardTier { Id = 5201, From = 1, To = 1, Coin = 6000 }, new RewardTier { Id = 5202, From = 2, To = 5, Coin = 1500 } } },
         };
 
         // The matches, timed from the server's start: a quick cup played two hours ago (its scores
@@ -175,6 +177,30 @@ namespace GameServer
                 m.SignedUp.Add(a.Uin);
                 return 0;
             }
+        }
+
+        // The points race (its rewards under room 16782081): points are won by catches in the game
+        // rooms it names; race 1 was run yesterday, race 2 runs from ten minutes before the server's
+        // start for two hours.
+        public const uint PointsRaceRoom = 16782081;
+        public readonly uint[] PointsRaceRooms = { 16781313, 16781314, 16781315 };
+        public readonly DateTime[] PointsRaceBegins = { DateTime.Now.AddDays(-1), DateTime.Now.AddMinutes(-10) };
+        public static readonly TimeSpan PointsRaceLength = TimeSpan.FromHours(2);
+
+        // The race running now (1-based), 0 when none is.
+        public int PointsRaceNow()
+        {
+            DateTime now = DateTime.Now;
+            for (int i = 0; i < PointsRaceBegins.Length; i++)
+                if (now >= PointsRaceBegins[i] && now < PointsRaceBegins[i] + PointsRaceLength) return i + 1;
+            return 0;
+        }
+
+        // A catch in a game room: its points count in the race running now when the room is one of the race's.
+        public void AddPoints(Account a, uint room, long points)
+        {
+            int race = PointsRaceNow();
+            if (race > 0 && PointsRaceRooms.Contains(room)) AddScore("points:" + race, a, points);
         }
     }
 }

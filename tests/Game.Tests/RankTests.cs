@@ -109,4 +109,11 @@ public class RankTests
         ProgramFixture.Do("click " + Windows + "MatchDetailPanel/btnClose\nclick " + Windows + "MatchPanel/btnClose\nwait 1");
         Assert.False(ProgramFixture.Shown(Matches), EngineHost.Show());
     }
+    [Fact]
+    public void TheHallsActivityButtonShowsThePointsRaceRunning()
+    {
+        _program.InHall();
+        Assert.True(TestServer.Start().PointsRaceNow() > 0);
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown("HallController/MainPanel/ButtonList/btnActivety/TipsItem"), 10), EngineHost.Show());
+    }
 }
