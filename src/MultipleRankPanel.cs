@@ -20,6 +20,9 @@ public class MultipleRankPanel : QWMonoBehaviour
         set 
         {
             _rankType = value;
+            // A tab already enabled (with its window) asked for the default type: it asks again for its own.
+            if (isActiveAndEnabled)
+                ValbeRo.MonoManagerBase<ValbeRo.MultipleRankManager, ValbeRo.IMultipleRankManager>.instance.ReqWealthRank(_rankType);
         }
     }
 

@@ -34,9 +34,8 @@ namespace GameServer
 
     public partial class State
     {
-        // Switch id and flag, as SwitchDefine numbers them: the hall's rank (RANK_BUTTON), arena
-        // (FISHING_MAN_BUTTON) and match (NEW_MATCH) buttons.
-        public readonly uint[][] RankSwitches = { new uint[] { 1400, 1 }, new uint[] { 1600, 1 }, new uint[] { 175000, 1 } };
+        // Switch id and flag, as SwitchDefine numbers them: the multiple rank's gold board (RANK_GOLD_TOGGLE).
+        public readonly uint[][] RankSwitches = { new uint[] { 1402, 1 } };
 
         // Tickets held and rewards won, by uin (player1 and player2 start with some).
         private readonly Dictionary<uint, long> _tickets = new Dictionary<uint, long> { { 100001, 300 }, { 100002, 120 } };

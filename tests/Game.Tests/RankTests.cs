@@ -43,6 +43,21 @@ public class RankTests
         Assert.False(ProgramFixture.Shown(window), EngineHost.Show());
     }
     [Fact]
+    public void TheMultipleRankOpensFromTheHallRankOnItsGoldBoardWithThePlayersPlace()
+    {
+        _program.InHall();
+        GameServer.State state = TestServer.Start();
+        string gold = Windows + "MultipleRankWindow/window/GoldRank/";
+        ProgramFixture.Do("click HallController/MainPanel/HallRank");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(gold + "MyRank") != "", 10), EngineHost.Show());
+        Assert.True(ProgramFixture.Shown(Windows + "MultipleRankWindow/window/ToggleGroup/ToggGold"), EngineHost.Show());
+        Assert.Equal(Place(a => a.Coin).ToString(), ProgramFixture.TextOf(gold + "MyRank"));
+        Assert.Equal(state.Ranked(a => a.Coin)[0].Nick, ProgramFixture.TextOf(gold + "TableList/Viewport/Content/MultipleRankItem/MultipleRankItem/Name"));
+        ProgramFixture.Do("click " + Windows + "MultipleRankWindow/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Windows + "MultipleRankWindow/window"), EngineHost.Show());
+    }
+
+    [Fact]
     public void AnArenaRoomShowsItsRewardsAndRanksAndPaysYesterdaysFirstPlaceOnce()
     {
         _program.InHall();
