@@ -88,6 +88,13 @@ namespace GameServer
             bool paid = tier != null && s.State.Take(board, s.Account);
             if (paid) s.State.AddCoin(s.Account, tier.Coin);
             s.Send(MsgType.ARENA_REWARD_RESPONE, new ArenaRewardRespone { reward_id = paid ? tier.Id : 0 });
+            if (paid) SendWealth(s);
+        }
+
+        // The player's wealth after the server changed it.
+        private static void SendWealth(Session s)
+        {
+            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond, ticket = (uint)s.State.Tickets(s.Account) });
         }
 
         private static ChallengeRoomData MatchRow(Session s, Match m)
@@ -124,6 +131,7 @@ namespace GameServer
                 result = result, roomId = req.roomId, scheduleId = req.scheduleId, cost = m != null ? m.Cost : 0, costType = 2, number = m != null ? (uint)m.SignedUp.Count : 0
             });
             if (result != 0) return;
+            SendWealth(s);
             ChallengeRoomData row = MatchRow(s, m);
             s.Send(MsgType.CHALLENGE_STATUS_NOTIFY, new protoChallengeStatusNotify
             {
