@@ -42,7 +42,7 @@ namespace GameServer
             rsp.rank_list = RankList(s, s.State.Rewards, out rsp.rank);
             s.Send(MsgType.OFFERAREWARD_RANK_RESPONSE, rsp);
         }
-    
+
         // The reward tiers of a list key (type 1: an arena room or a match); no single reward ids (type 0) are kept here.
         private static void RewardInfo(Session s, byte[] data)
         {
@@ -104,7 +104,7 @@ namespace GameServer
             return new ChallengeRoomData
             {
                 roomId = m.Room, scheduleId = m.Schedule, status = status, cost = m.Cost, costType = 2,
-                beginTime = m.Begin.ToString("yyyy-MM-dd HH:mm:ss"), duration = seconds, number = (uint)m.SignedUp.Count,
+                beginTime = m.Begin.ToString("yyyy-MM-dd HH:mm:ss"), duration = seconds, number = s.State.Entrants(m),
                 roomType = m.Type, minNumber = m.Min, maxNumber = m.Max, icon = "", roomName = m.Name
             };
         }
@@ -114,9 +114,8 @@ namespace GameServer
         {
             protoChallengeListRequest req = Read<protoChallengeListRequest>(data);
             protoChallengeListResponse rsp = new protoChallengeListResponse { roomFlag = req.roomFlag, roomList = new List<ChallengeRoomData>() };
-            foreach (Match m in s.State.Matches)
-                if (req.roomFlag == 99 ? m.SignedUp.Contains(Uin(s)) : m.Type == req.roomFlag)
-                    rsp.roomList.Add(MatchRow(s, m));
+            foreach (Match m in s.State.MatchesOf(req.roomFlag, s.Account))
+                rsp.roomList.Add(MatchRow(s, m));
             s.Send(MsgType.CHALLENGE_LIST_RESPONSE, rsp);
         }
 
@@ -128,7 +127,7 @@ namespace GameServer
             int result = m == null ? 3 : s.State.SignUp(m, s.Account);
             s.Send(MsgType.CHALLENGE_SIGNUP_RESPONSE, new protoChallengeSignUpResponse
             {
-                result = result, roomId = req.roomId, scheduleId = req.scheduleId, cost = m != null ? m.Cost : 0, costType = 2, number = m != null ? (uint)m.SignedUp.Count : 0
+                result = result, roomId = req.roomId, scheduleId = req.scheduleId, cost = m != null ? m.Cost : 0, costType = 2, number = m != null ? s.State.Entrants(m) : 0
             });
             if (result != 0) return;
             SendWealth(s);

@@ -148,6 +148,17 @@ namespace GameServer
             return Matches.FirstOrDefault(m => m.Room == room && m.Schedule == schedule);
         }
 
+        // The matches of a type, or (99) the ones a player signed up for.
+        public List<Match> MatchesOf(uint type, Account a)
+        {
+            lock (_lock) return Matches.Where(m => type == 99 ? m.SignedUp.Contains(a.Uin) : m.Type == type).ToList();
+        }
+
+        public uint Entrants(Match m)
+        {
+            lock (_lock) return (uint)m.SignedUp.Count;
+        }
+
         // A match's status (MATCH_STATUS) for a player, and the seconds left in it.
         public int MatchStatus(Match m, Account a, out uint seconds)
         {
