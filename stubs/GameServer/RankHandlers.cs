@@ -109,9 +109,39 @@ namespace GameServer
             };
         }
 
+        private static System.Threading.Timer s_MatchWatch;
+
+        // Once a second, each player online is told the change of a match's status (as its own list type).
+        private static void WatchMatches(State state)
+        {
+            lock (typeof(Handlers))
+                if (s_MatchWatch == null)
+                    s_MatchWatch = new System.Threading.Timer(_ =>
+                    {
+                        foreach (Session s in state.Online())
+                            foreach (Match m in state.MatchesNow())
+                            {
+                                ChallengeRoomData row = MatchRow(s, m);
+                                // A player gone since the list was taken is not told.
+                                try { if (state.StatusChanged(s.Account, m, row.status)) SendStatus(s, row, m.Type); }
+                                catch (System.IO.IOException) { }
+                                catch (ObjectDisposedException) { }
+                            }
+                    }, null, 1000, 1000);
+        }
+
+        private static void SendStatus(Session s, ChallengeRoomData row, uint type)
+        {
+            s.Send(MsgType.CHALLENGE_STATUS_NOTIFY, new protoChallengeStatusNotify
+            {
+                roomId = row.roomId, scheduleId = row.scheduleId, status = row.status, beginTime = row.beginTime, duration = row.duration, number = row.number, roomType = type
+            });
+        }
+
         // The matches of a type, or (99) the ones the player signed up for.
         private static void MatchList(Session s, byte[] data)
         {
+            WatchMatches(s.State);
             protoChallengeListRequest req = Read<protoChallengeListRequest>(data);
             protoChallengeListResponse rsp = new protoChallengeListResponse { roomFlag = req.roomFlag, roomList = new List<ChallengeRoomData>() };
             foreach (Match m in s.State.MatchesOf(req.roomFlag, s.Account))
@@ -131,11 +161,7 @@ namespace GameServer
             });
             if (result != 0) return;
             SendWealth(s);
-            ChallengeRoomData row = MatchRow(s, m);
-            s.Send(MsgType.CHALLENGE_STATUS_NOTIFY, new protoChallengeStatusNotify
-            {
-                roomId = row.roomId, scheduleId = row.scheduleId, status = row.status, beginTime = row.beginTime, duration = row.duration, number = row.number, roomType = 99
-            });
+            SendStatus(s, MatchRow(s, m), 99);
         }
 
         // A match's rank (the detail of a match played) and its rank while it is played.

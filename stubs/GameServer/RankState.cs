@@ -143,15 +143,22 @@ namespace GameServer
             lock (_lock) a.Coin += coin;
         }
 
+        // The matches as they stand (the list is its own lock: a match may be added while the server runs).
+        public List<Match> MatchesNow()
+        {
+            lock (Matches) return new List<Match>(Matches);
+        }
+
         public Match FindMatch(uint room, uint schedule)
         {
-            return Matches.FirstOrDefault(m => m.Room == room && m.Schedule == schedule);
+            return MatchesNow().FirstOrDefault(m => m.Room == room && m.Schedule == schedule);
         }
 
         // The matches of a type, or (99) the ones a player signed up for.
         public List<Match> MatchesOf(uint type, Account a)
         {
-            lock (_lock) return Matches.Where(m => type == 99 ? m.SignedUp.Contains(a.Uin) : m.Type == type).ToList();
+            List<Match> matches = MatchesNow();
+            lock (_lock) return matches.Where(m => type == 99 ? m.SignedUp.Contains(a.Uin) : m.Type == type).ToList();
         }
 
         public uint Entrants(Match m)
@@ -159,17 +166,39 @@ namespace GameServer
             lock (_lock) return (uint)m.SignedUp.Count;
         }
 
-        // A match's status (MATCH_STATUS) for a player, and the seconds left in it.
+        // A match's status (MATCH_STATUS) for a player, and the seconds left in it: a player signed up
+        // is made ready in its last minute before it begins.
         public int MatchStatus(Match m, Account a, out uint seconds)
         {
             DateTime now = DateTime.Now;
             lock (_lock)
             {
                 if (now < m.SignUpOpens) { seconds = (uint)(m.SignUpOpens - now).TotalSeconds; return 0; }
-                if (now < m.Begin) { seconds = (uint)(m.Begin - now).TotalSeconds; return m.SignedUp.Contains(a.Uin) ? 10 : 2; }
+                if (now < m.Begin) { seconds = (uint)(m.Begin - now).TotalSeconds; return !m.SignedUp.Contains(a.Uin) ? 2 : seconds < 60 ? 4 : 10; }
                 if (now < m.End) { seconds = (uint)(m.End - now).TotalSeconds; return 6; }
                 seconds = 0;
                 return 9;
+            }
+        }
+
+        // The players online, each with the statuses of the matches it was last told, by "uin:room:schedule".
+        private readonly Dictionary<string, int> _told = new Dictionary<string, int>();
+
+        public List<Session> Online()
+        {
+            lock (_online) return new List<Session>(_online);
+        }
+
+        // True when a match's status for a player changed since it was last seen (the first look tells nothing).
+        public bool StatusChanged(Account a, Match m, int status)
+        {
+            string key = a.Uin + ":" + m.Room + ":" + m.Schedule;
+            int last;
+            lock (_lock)
+            {
+                bool changed = _told.TryGetValue(key, out last) && last != status;
+                _told[key] = status;
+                return changed;
             }
         }
 
