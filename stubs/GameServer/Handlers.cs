@@ -84,6 +84,19 @@ namespace GameServer
             { MsgType.RECEIVE_MONTH_CARD_REWARD_REQUEST, MonthCardReward },
             { MsgType.QUERY_SHARPTIME_GIFT_REQUEST, SharpTimeGiftStatus },
             { MsgType.RECEIVE_SHARPTIME_GIFT_REQUEST, ReceiveSharpTimeGift },
+            // rank
+            { MsgType.COIN_RANK_REQUEST, CoinRank },
+            { MsgType.TICKET_RANK_REQUEST, TicketRank },
+            { MsgType.OFFERAREWARD_RANK_REQUEST, RewardRank },
+            { MsgType.QUERY_REWARDINFO_REQUEST, RewardInfo },
+            { MsgType.ARENA_RANK_REQUEST_NEW, ArenaRank },
+            { MsgType.ARENA_REWARD_REQUEST, ArenaReward },
+            { MsgType.CHALLENGE_LIST_REQUEST, MatchList },
+            { MsgType.CHALLENGE_SIGNUP_REQUEST, MatchSignUp },
+            { MsgType.CHALLENGE_RANK_REQUEST, MatchRank },
+            { MsgType.CHALLENGE_DYNAMIC_RANK_REQUEST, MatchDynamicRank },
+            { MsgType.HALL_COMPETE_INFO_REQUEST, PointsRaceInfo },
+            { MsgType.HALL_COMPETE_RANK_REQUEST, PointsRaceRank },
         };
 
         public static void OnConnect(Session s)
@@ -161,11 +174,12 @@ namespace GameServer
             s.Send(MsgType.PROTO_CLI_ALIAUTH_INFO_RESP, new protoClientAliAuthResp { uin = req.uin, result = req.uin == Uin(s) ? 0 : 1 });
         }
 
-        // The server has no texts of its own: the id comes back with an empty text.
+        // The texts the server keeps (the match rules); any other id comes back with an empty text.
         private static void LanguageText(Session s, byte[] data)
         {
             protoLanguageRequest req = Read<protoLanguageRequest>(data);
-            s.Send(MsgType.LANGUAGE_RESPONSE, new protoLanguageRespone { languageId = req.languageId, value = "" });
+            string text;
+            s.Send(MsgType.LANGUAGE_RESPONSE, new protoLanguageRespone { languageId = req.languageId, value = s.State.Texts.TryGetValue(req.languageId, out text) ? text : "" });
         }
 
         private static void VipFishReward(Session s, byte[] data)

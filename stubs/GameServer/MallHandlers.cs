@@ -40,7 +40,7 @@ namespace GameServer
             uint uin;
             int.TryParse(query["rechargeid"], out id);
             uint.TryParse(query["uin"], out uin);
-            if (state.ByUin(uin) == null || Array.Find(state.Goods, g => g.Id == id) == null) return "{\"Result\":\"-105\"}";
+            if (state.FindByUin(uin) == null || Array.Find(state.Goods, g => g.Id == id) == null) return "{\"Result\":\"-105\"}";
             return "{\"Result\":\"0\",\"orderid\":\"" + state.NewOrder(uin) + "\",\"Wareid\":\"" + id + "\"}";
         }
 

@@ -65,16 +65,6 @@ namespace GameServer
 
         private int _nextOrder = 1;
 
-        public Account ByUin(uint uin)
-        {
-            lock (_lock)
-            {
-                foreach (Account a in _accounts.Values)
-                    if (a.Uin == uin) return a;
-                return null;
-            }
-        }
-
         public string NewOrder(uint uin)
         {
             lock (_lock) return uin + "-" + _nextOrder++;

@@ -37,7 +37,7 @@ namespace GameServer
         // rank, mail, free coins, daily task, auction, treasure seas, message board, daily
         // package, month card, VIP package, novice package, VIP rooms, real name, the backpack's bag
         // and storehouse tabs with the storehouse's save and draw, the mall's coin, diamond and item
-        // tabs, recharge without the real-name step, diamonds to gold, the coin exchange. Off: the
+        // tabs, recharge without the real-name step, diamonds to gold, the coin exchange, the rank window's coin board. Off: the
         // cornucopia and the top panel's tickets.
         public readonly uint[][] Switches =
         {
@@ -49,6 +49,7 @@ namespace GameServer
             new uint[] { 1506504, 1 }, new uint[] { 18000, 1 }, new uint[] { 3500, 1 }, new uint[] { 2000, 1 },
             new uint[] { 4000, 1 }, new uint[] { 1506506, 1 }, new uint[] { 1506507, 1 }, new uint[] { 1201, 1 },
             new uint[] { 1202, 1 }, new uint[] { 1208, 1 }, new uint[] { 3501, 1 }, new uint[] { 1209, 1 }, new uint[] { 3600, 1 },
+            new uint[] { 1402, 1 },
             new uint[] { 1001106, 0 }, new uint[] { 1300, 0 },
         };
 
@@ -86,6 +87,16 @@ namespace GameServer
                 if (_accounts.TryGetValue(name ?? "", out a)) return a;
                 foreach (Account x in _accounts.Values)
                     if (x.Mobile.Length > 0 && x.Mobile == name) return x;
+                return null;
+            }
+        }
+
+        public Account FindByUin(uint uin)
+        {
+            lock (_lock)
+            {
+                foreach (Account a in _accounts.Values)
+                    if (a.Uin == uin) return a;
                 return null;
             }
         }

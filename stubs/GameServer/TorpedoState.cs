@@ -48,16 +48,6 @@ namespace GameServer
             return Array.Find(TorpedoTypes, t => t.Id == id);
         }
 
-        public Account FindByUin(uint uin)
-        {
-            lock (_lock)
-            {
-                foreach (Account a in _accounts.Values)
-                    if (a.Uin == uin) return a;
-                return null;
-            }
-        }
-
         // An account's torpedoes by item type id (a copy).
         public Dictionary<uint, uint> Torpedoes(Account a)
         {

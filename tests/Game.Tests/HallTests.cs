@@ -44,12 +44,14 @@ public class HallTests
     public void TheHallRankShowsThePlayersMostCoinsFirst()
     {
         _program.InHall();
+        // The hall rank asks until it has data, and again each time it shows: as when the hall shows again.
+        GameObject hallRank = EngineHost.FindPath("HallController/MainPanel/HallRank");
+        hallRank.SetActive(false);
+        hallRank.SetActive(true);
         GameServer.Account[] ranked = TestServer.Start().Accounts().OrderByDescending(a => a.Coin).ToArray();
         const string Rank = "HallController/MainPanel/HallRank/Rank/Rank";
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Rank + "0"), 10), EngineHost.Show());
-        // The hall rank asks once it has data: the first three as the server ranked them then.
-        Assert.Equal(ranked[0].Vip.ToString(), ProgramFixture.TextOf(Rank + "0/Vip/text"));
-        Assert.Equal(ranked[1].Vip.ToString(), ProgramFixture.TextOf(Rank + "1/Vip/text"));
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Rank + "0/Vip/text") == ranked[0].Vip.ToString()
+            && ProgramFixture.TextOf(Rank + "1/Vip/text") == ranked[1].Vip.ToString(), 10), EngineHost.Show());
     }
 
     [Fact]

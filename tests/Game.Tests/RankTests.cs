@@ -1,0 +1,155 @@
+using System.Collections.Generic;
+using QWData;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Ranks and competitions from the hall's own buttons, against the stand-in server of this process.
+/// </summary>
+[Collection("Program")]
+public class RankTests
+{
+    private const string Windows = "HallController/Windows/WindowMgr/windowList/";
+    private const string Rows = "/TableList/Viewport/Content/";
+
+    private readonly ProgramFixture _program;
+
+    public RankTests(ProgramFixture program)
+    {
+        _program = program;
+    }
+
+    // The player's place among the server's accounts by a score (0 when not on the board).
+    private static int Place(System.Func<GameServer.Account, long> score)
+    {
+        List<GameServer.Account> ranked = TestServer.Start().Ranked(score);
+        return ranked.FindIndex(a => a.Uin == DataModule<DataUser>.instance.uin) + 1;
+    }
+
+    [Fact]
+    public void TheRankWindowShowsTheBoardsOfCoinsTicketsAndRewardsWithThePlayersOwnPlace()
+    {
+        _program.InHall();
+        GameServer.State state = TestServer.Start();
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnRank");
+        string window = Windows + "RankPanel/window/";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(window + "RewardRank" + Rows + "RankItemCell/RankItem"), 10), EngineHost.Show());
+
+        Assert.Equal("My rank: " + Place(a => a.Coin), ProgramFixture.TextOf(window + "CoinRank/Text"));
+        Assert.Equal(state.Ranked(a => a.Coin)[0].Nick, ProgramFixture.TextOf(window + "CoinRank" + Rows + "RankItemCell/RankItem/Nick"));
+        Assert.Equal(state.Ranked(state.Tickets)[0].Nick, ProgramFixture.TextOf(window + "TicketRank" + Rows + "RankItemCell/RankItem/Nick"));
+        Assert.Equal(state.Rewards(state.Ranked(state.Rewards)[0]).ToString(), ProgramFixture.TextOf(window + "RewardRank" + Rows + "RankItemCell/RankItem/Score"));
+        ProgramFixture.Do("click " + Windows + "RankPanel/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(window), EngineHost.Show());
+    }
+    [Fact]
+    public void TheMultipleRankOpensFromTheHallRankOnItsGoldBoardWithThePlayersPlace()
+    {
+        _program.InHall();
+        GameServer.State state = TestServer.Start();
+        string gold = Windows + "MultipleRankWindow/window/GoldRank/";
+        ProgramFixture.Do("click HallController/MainPanel/HallRank");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(gold + "MyRank") != "", 10), EngineHost.Show());
+        Assert.True(ProgramFixture.Shown(Windows + "MultipleRankWindow/window/ToggleGroup/ToggGold"), EngineHost.Show());
+        Assert.Equal(Place(a => a.Coin).ToString(), ProgramFixture.TextOf(gold + "MyRank"));
+        Assert.Equal(state.Ranked(a => a.Coin)[0].Nick, ProgramFixture.TextOf(gold + "TableList/Viewport/Content/MultipleRankItem/MultipleRankItem/Name"));
+        ProgramFixture.Do("click " + Windows + "MultipleRankWindow/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Windows + "MultipleRankWindow/window"), EngineHost.Show());
+    }
+
+    [Fact]
+    public void AnArenaRoomShowsItsRewardsAndRanksAndPaysYesterdaysFirstPlaceOnce()
+    {
+        _program.InHall();
+        GameServer.State state = TestServer.Start();
+        GameServer.Account me = state.FindByUin(DataModule<DataUser>.instance.uin);
+        state.AddScore("arena:16781570:0", me, 10000 + state.Score("arena:16781570:0", state.Find("player2")));
+        long coin = me.Coin;
+        string detail = Windows + "ArenaRoomDetailPanel/window/RoomInfo/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnArena\nwait 1\n"
+            + "click " + Windows + "ArenaWindow/window/ArenaRooms/RoomList/DeepRoom");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "RankInfoYestoday/Label/PlayerRankLabel") == "1", 10), EngineHost.Show());
+        Assert.Equal("Place 1", ProgramFixture.TextOf(detail + "RuleView/Viewport/Container/CellContainer/ArenaDetailRuleCell/rank"));
+        Assert.Equal(me.Nick, ProgramFixture.TextOf(detail + "RankInfoYestoday" + Rows + "ArenaRankItem/ArenaRankItem/Name"));
+
+        ProgramFixture.Do("click " + detail + "RankInfoYestoday/Label/BtnGetReward\nwait 1");
+        Assert.Equal("The reward has been taken.", ProgramFixture.TextOf("MainController/GlobalUI/MessageNotify/window/TextInfo/context"));
+        Assert.Equal("Taken", ProgramFixture.TextOf(detail + "RankInfoYestoday/Label/BtnGetReward/text"));
+        ProgramFixture.Do("click " + detail + "RankInfoYestoday/Label/BtnGetReward\nwait 1");
+        Assert.Equal(coin + 20000, me.Coin);
+        ProgramFixture.Do("click " + Windows + "ArenaRoomDetailPanel/btnClose\nclick " + Windows + "ArenaWindow/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Windows + "ArenaWindow/window"), EngineHost.Show());
+    }
+    private const string Matches = Windows + "MatchPanel/window/";
+    private const string FirstMatch = "/TableList/Viewport/Content/MatchCell/MatchCell/";
+
+    [Fact]
+    public void AMatchOpenForSignUpTakesItsCostOnceConfirmedAndJoinsThePlayersOwnMatches()
+    {
+        _program.InHall();
+        GameServer.Account me = TestServer.Start().FindByUin(DataModule<DataUser>.instance.uin);
+        long coin = me.Coin;
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnMatch\nwait 1");
+        Assert.Equal("Not open", ProgramFixture.TextOf(Matches + "Elite" + FirstMatch + "BtnSignUp/text"));
+        Assert.Equal("Sign up", ProgramFixture.TextOf(Matches + "Especially" + FirstMatch + "BtnSignUp/text"));
+
+        ProgramFixture.Do("click " + Matches + "Especially" + FirstMatch + "BtnSignUp\nwait 1");
+        Assert.Equal("Pay 2000 coins to sign up?", ProgramFixture.TextOf("MainController/GlobalUI/MessageNotify/window/TextInfo/context"));
+        ProgramFixture.Do("click MainController/GlobalUI/MessageNotify/window/Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Matches + "MyGame" + FirstMatch + "matcNamebg/text") == "Grand Cup", 10), EngineHost.Show());
+        Assert.True(ProgramFixture.Shown("MainController/GlobalUI/GlobalWindowManger/windowList/MatchNotifyWindow/window"), EngineHost.Show());
+        Assert.Equal("Signed up", ProgramFixture.TextOf(Matches + "Especially" + FirstMatch + "BtnSignUp/text"));
+        Assert.Equal("1/200", ProgramFixture.TextOf(Matches + "Especially" + FirstMatch + "People/Score"));
+        Assert.Equal(coin - 2000, me.Coin);
+
+        ProgramFixture.Do("wait 2.5\nclick " + Windows + "MatchPanel/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown("MainController/GlobalUI/GlobalWindowManger/windowList/MatchNotifyWindow/window"), EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(Matches), EngineHost.Show());
+    }
+
+    [Fact]
+    public void AMatchPlayedShowsItsRulesItsRankWithPrizesAndItsRewards()
+    {
+        _program.InHall();
+        string detail = Windows + "MatchDetailPanel/window/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnMatch\nwait 1\nclick " + Matches + "Quick" + FirstMatch + "Btn");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "Explain/TableList/Viewport/Container/Rule/text") != ""
+            && ProgramFixture.TextOf(detail + "Rank" + Rows + "MatchDetailRankCell/MatchDetailRankCell/reward") != "", 10), EngineHost.Show());
+        Assert.Equal("Quick Cup", ProgramFixture.TextOf(detail + "Explain/text"));
+        Assert.Equal("Sign up before the cup begins; score the most in ten minutes of play.", ProgramFixture.TextOf(detail + "Explain/TableList/Viewport/Container/Rule/text"));
+        Assert.Equal("Player Two", ProgramFixture.TextOf(detail + "Rank" + Rows + "MatchDetailRankCell/MatchDetailRankCell/Name"));
+        Assert.Equal("10000 coins", ProgramFixture.TextOf(detail + "Rank" + Rows + "MatchDetailRankCell/MatchDetailRankCell/reward"));
+        Assert.Equal("Place 1", ProgramFixture.TextOf(detail + "Reward" + Rows + "MatchDetailRewardCell/MatchDetailRewardCell/RankLabel"));
+
+        ProgramFixture.Do("click " + Windows + "MatchDetailPanel/btnClose\nclick " + Windows + "MatchPanel/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Matches), EngineHost.Show());
+    }
+    [Fact]
+    public void TheHallsActivityButtonShowsThePointsRaceRunning()
+    {
+        _program.InHall();
+        Assert.True(TestServer.Start().PointsRaceNow() > 0);
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown("HallController/MainPanel/ButtonList/btnActivety/TipsItem"), 10), EngineHost.Show());
+    }
+    [Fact]
+    public void AMatchSignedUpForIsReadyInItsLastMinuteAndThePlayerIsAskedToEnter()
+    {
+        _program.InHall();
+        GameServer.State state = TestServer.Start();
+        GameServer.Match soon = new GameServer.Match { Room = 16781826, Schedule = 203, Type = 8, Name = "Elite Sprint", Cost = 5000, Begin = System.DateTime.Now.AddSeconds(63) };
+        lock (state.Matches) state.Matches.Add(soon);
+        try
+        {
+            ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnMatch\nwait 1\nclick " + Matches + "Elite" + FirstMatch + "BtnSignUp\nwait 1\n"
+                + "click MainController/GlobalUI/MessageNotify/window/Icon/btnOK");
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Matches + "Elite" + FirstMatch + "BtnSignUp/text") == "Enter", 15), EngineHost.Show());
+            Assert.Equal("Your match is about to begin. Enter now?", ProgramFixture.TextOf("MainController/GlobalUI/MessageNotify/window/TextInfo/context"));
+            ProgramFixture.Do("click MainController/GlobalUI/MessageNotify/window/Icon/btnClose\nwait 2.5\nclick " + Windows + "MatchPanel/btnClose\nwait 1");
+            Assert.False(ProgramFixture.Shown(Matches), EngineHost.Show());
+        }
+        finally
+        {
+            lock (state.Matches) state.Matches.Remove(soon);
+        }
+    }
+}
