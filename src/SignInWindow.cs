@@ -48,9 +48,9 @@ public class SignInWindow : WindowBase
     {
         register(Event_UI.recvSignInStatus, OnRecvSignStatus);
         register(Event_UI.recvSignIn, OnSignInResponse);
-        InitTotalRewardTips();
 
         SignInManager.instance.SendSignInStatusReq();
+        InitTotalRewardTips();
     }
 
     void OnRecvSignStatus(int id, object param)

@@ -7,7 +7,7 @@ namespace QWData
 {
     public class DataVip : DataModule<DataVip>
     {
-		List<tDictVip> _vipList;
+		List<tDictVip> _vipList = new List<tDictVip>();
 
 		/// <summary>
 		/// If the dictionary returns null, the current list is kept unchanged.

@@ -1,6 +1,7 @@
 // Stand-in server: the answer to each request the client sends, computed from the request and the state.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using FishStructs;
 
 namespace GameServer
@@ -38,6 +39,12 @@ namespace GameServer
             { MsgType.FINDPASSWD_VERIFYCODE_NEW_REQUEST, ResetCode },
             { MsgType.RESET_PASSWD_NEW_REQUEST, ResetPassword },
             { MsgType.REGISTER_REQUEST, Register },
+            // activity
+            { MsgType.QUERY_LIVENESS_TASK_INFO_REQUEST, DailyTasks },
+            { MsgType.QUERY_TASK_INFO_REQUEST, QueryTaskInfo },
+            { MsgType.GET_LIVENESS_GIFT_REQUEST, LivenessGift },
+            { MsgType.QUERY_SIGNIN_REQUEST, SignInStatus },
+            { MsgType.SSIGNIN_REQUEST, SignIn },
         };
 
         public static void OnConnect(Session s)
@@ -64,7 +71,7 @@ namespace GameServer
         private static void UpdateSwitch(Session s, byte[] data)
         {
             UpdateSvrSwitchRespone rsp = new UpdateSvrSwitchRespone();
-            foreach (uint[] sw in s.State.Switches) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
+            foreach (uint[] sw in s.State.Switches.Concat(State.ActivitySwitches)) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
             s.Send(MsgType.UPD_SWITCH_RESPONE, rsp);
         }
 
@@ -177,7 +184,7 @@ namespace GameServer
         private static void GameSwitch(Session s, byte[] data)
         {
             GameSvrSwitchRespone rsp = new GameSvrSwitchRespone();
-            foreach (uint[] sw in s.State.Switches) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
+            foreach (uint[] sw in s.State.Switches.Concat(State.ActivitySwitches)) rsp.data.Add(new SwitchData { id = sw[0], flag = sw[1] });
             s.Send(MsgType.GAME_SWITCH_RESPONSE, rsp);
         }
 
