@@ -96,5 +96,80 @@ namespace GameServer
             foreach (uint id in new[] { rsp.signInReward, rsp.contiReward, rsp.totalReward })
                 if (id != 0) Pay(s, id);
         }
+
+        // The activities running: the client keeps those its switches and configs know.
+        private static void ActivityList(Session s, byte[] data)
+        {
+            ActivityListRespone rsp = new ActivityListRespone();
+            foreach (object[] a in State.Activities)
+                rsp.acti_list.Add(new ActivityList { type = (uint)a[0], type_id = (uint)a[1], title = (string)a[2], priority = (uint)a[3] });
+            s.Send(MsgType.ACTIVITY_LIST_RESPONE, rsp);
+        }
+
+        // Each activity's title and days (this month), and the gold activity's rows with the
+        // player's coins against each: 0 under way, 1 to take, 2 taken.
+        private static void ActivityDetails(Session s, byte[] data)
+        {
+            DateTime month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            QueryOperateActivityRespone rsp = new QueryOperateActivityRespone { title_list = new List<OperateActivityTitle>(), data_list = new List<OperateActivityData>() };
+            foreach (object[] a in State.Activities)
+                rsp.title_list.Add(new OperateActivityTitle { acti_id = (uint)a[1], title = (string)a[2],
+                    begin_time = (uint)new DateTimeOffset(month).ToUnixTimeSeconds(), end_time = (uint)new DateTimeOffset(month.AddMonths(1)).ToUnixTimeSeconds() });
+            ActivityPlayer p = s.State.Activity(s.Account);
+            lock (p)
+                foreach (ActivityRow r in State.GoldRows)
+                    rsp.data_list.Add(new OperateActivityData { acti_id = State.GoldActivity, data_id = r.Id, note = r.Note, type = State.GoldActivity,
+                        status = GoldStatus(s, p, r), complete_value = Math.Min(s.Account.Coin, r.Coins).ToString(), target_value = "coin:" + r.Coins, reward_id = r.Reward });
+            s.Send(MsgType.QUERY_OPERATE_ACTIVITY_RESPONE, rsp);
+        }
+
+        private static uint GoldStatus(Session s, ActivityPlayer p, ActivityRow r)
+        {
+            return p.RowsTaken.Contains(State.GoldActivity * 1000 + r.Id) ? 2u : s.Account.Coin >= r.Coins ? 1u : 0u;
+        }
+
+        private static void ActivityRule(Session s, byte[] data)
+        {
+            RuleOperateActivityRequest req = Read<RuleOperateActivityRequest>(data);
+            s.Send(MsgType.RULE_OPERATE_ACTIVITY_RESPONE, new RuleOperateActivityRespone { acti_id = req.acti_id, text = "Each row pays once a day when you hold its coins." });
+        }
+
+        // A row pays once, when the player holds its coins: result 1, else 2.
+        private static void ActivityReward(Session s, byte[] data)
+        {
+            GetOperateActivityRequest req = Read<GetOperateActivityRequest>(data);
+            ActivityRow row = req.acti_id == State.GoldActivity ? Array.Find(State.GoldRows, r => r.Id == req.data_id) : null;
+            ActivityPlayer p = s.State.Activity(s.Account);
+            GetOperateActivityRespone rsp = new GetOperateActivityRespone { result = 2, acti_id = req.acti_id, data_id = req.data_id };
+            lock (p)
+                if (row != null && GoldStatus(s, p, row) == 1)
+                {
+                    p.RowsTaken.Add(State.GoldActivity * 1000 + row.Id);
+                    rsp.result = 1;
+                }
+            s.Send(MsgType.GET_OPERATE_ACTIVITY_RESPONE, rsp);
+            if (rsp.result == 1) Pay(s, row.Reward);
+        }
+
+        // A known key pays its coins once (result 0); an unknown one answers 1, a used one 2.
+        private static void GiftKey(Session s, byte[] data)
+        {
+            protoUseGiftRequest req = Read<protoUseGiftRequest>(data);
+            string key = (req.key ?? "").Trim().ToUpperInvariant();
+            protoUseGiftRespone rsp = new protoUseGiftRespone();
+            if (!State.GiftKeys.ContainsKey(key)) rsp.result = 1;
+            else if (!s.State.UseKey(key)) rsp.result = 2;
+            else
+            {
+                s.Account.Coin += State.GiftKeys[key];
+                rsp.rewardList.Add(new RewardInfo { itemType = 2, quantity = (uint)State.GiftKeys[key] });
+            }
+            s.Send(MsgType.USE_GIFT_RESPONE, rsp);
+            if (rsp.result == 0)
+            {
+                Console.WriteLine("uin " + s.Account.Uin + " used gift key " + key + ", now " + s.Account.Coin);
+                SendCurrency(s);
+            }
+        }
     }
 }

@@ -28,12 +28,50 @@ namespace GameServer
         public uint SignedDays;
         public uint SignedRun;
         public DateTime LastSigned;
+        // The operating activities' rows taken today (activity id * 1000 + row id).
+        public readonly HashSet<uint> RowsTaken = new HashSet<uint>();
+    }
+
+    // One row of an operating activity (the gold activity: hold so many coins): its id, text,
+    // target coins and reward.
+    public class ActivityRow
+    {
+        public uint Id;
+        public string Note;
+        public long Coins;
+        public uint Reward;
     }
 
     public partial class State
     {
-        // The switches of this area, as SwitchDefine numbers them: daily tasks (3200).
-        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 } };
+        // The switches of this area, as SwitchDefine numbers them: daily tasks (3200), the gift key
+        // (1103) and gold (1112) activities.
+        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 } };
+
+        // The activities listed in the activity window: ActivityType, id, title, priority (higher first).
+        public static readonly object[][] Activities =
+        {
+            new object[] { 11u, 11u, "Gift key", 2u },
+            new object[] { 17u, 17u, "God of wealth", 1u },
+        };
+
+        public const uint GoldActivity = 17;
+
+        public static readonly ActivityRow[] GoldRows =
+        {
+            new ActivityRow { Id = 1, Note = "Hold 10,000 coins", Coins = 10000, Reward = 3201 },
+            new ActivityRow { Id = 2, Note = "Hold 50,000 coins", Coins = 50000, Reward = 3202 },
+        };
+
+        // Gift key to its coins; a key can be used once.
+        public static readonly Dictionary<string, long> GiftKeys = new Dictionary<string, long> { { "GIFT2026", 3000 }, { "WELCOME", 1500 } };
+        private readonly HashSet<string> _keysUsed = new HashSet<string>();
+
+        // True, and the key is used up, when the key is known and not used yet.
+        public bool UseKey(string key)
+        {
+            lock (_lock) return GiftKeys.ContainsKey(key) && _keysUsed.Add(key);
+        }
 
         // Reward id to its coins, as tDictReward lists them.
         public static readonly Dictionary<uint, long> RewardCoins = new Dictionary<uint, long>
@@ -41,6 +79,7 @@ namespace GameServer
             { 3001, 2000 }, { 3002, 5000 },
             { 3101, 1000 }, { 3102, 200 }, { 3103, 300 }, { 3104, 400 }, { 3105, 500 }, { 3106, 600 }, { 3107, 700 },
             { 3115, 15000 }, { 3125, 25000 },
+            { 3201, 1000 }, { 3202, 3000 },
         };
 
         // The day's tasks in the order listed, chests last (the client reads the last one's target as the full bar).
@@ -69,6 +108,7 @@ namespace GameServer
                     p.Catches = 0;
                     p.TimeGiftTaken = false;
                     p.ChestsTaken.Clear();
+                    p.RowsTaken.Clear();
                 }
                 return p;
             }

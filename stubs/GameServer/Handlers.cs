@@ -45,6 +45,11 @@ namespace GameServer
             { MsgType.GET_LIVENESS_GIFT_REQUEST, LivenessGift },
             { MsgType.QUERY_SIGNIN_REQUEST, SignInStatus },
             { MsgType.SSIGNIN_REQUEST, SignIn },
+            { MsgType.ACTIVITY_LIST_REQUEST, ActivityList },
+            { MsgType.QUERY_OPERATE_ACTIVITY_REQUEST, ActivityDetails },
+            { MsgType.RULE_OPERATE_ACTIVITY_REQUEST, ActivityRule },
+            { MsgType.GET_OPERATE_ACTIVITY_REQUEST, ActivityReward },
+            { MsgType.USE_GIFT_REQUEST, GiftKey },
         };
 
         public static void OnConnect(Session s)
