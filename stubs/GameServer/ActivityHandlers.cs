@@ -171,5 +171,51 @@ namespace GameServer
                 SendCurrency(s);
             }
         }
+
+        // The day's time gift and whether it is taken (0 not yet, 1 taken).
+        private static void TimeGiftStatus(Session s, byte[] data)
+        {
+            ActivityPlayer p = s.State.Activity(s.Account);
+            lock (p) s.Send(MsgType.QUERY_SHARPTIME_GIFT_RESPONE, new QuerySharpTimeGiftRespone { act_key = State.TimeGiftKey, status = p.TimeGiftTaken ? 1 : 0 });
+        }
+
+        // The time gift pays once a day (result 0); a second try answers -1.
+        private static void TakeTimeGift(Session s, byte[] data)
+        {
+            ActivityPlayer p = s.State.Activity(s.Account);
+            int result;
+            lock (p)
+            {
+                result = p.TimeGiftTaken ? -1 : 0;
+                p.TimeGiftTaken = true;
+            }
+            s.Send(MsgType.RECEIVE_SHARPTIME_GIFT_RESPONE, new ReceiveSharpTimeGiftRespone { result = result });
+            if (result == 0) Pay(s, State.TimeGiftReward);
+        }
+
+        // The doles taken today and the coins one pays.
+        private static void DoleInfo(Session s, byte[] data)
+        {
+            ActivityPlayer p = s.State.Activity(s.Account);
+            lock (p) s.Send(MsgType.ACCOUNTALMSINFORESPONE, new AccountALMSInfoRespone { alms = p.DolesTaken, money = State.DoleCoins });
+        }
+
+        // A dole pays its coins while the day's four last.
+        private static void GetDole(Session s, byte[] data)
+        {
+            ActivityPlayer p = s.State.Activity(s.Account);
+            bool paid;
+            lock (p)
+            {
+                paid = p.DolesTaken < State.Doles;
+                if (paid) p.DolesTaken++;
+                s.Send(MsgType.ACCOUNTALMSRESPONE, new AccountALMSRespone { alms = p.DolesTaken, money = paid ? State.DoleCoins : 0 });
+            }
+            if (paid)
+            {
+                s.Account.Coin += State.DoleCoins;
+                SendCurrency(s);
+            }
+        }
     }
 }

@@ -23,6 +23,7 @@ namespace GameServer
         public DateTime Day;
         public int Catches;
         public bool TimeGiftTaken;
+        public uint DolesTaken;
         public readonly HashSet<uint> ChestsTaken = new HashSet<uint>();
         // Sign-in: the days of this month signed (bit n-1 for day n), the run of days and the last day signed.
         public uint SignedDays;
@@ -45,8 +46,8 @@ namespace GameServer
     public partial class State
     {
         // The switches of this area, as SwitchDefine numbers them: daily tasks (3200), the gift key
-        // (1103) and gold (1112) activities.
-        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 } };
+        // (1103) and gold (1112) activities, free coins (3700) and their sign-in row (3100).
+        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3700, 1 }, new uint[] { 3100, 1 } };
 
         // The activities listed in the activity window: ActivityType, id, title, priority (higher first).
         public static readonly object[][] Activities =
@@ -62,6 +63,10 @@ namespace GameServer
             new ActivityRow { Id = 1, Note = "Hold 10,000 coins", Coins = 10000, Reward = 3201 },
             new ActivityRow { Id = 2, Note = "Hold 50,000 coins", Coins = 50000, Reward = 3202 },
         };
+
+        // The day's time gift (tDictActivity type 3 lists its key, hours and reward) and the dole:
+        // four a day, its coins each.
+        public const uint TimeGiftKey = 301, TimeGiftReward = 3301, Doles = 4, DoleCoins = 2000;
 
         // Gift key to its coins; a key can be used once.
         public static readonly Dictionary<string, long> GiftKeys = new Dictionary<string, long> { { "GIFT2026", 3000 }, { "WELCOME", 1500 } };
@@ -79,7 +84,7 @@ namespace GameServer
             { 3001, 2000 }, { 3002, 5000 },
             { 3101, 1000 }, { 3102, 200 }, { 3103, 300 }, { 3104, 400 }, { 3105, 500 }, { 3106, 600 }, { 3107, 700 },
             { 3115, 15000 }, { 3125, 25000 },
-            { 3201, 1000 }, { 3202, 3000 },
+            { 3201, 1000 }, { 3202, 3000 }, { 3301, 500 },
         };
 
         // The day's tasks in the order listed, chests last (the client reads the last one's target as the full bar).
@@ -107,6 +112,7 @@ namespace GameServer
                     p.Day = DateTime.Today;
                     p.Catches = 0;
                     p.TimeGiftTaken = false;
+                    p.DolesTaken = 0;
                     p.ChestsTaken.Clear();
                     p.RowsTaken.Clear();
                 }

@@ -50,6 +50,10 @@ namespace GameServer
             { MsgType.RULE_OPERATE_ACTIVITY_REQUEST, ActivityRule },
             { MsgType.GET_OPERATE_ACTIVITY_REQUEST, ActivityReward },
             { MsgType.USE_GIFT_REQUEST, GiftKey },
+            { MsgType.QUERY_SHARPTIME_GIFT_REQUEST, TimeGiftStatus },
+            { MsgType.RECEIVE_SHARPTIME_GIFT_REQUEST, TakeTimeGift },
+            { MsgType.ACCOUNTALMSINFOREQUEST, DoleInfo },
+            { MsgType.ACCOUNTALMSREQUEST, GetDole },
         };
 
         public static void OnConnect(Session s)
