@@ -1,0 +1,134 @@
+using QWData;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Tasks, sign-in, the activity window and free coins, driven from the hall's buttons against the
+/// stand-in server. The guest's day is shared by every test of the program, so where another test
+/// may have signed in first, a test reads the state it finds before it acts.
+/// </summary>
+[Collection("Program")]
+public class ActivityTests
+{
+    private const string Windows = "HallController/Windows/WindowMgr/windowList/";
+    private const string Buttons = "HallController/MainPanel/ButtonList/";
+    private const string Tasks = Windows + "DailyTaskPanel/window/";
+    private const string SignIn = Windows + "SignInWindow/";
+    private const string Award = SignIn + "SignInAwardPanel/Window/";
+    private const string Activity = Windows + "ActivityPanel_V2/window/";
+    private const string GiftKey = Activity + "PanelContainer/CdkeyPanel/";
+    private const string Notify = "MainController/GlobalUI/MessageNotify/window/";
+
+    private readonly ProgramFixture _program;
+
+    public ActivityTests(ProgramFixture program)
+    {
+        _program = program;
+    }
+
+    private static uint Coins { get { return DataModule<DataUser>.instance.coin; } }
+
+    // Signs in from the open sign-in window: the day's first sign-in pays its 1000 coins, a later one nothing.
+    private static void SignInOnce(bool first)
+    {
+        uint before = Coins;
+        ProgramFixture.Do("click " + SignIn + "window/BtnSignIn\nwait 2");
+        Assert.True(ProgramFixture.TextOf(Award + "SignInReward/Reward") == (first ? "1000" : "0") && Coins == before + (first ? 1000u : 0u), EngineHost.Show());
+        ProgramFixture.Do("click " + Award + "BtnConfirm");
+    }
+
+    private static bool NotSignedIn()
+    {
+        return ProgramFixture.TextOf(SignIn + "window/BtnSignIn/SignInLabel") == "Sign in";
+    }
+
+    [Fact]
+    public void TheSignInTaskLeadsToSignInAndItsChestPaysOnce()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnDailyTask\nwait 2");
+        Assert.Equal("Sign in", ProgramFixture.TextOf(Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/TaskInfo/TaskName"));
+
+        ProgramFixture.Do("click " + Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/Button\nwait 2");
+        if (NotSignedIn())
+            SignInOnce(true);
+        ProgramFixture.Do("click " + SignIn + "btnClose\nclick " + Buttons + "btnDailyTask\nwait 2");
+        Assert.Equal("Done", ProgramFixture.TextOf(Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/TaskInfo/TaskProgress/QWText"));
+        Assert.True(int.Parse(ProgramFixture.TextOf(Tasks + "CurrActivity/QWText")) >= 20, EngineHost.Show());
+
+        // Two clicks before the answer: the chest pays once, and the second try gets the code's refusal.
+        uint before = Coins;
+        ProgramFixture.Do("click " + Tasks + "TaskSlider/ChestList/Chest0/ChestOn\nclick " + Tasks + "TaskSlider/ChestList/Chest0/ChestOn\nwait 2");
+        Assert.Equal("The reward could not be taken.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        Assert.Equal(before + 2000, Coins);
+        Assert.True(ProgramFixture.Shown(Tasks + "TaskSlider/ChestList/Chest0/ChestReceived"), EngineHost.Show());
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "DailyTaskPanel/btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void SignInFromTheFreeCoinsPaysOnceADay()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnFreeCoin\nwait 2\nclick " + Windows + "FreeCoinPanel/window/SignIn/scale/btnIcon\nwait 2");
+        Assert.Equal("7 days", ProgramFixture.TextOf(SignIn + "window/SerialReward/7DaysReward/Day"));
+        // The day's first sign-in pays, and a second try from the same window pays nothing; a window
+        // opened after the day's sign-in offers no button.
+        if (NotSignedIn())
+        {
+            SignInOnce(true);
+            SignInOnce(false);
+        }
+        else
+            Assert.False(EngineHost.FindPath(SignIn + "window/BtnSignIn").GetComponent<Button>().interactable, EngineHost.Show());
+        ProgramFixture.Do("click " + SignIn + "btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheGiftKeyPanelTakesAKnownKeyOnceAndTheGoldPanelPaysARow()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2\ntype " + GiftKey + "InputKey nokey\nclick " + GiftKey + "BtnReceive\nwait 2");
+        Assert.Equal("This gift key is not valid.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+
+        uint before = Coins;
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + GiftKey + "InputKey gift2026\nclick " + GiftKey + "BtnReceive\nwait 2");
+        Assert.Equal("You got 3000 coins, 0 diamonds and 0 tickets.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        Assert.Equal(before + 3000, Coins);
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + GiftKey + "BtnReceive\nwait 2");
+        Assert.Equal("This gift key has already been used.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm");
+
+        // The activity buttons are clones of one name, so the second is switched on by its place.
+        Transform list = EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform;
+        Assert.Equal("God of wealth", list.GetChild(1).Find("Text").GetComponent<Text>().text);
+        list.GetChild(1).GetComponent<Toggle>().isOn = true;
+        string rowList = Activity + "PanelContainer/OperTask/TableList/Viewport/Content";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(rowList + "/FishTaskItem/FishTaskItem/TaskName"), 5), EngineHost.Show());
+        Transform rows = EngineHost.FindPath(rowList).transform;
+        Transform take = null;
+        foreach (Transform row in rows)
+            if (row.Find("FishTaskItem/TaskName").GetComponent<Text>().text == "Hold 10,000 coins") take = row.Find("FishTaskItem/BtnRecharge");
+        Assert.Equal("Take", take.Find("QWText").GetComponent<Text>().text);
+        before = Coins;
+        take.GetComponent<Button>().onClick.Invoke();
+        Assert.True(ProgramFixture.RunUntil(() => Coins == before + 1000, 5), EngineHost.Show());
+        ProgramFixture.Do("wait 1\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheTimeGiftFromTheFreeCoinsPaysOnce()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnFreeCoin\nwait 2\nclick " + Windows + "FreeCoinPanel/window/TimeGift/scale/btnIcon\nwait 2");
+        string gift = Windows + "SharpTimeGiftPanel/window/GiftList/Content/SharpTimeGiftItem/SharpTimeGiftItem/";
+        Assert.Equal("00:00:00-23:59:59", ProgramFixture.TextOf(gift + "TimeText"));
+
+        uint before = Coins;
+        ProgramFixture.Do("click " + gift + "AcceptButton\nclick " + gift + "AcceptButton\nwait 2");
+        Assert.Equal("The time gift is already taken.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        Assert.Equal(before + 500, Coins);
+        Assert.Equal("Taken", ProgramFixture.TextOf(gift + "AcceptedButton/QWText"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "SharpTimeGiftPanel/btnClose\nwait 1");
+    }
+}
