@@ -78,14 +78,14 @@ namespace ValbeRo
 			if (diamond > 0) {
 				item = new RewardItem();
 				item.type = RewardType.Diamond;
-				item.data = Currency.getCurrency(2);
+				item.data = Currency.getCurrency(1);
 				item.amount = diamond;
 				rewardItems.Add(item);
 			}
 			if(gold > 0){
 				item1 = new RewardItem();
 				item1.type = RewardType.Coin;
-				item1.data = Currency.getCurrency(1);
+				item1.data = Currency.getCurrency(2);
 				item1.amount = gold;
 				rewardItems.Add(item1);
 			}

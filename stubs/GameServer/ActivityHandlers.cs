@@ -217,5 +217,63 @@ namespace GameServer
                 SendCurrency(s);
             }
         }
+
+        // The treasure seas' chests, the first shown first.
+        private static void TreasureTitles(Session s, byte[] data)
+        {
+            protoQueryTreasureChestTitleRespone rsp = new protoQueryTreasureChestTitleRespone();
+            foreach (TreasureChest c in State.TreasureChests)
+                rsp.title_list.Add(new TreasureChestTitleInfo { lottery_id = c.Id, is_default = c == State.TreasureChests[0] ? 1u : 0u, title = c.Title });
+            s.Send(MsgType.QUERY_TREASURE_CHEST_TITLE_RESPONE, rsp);
+        }
+
+        private static uint DrawsLeft(ActivityPlayer p, TreasureChest c)
+        {
+            uint drawn;
+            p.ChestDraws.TryGetValue(c.Id, out drawn);
+            return c.Draws - drawn;
+        }
+
+        // A chest's draws left today, its rewards and its cost in coins (cost type 2); no VIP,
+        // level or recharge limit.
+        private static void TreasureChestInfo(Session s, byte[] data)
+        {
+            protoQueryTreasureChestInfoRequest req = Read<protoQueryTreasureChestInfoRequest>(data);
+            TreasureChest c = Array.Find(State.TreasureChests, x => x.Id == req.lottery_id);
+            protoQueryTreasureChestInfoResponse rsp = new protoQueryTreasureChestInfoResponse { lottery_id = req.lottery_id };
+            if (c != null)
+            {
+                ActivityPlayer p = s.State.Activity(s.Account);
+                lock (p) rsp.leftTimes = DrawsLeft(p, c);
+                rsp.vecRewardInfo.AddRange(c.Rewards);
+                rsp.constInfo.Add(new TreasureChestCostInfo { costType = 2, cost = c.Cost });
+            }
+            s.Send(MsgType.QUERY_TREASURE_CHEST_INFO_RESPONSE, rsp);
+        }
+
+        // A draw takes the chest's cost and pays its rewards in turn; without draws left or coins
+        // it answers the code's LimitLeftTime or LimitCoin.
+        private static void TreasureDraw(Session s, byte[] data)
+        {
+            protoTreasureChestLotteryRequest req = Read<protoTreasureChestLotteryRequest>(data);
+            TreasureChest c = Array.Find(State.TreasureChests, x => x.Id == req.lottery_id);
+            protoTreasureChestLotteryResponse rsp = new protoTreasureChestLotteryResponse { error_code = 180312005 };
+            if (c != null)
+            {
+                ActivityPlayer p = s.State.Activity(s.Account);
+                lock (p)
+                    if (DrawsLeft(p, c) == 0) rsp.error_code = 180308002;
+                    else if (s.Account.Coin < c.Cost) rsp.error_code = 150114;
+                    else
+                    {
+                        rsp.rewardid = c.Rewards[(c.Draws - DrawsLeft(p, c)) % c.Rewards.Length];
+                        p.ChestDraws[c.Id] = c.Draws - DrawsLeft(p, c) + 1;
+                        s.Account.Coin -= c.Cost;
+                        rsp.error_code = 0;
+                    }
+            }
+            s.Send(MsgType.TREASURE_CHEST_LOTTERY_RESPONSE, rsp);
+            if (rsp.error_code == 0) Pay(s, rsp.rewardid);
+        }
     }
 }

@@ -24,6 +24,7 @@ namespace GameServer
         public int Catches;
         public bool TimeGiftTaken;
         public uint DolesTaken;
+        public readonly Dictionary<uint, uint> ChestDraws = new Dictionary<uint, uint>();
         public readonly HashSet<uint> ChestsTaken = new HashSet<uint>();
         // Sign-in: the days of this month signed (bit n-1 for day n), the run of days and the last day signed.
         public uint SignedDays;
@@ -43,11 +44,23 @@ namespace GameServer
         public uint Reward;
     }
 
+    // A treasure sea chest: its id, title, coins a draw costs, draws a day and the rewards its
+    // draws pay in turn.
+    public class TreasureChest
+    {
+        public uint Id;
+        public string Title;
+        public uint Cost;
+        public uint Draws;
+        public uint[] Rewards;
+    }
+
     public partial class State
     {
         // The switches of this area, as SwitchDefine numbers them: daily tasks (3200), the gift key
-        // (1103) and gold (1112) activities, free coins (3700) and their sign-in row (3100).
-        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3700, 1 }, new uint[] { 3100, 1 } };
+        // (1103) and gold (1112) activities, free coins (3700) and their sign-in row (3100), the
+        // treasure seas (1506300).
+        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3700, 1 }, new uint[] { 3100, 1 }, new uint[] { 1506300, 1 } };
 
         // The activities listed in the activity window: ActivityType, id, title, priority (higher first).
         public static readonly object[][] Activities =
@@ -68,6 +81,12 @@ namespace GameServer
         // four a day, its coins each.
         public const uint TimeGiftKey = 301, TimeGiftReward = 3301, Doles = 4, DoleCoins = 2000;
 
+        public static readonly TreasureChest[] TreasureChests =
+        {
+            new TreasureChest { Id = 1, Title = "Bronze chest", Cost = 3000, Draws = 3, Rewards = new uint[] { 3401, 3402, 3403 } },
+            new TreasureChest { Id = 2, Title = "Silver chest", Cost = 20000, Draws = 2, Rewards = new uint[] { 3403, 3404, 3405 } },
+        };
+
         // Gift key to its coins; a key can be used once.
         public static readonly Dictionary<string, long> GiftKeys = new Dictionary<string, long> { { "GIFT2026", 3000 }, { "WELCOME", 1500 } };
         private readonly HashSet<string> _keysUsed = new HashSet<string>();
@@ -85,6 +104,7 @@ namespace GameServer
             { 3101, 1000 }, { 3102, 200 }, { 3103, 300 }, { 3104, 400 }, { 3105, 500 }, { 3106, 600 }, { 3107, 700 },
             { 3115, 15000 }, { 3125, 25000 },
             { 3201, 1000 }, { 3202, 3000 }, { 3301, 500 },
+            { 3401, 1000 }, { 3402, 2000 }, { 3403, 4000 }, { 3404, 10000 }, { 3405, 30000 },
         };
 
         // The day's tasks in the order listed, chests last (the client reads the last one's target as the full bar).
@@ -113,6 +133,7 @@ namespace GameServer
                     p.Catches = 0;
                     p.TimeGiftTaken = false;
                     p.DolesTaken = 0;
+                    p.ChestDraws.Clear();
                     p.ChestsTaken.Clear();
                     p.RowsTaken.Clear();
                 }

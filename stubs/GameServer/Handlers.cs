@@ -54,6 +54,9 @@ namespace GameServer
             { MsgType.RECEIVE_SHARPTIME_GIFT_REQUEST, TakeTimeGift },
             { MsgType.ACCOUNTALMSINFOREQUEST, DoleInfo },
             { MsgType.ACCOUNTALMSREQUEST, GetDole },
+            { MsgType.QUERY_TREASURE_CHEST_TITLE_REQUEST, TreasureTitles },
+            { MsgType.QUERY_TREASURE_CHEST_INFO_REQUEST, TreasureChestInfo },
+            { MsgType.TREASURE_CHEST_LOTTERY_REQUEST, TreasureDraw },
         };
 
         public static void OnConnect(Session s)
