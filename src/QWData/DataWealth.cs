@@ -18,11 +18,11 @@ namespace QWData
         public string BaseIconUrl;
         public string HelpUrl;
         public uint ResetScore;
-        public Dictionary<uint, HappyChestItem> ChestList;
+        public Dictionary<uint, HappyChestItem> ChestList = new Dictionary<uint, HappyChestItem>();
         /// <summary>
         /// Treated as the chests above the grand prize.
         /// </summary>
-        public Dictionary<uint, HappyChestItem> PreChestList; //大奖之上的
+        public Dictionary<uint, HappyChestItem> PreChestList = new Dictionary<uint, HappyChestItem>(); //大奖之上的
     }
 
     /// <summary>

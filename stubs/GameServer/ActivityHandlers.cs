@@ -275,5 +275,93 @@ namespace GameServer
             s.Send(MsgType.TREASURE_CHEST_LOTTERY_RESPONSE, rsp);
             if (rsp.error_code == 0) Pay(s, rsp.rewardid);
         }
+
+        // The happy wealth grid: the player's points, what a cell, the rest and a reset cost, the
+        // cells opened with their prizes (status 1) and the three biggest prizes to win.
+        private static void TreasureDetail(Session s, byte[] data)
+        {
+            ActivityPlayer p = s.State.Activity(s.Account);
+            protoTreasureDetailResponse rsp = new protoTreasureDetailResponse { nTreasureId = State.WealthId, nCostScore = State.WealthCellScore, nResetScore = State.WealthResetScore, szIconUrl = "", szUrl = "" };
+            lock (p)
+            {
+                rsp.nScore = p.WealthScore;
+                rsp.nOpenAllScore = (State.WealthCells - (uint)p.WealthOpened.Count) * State.WealthCellScore;
+                foreach (uint i in p.WealthOpened)
+                    rsp.vecChestList.Add(new FishStructs.ChestItem { nIndex = i, nId = i % 5 + 1, nStatus = 1, nNumber = State.WealthPrizes[i % 5] });
+            }
+            for (uint i = 0; i < 3; i++)
+                rsp.vecPreChestList.Add(new FishStructs.ChestItem { nIndex = i, nId = 5 - i, nStatus = 0, nNumber = State.WealthPrizes[4 - i] });
+            s.Send(MsgType.TREASURE_DETAIL_RESPONSE, rsp);
+        }
+
+        // Opens one cell (type 1) or all the rest (any other type) for their points and pays their
+        // prizes, each told on the bulletin; too few points answer 17101200, an open cell 17101204.
+        private static void TreasureOpen(Session s, byte[] data)
+        {
+            protoTreasureOpenRequest req = Read<protoTreasureOpenRequest>(data);
+            ActivityPlayer p = s.State.Activity(s.Account);
+            protoTreasureOpenResponse rsp = new protoTreasureOpenResponse { nTreasureId = req.nTreasureId, nOpenType = req.nOpenType, nIndex = req.nIndex };
+            long paid = 0;
+            lock (p)
+            {
+                List<uint> cells = new List<uint>();
+                for (uint i = 0; i < State.WealthCells; i++)
+                    if (!p.WealthOpened.Contains(i) && (req.nOpenType != 1 || i == req.nIndex)) cells.Add(i);
+                if (cells.Count == 0) rsp.nResult = 17101204;
+                else if (p.WealthScore < cells.Count * State.WealthCellScore) rsp.nResult = 17101200;
+                else
+                {
+                    p.WealthScore -= (uint)cells.Count * State.WealthCellScore;
+                    foreach (uint i in cells)
+                    {
+                        p.WealthOpened.Add(i);
+                        paid += State.WealthPrizes[i % 5];
+                        rsp.vecChestList.Add(new FishStructs.ChestItem { nIndex = i, nId = i % 5 + 1, nStatus = 1, nNumber = State.WealthPrizes[i % 5] });
+                        lock (s.State.WealthNotices)
+                            s.State.WealthNotices.Add(new object[] { (uint)s.State.WealthNotices.Count + 1, (uint)DateTimeOffset.Now.ToUnixTimeSeconds(), s.Account.Nick, "opened a chest of " + State.WealthPrizes[i % 5] + " coins" });
+                    }
+                    s.Account.Coin += paid;
+                }
+            }
+            s.Send(MsgType.TREASURE_OPEN_RESPONSE, rsp);
+            if (paid > 0)
+            {
+                Console.WriteLine("uin " + s.Account.Uin + " opened " + rsp.vecChestList.Count + " happy wealth chests: " + paid + " coins, now " + s.Account.Coin);
+                SendCurrency(s);
+            }
+        }
+
+        // A reset closes every cell again for its points (17101200 without them).
+        private static void TreasureReset(Session s, byte[] data)
+        {
+            protoTreasureResetRequest req = Read<protoTreasureResetRequest>(data);
+            ActivityPlayer p = s.State.Activity(s.Account);
+            protoTreasureResetResponse rsp = new protoTreasureResetResponse { nTreasureId = req.nTreasureId };
+            lock (p)
+                if (p.WealthScore < State.WealthResetScore) rsp.nResult = 17101200;
+                else
+                {
+                    p.WealthScore -= State.WealthResetScore;
+                    p.WealthOpened.Clear();
+                }
+            s.Send(MsgType.TREASURE_RESET_RESPONSE, rsp);
+        }
+
+        // The bulletin: the latest ten openings from the top (index 0), else those after the index.
+        private static void TreasureNotices(Session s, byte[] data)
+        {
+            protoTreasureNoticeRequest req = Read<protoTreasureNoticeRequest>(data);
+            protoTreasureNoticeResponse rsp = new protoTreasureNoticeResponse { nTreasureId = (int)req.nTreasureId };
+            lock (s.State.WealthNotices)
+            {
+                int from = req.nLastIndex == 0 ? Math.Max(0, s.State.WealthNotices.Count - 10) : (int)Math.Min(req.nLastIndex, (uint)s.State.WealthNotices.Count);
+                for (int i = from; i < s.State.WealthNotices.Count; i++)
+                {
+                    object[] n = s.State.WealthNotices[i];
+                    rsp.vecNoticeList.Add(new TreasureNotice { nIndex = (uint)n[0], nTime = (uint)n[1], szAccount = (string)n[2], szContent = (string)n[3] });
+                }
+            }
+            s.Send(MsgType.TREASURE_NOTICE_RESPONSE, rsp);
+        }
     }
 }

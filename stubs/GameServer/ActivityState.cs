@@ -25,6 +25,9 @@ namespace GameServer
         public bool TimeGiftTaken;
         public uint DolesTaken;
         public readonly Dictionary<uint, uint> ChestDraws = new Dictionary<uint, uint>();
+        // Happy wealth: the player's points and the grid's cells opened.
+        public uint WealthScore = State.WealthStartScore;
+        public readonly HashSet<uint> WealthOpened = new HashSet<uint>();
         public readonly HashSet<uint> ChestsTaken = new HashSet<uint>();
         // Sign-in: the days of this month signed (bit n-1 for day n), the run of days and the last day signed.
         public uint SignedDays;
@@ -86,6 +89,14 @@ namespace GameServer
             new TreasureChest { Id = 1, Title = "Bronze chest", Cost = 3000, Draws = 3, Rewards = new uint[] { 3401, 3402, 3403 } },
             new TreasureChest { Id = 2, Title = "Silver chest", Cost = 20000, Draws = 2, Rewards = new uint[] { 3403, 3404, 3405 } },
         };
+
+        // Happy wealth: 24 cells, each paying the coins of its prize (cell i has prize i % 5, the
+        // last the grand one), a cell costing 10 points, opening all the rest 10 a cell, a reset 20.
+        public const uint WealthId = 1, WealthCells = 24, WealthCellScore = 10, WealthResetScore = 20, WealthStartScore = 100;
+        public static readonly uint[] WealthPrizes = { 100, 200, 500, 1000, 5000 };
+
+        // The happy wealth bulletin: each opening, numbered from 1 (index, time, nick, text).
+        public readonly List<object[]> WealthNotices = new List<object[]>();
 
         // Gift key to its coins; a key can be used once.
         public static readonly Dictionary<string, long> GiftKeys = new Dictionary<string, long> { { "GIFT2026", 3000 }, { "WELCOME", 1500 } };

@@ -27,7 +27,6 @@ namespace GameServer
             { MsgType.GIFTSHOP_LOGIN_REQUEST, GiftShopLogin },
             { MsgType.USER_GROUP_REQUEST, UserGroup },
             { MsgType.HALL_QUERY_IDINFO_REQUEST, IdInfo },
-            { MsgType.TREASURE_DETAIL_REQUEST, TreasureDetail },
             { MsgType.GAME_SWITCH_REQUEST, GameSwitch },
             { MsgType.DICT_QUOTA_INFO_REQUEST, DictQuota },
             { MsgType.PACKAGE_INFO_REQUEST, PackageInfo },
@@ -57,6 +56,10 @@ namespace GameServer
             { MsgType.QUERY_TREASURE_CHEST_TITLE_REQUEST, TreasureTitles },
             { MsgType.QUERY_TREASURE_CHEST_INFO_REQUEST, TreasureChestInfo },
             { MsgType.TREASURE_CHEST_LOTTERY_REQUEST, TreasureDraw },
+            { MsgType.TREASURE_DETAIL_REQUEST, TreasureDetail },
+            { MsgType.TREASURE_OPEN_REQUEST, TreasureOpen },
+            { MsgType.TREASURE_RESET_REQUEST, TreasureReset },
+            { MsgType.TREASURE_NOTICE_REQUEST, TreasureNotices },
         };
 
         public static void OnConnect(Session s)
@@ -185,12 +188,6 @@ namespace GameServer
         private static void IdInfo(Session s, byte[] data)
         {
             s.Send(MsgType.HALL_QUERY_IDINFO_RESPONSE, new protoHallQueryIdInfoResponse { idNo = "", name = "", status = 0 });
-        }
-
-        // The treasure activity is not running (WEALTH_RESULT.End).
-        private static void TreasureDetail(Session s, byte[] data)
-        {
-            s.Send(MsgType.TREASURE_DETAIL_RESPONSE, new protoTreasureDetailResponse { nResult = 151012, szIconUrl = "", szUrl = "" });
         }
 
         private static void GameSwitch(Session s, byte[] data)
