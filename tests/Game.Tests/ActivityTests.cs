@@ -131,4 +131,49 @@ public class ActivityTests
         Assert.Equal("Taken", ProgramFixture.TextOf(gift + "AcceptedButton/QWText"));
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "SharpTimeGiftPanel/btnClose\nwait 1");
     }
+
+    [Fact]
+    public void TreasureSeaDrawsTakeTheCostAndPayUntilNoneAreLeft()
+    {
+        _program.InHall();
+        string sea = Windows + "TreasureSeasWindow/window/TreasureSea/Bg/btnTreature";
+        ProgramFixture.Do("click " + Buttons + "btnTreasureSeas\nwait 2");
+        Assert.Equal("Draws left today: 3", ProgramFixture.TextOf(sea + "/Count"));
+
+        // The bronze chest costs 3000 and pays 1000, 2000, then 4000.
+        foreach (uint prize in new uint[] { 1000, 2000, 4000 })
+        {
+            uint before = Coins;
+            ProgramFixture.Do("click " + sea + "\nwait 2");
+            Assert.Equal(before - 3000 + prize, Coins);
+            Assert.Equal(prize.ToString(), ProgramFixture.TextOf(Windows + "TreasureSeasWindow/subWindow/RewardPanel/window/TableList/Viewport/Content/RewardItem/RewardItem/Number"));
+            ProgramFixture.Do("click " + Windows + "TreasureSeasWindow/subWindow/RewardPanel/btnClose");
+        }
+        Assert.Equal("Draws left today: 0", ProgramFixture.TextOf(sea + "/Count"));
+        ProgramFixture.Do("click " + sea + "\nwait 1");
+        Assert.Equal("No draws are left today.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnCancel\nclick " + Windows + "TreasureSeasWindow/btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void AHappyWealthChestPaysItsPrizeForItsPointsAndOpeningAllNeedsMorePoints()
+    {
+        _program.InHall();
+        string wealth = Windows + "HapplyTreasurePanel/window/";
+        ProgramFixture.Do("click " + Buttons + "btnHappyWealth\nwait 2");
+        Assert.Equal("100", ProgramFixture.TextOf(wealth + "Left/UserScore/text1"));
+
+        // Cell 3 holds the 1000-coin prize.
+        uint before = Coins;
+        ProgramFixture.Do("click " + wealth + "Left/Content/Lattice3/On\nwait 2");
+        Assert.Equal(before + 1000, Coins);
+        Assert.Equal("90", ProgramFixture.TextOf(wealth + "Left/UserScore/text1"));
+        Assert.Equal("1000", ProgramFixture.TextOf(wealth + "Left/Content/Lattice3/Open/Open/Label"));
+        Assert.Contains("opened a chest of 1000 coins", ProgramFixture.TextOf(wealth + "Right/Bulleting/TableList/Viewport/Content/HappyBulletingText/HappyBulletingText"));
+
+        // The other 23 cells need 230 points.
+        ProgramFixture.Do("click " + wealth + "Right/BtnOpenAll");
+        Assert.Equal("You do not have enough points.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnCancel\nclick " + Windows + "HapplyTreasurePanel/btnClose\nwait 1");
+    }
 }
