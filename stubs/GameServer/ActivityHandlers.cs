@@ -363,5 +363,48 @@ namespace GameServer
             }
             s.Send(MsgType.TREASURE_NOTICE_RESPONSE, rsp);
         }
+
+        // The sign-in wheel: whether today is turned (1) or not (0), the days turned, its prizes
+        // and its extra rewards (status 1 once reached).
+        private static void WheelInfo(Session s, byte[] data)
+        {
+            ActivityPlayer p = s.State.Activity(s.Account);
+            protoSigninInfoResponse rsp = new protoSigninInfoResponse { url = "" };
+            lock (p)
+            {
+                rsp.status = p.LastWheel == p.Day ? 1u : 0u;
+                rsp.totalDays = p.WheelDays;
+                foreach (uint[] x in State.WheelExtras)
+                    rsp.vecExtraRewardInfo.Add(new SigninExtraRewardInfo { day = x[0], rewardId = x[1], status = p.WheelDays >= x[0] ? 1u : 0u });
+            }
+            rsp.vecRewardInfo.AddRange(State.WheelRewards);
+            s.Send(MsgType.SIGNIN_INFO_RESPONSE, rsp);
+        }
+
+        // A turn of the wheel, once a day: the day's prize and the extra reward of a day that has
+        // one; a second turn answers 180105002.
+        private static void LotteryDraw(Session s, byte[] data)
+        {
+            protoLotteryDrawRequest req = Read<protoLotteryDrawRequest>(data);
+            ActivityPlayer p = s.State.Activity(s.Account);
+            protoLotteryDrawResponse rsp = new protoLotteryDrawResponse { actiId = req.actiId, reserve2 = "" };
+            lock (p)
+                if (req.actiId != State.WheelActivity) rsp.result = 180312005;
+                else if (p.LastWheel == p.Day) rsp.result = 180105002;
+                else
+                {
+                    rsp.rewardId = State.WheelRewards[p.WheelDays % State.WheelRewards.Length];
+                    p.WheelDays++;
+                    p.LastWheel = p.Day;
+                    uint[] extra = Array.Find(State.WheelExtras, x => x[0] == p.WheelDays);
+                    if (extra != null) rsp.rewardIdEx = extra[1];
+                }
+            s.Send(MsgType.LOTTERY_DRAW_RESPONSE, rsp);
+            if (rsp.result == 0)
+            {
+                Pay(s, rsp.rewardId);
+                if (rsp.rewardIdEx != 0) Pay(s, rsp.rewardIdEx);
+            }
+        }
     }
 }

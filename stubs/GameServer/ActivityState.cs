@@ -28,6 +28,9 @@ namespace GameServer
         // Happy wealth: the player's points and the grid's cells opened.
         public uint WealthScore = State.WealthStartScore;
         public readonly HashSet<uint> WealthOpened = new HashSet<uint>();
+        // The sign-in wheel: the days turned and the last.
+        public uint WheelDays;
+        public DateTime LastWheel;
         public readonly HashSet<uint> ChestsTaken = new HashSet<uint>();
         // Sign-in: the days of this month signed (bit n-1 for day n), the run of days and the last day signed.
         public uint SignedDays;
@@ -62,17 +65,23 @@ namespace GameServer
     {
         // The switches of this area, as SwitchDefine numbers them: daily tasks (3200), the gift key
         // (1103) and gold (1112) activities, free coins (3700) and their sign-in row (3100), the
-        // treasure seas (1506300).
-        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3700, 1 }, new uint[] { 3100, 1 }, new uint[] { 1506300, 1 } };
+        // treasure seas (1506300) and the sign-in wheel (1105).
+        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3700, 1 }, new uint[] { 3100, 1 }, new uint[] { 1506300, 1 }, new uint[] { 1105, 1 } };
 
         // The activities listed in the activity window: ActivityType, id, title, priority (higher first).
         public static readonly object[][] Activities =
         {
-            new object[] { 11u, 11u, "Gift key", 2u },
-            new object[] { 17u, 17u, "God of wealth", 1u },
+            new object[] { 11u, 11u, "Gift key", 3u },
+            new object[] { 17u, 17u, "God of wealth", 2u },
+            new object[] { 1u, 1u, "Sign-in wheel", 1u },
         };
 
-        public const uint GoldActivity = 17;
+        public const uint GoldActivity = 17, WheelActivity = 1;
+
+        // The sign-in wheel's eight prizes (one a day, in turn) and the extra rewards of its 1st,
+        // 3rd, 5th and 7th day.
+        public static readonly uint[] WheelRewards = { 3501, 3502, 3503, 3504, 3505, 3506, 3507, 3508 };
+        public static readonly uint[][] WheelExtras = { new uint[] { 1, 3511 }, new uint[] { 3, 3512 }, new uint[] { 5, 3513 }, new uint[] { 7, 3514 } };
 
         public static readonly ActivityRow[] GoldRows =
         {
@@ -116,6 +125,8 @@ namespace GameServer
             { 3115, 15000 }, { 3125, 25000 },
             { 3201, 1000 }, { 3202, 3000 }, { 3301, 500 },
             { 3401, 1000 }, { 3402, 2000 }, { 3403, 4000 }, { 3404, 10000 }, { 3405, 30000 },
+            { 3501, 100 }, { 3502, 200 }, { 3503, 300 }, { 3504, 400 }, { 3505, 500 }, { 3506, 600 }, { 3507, 700 }, { 3508, 800 },
+            { 3511, 1000 }, { 3512, 2000 }, { 3513, 3000 }, { 3514, 5000 },
         };
 
         // The day's tasks in the order listed, chests last (the client reads the last one's target as the full bar).

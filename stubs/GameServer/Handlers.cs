@@ -60,6 +60,8 @@ namespace GameServer
             { MsgType.TREASURE_OPEN_REQUEST, TreasureOpen },
             { MsgType.TREASURE_RESET_REQUEST, TreasureReset },
             { MsgType.TREASURE_NOTICE_REQUEST, TreasureNotices },
+            { MsgType.SIGNIN_INFO_REQUEST, WheelInfo },
+            { MsgType.LOTTERY_DRAW_REQUEST, LotteryDraw },
         };
 
         public static void OnConnect(Session s)

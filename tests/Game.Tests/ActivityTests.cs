@@ -176,4 +176,25 @@ public class ActivityTests
         Assert.Equal("You do not have enough points.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
         ProgramFixture.Do("click " + Notify + "Icon/btnCancel\nclick " + Windows + "HapplyTreasurePanel/btnClose\nwait 1");
     }
+
+    [Fact]
+    public void TheSignInWheelTurnsOnceADayForItsPrizeAndTheFirstDaysExtra()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
+        Transform list = EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform;
+        Assert.Equal("Sign-in wheel", list.GetChild(2).Find("Text").GetComponent<Text>().text);
+        list.GetChild(2).GetComponent<Toggle>().isOn = true;
+        string wheel = Activity + "PanelContainer/SignInPanelV2/";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(wheel + "Roulette/Prize0/QWText") == "100Coins", 5), EngineHost.Show());
+        Assert.Equal("0", ProgramFixture.TextOf(wheel + "CumSign/CumSignNum"));
+
+        // Two clicks before the answer: the first turn pays 100 and the first day's 1000, the second is refused.
+        uint before = Coins;
+        ProgramFixture.Do("click " + wheel + "BtnSign\nclick " + wheel + "BtnSign\nwait 2");
+        Assert.Equal(before + 1100, Coins);
+        Assert.Equal("1", ProgramFixture.TextOf(wheel + "CumSign/CumSignNum"));
+        Assert.True(ProgramFixture.RunUntil(() => (ProgramFixture.TextOf(Notify + "TextInfo/context") ?? "").StartsWith("You got 100Coins"), 10), EngineHost.Show());
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+    }
 }
