@@ -61,6 +61,7 @@ namespace QWData
             if (_data == null)
             {
                 _data = new SevenDaysData();
+                for (int d = 0; d < 7; d++) _data._itemList.Add(new SevenDaysItem());
             }
             url = msg.url;
             _countDownTime = (int)msg.leftTime;

@@ -406,5 +406,44 @@ namespace GameServer
                 if (rsp.rewardIdEx != 0) Pay(s, rsp.rewardIdEx);
             }
         }
+
+        // The seven days from the player's first look: day n pays reward 3600+n for logging in
+        // (type 0) and 3610+n after a recharge of 6n (type 1); each day's rewards are taken on
+        // that day only. Nothing is recharged here (recharge answers unpaid).
+        private static uint SevenDay(ActivityPlayer p)
+        {
+            if (p.SevenDaysFrom == DateTime.MinValue) p.SevenDaysFrom = p.Day;
+            return (uint)(p.Day - p.SevenDaysFrom).TotalDays + 1;
+        }
+
+        private static void SevenDays(Session s, byte[] data)
+        {
+            ActivityPlayer p = s.State.Activity(s.Account);
+            protoNewbeeLoginInfoResponse rsp = new protoNewbeeLoginInfoResponse { url = "", currentDayRecharge = 0,
+                leftTime = (uint)(DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds };
+            lock (p)
+            {
+                rsp.currentDay = SevenDay(p);
+                for (uint d = 1; d <= 7; d++)
+                    rsp.vecDailyInfo.Add(new NewbeeLoginInfo { day = d, rewardId1 = 3600 + d, rewardId2 = 3610 + d, rechargeNum = 6 * d,
+                        status1 = p.SevenDaysTaken.Contains(d * 10) ? 2u : d == rsp.currentDay ? 1u : 0u,
+                        status2 = p.SevenDaysTaken.Contains(d * 10 + 1) ? 2u : 0u });
+            }
+            s.Send(MsgType.NEWBEE_LOGIN_INFO_RESPONSE, rsp);
+        }
+
+        private static void SevenDaysReward(Session s, byte[] data)
+        {
+            protoReceiveNewbeeRewardRequest req = Read<protoReceiveNewbeeRewardRequest>(data);
+            ActivityPlayer p = s.State.Activity(s.Account);
+            uint day, result = 1;
+            lock (p)
+            {
+                day = SevenDay(p);
+                if (day <= 7 && req.type == 0 && p.SevenDaysTaken.Add(day * 10)) result = 0;
+            }
+            s.Send(MsgType.RECEIVE_NEWBEE_REWARD_RESPONSE, new protoReceiveNewbeeRewardResponse { result = result });
+            if (result == 0) Pay(s, 3600 + day);
+        }
     }
 }

@@ -31,6 +31,9 @@ namespace GameServer
         // The sign-in wheel: the days turned and the last.
         public uint WheelDays;
         public DateTime LastWheel;
+        // Seven days: the first day the player saw it, and the days' rewards taken (day * 10 + type).
+        public DateTime SevenDaysFrom;
+        public readonly HashSet<uint> SevenDaysTaken = new HashSet<uint>();
         public readonly HashSet<uint> ChestsTaken = new HashSet<uint>();
         // Sign-in: the days of this month signed (bit n-1 for day n), the run of days and the last day signed.
         public uint SignedDays;
@@ -65,8 +68,8 @@ namespace GameServer
     {
         // The switches of this area, as SwitchDefine numbers them: daily tasks (3200), the gift key
         // (1103) and gold (1112) activities, free coins (3700) and their sign-in row (3100), the
-        // treasure seas (1506300) and the sign-in wheel (1105).
-        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3700, 1 }, new uint[] { 3100, 1 }, new uint[] { 1506300, 1 }, new uint[] { 1105, 1 } };
+        // treasure seas (1506300), the sign-in wheel (1105) and the seven days (1107).
+        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3700, 1 }, new uint[] { 3100, 1 }, new uint[] { 1506300, 1 }, new uint[] { 1105, 1 }, new uint[] { 1107, 1 } };
 
         // The activities listed in the activity window: ActivityType, id, title, priority (higher first).
         public static readonly object[][] Activities =
@@ -74,6 +77,7 @@ namespace GameServer
             new object[] { 11u, 11u, "Gift key", 3u },
             new object[] { 17u, 17u, "God of wealth", 2u },
             new object[] { 1u, 1u, "Sign-in wheel", 1u },
+            new object[] { 3u, 3u, "Seven days", 0u },
         };
 
         public const uint GoldActivity = 17, WheelActivity = 1;
@@ -127,6 +131,8 @@ namespace GameServer
             { 3401, 1000 }, { 3402, 2000 }, { 3403, 4000 }, { 3404, 10000 }, { 3405, 30000 },
             { 3501, 100 }, { 3502, 200 }, { 3503, 300 }, { 3504, 400 }, { 3505, 500 }, { 3506, 600 }, { 3507, 700 }, { 3508, 800 },
             { 3511, 1000 }, { 3512, 2000 }, { 3513, 3000 }, { 3514, 5000 },
+            { 3601, 1000 }, { 3602, 2000 }, { 3603, 3000 }, { 3604, 4000 }, { 3605, 5000 }, { 3606, 6000 }, { 3607, 7000 },
+            { 3611, 10000 }, { 3612, 20000 }, { 3613, 30000 }, { 3614, 40000 }, { 3615, 50000 }, { 3616, 60000 }, { 3617, 70000 },
         };
 
         // The day's tasks in the order listed, chests last (the client reads the last one's target as the full bar).

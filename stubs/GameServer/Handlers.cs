@@ -62,6 +62,8 @@ namespace GameServer
             { MsgType.TREASURE_NOTICE_REQUEST, TreasureNotices },
             { MsgType.SIGNIN_INFO_REQUEST, WheelInfo },
             { MsgType.LOTTERY_DRAW_REQUEST, LotteryDraw },
+            { MsgType.NEWBEE_LOGIN_INFO_REQUEST, SevenDays },
+            { MsgType.RECEIVE_NEWBEE_REWARD_REQUEST, SevenDaysReward },
         };
 
         public static void OnConnect(Session s)

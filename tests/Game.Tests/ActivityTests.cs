@@ -197,4 +197,25 @@ public class ActivityTests
         Assert.True(ProgramFixture.RunUntil(() => (ProgramFixture.TextOf(Notify + "TextInfo/context") ?? "").StartsWith("You got 100Coins"), 10), EngineHost.Show());
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
     }
+
+    [Fact]
+    public void TheSevenDaysPayTheDaysLoginRewardOnce()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
+        Transform list = EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform;
+        Assert.Equal("Seven days", list.GetChild(3).Find("Text").GetComponent<Text>().text);
+        list.GetChild(3).GetComponent<Toggle>().isOn = true;
+        string prize = Activity + "PanelContainer/SevenDaysSigninPanel/LoginPrize/";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(prize + "PrizeLogin/MoneyText1") == "1000 coins", 5), EngineHost.Show());
+        Assert.Equal("Take", ProgramFixture.TextOf(prize + "BtnReward1/QWText"));
+
+        // Two clicks before the answer: the day's reward is paid once.
+        uint before = Coins;
+        ProgramFixture.Do("click " + prize + "BtnReward1\nclick " + prize + "BtnReward1\nwait 2");
+        Assert.Equal(before + 1000, Coins);
+        Assert.Equal("The reward is yours.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        Assert.Equal("Taken", ProgramFixture.TextOf(prize + "BtnReward1/QWText"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+    }
 }
