@@ -381,13 +381,18 @@ namespace GameServer
             s.Send(MsgType.SIGNIN_INFO_RESPONSE, rsp);
         }
 
-        // A turn of the wheel, once a day: the day's prize and the extra reward of a day that has
+        // A turn of the wheel (or a tease of the lucky cat), once a day: the day's prize and the extra reward of a day that has
         // one; a second turn answers 180105002.
         private static void LotteryDraw(Session s, byte[] data)
         {
             protoLotteryDrawRequest req = Read<protoLotteryDrawRequest>(data);
             ActivityPlayer p = s.State.Activity(s.Account);
             protoLotteryDrawResponse rsp = new protoLotteryDrawResponse { actiId = req.actiId, reserve2 = "" };
+            if (req.actiId == State.LuckyCatActivity)
+            {
+                TeaseLuckyCat(s, p, rsp);
+                return;
+            }
             lock (p)
                 if (req.actiId != State.WheelActivity) rsp.result = 180312005;
                 else if (p.LastWheel == p.Day) rsp.result = 180105002;
@@ -444,6 +449,44 @@ namespace GameServer
             }
             s.Send(MsgType.RECEIVE_NEWBEE_REWARD_RESPONSE, new protoReceiveNewbeeRewardResponse { result = result });
             if (result == 0) Pay(s, 3600 + day);
+        }
+
+        // The lucky cat: its cost in coins (type 2), the teases left today and its prizes.
+        private static void LuckyCatInfo(Session s, byte[] data)
+        {
+            ActivityPlayer p = s.State.Activity(s.Account);
+            protoFortuneCatInfoResponse rsp = new protoFortuneCatInfoResponse { costType = 2, cost = State.LuckyCatCost, rechargeId = 0, url = "" };
+            lock (p) rsp.leftTimes = State.LuckyCatTeases - p.LuckyCatDraws;
+            rsp.vecRewardInfo.AddRange(State.LuckyCatRewards);
+            s.Send(MsgType.FORTUNECAT_INFO_RESPONSE, rsp);
+        }
+
+        // A tease takes its coins and pays the prizes in turn, and is written in the records; with
+        // none left it answers 180103002, without the coins 150114.
+        private static void TeaseLuckyCat(Session s, ActivityPlayer p, protoLotteryDrawResponse rsp)
+        {
+            rsp.nextCostType = 2;
+            rsp.nextCost = State.LuckyCatCost;
+            lock (p)
+                if (p.LuckyCatDraws >= State.LuckyCatTeases) rsp.result = 180103002;
+                else if (s.Account.Coin < State.LuckyCatCost) rsp.result = 150114;
+                else
+                {
+                    rsp.rewardId = State.LuckyCatRewards[p.LuckyCatDraws % State.LuckyCatRewards.Length];
+                    p.LuckyCatDraws++;
+                    s.Account.Coin -= State.LuckyCatCost;
+                }
+            if (rsp.result == 0)
+                lock (s.State.LuckyCatRecords) s.State.LuckyCatRecords.Insert(0, s.Account.Nick + " won " + State.RewardCoins[rsp.rewardId] + " coins");
+            s.Send(MsgType.LOTTERY_DRAW_RESPONSE, rsp);
+            if (rsp.result == 0) Pay(s, rsp.rewardId);
+        }
+
+        private static void LuckyCatRecords(Session s, byte[] data)
+        {
+            protoWinLotteryInfoResponse rsp = new protoWinLotteryInfoResponse();
+            lock (s.State.LuckyCatRecords) rsp.vecWinLotteryInfo.AddRange(s.State.LuckyCatRecords.GetRange(0, Math.Min(10, s.State.LuckyCatRecords.Count)));
+            s.Send(MsgType.WINLOTTERY_INFO_RESPONSE, rsp);
         }
     }
 }

@@ -34,6 +34,7 @@ namespace GameServer
         // Seven days: the first day the player saw it, and the days' rewards taken (day * 10 + type).
         public DateTime SevenDaysFrom;
         public readonly HashSet<uint> SevenDaysTaken = new HashSet<uint>();
+        public uint LuckyCatDraws;
         public readonly HashSet<uint> ChestsTaken = new HashSet<uint>();
         // Sign-in: the days of this month signed (bit n-1 for day n), the run of days and the last day signed.
         public uint SignedDays;
@@ -68,8 +69,9 @@ namespace GameServer
     {
         // The switches of this area, as SwitchDefine numbers them: daily tasks (3200), the gift key
         // (1103) and gold (1112) activities, free coins (3700) and their sign-in row (3100), the
-        // treasure seas (1506300), the sign-in wheel (1105) and the seven days (1107).
-        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3700, 1 }, new uint[] { 3100, 1 }, new uint[] { 1506300, 1 }, new uint[] { 1105, 1 }, new uint[] { 1107, 1 } };
+        // treasure seas (1506300), the sign-in wheel (1105), the seven days (1107) and the lucky cat
+        // (1106).
+        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3700, 1 }, new uint[] { 3100, 1 }, new uint[] { 1506300, 1 }, new uint[] { 1105, 1 }, new uint[] { 1107, 1 }, new uint[] { 1106, 1 } };
 
         // The activities listed in the activity window: ActivityType, id, title, priority (higher first).
         public static readonly object[][] Activities =
@@ -78,9 +80,16 @@ namespace GameServer
             new object[] { 17u, 17u, "God of wealth", 2u },
             new object[] { 1u, 1u, "Sign-in wheel", 1u },
             new object[] { 3u, 3u, "Seven days", 0u },
+            new object[] { 10u, 10u, "Lucky cat", 0u },
         };
 
-        public const uint GoldActivity = 17, WheelActivity = 1;
+        public const uint GoldActivity = 17, WheelActivity = 1, LuckyCatActivity = 10;
+
+        // The lucky cat: three teases a day at 2000 coins each, paying its five prizes in turn;
+        // its records of wins are everyone's, newest first.
+        public const uint LuckyCatTeases = 3, LuckyCatCost = 2000;
+        public static readonly uint[] LuckyCatRewards = { 3701, 3702, 3703, 3704, 3705 };
+        public readonly List<string> LuckyCatRecords = new List<string>();
 
         // The sign-in wheel's eight prizes (one a day, in turn) and the extra rewards of its 1st,
         // 3rd, 5th and 7th day.
@@ -132,6 +141,7 @@ namespace GameServer
             { 3501, 100 }, { 3502, 200 }, { 3503, 300 }, { 3504, 400 }, { 3505, 500 }, { 3506, 600 }, { 3507, 700 }, { 3508, 800 },
             { 3511, 1000 }, { 3512, 2000 }, { 3513, 3000 }, { 3514, 5000 },
             { 3601, 1000 }, { 3602, 2000 }, { 3603, 3000 }, { 3604, 4000 }, { 3605, 5000 }, { 3606, 6000 }, { 3607, 7000 },
+            { 3701, 1000 }, { 3702, 2000 }, { 3703, 3000 }, { 3704, 5000 }, { 3705, 8000 },
             { 3611, 10000 }, { 3612, 20000 }, { 3613, 30000 }, { 3614, 40000 }, { 3615, 50000 }, { 3616, 60000 }, { 3617, 70000 },
         };
 
@@ -162,6 +172,7 @@ namespace GameServer
                     p.TimeGiftTaken = false;
                     p.DolesTaken = 0;
                     p.ChestDraws.Clear();
+                    p.LuckyCatDraws = 0;
                     p.ChestsTaken.Clear();
                     p.RowsTaken.Clear();
                 }

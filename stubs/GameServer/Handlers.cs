@@ -64,6 +64,8 @@ namespace GameServer
             { MsgType.LOTTERY_DRAW_REQUEST, LotteryDraw },
             { MsgType.NEWBEE_LOGIN_INFO_REQUEST, SevenDays },
             { MsgType.RECEIVE_NEWBEE_REWARD_REQUEST, SevenDaysReward },
+            { MsgType.FORTUNECAT_INFO_REQUEST, LuckyCatInfo },
+            { MsgType.WINLOTTERY_INFO_REQUEST, LuckyCatRecords },
         };
 
         public static void OnConnect(Session s)

@@ -218,4 +218,30 @@ public class ActivityTests
         Assert.Equal("Taken", ProgramFixture.TextOf(prize + "BtnReward1/QWText"));
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
     }
+
+    [Fact]
+    public void TheLuckyCatTakesItsCostAndPaysItsPrizesUntilItsTeasesRunOut()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
+        Transform list = EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform;
+        Transform button = null;
+        foreach (Transform b in list)
+            if (b.Find("Text").GetComponent<Text>().text == "Lucky cat") button = b;
+        button.GetComponent<Toggle>().isOn = true;
+        string cat = Activity + "PanelContainer/LuckyCatPanel/";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(cat + "LeftTimes") == "Teases left today: 3", 5), EngineHost.Show());
+
+        // 2000 coins a tease, paying 1000, 2000, then 3000; the records show the last win first.
+        foreach (uint prize in new uint[] { 1000, 2000, 3000 })
+        {
+            uint before = Coins;
+            ProgramFixture.Do("click " + cat + "BtnTease\nwait 2");
+            Assert.Equal(before - 2000 + prize, Coins);
+        }
+        Assert.Equal("Teases left today: 0", ProgramFixture.TextOf(cat + "LeftTimes"));
+        Assert.StartsWith(DataModule<DataUser>.instance.nick + " won 3000 coins", EngineHost.FindPath(cat + "QWTextView").GetComponent<QWTextView>().text);
+        Assert.False(EngineHost.FindPath(cat + "BtnTease").GetComponent<Button>().interactable, EngineHost.Show());
+        ProgramFixture.Do("click " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+    }
 }
