@@ -20,8 +20,11 @@ namespace GameServer
 
     public class ActivityPlayer
     {
+        // The day the daily part is for: the fish caught, the chests of the tasks taken, the time
+        // gift, the doles, the treasure sea draws and the lucky cat's teases.
         public DateTime Day;
         public int Catches;
+        public readonly HashSet<uint> ChestsTaken = new HashSet<uint>();
         public bool TimeGiftTaken;
         public uint DolesTaken;
         public readonly Dictionary<uint, uint> ChestDraws = new Dictionary<uint, uint>();
@@ -35,7 +38,6 @@ namespace GameServer
         public DateTime SevenDaysFrom;
         public readonly HashSet<uint> SevenDaysTaken = new HashSet<uint>();
         public uint LuckyCatDraws;
-        public readonly HashSet<uint> ChestsTaken = new HashSet<uint>();
         // Sign-in: the days of this month signed (bit n-1 for day n), the run of days and the last day signed.
         public uint SignedDays;
         public uint SignedRun;
@@ -141,8 +143,8 @@ namespace GameServer
             { 3501, 100 }, { 3502, 200 }, { 3503, 300 }, { 3504, 400 }, { 3505, 500 }, { 3506, 600 }, { 3507, 700 }, { 3508, 800 },
             { 3511, 1000 }, { 3512, 2000 }, { 3513, 3000 }, { 3514, 5000 },
             { 3601, 1000 }, { 3602, 2000 }, { 3603, 3000 }, { 3604, 4000 }, { 3605, 5000 }, { 3606, 6000 }, { 3607, 7000 },
-            { 3701, 1000 }, { 3702, 2000 }, { 3703, 3000 }, { 3704, 5000 }, { 3705, 8000 },
             { 3611, 10000 }, { 3612, 20000 }, { 3613, 30000 }, { 3614, 40000 }, { 3615, 50000 }, { 3616, 60000 }, { 3617, 70000 },
+            { 3701, 1000 }, { 3702, 2000 }, { 3703, 3000 }, { 3704, 5000 }, { 3705, 8000 },
         };
 
         // The day's tasks in the order listed, chests last (the client reads the last one's target as the full bar).
@@ -178,6 +180,13 @@ namespace GameServer
                 }
                 return p;
             }
+        }
+
+        // A fish caught counts toward the day's catch task (for the answer to a catch to call).
+        public void CountCatch(Account a)
+        {
+            ActivityPlayer p = Activity(a);
+            lock (p) p.Catches++;
         }
 
         // How far a player is with a task: catches, today's sign-in, the time gift, or (for a chest) the liveness.
