@@ -38,6 +38,12 @@ public class ActivityTests
         ProgramFixture.Do("click " + Award + "BtnConfirm");
     }
 
+    // Waits for a text the server's answer brings.
+    private static void Shows(string path, string text)
+    {
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(path) == text, 10), path + " \"" + text + "\":\n" + EngineHost.Show());
+    }
+
     private static bool NotSignedIn()
     {
         return ProgramFixture.TextOf(SignIn + "window/BtnSignIn/SignInLabel") == "Sign in";
@@ -47,14 +53,14 @@ public class ActivityTests
     public void TheSignInTaskLeadsToSignInAndItsChestPaysOnce()
     {
         _program.InHall();
-        ProgramFixture.Do("click " + Buttons + "btnDailyTask\nwait 2");
-        Assert.Equal("Sign in", ProgramFixture.TextOf(Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/TaskInfo/TaskName"));
+        ProgramFixture.Do("click " + Buttons + "btnDailyTask");
+        Shows(Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/TaskInfo/TaskName", "Sign in");
 
         ProgramFixture.Do("click " + Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/Button\nwait 2");
         if (NotSignedIn())
             SignInOnce(true);
-        ProgramFixture.Do("click " + SignIn + "btnClose\nclick " + Buttons + "btnDailyTask\nwait 2");
-        Assert.Equal("Done", ProgramFixture.TextOf(Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/TaskInfo/TaskProgress/QWText"));
+        ProgramFixture.Do("click " + SignIn + "btnClose\nclick " + Buttons + "btnDailyTask");
+        Shows(Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/TaskInfo/TaskProgress/QWText", "Done");
         Assert.True(int.Parse(ProgramFixture.TextOf(Tasks + "CurrActivity/QWText")) >= 20, EngineHost.Show());
 
         // Two clicks before the answer: the chest pays once, and the second try gets the code's refusal.
@@ -71,7 +77,7 @@ public class ActivityTests
     {
         _program.InHall();
         ProgramFixture.Do("click " + Buttons + "btnFreeCoin\nwait 2\nclick " + Windows + "FreeCoinPanel/window/SignIn/scale/btnIcon\nwait 2");
-        Assert.Equal("7 days", ProgramFixture.TextOf(SignIn + "window/SerialReward/7DaysReward/Day"));
+        Shows(SignIn + "window/SerialReward/7DaysReward/Day", "7 days");
         // The day's first sign-in pays, and a second try from the same window pays nothing; a window
         // opened after the day's sign-in offers no button.
         if (NotSignedIn())
@@ -122,7 +128,7 @@ public class ActivityTests
         _program.InHall();
         ProgramFixture.Do("click " + Buttons + "btnFreeCoin\nwait 2\nclick " + Windows + "FreeCoinPanel/window/TimeGift/scale/btnIcon\nwait 2");
         string gift = Windows + "SharpTimeGiftPanel/window/GiftList/Content/SharpTimeGiftItem/SharpTimeGiftItem/";
-        Assert.Equal("00:00:00-23:59:59", ProgramFixture.TextOf(gift + "TimeText"));
+        Shows(gift + "TimeText", "00:00:00-23:59:59");
 
         uint before = Coins;
         ProgramFixture.Do("click " + gift + "AcceptButton\nclick " + gift + "AcceptButton\nwait 2");
@@ -137,8 +143,8 @@ public class ActivityTests
     {
         _program.InHall();
         string sea = Windows + "TreasureSeasWindow/window/TreasureSea/Bg/btnTreature";
-        ProgramFixture.Do("click " + Buttons + "btnTreasureSeas\nwait 2");
-        Assert.Equal("Draws left today: 3", ProgramFixture.TextOf(sea + "/Count"));
+        ProgramFixture.Do("click " + Buttons + "btnTreasureSeas");
+        Shows(sea + "/Count", "Draws left today: 3");
 
         // The bronze chest costs 3000 and pays 1000, 2000, then 4000.
         foreach (uint prize in new uint[] { 1000, 2000, 4000 })
@@ -160,8 +166,8 @@ public class ActivityTests
     {
         _program.InHall();
         string wealth = Windows + "HapplyTreasurePanel/window/";
-        ProgramFixture.Do("click " + Buttons + "btnHappyWealth\nwait 2");
-        Assert.Equal("100", ProgramFixture.TextOf(wealth + "Left/UserScore/text1"));
+        ProgramFixture.Do("click " + Buttons + "btnHappyWealth");
+        Shows(wealth + "Left/UserScore/text1", "100");
 
         // Cell 3 holds the 1000-coin prize.
         uint before = Coins;
@@ -175,6 +181,14 @@ public class ActivityTests
         ProgramFixture.Do("click " + wealth + "Right/BtnOpenAll");
         Assert.Equal("You do not have enough points.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
         ProgramFixture.Do("click " + Notify + "Icon/btnCancel\nclick " + Windows + "HapplyTreasurePanel/btnClose\nwait 1");
+
+        // The activity window's happy wealth panel leads to the same grid.
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
+        foreach (Transform b in EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform)
+            if (b.Find("Text").GetComponent<Text>().text == "Happy wealth") b.GetComponent<Toggle>().isOn = true;
+        ProgramFixture.Do("wait 1\nclick " + Activity + "PanelContainer/HappyTreasurePanel/BtnGo\nwait 2");
+        Assert.Equal("90", ProgramFixture.TextOf(wealth + "Left/UserScore/text1"));
+        ProgramFixture.Do("click " + Windows + "HapplyTreasurePanel/btnClose\nwait 1");
     }
 
     [Fact]
@@ -186,7 +200,7 @@ public class ActivityTests
         Assert.Equal("Sign-in wheel", list.GetChild(2).Find("Text").GetComponent<Text>().text);
         list.GetChild(2).GetComponent<Toggle>().isOn = true;
         string wheel = Activity + "PanelContainer/SignInPanelV2/";
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(wheel + "Roulette/Prize0/QWText") == "100Coins", 5), EngineHost.Show());
+        Shows(wheel + "Roulette/Prize0/QWText", "100Coins");
         Assert.Equal("0", ProgramFixture.TextOf(wheel + "CumSign/CumSignNum"));
 
         // Two clicks before the answer: the first turn pays 100 and the first day's 1000, the second is refused.
@@ -207,7 +221,7 @@ public class ActivityTests
         Assert.Equal("Seven days", list.GetChild(3).Find("Text").GetComponent<Text>().text);
         list.GetChild(3).GetComponent<Toggle>().isOn = true;
         string prize = Activity + "PanelContainer/SevenDaysSigninPanel/LoginPrize/";
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(prize + "PrizeLogin/MoneyText1") == "1000 coins", 5), EngineHost.Show());
+        Shows(prize + "PrizeLogin/MoneyText1", "1000 coins");
         Assert.Equal("Take", ProgramFixture.TextOf(prize + "BtnReward1/QWText"));
 
         // Two clicks before the answer: the day's reward is paid once.
@@ -230,7 +244,7 @@ public class ActivityTests
             if (b.Find("Text").GetComponent<Text>().text == "Lucky cat") button = b;
         button.GetComponent<Toggle>().isOn = true;
         string cat = Activity + "PanelContainer/LuckyCatPanel/";
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(cat + "LeftTimes") == "Teases left today: 3", 5), EngineHost.Show());
+        Shows(cat + "LeftTimes", "Teases left today: 3");
 
         // 2000 coins a tease, paying 1000, 2000, then 3000; the records show the last win first.
         foreach (uint prize in new uint[] { 1000, 2000, 3000 })
