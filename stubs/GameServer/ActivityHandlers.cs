@@ -381,7 +381,7 @@ namespace GameServer
             s.Send(MsgType.SIGNIN_INFO_RESPONSE, rsp);
         }
 
-        // A turn of the wheel (or a tease of the lucky cat), once a day: the day's prize and the extra reward of a day that has
+        // A turn of the wheel (or a tease of the lucky cat, a prize bought), once a day: the day's prize and the extra reward of a day that has
         // one; a second turn answers 180105002.
         private static void LotteryDraw(Session s, byte[] data)
         {
@@ -391,6 +391,11 @@ namespace GameServer
             if (req.actiId == State.LuckyCatActivity)
             {
                 TeaseLuckyCat(s, p, rsp);
+                return;
+            }
+            if (req.actiId == State.PrizeDrawActivity)
+            {
+                BuyPrize(s, p, rsp);
                 return;
             }
             lock (p)
@@ -487,6 +492,51 @@ namespace GameServer
             protoWinLotteryInfoResponse rsp = new protoWinLotteryInfoResponse();
             lock (s.State.LuckyCatRecords) rsp.vecWinLotteryInfo.AddRange(s.State.LuckyCatRecords.GetRange(0, Math.Min(10, s.State.LuckyCatRecords.Count)));
             s.Send(MsgType.WINLOTTERY_INFO_RESPONSE, rsp);
+        }
+
+        // The prize draw over seven days from the player's first look: day n's prize (reward
+        // 3800+n) is bought on that day for 1000n coins (cost type 2); status 2 to buy, 1 bought,
+        // 0 closed.
+        private static uint PrizeDay(ActivityPlayer p)
+        {
+            if (p.PrizeDrawFrom == DateTime.MinValue) p.PrizeDrawFrom = p.Day;
+            return (uint)(p.Day - p.PrizeDrawFrom).TotalDays + 1;
+        }
+
+        private static void PrizeDrawDays(Session s, byte[] data)
+        {
+            ActivityPlayer p = s.State.Activity(s.Account);
+            protoSevenDaysRechargeInfoResponse rsp = new protoSevenDaysRechargeInfoResponse { url = "", leftTime = (uint)(DateTime.Today.AddDays(1) - DateTime.Now).TotalSeconds };
+            lock (p)
+            {
+                uint today = PrizeDay(p);
+                for (uint d = 1; d <= 7; d++)
+                    rsp.vecDailyInfo.Add(new SevenDaysRechargeInfo { day = d, costType = 2, cost = 1000 * d, url = "", rechargeId = 0,
+                        status = p.PrizesBought.Contains(d) ? 1u : d == today ? 2u : 0u });
+            }
+            s.Send(MsgType.SEVENDAYS_RECHARGE_INFO_RESPONSE, rsp);
+        }
+
+        // Buys the day's prize once for its coins: 180104015 once bought or out of the seven days,
+        // 150114 without the coins.
+        private static void BuyPrize(Session s, ActivityPlayer p, protoLotteryDrawResponse rsp)
+        {
+            uint cost = 0;
+            lock (p)
+            {
+                uint day = PrizeDay(p);
+                cost = 1000 * day;
+                if (day > 7 || p.PrizesBought.Contains(day)) rsp.result = 180104015;
+                else if (s.Account.Coin < cost) rsp.result = 150114;
+                else
+                {
+                    p.PrizesBought.Add(day);
+                    s.Account.Coin -= cost;
+                    rsp.rewardId = 3800 + day;
+                }
+            }
+            s.Send(MsgType.LOTTERY_DRAW_RESPONSE, rsp);
+            if (rsp.result == 0) Pay(s, rsp.rewardId);
         }
     }
 }

@@ -38,6 +38,9 @@ namespace GameServer
         public DateTime SevenDaysFrom;
         public readonly HashSet<uint> SevenDaysTaken = new HashSet<uint>();
         public uint LuckyCatDraws;
+        // The prize draw: the first day the player saw it, and the days whose prize was bought.
+        public DateTime PrizeDrawFrom;
+        public readonly HashSet<uint> PrizesBought = new HashSet<uint>();
         // Sign-in: the days of this month signed (bit n-1 for day n), the run of days and the last day signed.
         public uint SignedDays;
         public uint SignedRun;
@@ -71,9 +74,9 @@ namespace GameServer
     {
         // The switches of this area, as SwitchDefine numbers them: daily tasks (3200), the gift key
         // (1103) and gold (1112) activities, free coins (3700) and their sign-in row (3100), the
-        // treasure seas (1506300), the sign-in wheel (1105), the seven days (1107) and the lucky cat
-        // (1106).
-        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3700, 1 }, new uint[] { 3100, 1 }, new uint[] { 1506300, 1 }, new uint[] { 1105, 1 }, new uint[] { 1107, 1 }, new uint[] { 1106, 1 } };
+        // treasure seas (1506300), the sign-in wheel (1105), the seven days (1107), the lucky cat
+        // (1106) and the prize draw (1108).
+        public static readonly uint[][] ActivitySwitches = { new uint[] { 3200, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3700, 1 }, new uint[] { 3100, 1 }, new uint[] { 1506300, 1 }, new uint[] { 1105, 1 }, new uint[] { 1107, 1 }, new uint[] { 1106, 1 }, new uint[] { 1108, 1 } };
 
         // The activities listed in the activity window: ActivityType, id, title, priority (higher first).
         public static readonly object[][] Activities =
@@ -84,9 +87,10 @@ namespace GameServer
             new object[] { 3u, 3u, "Seven days", 0u },
             new object[] { 10u, 10u, "Lucky cat", 0u },
             new object[] { 13u, 13u, "Happy wealth", 0u },
+            new object[] { 9u, 9u, "Prize draw", 0u },
         };
 
-        public const uint GoldActivity = 17, WheelActivity = 1, LuckyCatActivity = 10;
+        public const uint GoldActivity = 17, WheelActivity = 1, LuckyCatActivity = 10, PrizeDrawActivity = 9;
 
         // The lucky cat: three teases a day at 2000 coins each, paying its five prizes in turn;
         // its records of wins are everyone's, newest first.
@@ -146,6 +150,7 @@ namespace GameServer
             { 3601, 1000 }, { 3602, 2000 }, { 3603, 3000 }, { 3604, 4000 }, { 3605, 5000 }, { 3606, 6000 }, { 3607, 7000 },
             { 3611, 10000 }, { 3612, 20000 }, { 3613, 30000 }, { 3614, 40000 }, { 3615, 50000 }, { 3616, 60000 }, { 3617, 70000 },
             { 3701, 1000 }, { 3702, 2000 }, { 3703, 3000 }, { 3704, 5000 }, { 3705, 8000 },
+            { 3801, 3000 }, { 3802, 6000 }, { 3803, 9000 }, { 3804, 12000 }, { 3805, 15000 }, { 3806, 18000 }, { 3807, 21000 },
         };
 
         // The day's tasks in the order listed, chests last (the client reads the last one's target as the full bar).

@@ -66,6 +66,7 @@ namespace GameServer
             { MsgType.RECEIVE_NEWBEE_REWARD_REQUEST, SevenDaysReward },
             { MsgType.FORTUNECAT_INFO_REQUEST, LuckyCatInfo },
             { MsgType.WINLOTTERY_INFO_REQUEST, LuckyCatRecords },
+            { MsgType.SEVENDAYS_RECHARGE_INFO_REQUEST, PrizeDrawDays },
         };
 
         public static void OnConnect(Session s)

@@ -258,4 +258,22 @@ public class ActivityTests
         Assert.False(EngineHost.FindPath(cat + "BtnTease").GetComponent<Button>().interactable, EngineHost.Show());
         ProgramFixture.Do("click " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
     }
+
+    [Fact]
+    public void ThePrizeDrawSellsTheDaysPrizeForItsCoinsOnce()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
+        foreach (Transform b in EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform)
+            if (b.Find("Text").GetComponent<Text>().text == "Prize draw") b.GetComponent<Toggle>().isOn = true;
+        string draw = Activity + "PanelContainer/PrizeDrawPanel/";
+        Shows(draw + "Money", "消耗:1000Coins");
+
+        // Two clicks before the answer: day 1's prize of 3000 coins is sold once, for 1000.
+        uint before = Coins;
+        ProgramFixture.Do("click " + draw + "Btnbuying\nclick " + draw + "Btnbuying\nwait 2");
+        Assert.Equal(before + 2000, Coins);
+        Shows(draw + "Btnbuying/QWText", "已购买");
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+    }
 }
