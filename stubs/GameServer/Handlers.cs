@@ -26,7 +26,6 @@ namespace GameServer
             { MsgType.GIFTSHOP_LOGIN_REQUEST, GiftShopLogin },
             { MsgType.USER_GROUP_REQUEST, UserGroup },
             { MsgType.HALL_QUERY_IDINFO_REQUEST, IdInfo },
-            { MsgType.TREASURE_DETAIL_REQUEST, TreasureDetail },
             { MsgType.GAME_SWITCH_REQUEST, GameSwitch },
             { MsgType.DICT_QUOTA_INFO_REQUEST, DictQuota },
             { MsgType.PACKAGE_INFO_REQUEST, PackageInfo },
@@ -82,8 +81,6 @@ namespace GameServer
             { MsgType.QUERY_DISCOUNTGIFTEX_REQUEST, VipPackage },
             { MsgType.USER_MONTH_CARD_REQUEST, MonthCardInfo },
             { MsgType.RECEIVE_MONTH_CARD_REWARD_REQUEST, MonthCardReward },
-            { MsgType.QUERY_SHARPTIME_GIFT_REQUEST, SharpTimeGiftStatus },
-            { MsgType.RECEIVE_SHARPTIME_GIFT_REQUEST, ReceiveSharpTimeGift },
             // rank
             { MsgType.COIN_RANK_REQUEST, CoinRank },
             { MsgType.TICKET_RANK_REQUEST, TicketRank },
@@ -97,6 +94,35 @@ namespace GameServer
             { MsgType.CHALLENGE_DYNAMIC_RANK_REQUEST, MatchDynamicRank },
             { MsgType.HALL_COMPETE_INFO_REQUEST, PointsRaceInfo },
             { MsgType.HALL_COMPETE_RANK_REQUEST, PointsRaceRank },
+            // activity
+            { MsgType.QUERY_LIVENESS_TASK_INFO_REQUEST, DailyTasks },
+            { MsgType.QUERY_TASK_INFO_REQUEST, QueryTaskInfo },
+            { MsgType.GET_LIVENESS_GIFT_REQUEST, LivenessGift },
+            { MsgType.QUERY_SIGNIN_REQUEST, SignInStatus },
+            { MsgType.SSIGNIN_REQUEST, SignIn },
+            { MsgType.ACTIVITY_LIST_REQUEST, ActivityList },
+            { MsgType.QUERY_OPERATE_ACTIVITY_REQUEST, ActivityDetails },
+            { MsgType.RULE_OPERATE_ACTIVITY_REQUEST, ActivityRule },
+            { MsgType.GET_OPERATE_ACTIVITY_REQUEST, ActivityReward },
+            { MsgType.USE_GIFT_REQUEST, GiftKey },
+            { MsgType.QUERY_SHARPTIME_GIFT_REQUEST, TimeGiftStatus },
+            { MsgType.RECEIVE_SHARPTIME_GIFT_REQUEST, TakeTimeGift },
+            { MsgType.ACCOUNTALMSINFOREQUEST, DoleInfo },
+            { MsgType.ACCOUNTALMSREQUEST, GetDole },
+            { MsgType.QUERY_TREASURE_CHEST_TITLE_REQUEST, TreasureTitles },
+            { MsgType.QUERY_TREASURE_CHEST_INFO_REQUEST, TreasureChestInfo },
+            { MsgType.TREASURE_CHEST_LOTTERY_REQUEST, TreasureDraw },
+            { MsgType.TREASURE_DETAIL_REQUEST, TreasureDetail },
+            { MsgType.TREASURE_OPEN_REQUEST, TreasureOpen },
+            { MsgType.TREASURE_RESET_REQUEST, TreasureReset },
+            { MsgType.TREASURE_NOTICE_REQUEST, TreasureNotices },
+            { MsgType.SIGNIN_INFO_REQUEST, WheelInfo },
+            { MsgType.LOTTERY_DRAW_REQUEST, LotteryDraw },
+            { MsgType.NEWBEE_LOGIN_INFO_REQUEST, SevenDays },
+            { MsgType.RECEIVE_NEWBEE_REWARD_REQUEST, SevenDaysReward },
+            { MsgType.FORTUNECAT_INFO_REQUEST, LuckyCatInfo },
+            { MsgType.WINLOTTERY_INFO_REQUEST, LuckyCatRecords },
+            { MsgType.SEVENDAYS_RECHARGE_INFO_REQUEST, PrizeDrawDays },
         };
 
         public static void OnConnect(Session s)
@@ -167,6 +193,12 @@ namespace GameServer
 
         private static uint Uin(Session s) { return s.Account != null ? s.Account.Uin : 0; }
 
+        // The player's coins, diamonds and tickets, which the client takes as its new balance.
+        private static void SendCurrency(Session s)
+        {
+            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = s.Account.Uin, coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond, ticket = (uint)s.State.Tickets(s.Account) });
+        }
+
         // The signature cannot be checked here: a logged-in player's own uin passes.
         private static void AliAuth(Session s, byte[] data)
         {
@@ -211,12 +243,6 @@ namespace GameServer
         private static void UserGroup(Session s, byte[] data)
         {
             s.Send(MsgType.USER_GROUP_RESPONSE, new protoUserGroupResponse());
-        }
-
-        // The treasure activity is not running (WEALTH_RESULT.End).
-        private static void TreasureDetail(Session s, byte[] data)
-        {
-            s.Send(MsgType.TREASURE_DETAIL_RESPONSE, new protoTreasureDetailResponse { nResult = 151012, szIconUrl = "", szUrl = "" });
         }
 
         private static void GameSwitch(Session s, byte[] data)

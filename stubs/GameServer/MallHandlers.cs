@@ -44,12 +44,6 @@ namespace GameServer
             return "{\"Result\":\"0\",\"orderid\":\"" + state.NewOrder(uin) + "\",\"Wareid\":\"" + id + "\"}";
         }
 
-        // The player's coins, diamonds and tickets, as the client keeps them after each change.
-        private static void SendCurrency(Session s)
-        {
-            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = s.Account.Uin, money = (uint)s.Account.Diamond, coin = (uint)s.Account.Coin });
-        }
-
         // One diamond buys 10000 coins (the window's own rate); 1 when the player has too few.
         private static void DiamondToGold(Session s, byte[] data)
         {
@@ -136,38 +130,6 @@ namespace GameServer
             if (g == null || num <= 0 || num > int.Parse(g[5])) return "{\"code\":\"1\",\"msg\":\"These goods are sold out.\"}";
             if (int.Parse(g[4]) * num > 0) return "{\"code\":\"2\",\"msg\":\"Not enough tickets.\"}";
             return "{\"code\":\"0\"}";
-        }
-
-        // The sharp-time gift due now (1, 2 or 3) and whether this player took it today.
-        private static int SharpTimeKey(Session s, out string taken)
-        {
-            int key = Array.FindLastIndex(s.State.SharpTimeHours, h => h <= DateTime.Now.Hour) + 1;
-            taken = s.Account.Uin + ":" + key + ":" + DateTime.Now.DayOfYear;
-            return key;
-        }
-
-        private static void SharpTimeGiftStatus(Session s, byte[] data)
-        {
-            string taken;
-            int key = SharpTimeKey(s, out taken);
-            int status;
-            lock (s.State.SharpTimeTaken) status = s.State.SharpTimeTaken.Contains(taken) ? 1 : 0;
-            s.Send(MsgType.QUERY_SHARPTIME_GIFT_RESPONE, new QuerySharpTimeGiftRespone { act_key = (uint)key, status = status });
-        }
-
-        // The gift due now gives its coins once (-1 when already taken).
-        private static void ReceiveSharpTimeGift(Session s, byte[] data)
-        {
-            string taken;
-            int key = SharpTimeKey(s, out taken);
-            bool first;
-            lock (s.State.SharpTimeTaken) first = s.State.SharpTimeTaken.Add(taken);
-            if (first)
-            {
-                lock (s.Account) s.Account.Coin += s.State.SharpTimeCoins[key - 1];
-                SendCurrency(s);
-            }
-            s.Send(MsgType.RECEIVE_SHARPTIME_GIFT_RESPONE, new ReceiveSharpTimeGiftRespone { result = first ? 0 : -1 });
         }
     }
 }

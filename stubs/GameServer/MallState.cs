@@ -45,6 +45,8 @@ namespace GameServer
         // and the sign-in bonus (type 3, in ten-thousandths); the players who took today's reward.
         public const int MonthCardDays = 30;
         public readonly uint[][] MonthCardRewards = { new uint[] { 0, 10000 }, new uint[] { 3, 15000 } };
+        // The sign-in's plus in hundredths by VIP level, as the VIP table (tDictVip) gives it.
+        public readonly uint[] VipSignInPlus = { 100, 110, 120, 130 };
         public readonly HashSet<uint> MonthCardTaken = new HashSet<uint>();
 
         // The mystery shop: its notice, and its goods (item id, name, item type, label 1 normal or
@@ -56,12 +58,6 @@ namespace GameServer
             new[] { "2002", "Lock x5", "5", "3", "20", "50", "Five locks for the cannon." },
             new[] { "2003", "10000 coins", "2", "1", "10", "100", "Ten thousand coins." },
         };
-
-        // The sharp-time gifts: from which hour of the day each is due (its key is its place), and
-        // its coins as the reward table gives them; the gifts each player took, as uin:key:day.
-        public readonly int[] SharpTimeHours = { 0, 8, 16 };
-        public readonly long[] SharpTimeCoins = { 1000, 2000, 3000 };
-        public readonly HashSet<string> SharpTimeTaken = new HashSet<string>();
 
         private int _nextOrder = 1;
 

@@ -88,13 +88,7 @@ namespace GameServer
             bool paid = tier != null && s.State.Take(board, s.Account);
             if (paid) s.State.AddCoin(s.Account, tier.Coin);
             s.Send(MsgType.ARENA_REWARD_RESPONE, new ArenaRewardRespone { reward_id = paid ? tier.Id : 0 });
-            if (paid) SendWealth(s);
-        }
-
-        // The player's wealth after the server changed it.
-        private static void SendWealth(Session s)
-        {
-            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond, ticket = (uint)s.State.Tickets(s.Account) });
+            if (paid) SendCurrency(s);
         }
 
         private static ChallengeRoomData MatchRow(Session s, Match m)
@@ -160,7 +154,7 @@ namespace GameServer
                 result = result, roomId = req.roomId, scheduleId = req.scheduleId, cost = m != null ? m.Cost : 0, costType = 2, number = m != null ? s.State.Entrants(m) : 0
             });
             if (result != 0) return;
-            SendWealth(s);
+            SendCurrency(s);
             SendStatus(s, MatchRow(s, m), 99);
         }
 

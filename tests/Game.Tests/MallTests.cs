@@ -185,9 +185,9 @@ public class MallTests
         string window = Windows + "VipPrivilegesWindow/";
         ProgramFixture.Do("click HallController/MainPanel/TopPanel/UserInfo/Vip\nwait 1");
         Assert.Equal("VIP 1 privileges", ProgramFixture.TextOf(window + "window/VipInfo/VipLevel"));
-        Assert.Equal("VIP 1: sign-in reward +10%, fish worth x1.01, 1 more matches a day", ProgramFixture.TextOf(window + "window/VipInfo/Scroll View/Viewport/Content/QWText"));
+        Assert.Equal("VIP 1: sign-in reward 1.1 times, fish worth x1.01, 1 more matches a day", ProgramFixture.TextOf(window + "window/VipInfo/Scroll View/Viewport/Content/QWText"));
         ProgramFixture.Do("click " + window + "window/VipInfo/BtnNext");
-        Assert.Equal("VIP 2: sign-in reward +20%, fish worth x1.02, 2 more matches a day", ProgramFixture.TextOf(window + "window/VipInfo/Scroll View/Viewport/Content/QWText"));
+        Assert.Equal("VIP 2: sign-in reward 1.2 times, fish worth x1.02, 2 more matches a day", ProgramFixture.TextOf(window + "window/VipInfo/Scroll View/Viewport/Content/QWText"));
         ProgramFixture.Do("click " + window + "btnClose\nwait 1");
     }
 
@@ -216,35 +216,5 @@ public class MallTests
         string expected = bound ? "Not enough tickets." : "Bind a phone number before exchanging.";
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == expected, 15), EngineHost.Show());
         ProgramFixture.Do("click " + Notice + "Icon/" + (bound ? "btnConfirm" : "btnCancel") + "\nclick " + window + "window/GoodsExchangeWin/Top/Left/BtnReturn\nclick " + window + "btnClose\nwait 1");
-    }
-
-    [Fact]
-    public void TheSharpTimeGiftDueNowIsTakenOnce()
-    {
-        _program.InHall();
-        CloseNovice();
-        string window = Windows + "SharpTimeGiftPanel/";
-        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnFreeCoin\nwait 1\n"
-            + "click " + Windows + "FreeCoinPanel/window/ItemList/TimeGift/scale/btnIcon");
-        Transform content = null;
-        Assert.True(ProgramFixture.RunUntil(() => (content = EngineHost.FindPath(window + "window/GiftList/Content")?.transform) != null
-            && content.childCount == 3 && ProgramFixture.Shown(window + "window/GiftList/Content/SharpTimeGiftItem/SharpTimeGiftItem/TimeText"), 15), EngineHost.Show());
-
-        // The gift of this hour is the one that can be taken; the cells share one name.
-        int due = System.DateTime.Now.Hour / 8;
-        Transform gift = content.GetChild(due).GetChild(0);
-        Assert.Equal((1000 * (due + 1)).ToString(), gift.Find("Reward/RewardText").GetComponent<UnityEngine.UI.Text>().text);
-        Assert.True(gift.Find("AcceptButton").gameObject.activeInHierarchy, EngineHost.Show());
-        long before = QWData.DataUser.instance.coin;
-        gift.Find("AcceptButton").GetComponent<QWButton>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "The rewards are yours.", 15), EngineHost.Show());
-        Assert.Equal(before + 1000 * (due + 1), QWData.DataUser.instance.coin);
-
-        // Taken: the cell says so and offers it no more.
-        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nwait 1");
-        gift = EngineHost.FindPath(window + "window/GiftList/Content").transform.GetChild(due).GetChild(0);
-        Assert.False(gift.Find("AcceptButton").gameObject.activeInHierarchy, EngineHost.Show());
-        Assert.Equal("Taken", gift.Find("AcceptedButton/QWText").GetComponent<UnityEngine.UI.Text>().text);
-        ProgramFixture.Do("click " + window + "btnClose\nwait 1");
     }
 }

@@ -1,0 +1,292 @@
+using QWData;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Tasks, sign-in, the activity window and free coins, driven from the hall's buttons against the
+/// stand-in server. The guest's day is shared by every test of the program, so where another test
+/// may have signed in first, a test reads the state it finds before it acts.
+/// </summary>
+[Collection("Program")]
+public class ActivityTests
+{
+    private const string Windows = "HallController/Windows/WindowMgr/windowList/";
+    private const string Buttons = "HallController/MainPanel/ButtonList/";
+    private const string Tasks = Windows + "DailyTaskPanel/window/";
+    private const string SignIn = Windows + "SignInWindow/";
+    private const string Award = SignIn + "SignInAwardPanel/Window/";
+    private const string Activity = Windows + "ActivityPanel_V2/window/";
+    private const string GiftKey = Activity + "PanelContainer/CdkeyPanel/";
+    private const string Notify = "MainController/GlobalUI/MessageNotify/window/";
+
+    private readonly ProgramFixture _program;
+
+    public ActivityTests(ProgramFixture program)
+    {
+        _program = program;
+    }
+
+    // The coins the server holds for the player, which each payment changes before it answers.
+    private static uint Coins { get { return (uint)TestServer.Start().FindByUin(DataModule<DataUser>.instance.uin).Coin; } }
+
+    // Signs in from the open sign-in window: the day's first sign-in pays its 1000 coins (with the
+    // VIP and month card bonus the window shows), a later one nothing.
+    private static void SignInOnce(bool first)
+    {
+        uint before = Coins;
+        ProgramFixture.Do("click " + SignIn + "window/BtnSignIn\nwait 2");
+        string shown = ProgramFixture.TextOf(Award + "SignInReward/Reward");
+        Assert.True(first ? uint.Parse(shown) >= 1000 && Coins == before + uint.Parse(shown) : shown == "0" && Coins == before, EngineHost.Show());
+        ProgramFixture.Do("click " + Award + "BtnConfirm");
+    }
+
+    // Waits for a text the server's answer brings.
+    private static void Shows(string path, string text)
+    {
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(path) == text, 10), path + " \"" + text + "\":\n" + EngineHost.Show());
+    }
+
+    private static bool NotSignedIn()
+    {
+        return ProgramFixture.TextOf(SignIn + "window/BtnSignIn/SignInLabel") == "Sign in";
+    }
+
+    [Fact]
+    public void TheSignInTaskLeadsToSignInAndItsChestPaysOnce()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnDailyTask");
+        Shows(Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/TaskInfo/TaskName", "Sign in");
+
+        ProgramFixture.Do("click " + Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/Button\nwait 2");
+        if (NotSignedIn())
+            SignInOnce(true);
+        ProgramFixture.Do("click " + SignIn + "btnClose\nclick " + Buttons + "btnDailyTask");
+        Shows(Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/TaskInfo/TaskProgress/QWText", "Done");
+        Assert.True(int.Parse(ProgramFixture.TextOf(Tasks + "CurrActivity/QWText")) >= 20, EngineHost.Show());
+
+        // Two clicks before the answer: the chest pays once, and the second try gets the code's refusal.
+        uint before = Coins;
+        ProgramFixture.Do("click " + Tasks + "TaskSlider/ChestList/Chest0/ChestOn\nclick " + Tasks + "TaskSlider/ChestList/Chest0/ChestOn\nwait 2");
+        Assert.Equal("The reward could not be taken.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        Assert.Equal(before + 2000, Coins);
+        Assert.True(ProgramFixture.Shown(Tasks + "TaskSlider/ChestList/Chest0/ChestReceived"), EngineHost.Show());
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "DailyTaskPanel/btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void SignInFromTheFreeCoinsPaysOnceADay()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnFreeCoin\nwait 2\nclick " + Windows + "FreeCoinPanel/window/SignIn/scale/btnIcon\nwait 2");
+        Shows(SignIn + "window/SerialReward/7DaysReward/Day", "7 days");
+        // The day's first sign-in pays, and a second try from the same window pays nothing; a window
+        // opened after the day's sign-in offers no button.
+        if (NotSignedIn())
+        {
+            SignInOnce(true);
+            SignInOnce(false);
+        }
+        else
+            Assert.False(EngineHost.FindPath(SignIn + "window/BtnSignIn").GetComponent<Button>().interactable, EngineHost.Show());
+        ProgramFixture.Do("click " + SignIn + "btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheGiftKeyPanelTakesAKnownKeyOnceAndTheGoldPanelPaysARow()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2\ntype " + GiftKey + "InputKey nokey\nclick " + GiftKey + "BtnReceive\nwait 2");
+        Assert.Equal("This gift key is not valid.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+
+        uint before = Coins;
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + GiftKey + "InputKey gift2026\nclick " + GiftKey + "BtnReceive\nwait 2");
+        Assert.Equal("You got 3000 coins, 0 diamonds and 0 tickets.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        Assert.Equal(before + 3000, Coins);
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + GiftKey + "BtnReceive\nwait 2");
+        Assert.Equal("This gift key has already been used.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm");
+
+        // The activity buttons are clones of one name, so the second is switched on by its place.
+        Transform list = EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform;
+        Assert.Equal("God of wealth", list.GetChild(1).Find("Text").GetComponent<Text>().text);
+        list.GetChild(1).GetComponent<Toggle>().isOn = true;
+        string rowList = Activity + "PanelContainer/OperTask/TableList/Viewport/Content";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(rowList + "/FishTaskItem/FishTaskItem/TaskName"), 5), EngineHost.Show());
+        Transform rows = EngineHost.FindPath(rowList).transform;
+        Transform take = null;
+        foreach (Transform row in rows)
+            if (row.Find("FishTaskItem/TaskName").GetComponent<Text>().text == "Hold 10,000 coins") take = row.Find("FishTaskItem/BtnRecharge");
+        Assert.Equal("Take", take.Find("QWText").GetComponent<Text>().text);
+        before = Coins;
+        take.GetComponent<Button>().onClick.Invoke();
+        Assert.True(ProgramFixture.RunUntil(() => Coins == before + 1000, 5), EngineHost.Show());
+        ProgramFixture.Do("wait 1\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheTimeGiftFromTheFreeCoinsPaysOnce()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnFreeCoin\nwait 2\nclick " + Windows + "FreeCoinPanel/window/TimeGift/scale/btnIcon\nwait 2");
+        string gift = Windows + "SharpTimeGiftPanel/window/GiftList/Content/SharpTimeGiftItem/SharpTimeGiftItem/";
+        Shows(gift + "TimeText", "00:00:00-23:59:59");
+
+        uint before = Coins;
+        ProgramFixture.Do("click " + gift + "AcceptButton\nclick " + gift + "AcceptButton\nwait 2");
+        Assert.Equal("Today's reward was already taken.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        Assert.Equal(before + 500, Coins);
+        Assert.Equal("Taken", ProgramFixture.TextOf(gift + "AcceptedButton/QWText"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "SharpTimeGiftPanel/btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TreasureSeaDrawsTakeTheCostAndPayUntilNoneAreLeft()
+    {
+        _program.InHall();
+        string sea = Windows + "TreasureSeasWindow/window/TreasureSea/Bg/btnTreature";
+        ProgramFixture.Do("click " + Buttons + "btnTreasureSeas");
+        Shows(sea + "/Count", "Draws left today: 3");
+
+        // The bronze chest costs 3000 and pays 1000, 2000, then 4000.
+        foreach (uint prize in new uint[] { 1000, 2000, 4000 })
+        {
+            uint before = Coins;
+            ProgramFixture.Do("click " + sea + "\nwait 2");
+            Assert.Equal(before - 3000 + prize, Coins);
+            Assert.Equal(prize.ToString(), ProgramFixture.TextOf(Windows + "TreasureSeasWindow/subWindow/RewardPanel/window/TableList/Viewport/Content/RewardItem/RewardItem/Number"));
+            ProgramFixture.Do("click " + Windows + "TreasureSeasWindow/subWindow/RewardPanel/btnClose");
+        }
+        Assert.Equal("Draws left today: 0", ProgramFixture.TextOf(sea + "/Count"));
+        ProgramFixture.Do("click " + sea + "\nwait 1");
+        Assert.Equal("No draws are left today.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnCancel\nclick " + Windows + "TreasureSeasWindow/btnClose\nwait 1");
+    }
+
+    // The happy wealth panel asks for its grid's data when shown and builds the grid at the end of
+    // its first frame; an answer that comes sooner (the in-process server answers at once) finds
+    // no cells and is lost, as with a slow frame on a device: the player then opens it again.
+    private static void OpenWealth(string open, string score)
+    {
+        string path = Windows + "HapplyTreasurePanel/window/Left/UserScore/text1";
+        ProgramFixture.Do(open);
+        for (int i = 0; i < 3 && !ProgramFixture.RunUntil(() => ProgramFixture.TextOf(path) == score, 3); i++)
+            ProgramFixture.Do("click " + Windows + "HapplyTreasurePanel/btnClose\nwait 1\nclick " + Buttons + "btnHappyWealth");
+        Shows(path, score);
+    }
+
+    [Fact]
+    public void AHappyWealthChestPaysItsPrizeForItsPointsAndOpeningAllNeedsMorePoints()
+    {
+        _program.InHall();
+        string wealth = Windows + "HapplyTreasurePanel/window/";
+        OpenWealth("click " + Buttons + "btnHappyWealth", "100");
+
+        // Cell 3 holds the 1000-coin prize.
+        uint before = Coins;
+        ProgramFixture.Do("click " + wealth + "Left/Content/Lattice3/On\nwait 2");
+        Assert.Equal(before + 1000, Coins);
+        Assert.Equal("90", ProgramFixture.TextOf(wealth + "Left/UserScore/text1"));
+        Assert.Equal("1000", ProgramFixture.TextOf(wealth + "Left/Content/Lattice3/Open/Open/Label"));
+        Assert.Contains("opened a chest of 1000 coins", ProgramFixture.TextOf(wealth + "Right/Bulleting/TableList/Viewport/Content/HappyBulletingText/HappyBulletingText"));
+
+        // The other 23 cells need 230 points.
+        ProgramFixture.Do("click " + wealth + "Right/BtnOpenAll");
+        Assert.Equal("You do not have enough points.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnCancel\nclick " + Windows + "HapplyTreasurePanel/btnClose\nwait 1");
+
+        // The activity window's happy wealth panel leads to the same grid.
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
+        foreach (Transform b in EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform)
+            if (b.Find("Text").GetComponent<Text>().text == "Happy wealth") b.GetComponent<Toggle>().isOn = true;
+        OpenWealth("wait 1\nclick " + Activity + "PanelContainer/HappyTreasurePanel/BtnGo", "90");
+        ProgramFixture.Do("click " + Windows + "HapplyTreasurePanel/btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheSignInWheelTurnsOnceADayForItsPrizeAndTheFirstDaysExtra()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
+        Transform list = EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform;
+        Assert.Equal("Sign-in wheel", list.GetChild(2).Find("Text").GetComponent<Text>().text);
+        list.GetChild(2).GetComponent<Toggle>().isOn = true;
+        string wheel = Activity + "PanelContainer/SignInPanelV2/";
+        Shows(wheel + "Roulette/Prize0/QWText", "100Coins");
+        Assert.Equal("0", ProgramFixture.TextOf(wheel + "CumSign/CumSignNum"));
+
+        // Two clicks before the answer: the first turn pays 100 and the first day's 1000, the second is refused.
+        uint before = Coins;
+        ProgramFixture.Do("click " + wheel + "BtnSign\nclick " + wheel + "BtnSign\nwait 2");
+        Assert.Equal(before + 1100, Coins);
+        Assert.Equal("1", ProgramFixture.TextOf(wheel + "CumSign/CumSignNum"));
+        Assert.True(ProgramFixture.RunUntil(() => (ProgramFixture.TextOf(Notify + "TextInfo/context") ?? "").StartsWith("You got 100Coins"), 10), EngineHost.Show());
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheSevenDaysPayTheDaysLoginRewardOnce()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
+        Transform list = EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform;
+        Assert.Equal("Seven days", list.GetChild(3).Find("Text").GetComponent<Text>().text);
+        list.GetChild(3).GetComponent<Toggle>().isOn = true;
+        string prize = Activity + "PanelContainer/SevenDaysSigninPanel/LoginPrize/";
+        Shows(prize + "PrizeLogin/MoneyText1", "1000 coins");
+        Assert.Equal("Take", ProgramFixture.TextOf(prize + "BtnReward1/QWText"));
+
+        // Two clicks before the answer: the day's reward is paid once.
+        uint before = Coins;
+        ProgramFixture.Do("click " + prize + "BtnReward1\nclick " + prize + "BtnReward1\nwait 2");
+        Assert.Equal(before + 1000, Coins);
+        Assert.Equal("The rewards are yours.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        Assert.Equal("Taken", ProgramFixture.TextOf(prize + "BtnReward1/QWText"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void TheLuckyCatTakesItsCostAndPaysItsPrizesUntilItsTeasesRunOut()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
+        Transform list = EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform;
+        Transform button = null;
+        foreach (Transform b in list)
+            if (b.Find("Text").GetComponent<Text>().text == "Lucky cat") button = b;
+        button.GetComponent<Toggle>().isOn = true;
+        string cat = Activity + "PanelContainer/LuckyCatPanel/";
+        Shows(cat + "LeftTimes", "Teases left today: 3");
+
+        // 2000 coins a tease, paying 1000, 2000, then 3000; the records show the last win first.
+        foreach (uint prize in new uint[] { 1000, 2000, 3000 })
+        {
+            uint before = Coins;
+            ProgramFixture.Do("click " + cat + "BtnTease\nwait 2");
+            Assert.Equal(before - 2000 + prize, Coins);
+        }
+        Assert.Equal("Teases left today: 0", ProgramFixture.TextOf(cat + "LeftTimes"));
+        Assert.StartsWith(DataModule<DataUser>.instance.nick + " won 3000 coins", EngineHost.FindPath(cat + "QWTextView").GetComponent<QWTextView>().text);
+        Assert.False(EngineHost.FindPath(cat + "BtnTease").GetComponent<Button>().interactable, EngineHost.Show());
+        ProgramFixture.Do("click " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+    }
+
+    [Fact]
+    public void ThePrizeDrawSellsTheDaysPrizeForItsCoinsOnce()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
+        foreach (Transform b in EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform)
+            if (b.Find("Text").GetComponent<Text>().text == "Prize draw") b.GetComponent<Toggle>().isOn = true;
+        string draw = Activity + "PanelContainer/PrizeDrawPanel/";
+        Shows(draw + "Money", "消耗:1000Coins");
+
+        // Two clicks before the answer: day 1's prize of 3000 coins is sold once, for 1000.
+        uint before = Coins;
+        ProgramFixture.Do("click " + draw + "Btnbuying\nclick " + draw + "Btnbuying\nwait 2");
+        Assert.Equal(before + 2000, Coins);
+        Shows(draw + "Btnbuying/QWText", "已购买");
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+    }
+}
