@@ -26,7 +26,7 @@ public class MobileTouch : TouchBase
     /// Touch positions sorted by phase each frame: Began into _downPt, Moved or Stationary into
     /// _pressPt, anything else into _upPt.
     /// </summary>
-    cilckParam _downPt, _pressPt, _upPt;
+    cilckParam _downPt = new cilckParam(), _pressPt = new cilckParam(), _upPt = new cilckParam();
     public override void Update ()
     {
         int count =  Input.touchCount;        

@@ -38,6 +38,13 @@ namespace GameServer
             { MsgType.FINDPASSWD_VERIFYCODE_NEW_REQUEST, ResetCode },
             { MsgType.RESET_PASSWD_NEW_REQUEST, ResetPassword },
             { MsgType.REGISTER_REQUEST, Register },
+            // room
+            { MsgType.ROOMLISTREQUEST, RoomList },
+            { MsgType.FASTINTOROOMREQUEST, FastEnterRoom },
+            { MsgType.INTOGAMEREQUEST, EnterGame },
+            { MsgType.ENTER_SPECIFY_SEAT_REQUEST, EnterSpecifySeat },
+            { MsgType.OUTGAMEREQUEST, QuitRoom },
+            { MsgType.CLIENT_HEARTBEAT_REQUEST, HeartBeat },
         };
 
         public static void OnConnect(Session s)
@@ -98,7 +105,7 @@ namespace GameServer
             s.Send(MsgType.LOGIN_RESPONE, new LoginRespone
             {
                 device_id = req.device_id ?? "", account = a.Name, uin = a.Uin, source = req.source, nick = a.Nick,
-                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond
+                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond, area_list = s.State.Areas()
             });
         }
 

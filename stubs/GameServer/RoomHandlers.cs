@@ -1,0 +1,106 @@
+// Stand-in server: the room list, entering a room (quick start, a room, a table seat), leaving it,
+// and the heartbeat that keeps a seated player in the room.
+using System;
+using System.Collections.Generic;
+using FishStructs;
+
+namespace GameServer
+{
+    public static partial class Handlers
+    {
+        // IntoGameRespone.intoroom_flag: entered, and the refusal for coins under the room's limit.
+        private const short Entered = 1;
+        private const short CoinLimit = -1;
+        private const short SeatDisable = -4;
+
+        // The normal area's rooms, each with the count of players seated in it.
+        private static void RoomList(Session s, byte[] data)
+        {
+            RoomListRequest req = Read<RoomListRequest>(data);
+            RoomListRespone rsp = new RoomListRespone { area_typeid = req.area_typeid };
+            if (req.area_typeid == State.NormalArea)
+                foreach (Room r in s.State.Rooms)
+                    rsp.room_data.Add(new RoomListData
+                    {
+                        room_id = r.Id, room_name = r.Name, online_numbers = r.Online(), mincoin = r.MinCoin,
+                        gunlist = "", endtime = "", nexttime = ""
+                    });
+            s.Send(MsgType.ROOMLISTRESPONE, rsp);
+        }
+
+        // Quick start: the room of the highest limit that the player's coins meet.
+        private static void FastEnterRoom(Session s, byte[] data)
+        {
+            Room best = null;
+            foreach (Room r in s.State.Rooms)
+                if (r.MinCoin <= s.Account.Coin && (best == null || r.MinCoin > best.MinCoin)) best = r;
+            Enter(s, best, 0, 0);
+        }
+
+        private static void EnterGame(Session s, byte[] data)
+        {
+            IntoGameRequest req = Read<IntoGameRequest>(data);
+            Enter(s, s.State.FindRoom(req.room_id), 0, 0);
+        }
+
+        private static void EnterSpecifySeat(Session s, byte[] data)
+        {
+            EnterSpecifySeatRequest req = Read<EnterSpecifySeatRequest>(data);
+            Enter(s, s.State.FindRoom(req.roomId), (ushort)req.tableId, req.seatId);
+        }
+
+        // Seats the player (at the first free seat, or the one asked for) when the coins meet the
+        // room's limit; answers with the room and the players at the table, then the scene, and
+        // tells the others at the table of the newcomer. A refusal names the limit in maxscore.
+        private static void Enter(Session s, Room room, ushort table, uint seat)
+        {
+            IntoGameRespone rsp = new IntoGameRespone { room_id = room != null ? room.Id : 0 };
+            if (room == null || s.Account.Coin < room.MinCoin)
+            {
+                rsp.intoroom_flag = CoinLimit;
+                rsp.maxscore = room != null ? room.MinCoin : 0;
+                s.Send(MsgType.INTOGAMERESPONE, rsp);
+                return;
+            }
+            if (!s.State.Sit(s, room, table, seat))
+            {
+                rsp.intoroom_flag = SeatDisable;
+                s.Send(MsgType.INTOGAMERESPONE, rsp);
+                return;
+            }
+            s.State.SeatOf(s.Account.Uin, out table, out seat);
+            List<Session> others = s.State.TableOf(room, table);
+            rsp.intoroom_flag = Entered;
+            foreach (Session x in others)
+            {
+                ushort t;
+                uint seatId;
+                s.State.SeatOf(x.Account.Uin, out t, out seatId);
+                rsp.userdata.Add(new GameUserData { uin = x.Account.Uin, name = x.Account.Nick, seatid = seatId, bullet = (uint)x.Account.Coin, gunid = 0, score = 0 });
+            }
+            s.Send(MsgType.INTOGAMERESPONE, rsp);
+            s.Send(MsgType.SCENERESPONE, new SceneRespone { sceneid = room.SceneId, usetime = (uint)(DateTime.Now - room.Opened).TotalMilliseconds });
+            foreach (Session x in others)
+                if (x != s)
+                    x.Send(MsgType.PLAYERJOINRESPONE, new PlayerJoinRespone { uin = s.Account.Uin, name = s.Account.Nick, seatid = seat, bullet = (uint)s.Account.Coin, gunid = 0, score = 0 });
+        }
+
+        // Frees the seat; the player and the others at the table hear of it, and the player gets
+        // the coins the server now holds.
+        private static void QuitRoom(Session s, byte[] data)
+        {
+            OutGameRespone rsp = new OutGameRespone { uin = Uin(s) };
+            foreach (Session x in s.State.Leave(Uin(s)))
+                x.Send(MsgType.OUTGAMERESPONE, rsp);
+            s.Send(MsgType.OUTGAMERESPONE, rsp);
+            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond });
+        }
+
+        // The client's own time comes back: that is how it measures the link.
+        private static void HeartBeat(Session s, byte[] data)
+        {
+            ClientHeartbeatRequest req = Read<ClientHeartbeatRequest>(data);
+            s.Send(MsgType.CLIENT_HEARTBEAT_RESPONE, new ClientHeartbeatRespone { time = req.time, field1 = req.field1, field2 = req.field2 });
+        }
+    }
+}

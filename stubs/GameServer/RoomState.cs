@@ -1,0 +1,122 @@
+// Stand-in server: the rooms (the normal area's rooms with their entry limits), their tables and
+// the players seated at them.
+using System.Collections.Generic;
+using FishStructs;
+
+namespace GameServer
+{
+    public class Room
+    {
+        public const int TableCount = 3;
+        public const int SeatCount = 4;
+
+        public uint Id;
+        public string Name;
+        public uint MinCoin;
+        // Table index (from 1) to its seats; seat id n (1..4, as UserSeat numbers them) is [n - 1].
+        public readonly Dictionary<ushort, Session[]> Tables = new Dictionary<ushort, Session[]>();
+        public readonly uint SceneId = 1;
+        public readonly System.DateTime Opened = System.DateTime.Now;
+
+        public Room()
+        {
+            for (ushort t = 1; t <= TableCount; t++) Tables[t] = new Session[SeatCount];
+        }
+
+        public uint Online()
+        {
+            uint n = 0;
+            foreach (Session[] seats in Tables.Values)
+                foreach (Session x in seats)
+                    if (x != null) n++;
+            return n;
+        }
+    }
+
+    public partial class State
+    {
+        // The normal area the login answer names; the client asks for its rooms by this id.
+        public const uint NormalArea = 1;
+
+        // The three normal rooms by the ids the client gives their tiers (low, middle, high).
+        public readonly List<Room> Rooms = new List<Room>
+        {
+            new Room { Id = 16781313, Name = "Beginner Bay", MinCoin = 0 },
+            new Room { Id = 16781314, Name = "Coral Reef", MinCoin = 5000 },
+            new Room { Id = 16781315, Name = "Deep Sea", MinCoin = 40000 },
+        };
+
+        public List<AreaInfo> Areas()
+        {
+            return new List<AreaInfo> { new AreaInfo { game_id = 0, game_name = "", area_id = NormalArea, area_name = "Normal", area_flags = 0, area_note = "" } };
+        }
+
+        public Room FindRoom(uint id)
+        {
+            return Rooms.Find(r => r.Id == id);
+        }
+
+        // The room, table and seat id a player sits in, or null.
+        public Room SeatOf(uint uin, out ushort table, out uint seat)
+        {
+            lock (_lock)
+            {
+                foreach (Room r in Rooms)
+                    foreach (KeyValuePair<ushort, Session[]> t in r.Tables)
+                        for (int i = 0; i < Room.SeatCount; i++)
+                            if (t.Value[i] != null && t.Value[i].Account.Uin == uin)
+                            {
+                                table = t.Key;
+                                seat = (uint)(i + 1);
+                                return r;
+                            }
+                table = 0;
+                seat = 0;
+                return null;
+            }
+        }
+
+        // Seats a player at the given table and seat, or (table 0) at the first free seat of the
+        // room; the player leaves any seat held before. False when the seat is taken or none is free.
+        public bool Sit(Session s, Room room, ushort table, uint seat)
+        {
+            lock (_lock)
+            {
+                Leave(s.Account.Uin);
+                foreach (KeyValuePair<ushort, Session[]> t in room.Tables)
+                    for (int i = 0; i < Room.SeatCount; i++)
+                        if ((table == 0 || (t.Key == table && i + 1 == seat)) && t.Value[i] == null)
+                        {
+                            t.Value[i] = s;
+                            return true;
+                        }
+                return false;
+            }
+        }
+
+        // Frees a player's seat; the others at that table, who are to hear of it.
+        public List<Session> Leave(uint uin)
+        {
+            lock (_lock)
+            {
+                ushort table;
+                uint seat;
+                Room r = SeatOf(uin, out table, out seat);
+                if (r == null) return new List<Session>();
+                r.Tables[table][seat - 1] = null;
+                return TableOf(r, table);
+            }
+        }
+
+        public List<Session> TableOf(Room r, ushort table)
+        {
+            lock (_lock)
+            {
+                List<Session> list = new List<Session>();
+                foreach (Session x in r.Tables[table])
+                    if (x != null) list.Add(x);
+                return list;
+            }
+        }
+    }
+}
