@@ -12,6 +12,7 @@ public class RoomTests
     private const string Seats = "GameController/GameUI/UserSeatPanel/TextInfo/";
     private const string RoomName = "GameController/GameUI/ShowTextPanel/ShowNotifyMgr/ShowRoomNameMgr/RoomName/Text";
     private const string Notify = "MainController/GlobalUI/MessageNotify/window/";
+    private const string Rooms = "HallController/MainPanel/RoomList/";
 
     private readonly ProgramFixture _program;
 
@@ -53,6 +54,21 @@ public class RoomTests
         uint coin = QWData.DataModule<QWData.DataUser>.instance.coin;
         Assert.Equal(coin.ToString(), ProgramFixture.TextOf(Seats + seat + "/User/ScoreCount"));
         Assert.Equal(coin >= 40000 ? "Deep Sea" : coin >= 5000 ? "Coral Reef" : "Beginner Bay", ProgramFixture.TextOf(RoomName));
+        BackToHall();
+    }
+
+    [Fact]
+    public void ARoomOfTheListWhoseLimitTheCoinsMissIsRefusedWithItsLimitAndOneWithoutALimitIsEntered()
+    {
+        _program.InHall();
+        string name = ProgramFixture.TextOf(ProgramFixture.UserName);
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Rooms + "RoomItem3/back"), 20), "no room list:\n" + EngineHost.Show());
+        ProgramFixture.Do("click " + Rooms + "RoomItem3/back\nwait 2");
+        Assert.Equal("You need at least 4万 coins to enter this room.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+
+        ProgramFixture.Do("click " + Notify + "Icon/btnCancel\nclick " + Rooms + "RoomItem1/back");
+        SeatOf(name);
+        Assert.Equal("Beginner Bay", ProgramFixture.TextOf(RoomName));
         BackToHall();
     }
 }
