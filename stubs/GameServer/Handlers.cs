@@ -42,6 +42,7 @@ namespace GameServer
             { MsgType.ROOMLISTREQUEST, RoomList },
             { MsgType.FASTINTOROOMREQUEST, FastEnterRoom },
             { MsgType.INTOGAMEREQUEST, EnterGame },
+            { MsgType.ROOM_TABLE_REQUEST, RoomTable },
             { MsgType.ENTER_SPECIFY_SEAT_REQUEST, EnterSpecifySeat },
             { MsgType.OUTGAMEREQUEST, QuitRoom },
             { MsgType.CLIENT_HEARTBEAT_REQUEST, HeartBeat },

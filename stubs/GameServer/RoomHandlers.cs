@@ -37,10 +37,41 @@ namespace GameServer
             Enter(s, best, 0, 0);
         }
 
+        // A room played at chosen tables is entered once its tables have been shown: before that
+        // the answer is SeatDisable, on which the client asks for them.
         private static void EnterGame(Session s, byte[] data)
         {
             IntoGameRequest req = Read<IntoGameRequest>(data);
-            Enter(s, s.State.FindRoom(req.room_id), 0, 0);
+            Room room = s.State.FindRoom(req.room_id);
+            if (room != null && room.ChooseTable && s.Account.Coin >= room.MinCoin && !s.State.HasSeenTables(room, Uin(s)))
+                s.Send(MsgType.INTOGAMERESPONE, new IntoGameRespone { intoroom_flag = SeatDisable, room_id = room.Id });
+            else
+                Enter(s, room, 0, 0);
+        }
+
+        // The tables of a room with the nick, coins and seat of each player at them.
+        private static void RoomTable(Session s, byte[] data)
+        {
+            RoomTableRequest req = Read<RoomTableRequest>(data);
+            Room room = s.State.FindRoom(req.roomId);
+            RoomTableRespone rsp = new RoomTableRespone();
+            if (room != null)
+            {
+                s.State.TablesShown(room, Uin(s));
+                foreach (ushort t in room.Tables.Keys)
+                {
+                    List<PlayerInfo> players = new List<PlayerInfo>();
+                    foreach (Session x in s.State.TableOf(room, t))
+                    {
+                        ushort table;
+                        uint seat;
+                        s.State.SeatOf(x.Account.Uin, out table, out seat);
+                        players.Add(new PlayerInfo { nick = x.Account.Nick, coin = (uint)x.Account.Coin, seatId = (byte)seat });
+                    }
+                    rsp.table[t] = players;
+                }
+            }
+            s.Send(MsgType.ROOM_TABLE_RESPONE, rsp);
         }
 
         private static void EnterSpecifySeat(Session s, byte[] data)

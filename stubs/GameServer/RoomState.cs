@@ -13,6 +13,8 @@ namespace GameServer
         public uint Id;
         public string Name;
         public uint MinCoin;
+        // Played at a table the player picks: entering it asks for its tables first.
+        public bool ChooseTable;
         // Table index (from 1) to its seats; seat id n (1..4, as UserSeat numbers them) is [n - 1].
         public readonly Dictionary<ushort, Session[]> Tables = new Dictionary<ushort, Session[]>();
         public readonly uint SceneId = 1;
@@ -43,8 +45,21 @@ namespace GameServer
         {
             new Room { Id = 16781313, Name = "Beginner Bay", MinCoin = 0 },
             new Room { Id = 16781314, Name = "Coral Reef", MinCoin = 5000 },
-            new Room { Id = 16781315, Name = "Deep Sea", MinCoin = 40000 },
+            new Room { Id = 16781315, Name = "Deep Sea", MinCoin = 40000, ChooseTable = true },
         };
+
+        // The players who have been shown the tables of a room (room id, uin).
+        private readonly HashSet<KeyValuePair<uint, uint>> _tablesShown = new HashSet<KeyValuePair<uint, uint>>();
+
+        public void TablesShown(Room r, uint uin)
+        {
+            lock (_lock) _tablesShown.Add(new KeyValuePair<uint, uint>(r.Id, uin));
+        }
+
+        public bool HasSeenTables(Room r, uint uin)
+        {
+            lock (_lock) return _tablesShown.Contains(new KeyValuePair<uint, uint>(r.Id, uin));
+        }
 
         public List<AreaInfo> Areas()
         {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using ValbeRo;
 using Xunit;
 
 /// <summary>
@@ -13,6 +14,8 @@ public class RoomTests
     private const string RoomName = "GameController/GameUI/ShowTextPanel/ShowNotifyMgr/ShowRoomNameMgr/RoomName/Text";
     private const string Notify = "MainController/GlobalUI/MessageNotify/window/";
     private const string Rooms = "HallController/MainPanel/RoomList/";
+    private const string Login = "LoginController/MainPanel/LoginPanel/";
+    private const string Tables = "HallController/Windows/WindowMgr/windowList/RoomTablePanel/";
 
     private readonly ProgramFixture _program;
 
@@ -34,6 +37,14 @@ public class RoomTests
         }, 20);
         Assert.True(seat != null, "no seat for " + name + ":\n" + EngineHost.Show());
         return seat;
+    }
+
+    // Clicks a room of the hall's list once the list has come.
+    private static void ClickRoom(int n)
+    {
+        string room = Rooms + "RoomItem" + n + "/back";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(room), 20), "no room list:\n" + EngineHost.Show());
+        ProgramFixture.Do("click " + room + "\nwait 2");
     }
 
     // The game's exit and its confirmation, back to the hall.
@@ -62,13 +73,47 @@ public class RoomTests
     {
         _program.InHall();
         string name = ProgramFixture.TextOf(ProgramFixture.UserName);
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Rooms + "RoomItem3/back"), 20), "no room list:\n" + EngineHost.Show());
-        ProgramFixture.Do("click " + Rooms + "RoomItem3/back\nwait 2");
+        ClickRoom(3);
         Assert.Equal("You need at least 4万 coins to enter this room.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
 
-        ProgramFixture.Do("click " + Notify + "Icon/btnCancel\nclick " + Rooms + "RoomItem1/back");
+        ProgramFixture.Do("click " + Notify + "Icon/btnCancel");
+        ClickRoom(1);
         SeatOf(name);
         Assert.Equal("Beginner Bay", ProgramFixture.TextOf(RoomName));
         BackToHall();
+    }
+
+    [Fact]
+    public void TheHighRoomIsEnteredAtTheSeatPickedFromItsTablesWhichShowAgainBackInTheHall()
+    {
+        _program.InHall();
+        bool relogged = QWData.DataModule<QWData.DataUser>.instance.coin < 40000;
+        if (relogged)
+            LogIn("type " + Login + "InputAccount player2\ntype " + Login + "InputPasswd pass2\nclick " + Login + "btnLogin");
+        string name = ProgramFixture.TextOf(ProgramFixture.UserName);
+        ClickRoom(3);
+        Assert.Equal("Please choose a seat at a table.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Tables + "window/TableList/Content/TableItem/TableItem/UserList/rightTop/join/btnJoin"), 20), "no tables:\n" + EngineHost.Show());
+        ProgramFixture.Do("click " + Tables + "window/TableList/Content/TableItem/TableItem/UserList/rightTop/join/btnJoin");
+        Assert.Equal("rightTop", SeatOf(name));
+        Assert.Equal("Deep Sea", ProgramFixture.TextOf(RoomName));
+
+        BackToHall();
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Tables + "btnClose"), 20), "no tables back in the hall:\n" + EngineHost.Show());
+        ProgramFixture.Do("click " + Tables + "btnClose");
+        if (relogged)
+            LogIn("click " + Login + "btnGuest");
+    }
+
+    // Logs out of the hall and in again on the PC build's login screen (type 0) as the commands do.
+    private static void LogIn(string commands)
+    {
+        MonoManagerBase<ClientManager, IClientManager>.instance.clientWriter.loginType = 0;
+        ProgramFixture.Do("click HallController/MainPanel/TopPanel/UserInfo/PortraitBG\nwait 2\n"
+            + "click HallController/Windows/WindowMgr/windowList/AccountPanel_V2/window/UserBindPanel/btnLoginOut\nwait 2\n"
+            + "click " + Notify + "Icon/btnOK\nwait 3\n" + commands);
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 30), "no hall after " + commands + ":\n" + EngineHost.Show());
     }
 }
