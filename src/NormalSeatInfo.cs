@@ -29,6 +29,7 @@ public class NormalSeatInfo : BaseSeatInfo
             if (!hasShowTooMuchMoney)
             {
                 hasShowTooMuchMoney = true;
+                showMessage();
             }
         }
     }

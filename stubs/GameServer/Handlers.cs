@@ -45,6 +45,8 @@ namespace GameServer
             { MsgType.ROOM_TABLE_REQUEST, RoomTable },
             { MsgType.ENTER_SPECIFY_SEAT_REQUEST, EnterSpecifySeat },
             { MsgType.OUTGAMEREQUEST, QuitRoom },
+            { MsgType.VIP_ROOMLIST_REQUEST, VipRoomList },
+            { MsgType.VIPROOM_SIGNUP_STATUS_REQUEST, VipRoomState },
             { MsgType.CLIENT_HEARTBEAT_REQUEST, HeartBeat },
         };
 

@@ -1,5 +1,5 @@
-// Stand-in server: the room list, entering a room (quick start, a room, a table seat), leaving it,
-// and the heartbeat that keeps a seated player in the room.
+// Stand-in server: the room list and the VIP room list, entering a room (quick start, a room, a
+// table seat, a VIP room), leaving it, and the heartbeat that keeps a seated player in the room.
 using System;
 using System.Collections.Generic;
 using FishStructs;
@@ -12,6 +12,7 @@ namespace GameServer
         private const short Entered = 1;
         private const short CoinLimit = -1;
         private const short SeatDisable = -4;
+        private const short VipLimit = -8;
 
         // The normal area's rooms, each with the count of players seated in it.
         private static void RoomList(Session s, byte[] data)
@@ -19,20 +20,30 @@ namespace GameServer
             RoomListRequest req = Read<RoomListRequest>(data);
             RoomListRespone rsp = new RoomListRespone { area_typeid = req.area_typeid };
             if (req.area_typeid == State.NormalArea)
-                foreach (Room r in s.State.Rooms)
+                foreach (Room r in s.State.Rooms.FindAll(x => !x.Vip))
                     rsp.room_data.Add(new RoomListData
                     {
                         room_id = r.Id, room_name = r.Name, online_numbers = r.Online(), mincoin = r.MinCoin,
-                        gunlist = "", endtime = "", nexttime = ""
+                        chage_count = NextLimit(s.State, r), gunlist = "", endtime = "", nexttime = ""
                     });
             s.Send(MsgType.ROOMLISTRESPONE, rsp);
+        }
+
+        // The limit of the next normal room up, which the client reads as the coins from which a
+        // higher room is offered (0 for the top room).
+        private static uint NextLimit(State state, Room r)
+        {
+            uint next = 0;
+            foreach (Room x in state.Rooms)
+                if (!x.Vip && x.MinCoin > r.MinCoin && (next == 0 || x.MinCoin < next)) next = x.MinCoin;
+            return next;
         }
 
         // Quick start: the room of the highest limit that the player's coins meet.
         private static void FastEnterRoom(Session s, byte[] data)
         {
             Room best = null;
-            foreach (Room r in s.State.Rooms)
+            foreach (Room r in s.State.Rooms.FindAll(x => !x.Vip))
                 if (r.MinCoin <= s.Account.Coin && (best == null || r.MinCoin > best.MinCoin)) best = r;
             Enter(s, best, 0, 0);
         }
@@ -81,24 +92,39 @@ namespace GameServer
         }
 
         // Seats the player (at the first free seat, or the one asked for) when the coins meet the
-        // room's limit; answers with the room and the players at the table, then the scene, and
-        // tells the others at the table of the newcomer. A refusal names the limit in maxscore.
+        // room's limit (and a VIP room's unpaid entry cost, which is then taken) and the VIP level
+        // (0 for every player, as the login answer tells) meets the room's; answers with the room
+        // and the players at the table, then the scene, and tells the others at the table of the
+        // newcomer. A refusal for coins names the coins needed in maxscore.
         private static void Enter(Session s, Room room, ushort table, uint seat)
         {
             IntoGameRespone rsp = new IntoGameRespone { room_id = room != null ? room.Id : 0 };
-            if (room == null || s.Account.Coin < room.MinCoin)
+            uint need = room == null ? 0 : room.MinCoin + (room.Vip && !s.State.HasPaid(room, Uin(s)) ? room.CostCoin : 0);
+            if (room == null || s.Account.Coin < need)
             {
                 rsp.intoroom_flag = CoinLimit;
-                rsp.maxscore = room != null ? room.MinCoin : 0;
+                rsp.maxscore = need;
                 s.Send(MsgType.INTOGAMERESPONE, rsp);
                 return;
             }
+            if (room.VipLevel > 0)
+            {
+                rsp.intoroom_flag = VipLimit;
+                s.Send(MsgType.INTOGAMERESPONE, rsp);
+                return;
+            }
+            // A player entering from a game room leaves it first, as on quitting.
+            ushort t0;
+            uint s0;
+            if (s.State.SeatOf(Uin(s), out t0, out s0) != null) QuitRoom(s, null);
             if (!s.State.Sit(s, room, table, seat))
             {
                 rsp.intoroom_flag = SeatDisable;
                 s.Send(MsgType.INTOGAMERESPONE, rsp);
                 return;
             }
+            if (room.Vip) s.State.PayEntry(room, s.Account);
+            rsp.lefttime = room.StayTime;
             s.State.SeatOf(s.Account.Uin, out table, out seat);
             List<Session> others = s.State.TableOf(room, table);
             rsp.intoroom_flag = Entered;
@@ -125,6 +151,26 @@ namespace GameServer
                 x.Send(MsgType.OUTGAMERESPONE, rsp);
             s.Send(MsgType.OUTGAMERESPONE, rsp);
             s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond });
+        }
+
+        private static void VipRoomList(Session s, byte[] data)
+        {
+            protoVipRoomListResponse rsp = new protoVipRoomListResponse();
+            foreach (Room r in s.State.Rooms.FindAll(x => x.Vip))
+                rsp.vipRoomList.Add(new VipRoomInfo
+                {
+                    roomId = r.Id, beginTime = "000000", endTime = "235959", vip = r.VipLevel, level = 0, minCoin = r.MinCoin,
+                    gunlist = "", roomName = r.Name, url = "", stayTime = r.StayTime, costCoin = r.CostCoin, costItems = "0", reserve1 = ""
+                });
+            s.Send(MsgType.VIP_ROOMLIST_RESPONSE, rsp);
+        }
+
+        // 1 when the player has paid the room's entry already (and goes in at once), else 0.
+        private static void VipRoomState(Session s, byte[] data)
+        {
+            protoVipRoomSignUpStatusRequest req = Read<protoVipRoomSignUpStatusRequest>(data);
+            Room room = s.State.FindRoom(req.roomId);
+            s.Send(MsgType.VIPROOM_SIGNUP_STATUS_RESPONSE, new protoVipRoomSignUpStatusResponse { roomId = req.roomId, result = room != null && s.State.HasPaid(room, Uin(s)) ? 1 : 0 });
         }
 
         // The client's own time comes back: that is how it measures the link.

@@ -1,5 +1,5 @@
-// Stand-in server: the rooms (the normal area's rooms with their entry limits), their tables and
-// the players seated at them.
+// Stand-in server: the rooms (the normal area's rooms with their entry limits, and the VIP rooms
+// with their VIP level and entry cost), their tables and the players seated at them.
 using System.Collections.Generic;
 using FishStructs;
 
@@ -15,6 +15,11 @@ namespace GameServer
         public uint MinCoin;
         // Played at a table the player picks: entering it asks for its tables first.
         public bool ChooseTable;
+        // A VIP room: the VIP level it asks, the coins its entry costs (paid once) and its time.
+        public bool Vip;
+        public uint VipLevel;
+        public uint CostCoin;
+        public uint StayTime;
         // Table index (from 1) to its seats; seat id n (1..4, as UserSeat numbers them) is [n - 1].
         public readonly Dictionary<ushort, Session[]> Tables = new Dictionary<ushort, Session[]>();
         public readonly uint SceneId = 1;
@@ -46,6 +51,8 @@ namespace GameServer
             new Room { Id = 16781313, Name = "Beginner Bay", MinCoin = 0 },
             new Room { Id = 16781314, Name = "Coral Reef", MinCoin = 5000 },
             new Room { Id = 16781315, Name = "Deep Sea", MinCoin = 40000, ChooseTable = true },
+            new Room { Id = 17000001, Name = "Golden Lagoon", MinCoin = 5000, Vip = true, CostCoin = 1000 },
+            new Room { Id = 17000002, Name = "Pearl Palace", MinCoin = 50000, Vip = true, VipLevel = 1, CostCoin = 5000, StayTime = 1800 },
         };
 
         // The players who have been shown the tables of a room (room id, uin).
@@ -59,6 +66,21 @@ namespace GameServer
         public bool HasSeenTables(Room r, uint uin)
         {
             lock (_lock) return _tablesShown.Contains(new KeyValuePair<uint, uint>(r.Id, uin));
+        }
+
+        // The VIP rooms whose entry a player has paid (room id, uin).
+        private readonly HashSet<KeyValuePair<uint, uint>> _paid = new HashSet<KeyValuePair<uint, uint>>();
+
+        public bool HasPaid(Room r, uint uin)
+        {
+            lock (_lock) return _paid.Contains(new KeyValuePair<uint, uint>(r.Id, uin));
+        }
+
+        // Takes a VIP room's entry cost from the player's coins the first time.
+        public void PayEntry(Room r, Account a)
+        {
+            lock (_lock)
+                if (_paid.Add(new KeyValuePair<uint, uint>(r.Id, a.Uin))) a.Coin -= r.CostCoin;
         }
 
         public List<AreaInfo> Areas()

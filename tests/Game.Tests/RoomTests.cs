@@ -15,6 +15,7 @@ public class RoomTests
     private const string Notify = "MainController/GlobalUI/MessageNotify/window/";
     private const string Rooms = "HallController/MainPanel/RoomList/";
     private const string Login = "LoginController/MainPanel/LoginPanel/";
+    private const string Vip = "HallController/Windows/WindowMgr/windowList/VipRoomPanel/";
     private const string Tables = "HallController/Windows/WindowMgr/windowList/RoomTablePanel/";
 
     private readonly ProgramFixture _program;
@@ -115,5 +116,38 @@ public class RoomTests
             + "click HallController/Windows/WindowMgr/windowList/AccountPanel_V2/window/UserBindPanel/btnLoginOut\nwait 2\n"
             + "click " + Notify + "Icon/btnOK\nwait 3\n" + commands);
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 30), "no hall after " + commands + ":\n" + EngineHost.Show());
+    }
+
+    [Fact]
+    public void TheHigherRoomOfferedInTheGameIsReachedThroughTheLoadingScene()
+    {
+        _program.InHall();
+        string name = ProgramFixture.TextOf(ProgramFixture.UserName);
+        ClickRoom(1);
+        SeatOf(name);
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown("GameController/GameUI/RightBottomPanel/window"), 10), "no offer of a higher room:\n" + EngineHost.Show());
+
+        ProgramFixture.Do("click GameController/GameUI/RightBottomPanel/window/Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => MonoManagerBase<LoadSceneManager, ISceneManager>.instance.curScene == SCENE.LOADING, 10), "no loading scene:\n" + EngineHost.Show());
+        SeatOf(name);
+        Assert.Equal("Coral Reef", ProgramFixture.TextOf(RoomName));
+        BackToHall();
+    }
+
+    [Fact]
+    public void AVipRoomIsEnteredForItsEntryCostAndItsListShowsAgainBackInTheHall()
+    {
+        _program.InHall();
+        string name = ProgramFixture.TextOf(ProgramFixture.UserName);
+        ProgramFixture.Do("click HallController/MainPanel/VipRoom/back");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Vip + "window/Room/Viewport/Content/RoomItem/RoomItem/bg/Title") == "Golden Lagoon", 20), "no VIP rooms:\n" + EngineHost.Show());
+        ProgramFixture.Do("click " + Vip + "window/Room/Viewport/Content/RoomItem/RoomItem/bg");
+
+        string coins = ProgramFixture.TextOf(Seats + SeatOf(name) + "/User/ScoreCount");
+        Assert.Equal("Golden Lagoon", ProgramFixture.TextOf(RoomName));
+        BackToHall();
+        Assert.Equal(coins, QWData.DataModule<QWData.DataUser>.instance.coin.ToString());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Vip + "btnClose"), 20), "no VIP rooms back in the hall:\n" + EngineHost.Show());
+        ProgramFixture.Do("click " + Vip + "btnClose");
     }
 }

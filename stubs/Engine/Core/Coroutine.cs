@@ -28,6 +28,7 @@ namespace UnityEngine
         }
 
         internal bool IsWaitingForEndOfFrame { get { return m_Wait is WaitForEndOfFrame; } }
+        internal bool WaitsOn(object y) { return m_Wait == y; }
 
         internal bool Ready()
         {

@@ -268,6 +268,13 @@ namespace UnityEngine
                 if (c.m_Owner == owner && which(c)) c.m_Done = true;
         }
 
+        internal static void ResumeWaitingOn(AsyncOperation op)
+        {
+            foreach (Coroutine c in s_Coroutines.ToArray())
+                if (!c.m_Done && c.WaitsOn(op)) c.Step();
+            s_Coroutines.RemoveAll(c => c.m_Done);
+        }
+
         private static void RunCoroutines(bool endOfFrame)
         {
             foreach (Coroutine c in s_Coroutines.ToArray())

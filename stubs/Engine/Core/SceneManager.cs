@@ -50,7 +50,8 @@ namespace UnityEngine.SceneManagement
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) { return LoadSceneAsync(sceneName); }
 
         // Requested loads take place in order, as in Unity never sooner than the second frame after
-        // the request and one a frame, once the operation allows activation.
+        // the request and one a frame, once the operation allows activation; a coroutine waiting on
+        // the load goes on at once, before the new scene's Start, as in Unity.
         internal static void ProcessPending()
         {
             if (s_Pending.Count == 0 || !s_Pending.Peek().Value.allowSceneActivation) return;
@@ -59,6 +60,7 @@ namespace UnityEngine.SceneManagement
             KeyValuePair<string, AsyncOperation> next = s_Pending.Dequeue();
             Load(next.Key);
             next.Value.Finish();
+            Runtime.ResumeWaitingOn(next.Value);
         }
 
         internal static void Load(string name)
