@@ -146,11 +146,26 @@ namespace GameServer
         // the coins the server now holds.
         private static void QuitRoom(Session s, byte[] data)
         {
+            s.Send(MsgType.OUTGAMERESPONE, LeaveRoom(s));
+            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond });
+        }
+
+        // A player whose connection ends leaves the seat it holds.
+        public static void OnDisconnect(Session s)
+        {
+            ushort table;
+            uint seat;
+            Room r = s.State.SeatOf(Uin(s), out table, out seat);
+            if (r != null && r.Tables[table][seat - 1] == s) LeaveRoom(s);
+        }
+
+        // Frees the player's seat and tells the others at the table; the message they heard.
+        private static OutGameRespone LeaveRoom(Session s)
+        {
             OutGameRespone rsp = new OutGameRespone { uin = Uin(s) };
             foreach (Session x in s.State.Leave(Uin(s)))
                 x.Send(MsgType.OUTGAMERESPONE, rsp);
-            s.Send(MsgType.OUTGAMERESPONE, rsp);
-            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond });
+            return rsp;
         }
 
         private static void VipRoomList(Session s, byte[] data)

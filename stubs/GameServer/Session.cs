@@ -52,6 +52,7 @@ namespace GameServer
             }
             catch (IOException) { }
             catch (ObjectDisposedException) { }
+            Handlers.OnDisconnect(this);
             _client.Close();
         }
 
