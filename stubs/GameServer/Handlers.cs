@@ -107,8 +107,9 @@ namespace GameServer
             s.Account = a;
             s.Send(MsgType.LOGIN_RESPONE, new LoginRespone
             {
+                area_list = s.State.Areas(),
                 device_id = req.device_id ?? "", account = a.Name, uin = a.Uin, source = req.source, nick = a.Nick,
-                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond, area_list = s.State.Areas()
+                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond
             });
         }
 

@@ -12,7 +12,6 @@ namespace GameServer
         private const short Entered = 1;
         private const short CoinLimit = -1;
         private const short SeatDisable = -4;
-        private const short VipLimit = -8;
 
         // The normal area's rooms, each with the count of players seated in it.
         private static void RoomList(Session s, byte[] data)
@@ -92,10 +91,9 @@ namespace GameServer
         }
 
         // Seats the player (at the first free seat, or the one asked for) when the coins meet the
-        // room's limit (and a VIP room's unpaid entry cost, which is then taken) and the VIP level
-        // (0 for every player, as the login answer tells) meets the room's; answers with the room
-        // and the players at the table, then the scene, and tells the others at the table of the
-        // newcomer. A refusal for coins names the coins needed in maxscore.
+        // room's limit and a VIP room's unpaid entry cost, which is then taken; answers with the
+        // room and the players at the table, then the scene, and tells the others at the table of
+        // the newcomer. A refusal for coins names the coins needed in maxscore.
         private static void Enter(Session s, Room room, ushort table, uint seat)
         {
             IntoGameRespone rsp = new IntoGameRespone { room_id = room != null ? room.Id : 0 };
@@ -104,12 +102,6 @@ namespace GameServer
             {
                 rsp.intoroom_flag = CoinLimit;
                 rsp.maxscore = need;
-                s.Send(MsgType.INTOGAMERESPONE, rsp);
-                return;
-            }
-            if (room.VipLevel > 0)
-            {
-                rsp.intoroom_flag = VipLimit;
                 s.Send(MsgType.INTOGAMERESPONE, rsp);
                 return;
             }

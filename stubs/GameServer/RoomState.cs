@@ -15,7 +15,8 @@ namespace GameServer
         public uint MinCoin;
         // Played at a table the player picks: entering it asks for its tables first.
         public bool ChooseTable;
-        // A VIP room: the VIP level it asks, the coins its entry costs (paid once) and its time.
+        // A VIP room: the VIP level it asks (the client checks it), the coins its entry costs
+        // (paid once) and its time.
         public bool Vip;
         public uint VipLevel;
         public uint CostCoin;
