@@ -52,8 +52,8 @@ namespace GameServer
             }
             catch (IOException) { }
             catch (ObjectDisposedException) { }
-            Handlers.OnDisconnect(this);
             _client.Close();
+            Handlers.OnDisconnect(this);
         }
 
         private bool ReadFully(byte[] buffer, int offset, int count)
