@@ -40,6 +40,12 @@ public class RoomTests
         return seat;
     }
 
+    // The room that quick start picks for these coins: the one of the highest limit they meet.
+    private static string RoomFor(uint coins)
+    {
+        return coins >= 40000 ? "Deep Sea" : coins >= 5000 ? "Coral Reef" : "Beginner Bay";
+    }
+
     // Clicks a room of the hall's list once the list has come.
     private static void ClickRoom(int n)
     {
@@ -62,17 +68,19 @@ public class RoomTests
         string name = ProgramFixture.TextOf(ProgramFixture.UserName);
         ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnStart");
 
-        string seat = SeatOf(name);
-        uint coin = QWData.DataModule<QWData.DataUser>.instance.coin;
-        Assert.Equal(coin.ToString(), ProgramFixture.TextOf(Seats + seat + "/User/ScoreCount"));
-        Assert.Equal(coin >= 40000 ? "Deep Sea" : coin >= 5000 ? "Coral Reef" : "Beginner Bay", ProgramFixture.TextOf(RoomName));
+        string coins = ProgramFixture.TextOf(Seats + SeatOf(name) + "/User/ScoreCount");
+        Assert.Equal(RoomFor(uint.Parse(coins)), ProgramFixture.TextOf(RoomName));
         BackToHall();
+        Assert.Equal(coins, QWData.DataModule<QWData.DataUser>.instance.coin.ToString());
     }
 
     [Fact]
     public void ARoomOfTheListWhoseLimitTheCoinsMissIsRefusedWithItsLimitAndOneWithoutALimitIsEntered()
     {
         _program.InHall();
+        // The guest's coins miss the high room's limit; another test may have logged in a richer player.
+        if (QWData.DataModule<QWData.DataUser>.instance.coin >= 40000)
+            LogIn("click " + Login + "btnGuest");
         string name = ProgramFixture.TextOf(ProgramFixture.UserName);
         ClickRoom(3);
         Assert.Equal("You need at least 4万 coins to enter this room.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
@@ -129,8 +137,8 @@ public class RoomTests
 
         ProgramFixture.Do("click GameController/GameUI/RightBottomPanel/window/Icon/btnOK");
         Assert.True(ProgramFixture.RunUntil(() => MonoManagerBase<LoadSceneManager, ISceneManager>.instance.curScene == SCENE.LOADING, 10), "no loading scene:\n" + EngineHost.Show());
-        SeatOf(name);
-        Assert.Equal("Coral Reef", ProgramFixture.TextOf(RoomName));
+        string coins = ProgramFixture.TextOf(Seats + SeatOf(name) + "/User/ScoreCount");
+        Assert.Equal(RoomFor(uint.Parse(coins)), ProgramFixture.TextOf(RoomName));
         BackToHall();
     }
 
