@@ -54,11 +54,16 @@ public class RoomTests
         ProgramFixture.Do("click " + room + "\nwait 2");
     }
 
-    // The game's exit and its confirmation, back to the hall.
+    // The game's exit and its confirmation, back to the hall; a player back from a table of the high
+    // room is shown its tables again, and closes them.
     private static void BackToHall()
     {
         ProgramFixture.Do("click GameController/GameUI/MainPanel/BtnExit\nwait 1\nclick " + Notify + "Icon/btnOK");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 20), "no hall after the exit:\n" + EngineHost.Show());
+        if (!QWData.DataModule<QWData.DataRoomTable>.instance.IsEnterHighRoom)
+            return;
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Tables + "btnClose"), 20), "no tables back in the hall:\n" + EngineHost.Show());
+        ProgramFixture.Do("click " + Tables + "btnClose");
     }
 
     [Fact]
@@ -109,9 +114,8 @@ public class RoomTests
         Assert.Equal("rightTop", SeatOf(name));
         Assert.Equal("Deep Sea", ProgramFixture.TextOf(RoomName));
 
+        Assert.True(QWData.DataModule<QWData.DataRoomTable>.instance.IsEnterHighRoom, "not at a table of the high room");
         BackToHall();
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Tables + "btnClose"), 20), "no tables back in the hall:\n" + EngineHost.Show());
-        ProgramFixture.Do("click " + Tables + "btnClose");
         if (relogged)
             LogIn("click " + Login + "btnGuest");
     }
