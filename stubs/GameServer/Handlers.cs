@@ -123,6 +123,16 @@ namespace GameServer
             { MsgType.FORTUNECAT_INFO_REQUEST, LuckyCatInfo },
             { MsgType.WINLOTTERY_INFO_REQUEST, LuckyCatRecords },
             { MsgType.SEVENDAYS_RECHARGE_INFO_REQUEST, PrizeDrawDays },
+            // room
+            { MsgType.ROOMLISTREQUEST, RoomList },
+            { MsgType.FASTINTOROOMREQUEST, FastEnterRoom },
+            { MsgType.INTOGAMEREQUEST, EnterGame },
+            { MsgType.ROOM_TABLE_REQUEST, RoomTable },
+            { MsgType.ENTER_SPECIFY_SEAT_REQUEST, EnterSpecifySeat },
+            { MsgType.OUTGAMEREQUEST, QuitRoom },
+            { MsgType.VIP_ROOMLIST_REQUEST, VipRoomList },
+            { MsgType.VIPROOM_SIGNUP_STATUS_REQUEST, VipRoomState },
+            { MsgType.CLIENT_HEARTBEAT_REQUEST, HeartBeat },
         };
 
         public static void OnConnect(Session s)
@@ -183,6 +193,7 @@ namespace GameServer
             s.State.GoOnline(s);
             s.Send(MsgType.LOGIN_RESPONE, new LoginRespone
             {
+                area_list = s.State.Areas(),
                 device_id = req.device_id ?? "", account = a.Name, uin = a.Uin, source = req.source, nick = a.Nick,
                 mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond, vip = a.Vip, bank_coin = s.State.BankCoin(a.Uin)
             });

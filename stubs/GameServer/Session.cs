@@ -54,6 +54,7 @@ namespace GameServer
             catch (ObjectDisposedException) { }
             State.GoOffline(this);
             _client.Close();
+            Handlers.OnDisconnect(this);
         }
 
         private bool ReadFully(byte[] buffer, int offset, int count)
