@@ -46,6 +46,10 @@ namespace GameServer
             { MsgType.ENTER_SPECIFY_SEAT_REQUEST, EnterSpecifySeat },
             { MsgType.OUTGAMEREQUEST, QuitRoom },
             { MsgType.CLIENT_HEARTBEAT_REQUEST, HeartBeat },
+            // fishing
+            { MsgType.SYNC_SCENE_REQUEST, SyncScene },
+            { MsgType.SHOOTREQUEST, Shoot },
+            { MsgType.HITFISHREQUEST, HitFish },
         };
 
         public static void OnConnect(Session s)

@@ -23,7 +23,7 @@ namespace GameServer
         }
 
         // The project folder: the nearest one above the working directory or the program that holds Assets/.
-        private static string FindRoot()
+        public static string FindRoot()
         {
             foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
                 for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)

@@ -1,6 +1,8 @@
 // Stand-in for Unity's asset loading (Unity engine): Resources.Load reads Assets/Resources (TextAssets
 // from .json/.txt/.bytes files, GameObjects from .prefab files, art as blank placeholders named after
-// the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`).
+// the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`,
+// where an entry `tag=T` or `layer=L` sets the object's tag or layer, and `Component.member=V` a value
+// that the editor would have set on that component).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -81,9 +83,24 @@ namespace UnityEngine
                 GameObject go = parts.Length == 1 ? root : root.m_Transform.Find(path.Substring(parts[0].Length + 1)).m_GameObject;
                 if (colon < 0) continue;
                 foreach (string comp in line.Substring(colon + 1).Split(','))
-                    if (comp.Trim().Length > 0) go.AddComponent(FindType(comp.Trim()));
+                    if (comp.Contains("=")) Set(go, comp.Trim());
+                    else if (comp.Trim().Length > 0) go.AddComponent(FindType(comp.Trim()));
             }
             return roots;
+        }
+
+        // One `tag=T`, `layer=L` or `Component.member=V` entry of a prefab or scene line.
+        private static void Set(GameObject go, string entry)
+        {
+            int eq = entry.IndexOf('=');
+            string key = entry.Substring(0, eq).Trim(), value = entry.Substring(eq + 1).Trim();
+            if (key == "tag") { go.tag = value; return; }
+            if (key == "layer") { go.layer = LayerMask.NameToLayer(value); return; }
+            int dot = key.LastIndexOf('.');
+            Component c = go.GetComponent(FindType(key.Substring(0, dot)));
+            System.Reflection.PropertyInfo p = c.GetType().GetProperty(key.Substring(dot + 1));
+            Type t = p.PropertyType;
+            p.SetValue(c, t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 

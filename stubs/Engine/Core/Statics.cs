@@ -166,13 +166,43 @@ namespace UnityEngine
         public TouchPhase phase { get; set; }
     }
 
-    // No device here: nothing is pressed.
+    // No mouse or keys here: the one touch is the host's (touch X Y, release): Began on the first
+    // frame that sees it, Stationary while held, Ended on the frame after its release, then gone.
     public static class Input
     {
+        private static readonly List<Touch> s_Touches = new List<Touch>();
+
+        static Input() { Runtime.AddUpdateHook(Advance); }
+
         public static Vector3 mousePosition { get { return Vector3.zero; } }
-        public static int touchCount { get { return 0; } }
+        public static int touchCount { get { return s_Touches.Count; } }
         public static bool multiTouchEnabled { get; set; }
-        public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
+        public static Touch GetTouch(int index)
+        {
+            if (index < 0 || index >= s_Touches.Count) throw new ArgumentException("Index out of bounds.");
+            return s_Touches[index];
+        }
+
+        internal static void Press(Vector2 position)
+        {
+            s_Touches.Clear();
+            s_Touches.Add(new Touch { fingerId = 0, position = position, phase = TouchPhase.Began });
+        }
+
+        internal static void Release()
+        {
+            for (int i = 0; i < s_Touches.Count; i++)
+                s_Touches[i] = new Touch { fingerId = s_Touches[i].fingerId, position = s_Touches[i].position, phase = TouchPhase.Ended };
+        }
+
+        // After each frame's updates: a begun touch is held, an ended one is gone.
+        private static void Advance()
+        {
+            s_Touches.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
+            for (int i = 0; i < s_Touches.Count; i++)
+                if (s_Touches[i].phase == TouchPhase.Began)
+                    s_Touches[i] = new Touch { fingerId = s_Touches[i].fingerId, position = s_Touches[i].position, phase = TouchPhase.Stationary };
+        }
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }

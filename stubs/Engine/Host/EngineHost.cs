@@ -1,6 +1,7 @@
 // Stand-in for the Unity player's host loop (Unity engine): loads the start scene, runs the frames with
 // the real clock and takes typed commands between them: click PATH, type PATH TEXT, toggle PATH,
-// wait SECONDS, show, quit. A PATH is the object's path from its scene root, as Transform.Find reads it.
+// touch X Y (a finger down at that screen point, in pixels from the bottom left), release, wait
+// SECONDS, show, quit. A PATH is the object's path from its scene root, as Transform.Find reads it.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -109,6 +110,17 @@ namespace UnityEngine
                         Monitor.Exit(Runtime.Lock);
                         try { RunFor(s); } finally { Monitor.Enter(Runtime.Lock); }
                         return "";
+                    case "touch":
+                        string[] xy = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                        float x, y;
+                        if (xy.Length != 2 || !float.TryParse(xy[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x)
+                            || !float.TryParse(xy[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y))
+                            return "touch takes X Y\n";
+                        Input.Press(new Vector2(x, y));
+                        return "";
+                    case "release":
+                        Input.Release();
+                        return "";
                     case "click":
                     case "toggle":
                     case "type":
@@ -142,7 +154,7 @@ namespace UnityEngine
                         f.onEndEdit.Invoke(f.text);
                         return "";
                     default:
-                        return "unknown command " + cmd + " (click PATH, type PATH TEXT, toggle PATH, wait SECONDS, show, quit)\n";
+                        return "unknown command " + cmd + " (click PATH, type PATH TEXT, toggle PATH, touch X Y, release, wait SECONDS, show, quit)\n";
                 }
             }
         }

@@ -1,0 +1,85 @@
+// Stand-in server: fishing in a room: the room's scene (on entering, on a resync and when it
+// changes), each shot with its bet taken from the player's coins, and each hit the client reports
+// with the catches it decides and pays.
+using System.Collections.Generic;
+using FishStructs;
+
+namespace GameServer
+{
+    public static partial class Handlers
+    {
+        // The scene a room plays, with the fish already caught in it.
+        private static SceneRespone SceneAnswer(State state, Room room)
+        {
+            RoomScene scene = state.SceneOf(room);
+            SceneRespone rsp = new SceneRespone { sceneid = scene.Id, usetime = scene.UseTime };
+            foreach (uint id in state.CaughtIn(scene)) rsp.fishdata.Add(new FishData { fishid = id });
+            return rsp;
+        }
+
+        // Every player in the room hears of its new scene.
+        public static void NewScene(State state, Room room, RoomScene scene)
+        {
+            foreach (Session x in state.InRoom(room))
+                x.Send(MsgType.SCENERESPONE, SceneAnswer(state, room));
+        }
+
+        private static void SyncScene(Session s, byte[] data)
+        {
+            ushort table;
+            uint seat;
+            Room room = s.State.SeatOf(Uin(s), out table, out seat);
+            if (room == null) return;
+            SceneRespone scene = SceneAnswer(s.State, room);
+            SyncSceneRespone rsp = new SyncSceneRespone { roomId = room.Id, sceneId = scene.sceneid, status = 1, usetime = scene.usetime };
+            rsp.fishdata.AddRange(scene.fishdata);
+            s.Send(MsgType.SYNC_SCENE_RESPONE, rsp);
+        }
+
+        // A shot takes the bet of the player's gun and is shown to the others at the table; one the
+        // coins can't pay is refused: its coins come back (HitFishMiss) with the coins held.
+        private static void Shoot(Session s, byte[] data)
+        {
+            ShootRequest req = Read<ShootRequest>(data);
+            ushort table;
+            uint seat;
+            Room room = s.State.SeatOf(Uin(s), out table, out seat);
+            if (room == null) return;
+            if (!s.State.TakeBet(s.Account, req.order, s.State.GunLevel(State.Gun)))
+            {
+                s.Send(MsgType.HITFISHMISSRESPONE, new HitFishMissRespone { flag = req.order });
+                s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond });
+                return;
+            }
+            ShootRespone rsp = new ShootRespone { uin = Uin(s), order = req.order, x = req.x, y = req.y };
+            foreach (Session x in s.State.TableOf(room, table))
+                if (x != s) x.Send(MsgType.SHOOTRESPONE, rsp);
+        }
+
+        // Each fish the net of a paid shot hit is caught by a chance from its multiple and pays bet
+        // times multiple; the table hears of the catches, and the player gets the coins now held.
+        private static void HitFish(Session s, byte[] data)
+        {
+            HitFishRequest req = Read<HitFishRequest>(data);
+            ushort table;
+            uint seat;
+            Room room = s.State.SeatOf(Uin(s), out table, out seat);
+            uint bet = s.State.HitBy(Uin(s), req.order);
+            if (room == null || bet == 0) return;
+            RoomScene scene = s.State.SceneOf(room);
+            HitFishRespone rsp = new HitFishRespone { uin = Uin(s), gunid = State.Gun };
+            foreach (FishData f in req.fishdata)
+            {
+                uint multiple = s.State.MultipleOf(scene, f.fishid);
+                if (multiple == 0 || !s.State.Catches(multiple)) continue;
+                s.State.Catch(scene, f.fishid, s.Account, bet * multiple);
+                rsp.fishdata.Add(new FishHitData { fishid = f.fishid, score = bet * multiple });
+                rsp.score += bet * multiple;
+            }
+            if (rsp.fishdata.Count == 0) return;
+            foreach (Session x in s.State.TableOf(room, table))
+                x.Send(MsgType.HITFISHRESPONE, rsp);
+            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond });
+        }
+    }
+}
