@@ -23,11 +23,14 @@ public class FishingTests
         _program = program;
     }
 
-    // Quick start from the hall, until the room's fish swim.
+    // Quick start from the hall, until the room's fish swim with some seconds to go before the
+    // scene's end, when the game takes no input.
     private static void EnterRoom()
     {
         ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnStart");
-        Assert.True(ProgramFixture.RunUntil(() => Swimming().Count > 0, 20), "no fish:\n" + EngineHost.Show());
+        ISceneInfo scene = DataModule<DataGame>.instance.scene;
+        Assert.True(ProgramFixture.RunUntil(() => Swimming().Count > 0 && scene.runTime + 10 < scene.totolTime, 30), "no fish:\n" + EngineHost.Show());
+        ProgramFixture.Do("wait 0.5");
     }
 
     // The fish shown, as the program keeps them.
@@ -96,5 +99,39 @@ public class FishingTests
         // The server took the same: its coins come back with the exit.
         BackToHall();
         Assert.Equal(coins - 2 * bet, DataModule<DataUser>.instance.coin);
+    }
+
+    // Where to touch so that a bullet from the gun (10 a second) meets the fish on its way.
+    private static Vector3 Aim(GameFish fish)
+    {
+        Vector3 from = fish.position;
+        ProgramFixture.Do("wait 0.1");
+        Vector3 speed = (fish.position - from) / 0.1f, gun = GameController.instance.userSeatMgr.getSelfSeat().gunPoint, at = fish.position;
+        for (int i = 0; i < 3; i++)
+            at = fish.position + speed * (Vector3.Distance(gun, at) / 10f + 0.03f);
+        return GameController.instance.theUICamera.WorldToScreenPoint(at);
+    }
+
+    [Fact]
+    public void ANetOnAFishReportsTheHitAndTheServersCatchPaysBetTimesMultipleOnTheSeat()
+    {
+        _program.InHall();
+        EnterRoom();
+        uint bet = (uint)Self.curGun.Gun_level, caught = 0, before = 0;
+        for (int shot = 0; shot < 40 && caught == 0; shot++)
+        {
+            List<GameFish> fish = Swimming().FindAll(f => Mathf.Abs(f.position.x) < 6f);
+            if (fish.Count == 0) { ProgramFixture.Do("wait 0.5"); continue; }
+            GameFish target = fish[0];
+            Vector3 screen = Aim(target);
+            before = Self.curBalance;
+            Tap(screen);
+            ProgramFixture.RunUntil(() => target.isDead || Self.curBalance >= before, 1.5);
+            if (target.isDead) caught = target.data.config.BaseScore > 0 ? (uint)target.data.config.BaseScore : 1;
+        }
+        Assert.True(caught > 0, "no catch in 40 shots:\n" + EngineHost.Show());
+        Assert.Equal((before - bet + bet * caught).ToString(), SeatText(Self, "ScoreCount"));
+        BackToHall();
+        Assert.Equal(before - bet + bet * caught, DataModule<DataUser>.instance.coin);
     }
 }

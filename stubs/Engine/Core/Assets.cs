@@ -99,8 +99,11 @@ namespace UnityEngine
             int dot = key.LastIndexOf('.');
             Component c = go.GetComponent(FindType(key.Substring(0, dot)));
             System.Reflection.PropertyInfo p = c.GetType().GetProperty(key.Substring(dot + 1));
-            Type t = p.PropertyType;
-            p.SetValue(c, t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture));
+            System.Reflection.FieldInfo f = p == null ? c.GetType().GetField(key.Substring(dot + 1)) : null;
+            Type t = p != null ? p.PropertyType : f.FieldType;
+            object v = t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
+            if (p != null) p.SetValue(c, v);
+            else f.SetValue(c, v);
         }
     }
 
