@@ -34,6 +34,7 @@ namespace GameServer
         {
             AddAccount("player1", "pass1", "Player One", 50000).Mobile = "13800000001";
             AddAccount("player2", "pass2", "Player Two", 80000).Mobile = "13800000002";
+            AddAccount("player3", "pass3", "Player Three", 15).Mobile = "13800000003";
         }
 
         public Account AddAccount(string name, string password, string nick, long coin)

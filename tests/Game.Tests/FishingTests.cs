@@ -1,4 +1,11 @@
+using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using FishStructs;
 using QWData;
 using UnityEngine;
 using Xunit;
@@ -133,5 +140,143 @@ public class FishingTests
         Assert.Equal((before - bet + bet * caught).ToString(), SeatText(Self, "ScoreCount"));
         BackToHall();
         Assert.Equal(before - bet + bet * caught, DataModule<DataUser>.instance.coin);
+    }
+
+    /// <summary>
+    /// Another player's connection to the stand-in server, speaking with the game's own message
+    /// classes and framing, as the server's Session reads them.
+    /// </summary>
+    private sealed class OtherPlayer : IDisposable
+    {
+        private readonly TcpClient _tcp;
+        private readonly NetworkStream _stream;
+        private readonly BlockingCollection<KeyValuePair<MsgType, byte[]>> _inbox = new BlockingCollection<KeyValuePair<MsgType, byte[]>>();
+        public readonly uint Uin;
+
+        // Logs in with an account and password, or (account null) as the guest of the device.
+        public OtherPlayer(string account, string password, string device)
+        {
+            string config = Path.Combine(EngineHost.AssetsPath, "Resources", "Json", "ClientConfig", "tDictClientConfig.json");
+            _tcp = new TcpClient("127.0.0.1", GameServer.Settings.Load(config).Port("GameServerPorts"));
+            _stream = _tcp.GetStream();
+            new Thread(Read) { IsBackground = true }.Start();
+            Send(new protoAuthorizeReqV2
+            {
+                account = account ?? "", passwd = password ?? "", device_id = device, channel = "", account_type = account == null ? 1u : 2u,
+                reserve2 = "", sign = ""
+            });
+            Uin = Next<LoginRespone>(MsgType.LOGIN_RESPONE).uin;
+        }
+
+        private void Read()
+        {
+            try
+            {
+                byte[] head = new byte[4];
+                while (Fill(head, 0, 4))
+                {
+                    byte[] data = new byte[IPAddress.NetworkToHostOrder(BitConverter.ToInt32(head, 0))];
+                    Array.Copy(head, data, 4);
+                    if (!Fill(data, 4, data.Length - 4)) break;
+                    MsgHead header = new MsgHead();
+                    header.getData(new ByteArray(data));
+                    _inbox.Add(new KeyValuePair<MsgType, byte[]>((MsgType)header.protocol_id, data));
+                }
+            }
+            catch (IOException) { }
+            catch (ObjectDisposedException) { }
+        }
+
+        private bool Fill(byte[] buffer, int offset, int count)
+        {
+            for (int n; count > 0; offset += n, count -= n)
+                if ((n = _stream.Read(buffer, offset, count)) <= 0) return false;
+            return true;
+        }
+
+        public void Send(MsgHead msg)
+        {
+            ByteArray ba = new ByteArray();
+            msg.packData(ba);
+            byte[] data = ba.getBytes();
+            _stream.Write(data, 0, data.Length);
+        }
+
+        // The next message of the type, the others before it passed over; the program runs meanwhile.
+        public T Next<T>(MsgType type) where T : MsgHead, new()
+        {
+            KeyValuePair<MsgType, byte[]> m = default(KeyValuePair<MsgType, byte[]>);
+            Assert.True(ProgramFixture.RunUntil(() => _inbox.TryTake(out m) && m.Key == type, 10), "no " + type);
+            T msg = new T();
+            msg.getData(new ByteArray(m.Value));
+            return msg;
+        }
+
+        public void Dispose()
+        {
+            _tcp.Close();
+        }
+    }
+
+    [Fact]
+    public void AnotherPlayersJoinShotAndLeaveAreSeenAtTheirSeat()
+    {
+        _program.InHall();
+        EnterRoom();
+        using (OtherPlayer other = new OtherPlayer(null, null, "fishing-tests-other"))
+        {
+            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
+            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            IRoomUser user = null;
+            Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null
+                && SeatText(user, "UserName") != null, 10), "no join:\n" + EngineHost.Show());
+            uint coins = user.curBalance;
+
+            other.Send(new ShootRequest { uin = other.Uin, order = 1, x = -30000, y = 20000 });
+            Transform bullets = EngineHost.FindPath(Game + "GameSceneMgr/BulletMgr/" + user.seat).transform;
+            Assert.True(ProgramFixture.RunUntil(() => bullets.childCount > 0, 10), "no shot of the other player:\n" + EngineHost.Show());
+            Assert.Equal((coins - (uint)user.curGun.Gun_level).ToString(), SeatText(user, "ScoreCount"));
+
+            string name = SeatText(user, "UserName");
+            other.Send(new OutGameRequest { uin = other.Uin });
+            Assert.True(ProgramFixture.RunUntil(() => DataModule<DataGame>.instance.room.getUserByUin(other.Uin) == null, 10), "no leave:\n" + EngineHost.Show());
+            Assert.DoesNotContain("\"" + name + "\"", EngineHost.Show());
+        }
+        BackToHall();
+    }
+
+    // Leaves the hall for the PC build's login screen and logs in with the commands given there.
+    private static void Relog(string login)
+    {
+        ValbeRo.MonoManagerBase<ValbeRo.ClientManager, ValbeRo.IClientManager>.instance.clientWriter.loginType = 0;
+        ProgramFixture.Do("click HallController/MainPanel/TopPanel/UserInfo/PortraitBG\nwait 2\nclick HallController/Windows/WindowMgr/windowList/AccountPanel_V2/window/UserBindPanel/btnLoginOut\nwait 2\nclick " + Notify + "Icon/btnOK\nwait 3\n" + login);
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 30), "no hall after " + login + ":\n" + EngineHost.Show());
+    }
+
+    [Fact]
+    public void AShotTheCoinsCantPayIsRefusedByTheServerWithTheCoinsItHoldsAndByTheGameBeforeItGoes()
+    {
+        _program.InHall();
+        using (OtherPlayer poor = new OtherPlayer("player3", "pass3", "fishing-tests-poor"))
+        {
+            poor.Send(new IntoGameRequest { uin = poor.Uin, room_id = 16781313 });
+            Assert.Equal((short)1, poor.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            poor.Send(new ShootRequest { uin = poor.Uin, order = 1, x = 0, y = 10000 });
+            poor.Send(new ShootRequest { uin = poor.Uin, order = 2, x = 0, y = 10000 });
+            Assert.Equal(2u, poor.Next<HitFishMissRespone>(MsgType.HITFISHMISSRESPONE).flag);
+            Assert.Equal(5u, poor.Next<UserCurrencyRespone>(MsgType.USER_CURRENCY_RESPONE).coin);
+            poor.Send(new OutGameRequest { uin = poor.Uin });
+            poor.Next<OutGameRespone>(MsgType.OUTGAMERESPONE);
+        }
+
+        const string Login = "LoginController/MainPanel/LoginPanel/";
+        Relog("type " + Login + "InputAccount player3\ntype " + Login + "InputPasswd pass3\nclick " + Login + "btnLogin");
+        EnterRoom();
+        Tap(new Vector3(900, 504, 0));
+        ProgramFixture.Do("wait 0.5");
+        Assert.Equal("5", SeatText(Self, "ScoreCount"));
+        Assert.Equal(0, EngineHost.FindPath(Game + "GameSceneMgr/BulletMgr/" + Self.seat).transform.childCount);
+        BackToHall();
+        Relog("click " + Login + "btnGuest");
     }
 }
