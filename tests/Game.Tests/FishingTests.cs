@@ -8,6 +8,7 @@ using System.Threading;
 using FishStructs;
 using QWData;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
@@ -278,5 +279,22 @@ public class FishingTests
         Assert.Equal(0, EngineHost.FindPath(Game + "GameSceneMgr/BulletMgr/" + Self.seat).transform.childCount);
         BackToHall();
         Relog("click " + Login + "btnGuest");
+    }
+
+    [Fact]
+    public void TheRoomsSceneChangesWhenItsTimeIsUpWithItsBackgroundAndFish()
+    {
+        _program.InHall();
+        EnterRoom();
+        ISceneInfo scene = DataModule<DataGame>.instance.scene;
+        uint old = scene.id;
+        Image background = EngineHost.FindPath(Game + "GameBackground/GameBackPanel/bgImage").GetComponent<Image>();
+        string oldPicture = background.sprite.name;
+
+        Assert.True(ProgramFixture.RunUntil(() => scene.id != old && Swimming().Count > 0, 40), "no new scene:\n" + EngineHost.Show());
+        Assert.NotEqual(oldPicture, background.sprite.name);
+        // The fish now swimming are the new scene's own.
+        Assert.All(Swimming(), f => Assert.Equal(scene.id, f.data.sceneid));
+        BackToHall();
     }
 }

@@ -2,7 +2,7 @@
 // from .json/.txt/.bytes files, GameObjects from .prefab files, art as blank placeholders named after
 // the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`,
 // where an entry `tag=T` or `layer=L` sets the object's tag or layer, and `Component.member=V` a value
-// that the editor would have set on that component).
+// that the editor would have set on that component: a number, a word, or assets by path split by `;`).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -89,7 +89,8 @@ namespace UnityEngine
             return roots;
         }
 
-        // One `tag=T`, `layer=L` or `Component.member=V` entry of a prefab or scene line.
+        // One `tag=T`, `layer=L` or `Component.member=V` entry of a prefab or scene line; an array member
+        // takes the assets at the paths V lists.
         private static void Set(GameObject go, string entry)
         {
             int eq = entry.IndexOf('=');
@@ -101,7 +102,15 @@ namespace UnityEngine
             System.Reflection.PropertyInfo p = c.GetType().GetProperty(key.Substring(dot + 1));
             System.Reflection.FieldInfo f = p == null ? c.GetType().GetField(key.Substring(dot + 1)) : null;
             Type t = p != null ? p.PropertyType : f.FieldType;
-            object v = t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
+            object v;
+            if (t.IsArray)
+            {
+                string[] paths = value.Split(';');
+                Array a = Array.CreateInstance(t.GetElementType(), paths.Length);
+                for (int i = 0; i < paths.Length; i++) a.SetValue(Resources.Load(paths[i].Trim(), t.GetElementType()), i);
+                v = a;
+            }
+            else v = t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
             if (p != null) p.SetValue(c, v);
             else f.SetValue(c, v);
         }
