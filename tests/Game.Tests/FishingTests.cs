@@ -95,18 +95,24 @@ public class FishingTests
         _program.InHall();
         EnterRoom();
         ISeatGunMgr gun = GameController.instance.userSeatMgr.getSelfSeat().theGun;
-        uint coins = Self.curBalance, bet = (uint)Self.curGun.Gun_level;
+        uint bet = (uint)Self.curGun.Gun_level, coins = Self.curBalance;
 
+        // Each shot takes the bet at once (a catch of its net comes later, from the server).
         Tap(new Vector3(900, 504, 0));
         Vector3 first = gun.getDirect();
+        Assert.Equal((coins - bet).ToString(), SeatText(Self, "ScoreCount"));
         ProgramFixture.Do("wait 0.5");
+        coins = Self.curBalance;
         Tap(new Vector3(300, 200, 0));
         Vector3 second = gun.getDirect();
+        Assert.Equal((coins - bet).ToString(), SeatText(Self, "ScoreCount"));
         Assert.True(first.x > 0 && first.y > 0 && second.x < 0 && second.y < 0, first + " then " + second);
-        Assert.Equal((coins - 2 * bet).ToString(), SeatText(Self, "ScoreCount"));
+
         // The server took the same: its coins come back with the exit.
+        ProgramFixture.Do("wait 1");
+        coins = Self.curBalance;
         BackToHall();
-        Assert.Equal(coins - 2 * bet, DataModule<DataUser>.instance.coin);
+        Assert.Equal(coins, DataModule<DataUser>.instance.coin);
     }
 
     // Where to touch so that a bullet from the gun (10 a second) meets the fish on its way.

@@ -2,7 +2,8 @@
 // from .json/.txt/.bytes files, GameObjects from .prefab files, art as blank placeholders named after
 // the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`,
 // where an entry `tag=T` or `layer=L` sets the object's tag or layer, and `Component.member=V` a value
-// that the editor would have set on that component: a number, a word, or assets by path split by `;`).
+// that the editor would have set on that component: a number, a word, a vector `x;y;z`, or assets by
+// path split by `;`).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -109,6 +110,11 @@ namespace UnityEngine
                 Array a = Array.CreateInstance(t.GetElementType(), paths.Length);
                 for (int i = 0; i < paths.Length; i++) a.SetValue(Resources.Load(paths[i].Trim(), t.GetElementType()), i);
                 v = a;
+            }
+            else if (t == typeof(Vector3))
+            {
+                float[] xyz = Array.ConvertAll(value.Split(';'), x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture));
+                v = new Vector3(xyz[0], xyz[1], xyz[2]);
             }
             else v = t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
             if (p != null) p.SetValue(c, v);
