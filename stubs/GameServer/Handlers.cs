@@ -133,6 +133,10 @@ namespace GameServer
             { MsgType.VIP_ROOMLIST_REQUEST, VipRoomList },
             { MsgType.VIPROOM_SIGNUP_STATUS_REQUEST, VipRoomState },
             { MsgType.CLIENT_HEARTBEAT_REQUEST, HeartBeat },
+            // fishing
+            { MsgType.SYNC_SCENE_REQUEST, SyncScene },
+            { MsgType.SHOOTREQUEST, Shoot },
+            { MsgType.HITFISHREQUEST, HitFish },
         };
 
         public static void OnConnect(Session s)

@@ -1,8 +1,10 @@
 // Stand-in for Unity's asset loading (Unity engine): Resources.Load reads Assets/Resources (TextAssets
 // from .json/.txt/.bytes files, GameObjects from .prefab files, art as blank placeholders named after
 // the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`,
-// where the word `inactive` marks an object saved inactive, and `-Component` a component the object
-// lacks, which the code adds itself: none is made on demand).
+// where the word `inactive` marks an object saved inactive, `-Component` a component the object
+// lacks, which the code adds itself (none is made on demand), an entry `tag=T` or `layer=L` sets the
+// object's tag or layer, and `Component.member=V` a value that the editor would have set on that
+// component: a number, a word, a vector `x;y;z`, or assets by path split by `;`).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -86,9 +88,41 @@ namespace UnityEngine
                 foreach (string comp in line.Substring(colon + 1).Split(','))
                     if (comp.Trim() == "inactive") go.m_ActiveSelf = false;
                     else if (comp.Trim().StartsWith("-")) (go.m_NotMade ?? (go.m_NotMade = new HashSet<Type>())).Add(FindType(comp.Trim().Substring(1)));
+                    else if (comp.Contains("=")) Set(go, comp.Trim());
                     else if (comp.Trim().Length > 0) go.AddComponent(FindType(comp.Trim()));
             }
             return roots;
+        }
+
+        // One `tag=T`, `layer=L` or `Component.member=V` entry of a prefab or scene line; an array member
+        // takes the assets at the paths V lists.
+        private static void Set(GameObject go, string entry)
+        {
+            int eq = entry.IndexOf('=');
+            string key = entry.Substring(0, eq).Trim(), value = entry.Substring(eq + 1).Trim();
+            if (key == "tag") { go.tag = value; return; }
+            if (key == "layer") { go.layer = LayerMask.NameToLayer(value); return; }
+            int dot = key.LastIndexOf('.');
+            Component c = go.GetComponent(FindType(key.Substring(0, dot)));
+            System.Reflection.PropertyInfo p = c.GetType().GetProperty(key.Substring(dot + 1));
+            System.Reflection.FieldInfo f = p == null ? c.GetType().GetField(key.Substring(dot + 1)) : null;
+            Type t = p != null ? p.PropertyType : f.FieldType;
+            object v;
+            if (t.IsArray)
+            {
+                string[] paths = value.Split(';');
+                Array a = Array.CreateInstance(t.GetElementType(), paths.Length);
+                for (int i = 0; i < paths.Length; i++) a.SetValue(Resources.Load(paths[i].Trim(), t.GetElementType()), i);
+                v = a;
+            }
+            else if (t == typeof(Vector3))
+            {
+                float[] xyz = Array.ConvertAll(value.Split(';'), x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture));
+                v = new Vector3(xyz[0], xyz[1], xyz[2]);
+            }
+            else v = t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
+            if (p != null) p.SetValue(c, v);
+            else f.SetValue(c, v);
         }
     }
 

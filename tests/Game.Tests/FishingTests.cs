@@ -1,0 +1,306 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using FishStructs;
+using QWData;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The fishing game in a room entered by quick start, run through the program's own code against
+/// the stand-in server: fish of the server's scene swim, a touch turns the gun and shoots there with
+/// the bet taken, a net's hit is reported and a catch paid, another player's join, shot and leave
+/// are seen, and the room's scene changes.
+/// </summary>
+[Collection("Program")]
+public class FishingTests
+{
+    private const string Game = "GameController/";
+    private const string Fish = Game + "GameSceneMgr/FishMgr/FishList";
+    private const string Notify = "MainController/GlobalUI/MessageNotify/window/";
+
+    private readonly ProgramFixture _program;
+
+    public FishingTests(ProgramFixture program)
+    {
+        _program = program;
+    }
+
+    // Quick start from the hall, until the room's fish swim with some seconds to go before the
+    // scene's end, when the game takes no input.
+    private static void EnterRoom()
+    {
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnStart");
+        ISceneInfo scene = DataModule<DataGame>.instance.scene;
+        Assert.True(ProgramFixture.RunUntil(() => Swimming().Count > 0 && scene.runTime + 10 < scene.totolTime, 30), "no fish:\n" + EngineHost.Show());
+        ProgramFixture.Do("wait 0.5");
+    }
+
+    // The fish shown, as the program keeps them.
+    private static List<GameFish> Swimming()
+    {
+        List<GameFish> list = new List<GameFish>();
+        GameObject fishList = EngineHost.FindPath(Fish);
+        if (fishList != null)
+            foreach (GameFish f in fishList.GetComponentsInChildren<GameFish>())
+                if (f.data != null && !f.isDead) list.Add(f);
+        return list;
+    }
+
+    private static void BackToHall()
+    {
+        ProgramFixture.Do("click " + Game + "GameUI/MainPanel/BtnExit\nwait 1\nclick " + Notify + "Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 20), "no hall after the exit:\n" + EngineHost.Show());
+    }
+
+    [Fact]
+    public void TheFishOfTheRoomsSceneSwimAlongTheirPaths()
+    {
+        _program.InHall();
+        EnterRoom();
+
+        ISceneInfo scene = DataModule<DataGame>.instance.scene;
+        GameFish fish = Swimming()[0];
+        Vector3 from = fish.position;
+        ProgramFixture.Do("wait 0.5");
+        Assert.True(scene.id > 0 && fish.data.config != null, "scene " + scene.id);
+        Assert.NotEqual(from, fish.position);
+        BackToHall();
+    }
+
+    // One tap at a screen point: down for a frame, then up.
+    private static void Tap(Vector3 screen)
+    {
+        ProgramFixture.Do(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0:0} {1:0}", screen.x, screen.y));
+        EngineHost.Frame();
+        ProgramFixture.Do("release");
+        EngineHost.Frame();
+    }
+
+    private static IRoomUser Self { get { return DataModule<DataGame>.instance.room.getSelf(); } }
+
+    private static string SeatText(IRoomUser user, string child)
+    {
+        return ProgramFixture.TextOf(Game + "GameUI/UserSeatPanel/TextInfo/" + user.seat + "/User/" + child);
+    }
+
+    [Fact]
+    public void ATouchTurnsTheGunThereAndShootsWithTheBetTakenFromTheCoins()
+    {
+        _program.InHall();
+        EnterRoom();
+        ISeatGunMgr gun = GameController.instance.userSeatMgr.getSelfSeat().theGun;
+        uint bet = (uint)Self.curGun.Gun_level, coins = Self.curBalance;
+
+        // Each shot takes the bet at once (a catch of its net comes later, from the server).
+        Tap(new Vector3(900, 504, 0));
+        Vector3 first = gun.getDirect();
+        Assert.Equal((coins - bet).ToString(), SeatText(Self, "ScoreCount"));
+        ProgramFixture.Do("wait 0.5");
+        coins = Self.curBalance;
+        Tap(new Vector3(300, 200, 0));
+        Vector3 second = gun.getDirect();
+        Assert.Equal((coins - bet).ToString(), SeatText(Self, "ScoreCount"));
+        Assert.True(first.x > 0 && first.y > 0 && second.x < 0 && second.y < 0, first + " then " + second);
+
+        // The server took the same: its coins come back with the exit.
+        ProgramFixture.Do("wait 1");
+        coins = Self.curBalance;
+        BackToHall();
+        Assert.Equal(coins, DataModule<DataUser>.instance.coin);
+    }
+
+    // Where to touch so that a bullet from the gun (10 a second) meets the fish on its way.
+    private static Vector3 Aim(GameFish fish)
+    {
+        Vector3 from = fish.position;
+        ProgramFixture.Do("wait 0.1");
+        Vector3 speed = (fish.position - from) / 0.1f, gun = GameController.instance.userSeatMgr.getSelfSeat().gunPoint, at = fish.position;
+        for (int i = 0; i < 3; i++)
+            at = fish.position + speed * (Vector3.Distance(gun, at) / 10f + 0.03f);
+        return GameController.instance.theUICamera.WorldToScreenPoint(at);
+    }
+
+    [Fact]
+    public void ANetOnAFishReportsTheHitAndTheServersCatchPaysBetTimesMultipleOnTheSeat()
+    {
+        _program.InHall();
+        EnterRoom();
+        uint bet = (uint)Self.curGun.Gun_level, caught = 0, before = 0;
+        for (int shot = 0; shot < 40 && caught == 0; shot++)
+        {
+            List<GameFish> fish = Swimming().FindAll(f => Mathf.Abs(f.position.x) < 6f);
+            if (fish.Count == 0) { ProgramFixture.Do("wait 0.5"); continue; }
+            GameFish target = fish[0];
+            Vector3 screen = Aim(target);
+            before = Self.curBalance;
+            Tap(screen);
+            ProgramFixture.RunUntil(() => target.isDead || Self.curBalance >= before, 1.5);
+            if (target.isDead) caught = target.data.config.BaseScore > 0 ? (uint)target.data.config.BaseScore : 1;
+        }
+        Assert.True(caught > 0, "no catch in 40 shots:\n" + EngineHost.Show());
+        Assert.Equal((before - bet + bet * caught).ToString(), SeatText(Self, "ScoreCount"));
+        BackToHall();
+        Assert.Equal(before - bet + bet * caught, DataModule<DataUser>.instance.coin);
+    }
+
+    /// <summary>
+    /// Another player's connection to the stand-in server, speaking with the game's own message
+    /// classes and framing, as the server's Session reads them.
+    /// </summary>
+    private sealed class OtherPlayer : IDisposable
+    {
+        private readonly TcpClient _tcp;
+        private readonly NetworkStream _stream;
+        private readonly BlockingCollection<KeyValuePair<MsgType, byte[]>> _inbox = new BlockingCollection<KeyValuePair<MsgType, byte[]>>();
+        public readonly uint Uin;
+
+        // Logs in with an account and password, or (account null) as the guest of the device.
+        public OtherPlayer(string account, string password, string device)
+        {
+            string config = Path.Combine(EngineHost.AssetsPath, "Resources", "Json", "ClientConfig", "tDictClientConfig.json");
+            _tcp = new TcpClient("127.0.0.1", GameServer.Settings.Load(config).Port("GameServerPorts"));
+            _stream = _tcp.GetStream();
+            new Thread(Read) { IsBackground = true }.Start();
+            Send(new protoAuthorizeReqV2
+            {
+                account = account ?? "", passwd = password ?? "", device_id = device, channel = "", account_type = account == null ? 1u : 2u,
+                reserve2 = "", sign = ""
+            });
+            Uin = Next<LoginRespone>(MsgType.LOGIN_RESPONE).uin;
+        }
+
+        private void Read()
+        {
+            try
+            {
+                byte[] head = new byte[4];
+                while (Fill(head, 0, 4))
+                {
+                    byte[] data = new byte[IPAddress.NetworkToHostOrder(BitConverter.ToInt32(head, 0))];
+                    Array.Copy(head, data, 4);
+                    if (!Fill(data, 4, data.Length - 4)) break;
+                    MsgHead header = new MsgHead();
+                    header.getData(new ByteArray(data));
+                    _inbox.Add(new KeyValuePair<MsgType, byte[]>((MsgType)header.protocol_id, data));
+                }
+            }
+            catch (IOException) { }
+            catch (ObjectDisposedException) { }
+        }
+
+        private bool Fill(byte[] buffer, int offset, int count)
+        {
+            for (int n; count > 0; offset += n, count -= n)
+                if ((n = _stream.Read(buffer, offset, count)) <= 0) return false;
+            return true;
+        }
+
+        public void Send(MsgHead msg)
+        {
+            ByteArray ba = new ByteArray();
+            msg.packData(ba);
+            byte[] data = ba.getBytes();
+            _stream.Write(data, 0, data.Length);
+        }
+
+        // The next message of the type, the others before it passed over; the program runs meanwhile.
+        public T Next<T>(MsgType type) where T : MsgHead, new()
+        {
+            KeyValuePair<MsgType, byte[]> m = default(KeyValuePair<MsgType, byte[]>);
+            Assert.True(ProgramFixture.RunUntil(() => _inbox.TryTake(out m) && m.Key == type, 10), "no " + type);
+            T msg = new T();
+            msg.getData(new ByteArray(m.Value));
+            return msg;
+        }
+
+        public void Dispose()
+        {
+            _tcp.Close();
+        }
+    }
+
+    [Fact]
+    public void AnotherPlayersJoinShotAndLeaveAreSeenAtTheirSeat()
+    {
+        _program.InHall();
+        EnterRoom();
+        using (OtherPlayer other = new OtherPlayer(null, null, "fishing-tests-other"))
+        {
+            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
+            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            IRoomUser user = null;
+            Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null
+                && SeatText(user, "UserName") != null, 10), "no join:\n" + EngineHost.Show());
+            uint coins = user.curBalance;
+
+            other.Send(new ShootRequest { uin = other.Uin, order = 1, x = -30000, y = 20000 });
+            Transform bullets = EngineHost.FindPath(Game + "GameSceneMgr/BulletMgr/" + user.seat).transform;
+            Assert.True(ProgramFixture.RunUntil(() => bullets.childCount > 0, 10), "no shot of the other player:\n" + EngineHost.Show());
+            Assert.Equal((coins - (uint)user.curGun.Gun_level).ToString(), SeatText(user, "ScoreCount"));
+
+            string name = SeatText(user, "UserName");
+            other.Send(new OutGameRequest { uin = other.Uin });
+            Assert.True(ProgramFixture.RunUntil(() => DataModule<DataGame>.instance.room.getUserByUin(other.Uin) == null, 10), "no leave:\n" + EngineHost.Show());
+            Assert.DoesNotContain("\"" + name + "\"", EngineHost.Show());
+        }
+        BackToHall();
+    }
+
+    // Leaves the hall for the PC build's login screen and logs in with the commands given there.
+    private static void Relog(string login)
+    {
+        ValbeRo.MonoManagerBase<ValbeRo.ClientManager, ValbeRo.IClientManager>.instance.clientWriter.loginType = 0;
+        ProgramFixture.Do("click HallController/MainPanel/TopPanel/UserInfo/PortraitBG\nwait 2\nclick HallController/Windows/WindowMgr/windowList/AccountPanel_V2/window/UserBindPanel/btnLoginOut\nwait 2\nclick " + Notify + "Icon/btnOK\nwait 3\n" + login);
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 30), "no hall after " + login + ":\n" + EngineHost.Show());
+    }
+
+    [Fact]
+    public void AShotTheCoinsCantPayIsRefusedByTheServerWithTheCoinsItHoldsAndByTheGameBeforeItGoes()
+    {
+        _program.InHall();
+        using (OtherPlayer poor = new OtherPlayer("player3", "pass3", "fishing-tests-poor"))
+        {
+            poor.Send(new IntoGameRequest { uin = poor.Uin, room_id = 16781313 });
+            Assert.Equal((short)1, poor.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            poor.Send(new ShootRequest { uin = poor.Uin, order = 1, x = 0, y = 10000 });
+            poor.Send(new ShootRequest { uin = poor.Uin, order = 2, x = 0, y = 10000 });
+            Assert.Equal(2u, poor.Next<HitFishMissRespone>(MsgType.HITFISHMISSRESPONE).flag);
+            Assert.Equal(5u, poor.Next<UserCurrencyRespone>(MsgType.USER_CURRENCY_RESPONE).coin);
+            poor.Send(new OutGameRequest { uin = poor.Uin });
+            poor.Next<OutGameRespone>(MsgType.OUTGAMERESPONE);
+        }
+
+        const string Login = "LoginController/MainPanel/LoginPanel/";
+        Relog("type " + Login + "InputAccount player3\ntype " + Login + "InputPasswd pass3\nclick " + Login + "btnLogin");
+        EnterRoom();
+        Tap(new Vector3(900, 504, 0));
+        ProgramFixture.Do("wait 0.5");
+        Assert.Equal("5", SeatText(Self, "ScoreCount"));
+        Assert.Equal(0, EngineHost.FindPath(Game + "GameSceneMgr/BulletMgr/" + Self.seat).transform.childCount);
+        BackToHall();
+        Relog("click " + Login + "btnGuest");
+    }
+
+    [Fact]
+    public void TheRoomsSceneChangesWhenItsTimeIsUpWithItsBackgroundAndFish()
+    {
+        _program.InHall();
+        EnterRoom();
+        ISceneInfo scene = DataModule<DataGame>.instance.scene;
+        uint old = scene.id;
+        Image background = EngineHost.FindPath(Game + "GameBackground/GameBackPanel/bgImage").GetComponent<Image>();
+        string oldPicture = background.sprite.name;
+
+        Assert.True(ProgramFixture.RunUntil(() => scene.id != old && Swimming().Count > 0, 40), "no new scene:\n" + EngineHost.Show());
+        Assert.NotEqual(oldPicture, background.sprite.name);
+        // The fish now swimming are the new scene's own.
+        Assert.All(Swimming(), f => Assert.Equal(scene.id, f.data.sceneid));
+        BackToHall();
+    }
+}
