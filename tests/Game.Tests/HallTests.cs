@@ -1,4 +1,5 @@
 using System.Linq;
+using FishStructs;
 using QWData;
 using UnityEngine;
 using Xunit;
@@ -38,6 +39,21 @@ public class HallTests
         Assert.True(ProgramFixture.Shown(Windows + "MailPanel"), EngineHost.Show());
         ProgramFixture.Do("click " + Windows + "MailPanel/btnClose\nwait 1");
         Assert.False(ProgramFixture.Shown(Windows + "MailPanel"));
+    }
+
+    [Fact]
+    public void TheRoomListShowsThePlayersInTheNormalRoomsAskingAgainEveryFifteenSeconds()
+    {
+        _program.InHall();
+        const string Count = "HallController/MainPanel/RoomList/RoomItem1/back/NoLottery/Count";
+        GameServer.Room room = TestServer.Start().Rooms[0];
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Count) == room.Online() + " online", 5), EngineHost.Show());
+        using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "hall-tests-other"))
+        {
+            other.Send(new IntoGameRequest { uin = other.Uin, room_id = room.Id });
+            other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE);
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Count) == room.Online() + " online", 20), EngineHost.Show());
+        }
     }
 
     [Fact]
