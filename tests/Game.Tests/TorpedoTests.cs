@@ -16,6 +16,7 @@ public class TorpedoTests
     private const string W = Window + "window/";
     private const string Confirm = Window + "subWindow/TorpedoGiveConfirmWindow/window/";
     private const string Login = "LoginController/MainPanel/LoginPanel/";
+    private const string Notify = "MainController/GlobalUI/MessageNotify/window/";
 
     private readonly ProgramFixture _program;
 
@@ -117,6 +118,39 @@ public class TorpedoTests
         string cell = W + "TorpedoGiveRecord/SendView/Content/TorpedoGiveRecordCell/TorpedoGiveRecordCell/";
         Assert.Equal("ID:" + player2.Uin, ProgramFixture.TextOf(cell + "ID"));
         Assert.Equal("-3", ProgramFixture.TextOf(cell + "Count"));
+        Close();
+    }
+
+    private static string ModifyPassword(string old, string now)
+    {
+        string pwd = W + "TorpedoGivePwd/";
+        return "type " + pwd + "OldPwd " + old + "\ntype " + pwd + "NewPwd " + now + "\ntype " + pwd + "NewPwdComfirm " + now
+            + "\nclick " + pwd + "BtnModify\nwait 1";
+    }
+
+    [Fact]
+    public void TheSecondPasswordIsChangedWithTheOldOneAndGivesThen()
+    {
+        _program.InHall();
+        InHallAsPlayerOne();
+        GameServer.Account player2 = TestServer.Start().Find("player2");
+        uint before = TestServer.Start().Torpedoes(player2)[4000002];
+        Open();
+        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggPwd\n" + ModifyPassword("654321", "234567"));
+        Assert.Equal("The storehouse password is wrong.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\n" + ModifyPassword(GameServer.State.StartBankPassword, "234567"));
+        Assert.Equal("The second password is changed.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntoggle " + W + "ToggGroup/ToggGive\ntype " + W + "TorpedoGive/GiveInfo/GiveNum/Num 1\n"
+            + "type " + W + "TorpedoGive/GiveInfo/GiveID/InputID " + player2.Uin + "\nwait 1\nclick " + W + "TorpedoGive/GiveInfo/BtnGive\nwait 1\n"
+            + "type " + Confirm + "InputPwd 234567\nclick " + Confirm + "BtnConfirm\nwait 1");
+        Assert.True(Toasted("Given."), EngineHost.Show());
+        Assert.Equal(before + 1, TestServer.Start().Torpedoes(player2)[4000002]);
+
+        // Back to the start password, which the other tests give and store with.
+        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggPwd\n" + ModifyPassword("234567", GameServer.State.StartBankPassword));
+        Assert.Equal("The second password is changed.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm");
         Close();
     }
 
