@@ -106,6 +106,18 @@ public class AuctionTests
     }
 
     [Fact]
+    public void TheHelpShowsTheServersRules()
+    {
+        _program.InHall();
+        Open();
+        ProgramFixture.Do("click " + Window + "window/IndianaShop/ButtonHelp\nwait 1");
+        Assert.Contains("drawn after " + GameServer.State.AuctionCountDown + " seconds", ProgramFixture.TextOf(Window + "HelpWindow/window/Scroll View/Viewport/Content/Text"));
+        ProgramFixture.Do("click " + Window + "HelpWindow/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Window + "HelpWindow"), EngineHost.Show());
+        Close();
+    }
+
+    [Fact]
     public void TheDeliveryAddressIsCheckedAndKept()
     {
         _program.InHall();
