@@ -61,6 +61,12 @@ public class AccountTests
     {
         if (string.IsNullOrEmpty(DataModule<DataUser>.instance.mobile))
             return;
+        AsGuestAgain();
+    }
+
+    // The player logs out and the device's guest logs in.
+    private static void AsGuestAgain()
+    {
         const string Guest = "LoginController/MainPanel/LoginPanel/btnGuest";
         const string GuestYuenan = "LoginController_Yuenan/MainPanel/SelectLogin/BtnGuest";
         ProgramFixture.Do("click " + Head + "\nwait 1\nclick " + Bind + "btnLoginOut\nwait 1\nclick " + Notify + "Icon/btnOK");
@@ -115,6 +121,23 @@ public class AccountTests
         Assert.Equal(nick, ProgramFixture.TextOf(ProgramFixture.UserName));
         Assert.Equal(nick, ProgramFixture.TextOf(Bind + "Name/content"));
         Close();
+    }
+
+    [Fact]
+    public void AChosenHeadIsKeptByTheServerAndBackAfterANewLogin()
+    {
+        _program.InHall();
+        AsUnboundPlayer();
+        const string Window = Sub + "SystemHeadSelectPanel/window/";
+        string head = DataModule<DataUser>.instance.pic == "头像3" ? "4" : "3";
+        ProgramFixture.Do("click " + Head + "\nwait 1\nclick " + Bind + "btnChgIcon\nwait 1\ntoggle " + Window + "headGroud/head" + head + "\n"
+            + "click " + Window + "btnConfirm\nwait 1");
+        Assert.False(ProgramFixture.Shown(Window), EngineHost.Show());
+        Assert.Equal("头像" + head, DataModule<DataUser>.instance.pic);
+        Close();
+
+        AsGuestAgain();
+        Assert.Equal("头像" + head, DataModule<DataUser>.instance.pic);
     }
 
     [Fact]

@@ -4,8 +4,8 @@
 // where the word `inactive` marks an object saved inactive, `-Component` a component the object
 // lacks, which the code adds itself (none is made on demand), an entry `tag=T` or `layer=L` sets the
 // object's tag or layer, and `Component.member=V` a value that the editor would have set on that
-// component: a number, a word, a vector `x;y;z`, assets by path split by `;`, or a component of the
-// object at a path below the line's own).
+// component: a number, a word, a vector `x;y;z`, an asset by path (several split by `;`), or a
+// component of the object at a path below the line's own).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -96,7 +96,8 @@ namespace UnityEngine
         }
 
         // One `tag=T`, `layer=L` or `Component.member=V` entry of a prefab or scene line; an array member
-        // takes the assets at the paths V lists, a component member that of the object at path V below.
+        // takes the assets at the paths V lists, an asset member the one at path V, a component member that
+        // of the object at path V below.
         private static void Set(GameObject go, string entry)
         {
             int eq = entry.IndexOf('=');
@@ -122,6 +123,7 @@ namespace UnityEngine
                 v = new Vector3(xyz[0], xyz[1], xyz[2]);
             }
             else if (typeof(Component).IsAssignableFrom(t)) v = go.m_Transform.Find(value).m_GameObject.GetComponent(t);
+            else if (typeof(Object).IsAssignableFrom(t)) v = Resources.Load(value, t);
             else v = t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
             if (p != null) p.SetValue(c, v);
             else f.SetValue(c, v);
