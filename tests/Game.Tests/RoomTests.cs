@@ -56,7 +56,7 @@ public class RoomTests
 
     // The game's exit and its confirmation, back to the hall; a player back from a table of the high
     // room is shown its tables again, and closes them.
-    private static void BackToHall()
+    public static void BackToHall()
     {
         ProgramFixture.Do("click GameController/GameUI/MainPanel/BtnExit\nwait 1\nclick " + Notify + "Icon/btnOK");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 20), "no hall after the exit:\n" + EngineHost.Show());

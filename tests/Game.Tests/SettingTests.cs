@@ -112,4 +112,19 @@ public class SettingTests
         ProgramFixture.Do("click " + Windows + "MessageBoardPanel/btnClose\nwait 1");
         Assert.False(ProgramFixture.Shown(Windows + "MessageBoardPanel"), EngineHost.Show());
     }
+
+    [Fact]
+    public void TheHelpOpensFromTheGamesMenu()
+    {
+        _program.InHall();
+        const string Menu = "GameController/GameUI/MainPanel/BtnList/Container/";
+        const string Help = "GameController/Windows/WindowMgr/windowList/HelpWindow/";
+        ProgramFixture.Do("click " + Buttons + "btnStart");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Menu + "Help"), 20), "no game menu:\n" + EngineHost.Show());
+        ProgramFixture.Do("click " + Menu + "Button\nclick " + Menu + "Help\nwait 1");
+        Assert.Equal(DataSwitch.instance.SwitchFlag(SwitchDefine.TORPEDO), ProgramFixture.Shown(Help + "window/Scroll View/Viewport/Content/chest1"));
+        ProgramFixture.Do("click " + Help + "btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Help), EngineHost.Show());
+        RoomTests.BackToHall();
+    }
 }
