@@ -4,6 +4,11 @@ using QWData;
 
 public class FrozenSkill : SkillBase
 {
+	public FrozenSkill()
+	{
+		type = PropsType.TYPE_FROZEN_FISH_SKILL;
+	}
+
 	public override void Refresh(int id, object param)
 	{
         // The param is cast to PropsType, so it must be a boxed PropsType; anything else throws.

@@ -4,6 +4,11 @@ using QWData;
 
 public class LockSkill : SkillBase
 {
+	public LockSkill()
+	{
+		type = PropsType.TYPE_LOCK_FISH_SKILL;
+	}
+
 	public override void Refresh(int id, object param)
 	{
 		// Redraws the button only when the refreshed prop is the lock skill, so unrelated prop

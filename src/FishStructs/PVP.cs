@@ -317,10 +317,7 @@ namespace FishStructs
         public protoPackageInfoChangeNotify() { }
         public protoPackageInfoChangeNotify(byte[] data) { getData(new ByteArray(data)); }
 
-        /// <summary>
-        /// Callers must set this list before packData, since its Count is read directly.
-        /// </summary>
-        public System.Collections.Generic.List<PackageInfo> packageList;
+        public System.Collections.Generic.List<PackageInfo> packageList = new System.Collections.Generic.List<PackageInfo>();
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public override void packData(ByteArray ba)
         {
@@ -350,8 +347,6 @@ namespace FishStructs
             getHeader(ba);
             uint count = 0U;
             ba.read(ref count);
-            // Entries are added to packageList without creating or clearing it, so it must already
-            // exist and should be empty if only this message's items are wanted.
             for (uint index = 0U; index < count; index++)
             {
                 PackageInfo packageInfo = new PackageInfo();

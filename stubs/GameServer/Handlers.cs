@@ -50,6 +50,9 @@ namespace GameServer
             { MsgType.SYNC_SCENE_REQUEST, SyncScene },
             { MsgType.SHOOTREQUEST, Shoot },
             { MsgType.HITFISHREQUEST, HitFish },
+            // skill
+            { MsgType.USE_ITEM_REQUEST, UseItem },
+            { MsgType.USER_TRACK_FISH_NOTIFY, TrackFish },
         };
 
         public static void OnConnect(Session s)
@@ -205,7 +208,7 @@ namespace GameServer
         // The players own no items.
         private static void PackageInfo(Session s, byte[] data)
         {
-            s.Send(MsgType.PACKAGE_INFO_RESPONSE, new protoPackageInfoResponse());
+            s.Send(MsgType.PACKAGE_INFO_RESPONSE, new protoPackageInfoResponse { packageList = ItemList(s) });
         }
 
         // The common dictionary entries hold no values here: the entry asked for, with empty fields.
@@ -217,7 +220,7 @@ namespace GameServer
             s.Send(MsgType.HALL_COMMON_DICT_RESPONSE, rsp);
         }
 
-        // No item can be compounded, and the server knows no item types to describe.
+        // No item can be compounded; the item types asked for that the server knows are described.
         private static void ItemCompoundInfo(Session s, byte[] data)
         {
             s.Send(MsgType.ITEM_COMPOUND_INFO_RESPONSE, new protoItemCompoundInfoResponse());
@@ -225,7 +228,13 @@ namespace GameServer
 
         private static void ItemInfoBatch(Session s, byte[] data)
         {
-            s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, new protoQueryItemInfoBatchResponse());
+            protoQueryItemInfoBatchResponse rsp = new protoQueryItemInfoBatchResponse();
+            foreach (uint id in Read<protoQueryItemInfoBatchRequest>(data).vecItemTypeId)
+            {
+                ItemType t = State.ItemTypeOf(id);
+                if (t != null) rsp.infoList.Add(new DictItemInfo { itemTypeId = id, itemName = t.Name, pngUrl = t.Icon, itemDesc = "", buyPrice = t.Price, buyCurrencyType = 1, reverse4 = "", reverse5 = "", reverse6 = "" });
+            }
+            s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, rsp);
         }
 
         // No anti-addiction limit applies: normal status, no earnings cut.

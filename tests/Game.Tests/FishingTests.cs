@@ -33,7 +33,7 @@ public class FishingTests
 
     // Quick start from the hall, until the room's fish swim with some seconds to go before the
     // scene's end, when the game takes no input.
-    private static void EnterRoom()
+    internal static void EnterRoom()
     {
         ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnStart");
         ISceneInfo scene = DataModule<DataGame>.instance.scene;
@@ -42,7 +42,7 @@ public class FishingTests
     }
 
     // The fish shown, as the program keeps them.
-    private static List<GameFish> Swimming()
+    internal static List<GameFish> Swimming()
     {
         List<GameFish> list = new List<GameFish>();
         GameObject fishList = EngineHost.FindPath(Fish);
@@ -52,7 +52,7 @@ public class FishingTests
         return list;
     }
 
-    private static void BackToHall()
+    internal static void BackToHall()
     {
         ProgramFixture.Do("click " + Game + "GameUI/MainPanel/BtnExit\nwait 1\nclick " + Notify + "Icon/btnOK");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 20), "no hall after the exit:\n" + EngineHost.Show());

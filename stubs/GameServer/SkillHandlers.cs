@@ -1,0 +1,76 @@
+// Stand-in server: the skills of a game room: using a skill item (lock or freeze) with its time,
+// the fish a player locks, shown to the others at the table, and the room's fish frozen.
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using FishStructs;
+
+namespace GameServer
+{
+    public static partial class Handlers
+    {
+        // The player's items with the counts held now.
+        private static List<PackageInfo> ItemList(Session s)
+        {
+            List<PackageInfo> list = new List<PackageInfo>();
+            foreach (KeyValuePair<uint, uint> i in s.State.ItemsOf(s.Account))
+                list.Add(new PackageInfo { itemId = i.Key, itemTypeId = i.Key, num = i.Value, url = "", itemClass = 0, reverse3 = "", reverse4 = "" });
+            return list;
+        }
+
+        // A skill item is used in the room: the item is taken, the skill's time is sent (the
+        // button's cool-down), and the skill starts: a lock until its time is up, a freeze of the
+        // room's fish for its time. One held none of, or running still, is refused.
+        private static void UseItem(Session s, byte[] data)
+        {
+            protoUseItemRequest req = Read<protoUseItemRequest>(data);
+            ushort table;
+            uint seat;
+            Room room = s.State.SeatOf(Uin(s), out table, out seat);
+            int result = room == null ? -1 : s.State.UseSkill(s.Account, req.itemTypeId, req.num);
+            s.Send(MsgType.USE_ITEM_RESPONSE, new protoUseItemResponse { result = result, itemTypeId = req.itemTypeId, num = req.num });
+            if (result != 0) return;
+            s.Send(MsgType.PACKAGE_INFO_CHANGE_NOTIFY, new protoPackageInfoChangeNotify { packageList = ItemList(s) });
+            uint time = State.ItemTypeOf(req.itemTypeId).Duration;
+            s.Send(MsgType.USER_SKILL_DURATION_NOTIFY, new protoUserSkillDurationNotify { uin = Uin(s), item_typeid = req.itemTypeId, cd = time, duration = time });
+            if (req.itemTypeId == State.LockSkill)
+                Task.Delay((int)time).ContinueWith(t => EndLock(s, room, table));
+            else
+                Freeze(s.State, room, time);
+        }
+
+        // The lock's time is up: the others at the table see it end.
+        private static void EndLock(Session s, Room room, ushort table)
+        {
+            if (!s.State.Unlock(Uin(s))) return;
+            foreach (Session x in s.State.TableOf(room, table))
+                if (x != s) x.Send(MsgType.USER_TRACKSKILL_END_NOTIFY, new protoUserTrackSkillEndNotify { uin = Uin(s) });
+        }
+
+        // The room's scene stops for the freeze's time, then goes on from where it stopped.
+        private static void Freeze(State state, Room room, uint time)
+        {
+            RoomScene scene = state.SceneOf(room);
+            foreach (Session x in state.InRoom(room))
+                x.Send(MsgType.SCENESTATERESPONE, new SceneStateRespone { sceneid = scene.Id, usetime = scene.UseTime, state = 0 });
+            Task.Delay((int)time).ContinueWith(t =>
+            {
+                state.Unfreeze(scene, time);
+                foreach (Session x in state.InRoom(room))
+                    x.Send(MsgType.SCENESTATERESPONE, new SceneStateRespone { sceneid = scene.Id, usetime = scene.UseTime, state = 1 });
+            });
+        }
+
+        // The player locks a fish: the others at the table see the lock on it.
+        private static void TrackFish(Session s, byte[] data)
+        {
+            protoUserTrackFishNotify req = Read<protoUserTrackFishNotify>(data);
+            ushort table;
+            uint seat;
+            Room room = s.State.SeatOf(Uin(s), out table, out seat);
+            if (room == null) return;
+            s.State.Lock(Uin(s), req.fishInsId);
+            foreach (Session x in s.State.TableOf(room, table))
+                if (x != s) x.Send(MsgType.USER_TRACK_FISH_NOTIFY_SYNC, new protoUserTrackFishNotifySync { uin = Uin(s), fishInsId = req.fishInsId });
+        }
+    }
+}

@@ -1,0 +1,96 @@
+// Stand-in server: the skills of a game room: the items each player holds (the lock and freeze
+// skills, as the client's PropsType numbers them), the fish each player has locked, and the
+// skill each player has running until its time is up.
+using System;
+using System.Collections.Generic;
+using FishStructs;
+
+namespace GameServer
+{
+    // An item type the server describes: its name, picture, price (in diamonds) and, for a skill,
+    // how long it runs in milliseconds.
+    public class ItemType
+    {
+        public uint Id;
+        public string Name;
+        public string Icon;
+        public uint Price;
+        public uint Duration;
+    }
+
+    public partial class State
+    {
+        public const uint LockSkill = 8000001;
+        public const uint FrozenSkill = 8000002;
+
+        public static readonly ItemType[] ItemTypes =
+        {
+            new ItemType { Id = LockSkill, Name = "Lock", Icon = "Skill_Lock", Price = 10, Duration = 5000 },
+            new ItemType { Id = FrozenSkill, Name = "Freeze", Icon = "Skill_Frozen", Price = 10, Duration = 3000 },
+        };
+
+        // uin to item type to count held.
+        private readonly Dictionary<uint, Dictionary<uint, uint>> _items = new Dictionary<uint, Dictionary<uint, uint>>();
+        // uin to the fish it has locked; uin and item type to when the skill running ends.
+        private readonly Dictionary<uint, uint> _locked = new Dictionary<uint, uint>();
+        private readonly Dictionary<KeyValuePair<uint, uint>, DateTime> _running = new Dictionary<KeyValuePair<uint, uint>, DateTime>();
+
+        public static ItemType ItemTypeOf(uint id)
+        {
+            return Array.Find(ItemTypes, t => t.Id == id);
+        }
+
+        // The items of a player: three of each skill to begin with, none for player3, who holds
+        // one shot's coins.
+        public Dictionary<uint, uint> ItemsOf(Account a)
+        {
+            lock (_lock)
+            {
+                Dictionary<uint, uint> items;
+                if (!_items.TryGetValue(a.Uin, out items))
+                {
+                    _items[a.Uin] = items = new Dictionary<uint, uint>();
+                    foreach (ItemType t in ItemTypes) items[t.Id] = a.Name == "player3" ? 0u : 3u;
+                }
+                return new Dictionary<uint, uint>(items);
+            }
+        }
+
+        // Uses a skill item: 0 when taken and the skill starts; -1 when none is held, -2 while the
+        // same skill still runs.
+        public int UseSkill(Account a, uint type, uint num)
+        {
+            ItemsOf(a);
+            lock (_lock)
+            {
+                ItemType t = ItemTypeOf(type);
+                Dictionary<uint, uint> items = _items[a.Uin];
+                uint held;
+                if (t == null || num == 0 || !items.TryGetValue(type, out held) || held < num) return -1;
+                KeyValuePair<uint, uint> key = new KeyValuePair<uint, uint>(a.Uin, type);
+                DateTime end;
+                if (_running.TryGetValue(key, out end) && end > DateTime.Now) return -2;
+                items[type] = held - num;
+                _running[key] = DateTime.Now.AddMilliseconds(t.Duration);
+                return 0;
+            }
+        }
+
+        public void Lock(uint uin, uint fishId)
+        {
+            lock (_lock) _locked[uin] = fishId;
+        }
+
+        // Ends a player's lock; false when none was held.
+        public bool Unlock(uint uin)
+        {
+            lock (_lock) return _locked.Remove(uin);
+        }
+
+        // The scene's clock stops while its fish are frozen: it begins that much later.
+        public void Unfreeze(RoomScene scene, uint ms)
+        {
+            lock (_lock) scene.Began = scene.Began.AddMilliseconds(ms);
+        }
+    }
+}
