@@ -45,7 +45,7 @@ namespace GameServer
             uint seat;
             Room room = s.State.SeatOf(Uin(s), out table, out seat);
             if (room == null) return;
-            if (!s.State.TakeBet(s.Account, req.order, s.State.GunLevel(State.Gun)))
+            if (!s.State.TakeBet(s.Account, req.order, s.State.GunLevel(s.State.GunOf(Uin(s)))))
             {
                 s.Send(MsgType.HITFISHMISSRESPONE, new HitFishMissRespone { flag = req.order });
                 s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond });
@@ -67,7 +67,7 @@ namespace GameServer
             uint bet = s.State.HitBy(Uin(s), req.order);
             if (room == null || bet == 0) return;
             RoomScene scene = s.State.SceneOf(room);
-            HitFishRespone rsp = new HitFishRespone { uin = Uin(s), gunid = State.Gun };
+            HitFishRespone rsp = new HitFishRespone { uin = Uin(s), gunid = s.State.GunOf(Uin(s)) };
             foreach (FishData f in req.fishdata)
             {
                 uint multiple = s.State.MultipleOf(scene, f.fishid);

@@ -21,7 +21,7 @@ namespace GameServer
 
     public partial class State
     {
-        // The gun every player holds: the lowest of the rooms' gun lists.
+        // The gun a player holds first: the lowest of the rooms' gun lists.
         public const byte Gun = 1;
 
         // Scene id to its time in milliseconds, and to its fish (id to multiple); gun id to level.

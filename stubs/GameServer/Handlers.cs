@@ -53,6 +53,7 @@ namespace GameServer
             // skill
             { MsgType.USE_ITEM_REQUEST, UseItem },
             { MsgType.USER_TRACK_FISH_NOTIFY, TrackFish },
+            { MsgType.CHANGEGUNREQUEST, ChangeGun },
         };
 
         public static void OnConnect(Session s)

@@ -107,13 +107,13 @@ namespace GameServer
                 ushort t;
                 uint seatId;
                 s.State.SeatOf(x.Account.Uin, out t, out seatId);
-                rsp.userdata.Add(new GameUserData { uin = x.Account.Uin, name = x.Account.Nick, seatid = seatId, bullet = (uint)x.Account.Coin, gunid = State.Gun, score = 0 });
+                rsp.userdata.Add(new GameUserData { uin = x.Account.Uin, name = x.Account.Nick, seatid = seatId, bullet = (uint)x.Account.Coin, gunid = s.State.GunOf(x.Account.Uin), score = 0 });
             }
             s.Send(MsgType.INTOGAMERESPONE, rsp);
             s.Send(MsgType.SCENERESPONE, SceneAnswer(s.State, room));
             foreach (Session x in others)
                 if (x != s)
-                    x.Send(MsgType.PLAYERJOINRESPONE, new PlayerJoinRespone { uin = s.Account.Uin, name = s.Account.Nick, seatid = seat, bullet = (uint)s.Account.Coin, gunid = State.Gun, score = 0 });
+                    x.Send(MsgType.PLAYERJOINRESPONE, new PlayerJoinRespone { uin = s.Account.Uin, name = s.Account.Nick, seatid = seat, bullet = (uint)s.Account.Coin, gunid = s.State.GunOf(s.Account.Uin), score = 0 });
         }
 
         // Frees the seat; the player and the others at the table hear of it, and the player gets

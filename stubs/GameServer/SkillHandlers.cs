@@ -72,5 +72,20 @@ namespace GameServer
             foreach (Session x in s.State.TableOf(room, table))
                 if (x != s) x.Send(MsgType.USER_TRACK_FISH_NOTIFY_SYNC, new protoUserTrackFishNotifySync { uin = Uin(s), fishInsId = req.fishInsId });
         }
+   
+        // The player changes the gun's multiple: one of the room's guns is taken and shown at the
+        // table; one past the room's guns is refused, and the player hears of the gun still held.
+        private static void ChangeGun(Session s, byte[] data)
+        {
+            ChangeGunRequest req = Read<ChangeGunRequest>(data);
+            ushort table;
+            uint seat;
+            Room room = s.State.SeatOf(Uin(s), out table, out seat);
+            if (room == null) return;
+            bool changed = s.State.ChangeGun(room, Uin(s), (uint)req.id);
+            PlayerInfoChangeRespone rsp = new PlayerInfoChangeRespone { uin = Uin(s), score = 0, bullet = (uint)s.Account.Coin, gunid = s.State.GunOf(Uin(s)) };
+            foreach (Session x in s.State.TableOf(room, table))
+                if (changed || x == s) x.Send(MsgType.PLAYERINFOCHANGERESPONE, rsp);
+        }
     }
 }

@@ -34,6 +34,9 @@ namespace GameServer
         // uin to the fish it has locked; uin and item type to when the skill running ends.
         private readonly Dictionary<uint, uint> _locked = new Dictionary<uint, uint>();
         private readonly Dictionary<KeyValuePair<uint, uint>, DateTime> _running = new Dictionary<KeyValuePair<uint, uint>, DateTime>();
+        // uin to the gun it holds; room id to the guns its table (tdictroom's GUN_LIST) allows.
+        private readonly Dictionary<uint, byte> _guns = new Dictionary<uint, byte>();
+        private Dictionary<uint, List<uint>> _roomGuns;
 
         public static ItemType ItemTypeOf(uint id)
         {
@@ -91,6 +94,34 @@ namespace GameServer
         public void Unfreeze(RoomScene scene, uint ms)
         {
             lock (_lock) scene.Began = scene.Began.AddMilliseconds(ms);
+        }
+   
+        // The gun a player holds: the lowest gun until it changes.
+        public byte GunOf(uint uin)
+        {
+            lock (_lock)
+            {
+                byte gun;
+                return _guns.TryGetValue(uin, out gun) ? gun : Gun;
+            }
+        }
+
+        // Changes a player's gun to one of the room's guns; false for a gun the room doesn't allow.
+        public bool ChangeGun(Room r, uint uin, uint gun)
+        {
+            lock (_lock)
+            {
+                if (_roomGuns == null)
+                {
+                    _roomGuns = new Dictionary<uint, List<uint>>();
+                    foreach (System.Text.Json.JsonElement e in Table("tdictroom"))
+                        _roomGuns[e.GetProperty("ROOM_ID").GetUInt32()] = new List<string>(e.GetProperty("GUN_LIST").GetString().Split(';')).ConvertAll(uint.Parse);
+                }
+                List<uint> guns;
+                if (!_roomGuns.TryGetValue(r.Id, out guns) || !guns.Contains(gun)) return false;
+                _guns[uin] = (byte)gun;
+                return true;
+            }
         }
     }
 }

@@ -153,7 +153,7 @@ public class FishingTests
     /// Another player's connection to the stand-in server, speaking with the game's own message
     /// classes and framing, as the server's Session reads them.
     /// </summary>
-    private sealed class OtherPlayer : IDisposable
+    internal sealed class OtherPlayer : IDisposable
     {
         private readonly TcpClient _tcp;
         private readonly NetworkStream _stream;

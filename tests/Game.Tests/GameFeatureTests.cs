@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using FishStructs;
 using QWData;
 using UnityEngine;
 using Xunit;
@@ -57,6 +57,57 @@ public class GameFeatureTests
         ProgramFixture.Do("wait 0.5");
         Assert.Equal(at, fish.position);
         Assert.True(ProgramFixture.RunUntil(() => !scene.isFrozen, 5), "still frozen");
+        FishingTests.BackToHall();
+    }
+
+    [Fact]
+    public void AutoFireShootsWithoutATouchUntilItIsClosed()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        uint coins = Self.curBalance;
+        ProgramFixture.Do("click " + Panel + "AutoFire/BtnOpen");
+
+        Assert.True(ProgramFixture.RunUntil(() => Self.curBalance < coins - Self.curGun.Gun_level, 3), "no shots:\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.Shown(Panel + "AutoFire/BtnClose"), EngineHost.Show());
+        ProgramFixture.Do("click " + Panel + "AutoFire/BtnClose\nwait 0.2");
+        Assert.False(GameController.instance.inputMgr.autoFire);
+        Assert.True(ProgramFixture.Shown(Panel + "AutoFire/BtnOpen"), EngineHost.Show());
+        FishingTests.BackToHall();
+    }
+
+    private static string GunText(IRoomUser user)
+    {
+        return ProgramFixture.TextOf("GameController/GameUI/UserSeatPanel/TextInfo/" + user.seat + "/GunLevel");
+    }
+
+    [Fact]
+    public void TheGunsMultipleChangesWithinTheRoomsGunsAndTheTableSeesIt()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
+        {
+            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
+            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            string gunInfo = "click GameController/GameUI/UserSeatPanel/IconInfo/" + Self.seat + "/showUser/GunInfo/";
+            Assert.Equal("10", GunText(Self));
+            ProgramFixture.Do(gunInfo + "gunAdd\nwait 0.5");
+            Assert.Equal("50", GunText(Self));
+            Assert.Equal(2u, other.Next<PlayerInfoChangeRespone>(MsgType.PLAYERINFOCHANGERESPONE).gunid);
+
+            // A gun past the room's guns is refused: the player keeps the gun held, the table hears nothing.
+            IRoomUser user = null;
+            Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null, 10), EngineHost.Show());
+            other.Send(new ChangeGunRequest { uin = other.Uin, id = 9 });
+            Assert.Equal(1u, other.Next<PlayerInfoChangeRespone>(MsgType.PLAYERINFOCHANGERESPONE).gunid);
+            ProgramFixture.Do("wait 0.5");
+            Assert.Equal("10", GunText(user));
+
+            ProgramFixture.Do(gunInfo + "gunSub\nwait 0.5");
+            Assert.Equal("10", GunText(Self));
+            other.Send(new OutGameRequest { uin = other.Uin });
+        }
         FishingTests.BackToHall();
     }
 }
