@@ -54,6 +54,7 @@ namespace GameServer
             { MsgType.USE_ITEM_REQUEST, UseItem },
             { MsgType.USER_TRACK_FISH_NOTIFY, TrackFish },
             { MsgType.CHANGEGUNREQUEST, ChangeGun },
+            { MsgType.CHANGE_SEAT_REQUEST, ChangeSeat },
         };
 
         public static void OnConnect(Session s)

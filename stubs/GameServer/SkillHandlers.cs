@@ -87,5 +87,24 @@ namespace GameServer
             foreach (Session x in s.State.TableOf(room, table))
                 if (changed || x == s) x.Send(MsgType.PLAYERINFOCHANGERESPONE, rsp);
         }
+   
+        // The player moves to a free seat of the table: the others see it leave its seat and join
+        // at the new one; a taken seat is refused.
+        private static void ChangeSeat(Session s, byte[] data)
+        {
+            ChangeSeatRequest req = Read<ChangeSeatRequest>(data);
+            ushort table;
+            uint seat;
+            Room room = s.State.SeatOf(Uin(s), out table, out seat);
+            bool moved = room != null && s.State.MoveSeat(s, room, table, seat, req.seatId);
+            s.Send(MsgType.CHANGE_SEAT_RESPONE, new ChangeSeatRespone { result = moved ? 0 : 1, roomId = req.roomId, tableId = table, seatId = moved ? req.seatId : (byte)seat });
+            if (!moved) return;
+            foreach (Session x in s.State.TableOf(room, table))
+                if (x != s)
+                {
+                    x.Send(MsgType.OUTGAMERESPONE, new OutGameRespone { uin = Uin(s) });
+                    x.Send(MsgType.PLAYERJOINRESPONE, new PlayerJoinRespone { uin = Uin(s), name = s.Account.Nick, seatid = req.seatId, bullet = (uint)s.Account.Coin, gunid = s.State.GunOf(Uin(s)), score = 0 });
+                }
+        }
     }
 }

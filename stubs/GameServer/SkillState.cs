@@ -123,5 +123,17 @@ namespace GameServer
                 return true;
             }
         }
+   
+        // Moves a player to another seat of its table; false when that seat is taken or is none.
+        public bool MoveSeat(Session s, Room r, ushort table, uint seat, uint to)
+        {
+            lock (_lock)
+            {
+                if (to < 1 || to > Room.SeatCount || r.Tables[table][to - 1] != null) return false;
+                r.Tables[table][seat - 1] = null;
+                r.Tables[table][to - 1] = s;
+                return true;
+            }
+        }
     }
 }

@@ -110,4 +110,31 @@ public class GameFeatureTests
         }
         FishingTests.BackToHall();
     }
+
+    [Fact]
+    public void ThePlayerMovesToAFreeSeatAndATakenSeatIsRefused()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
+        {
+            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
+            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            IRoomUser user = null;
+            Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null, 10), EngineHost.Show());
+            UserSeat free = UserSeat.leftTop;
+            while (free == Self.seat || free == user.seat) free++;
+
+            string name = ProgramFixture.TextOf("GameController/GameUI/UserSeatPanel/TextInfo/" + Self.seat + "/User/UserName");
+            ProgramFixture.Do("click GameController/GameUI/UserSeatPanel/IconInfo/" + free + "/showJoin/BtnJoin\nwait 0.5");
+            Assert.Equal(free, Self.seat);
+            Assert.Equal(name, ProgramFixture.TextOf("GameController/GameUI/UserSeatPanel/TextInfo/" + free + "/User/UserName"));
+            Assert.Equal((uint)free, other.Next<PlayerJoinRespone>(MsgType.PLAYERJOINRESPONE).seatid);
+
+            other.Send(new ChangeSeatRequest { uin = other.Uin, roomId = DataModule<DataGame>.instance.room.roomId, seatId = (byte)free });
+            Assert.Equal(1, other.Next<ChangeSeatRespone>(MsgType.CHANGE_SEAT_RESPONE).result);
+            other.Send(new OutGameRequest { uin = other.Uin });
+        }
+        FishingTests.BackToHall();
+    }
 }
