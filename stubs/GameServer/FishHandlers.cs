@@ -57,7 +57,8 @@ namespace GameServer
         }
 
         // Each fish the net of a paid shot hit is caught by a chance from its multiple and pays bet
-        // times multiple; the table hears of the catches, and the player gets the coins now held.
+        // times multiple (twice that from the energy gun), charging the player's energy; the table
+        // hears of the catches, and the player gets the coins now held.
         private static void HitFish(Session s, byte[] data)
         {
             HitFishRequest req = Read<HitFishRequest>(data);
@@ -72,9 +73,11 @@ namespace GameServer
             {
                 uint multiple = s.State.MultipleOf(scene, f.fishid);
                 if (multiple == 0 || !s.State.Catches(multiple)) continue;
-                s.State.Catch(scene, f.fishid, s.Account, bet * multiple);
-                rsp.fishdata.Add(new FishHitData { fishid = f.fishid, score = bet * multiple });
-                rsp.score += bet * multiple;
+                uint score = bet * multiple * s.State.EnergyRate(Uin(s));
+                s.State.Catch(scene, f.fishid, s.Account, score);
+                rsp.fishdata.Add(new FishHitData { fishid = f.fishid, score = score });
+                rsp.score += score;
+                Charge(s, room, table, seat, f.fishid, multiple);
             }
             if (rsp.fishdata.Count == 0) return;
             foreach (Session x in s.State.TableOf(room, table))

@@ -106,5 +106,22 @@ namespace GameServer
                     x.Send(MsgType.PLAYERJOINRESPONE, new PlayerJoinRespone { uin = Uin(s), name = s.Account.Nick, seatid = req.seatId, bullet = (uint)s.Account.Coin, gunid = s.State.GunOf(Uin(s)), score = 0 });
                 }
         }
+   
+        // A catch charges the player's energy: when it is full the table sees it fly from the fish
+        // to the seat and the energy gun fire for its time, then end.
+        public static void Charge(Session s, Room room, ushort table, uint seat, uint fishId, uint multiple)
+        {
+            if (!s.State.Charge(Uin(s), multiple)) return;
+            foreach (Session x in s.State.TableOf(room, table))
+            {
+                x.Send(MsgType.PROTO_DOUBLE_REWARD_READY, new protoDoubleRewardReady { seatId = (short)seat, fishInsId = fishId });
+                x.Send(MsgType.PROTO_DOUBLE_REWARD, new protoDoubleRewardNotice { seatId = (short)seat, timeLeft = State.EnergyTime });
+            }
+            Task.Delay(State.EnergyTime).ContinueWith(t =>
+            {
+                foreach (Session x in s.State.TableOf(room, table))
+                    x.Send(MsgType.PROTO_DOUBLE_REWARD, new protoDoubleRewardNotice { seatId = (short)seat, timeLeft = 0 });
+            });
+        }
     }
 }

@@ -37,6 +37,13 @@ namespace GameServer
         // uin to the gun it holds; room id to the guns its table (tdictroom's GUN_LIST) allows.
         private readonly Dictionary<uint, byte> _guns = new Dictionary<uint, byte>();
         private Dictionary<uint, List<uint>> _roomGuns;
+        // uin to the energy its catches charged (the multiples caught), and to when its energy gun ends.
+        private readonly Dictionary<uint, uint> _energy = new Dictionary<uint, uint>();
+        private readonly Dictionary<uint, DateTime> _energyGun = new Dictionary<uint, DateTime>();
+
+        // The energy that fills the gun, and how long the energy gun then fires (milliseconds).
+        public const uint FullEnergy = 10;
+        public const int EnergyTime = 5000;
 
         public static ItemType ItemTypeOf(uint id)
         {
@@ -132,6 +139,33 @@ namespace GameServer
                 if (to < 1 || to > Room.SeatCount || r.Tables[table][to - 1] != null) return false;
                 r.Tables[table][seat - 1] = null;
                 r.Tables[table][to - 1] = s;
+                return true;
+            }
+        }
+   
+        // What a catch pays: twice as much while the player's energy gun fires.
+        public uint EnergyRate(uint uin)
+        {
+            lock (_lock)
+            {
+                DateTime end;
+                return _energyGun.TryGetValue(uin, out end) && end > DateTime.Now ? 2u : 1u;
+            }
+        }
+
+        // A catch charges the player's energy by the fish's multiple; true when that fills it: the
+        // energy gun fires from now, and the energy starts again.
+        public bool Charge(uint uin, uint multiple)
+        {
+            lock (_lock)
+            {
+                if (EnergyRate(uin) == 2) return false;
+                uint energy;
+                _energy.TryGetValue(uin, out energy);
+                energy += multiple;
+                _energy[uin] = energy >= FullEnergy ? 0 : energy;
+                if (energy < FullEnergy) return false;
+                _energyGun[uin] = DateTime.Now.AddMilliseconds(EnergyTime);
                 return true;
             }
         }

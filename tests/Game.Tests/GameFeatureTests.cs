@@ -137,4 +137,33 @@ public class GameFeatureTests
         }
         FishingTests.BackToHall();
     }
+
+    [Fact]
+    public void AnotherPlayersCatchesChargeItsEnergyGunWhichFiresForItsTime()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
+        {
+            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
+            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            IRoomUser user = null;
+            Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null, 10), EngineHost.Show());
+            ISeatGunMgr gun = GameController.getUserSeat(user.seat).theGun;
+
+            // Shots whose nets hit every fish shown, until the catches fill the energy.
+            for (uint order = 1; gun.curSeatGunType != SeatGunType.Energy && order < 30; order++)
+            {
+                other.Send(new ShootRequest { uin = other.Uin, order = order, x = 0, y = 10000 });
+                HitFishRequest hit = new HitFishRequest { uin = other.Uin, order = order };
+                foreach (GameFish f in FishingTests.Swimming()) hit.fishdata.Add(new FishData { fishid = f.data.id });
+                other.Send(hit);
+                ProgramFixture.Do("wait 0.3");
+            }
+            Assert.True(gun.curSeatGunType == SeatGunType.Energy, "no energy gun:\n" + EngineHost.Show());
+            Assert.True(ProgramFixture.RunUntil(() => gun.curSeatGunType != SeatGunType.Energy, 8), "the energy gun did not end");
+            other.Send(new OutGameRequest { uin = other.Uin });
+        }
+        FishingTests.BackToHall();
+    }
 }
