@@ -18,7 +18,7 @@ namespace DaldaDor
         public uint ItemType;            //使用的道具类型
         public uint uin;
         public uint gunId;                    //子弹口径
-        public List<HitFishScore> fishs;
+        public List<HitFishScore> fishs = new List<HitFishScore>();
     }
     public class RecvUserTorpedoSync : RecvmsgBase
     {

@@ -55,6 +55,7 @@ namespace GameServer
             { MsgType.USER_TRACK_FISH_NOTIFY, TrackFish },
             { MsgType.CHANGEGUNREQUEST, ChangeGun },
             { MsgType.CHANGE_SEAT_REQUEST, ChangeSeat },
+            { MsgType.USE_TORPEDO_ITEM_REQUEST, UseTorpedo },
         };
 
         public static void OnConnect(Session s)
@@ -207,34 +208,37 @@ namespace GameServer
             s.Send(MsgType.DICT_QUOTA_INFO_RESPONSE, rsp);
         }
 
-        // The players own no items.
+        // The items the player holds.
         private static void PackageInfo(Session s, byte[] data)
         {
             s.Send(MsgType.PACKAGE_INFO_RESPONSE, new protoPackageInfoResponse { packageList = ItemList(s) });
         }
 
-        // The common dictionary entries hold no values here: the entry asked for, with empty fields.
+        // The common dictionary entry asked for: the item lists of entry 1020 (guns, torpedoes, the
+        // game room's torpedoes), other fields empty.
         private static void CommonDict(Session s, byte[] data)
         {
             protoCommonDictRequest req = Read<protoCommonDictRequest>(data);
             protoCommonDictResponse rsp = new protoCommonDictResponse { sign = "" };
-            rsp.vecDictCommon.Add(new COMMON_INFO { id = req.id, param1 = "", param2 = "", param3 = "", param4 = "", param5 = "", param6 = "", param7 = "", param8 = "" });
+            string torpedoes = req.id == 1020 ? State.Torpedo.ToString() : "";
+            rsp.vecDictCommon.Add(new COMMON_INFO { id = req.id, param1 = "", param2 = torpedoes, param3 = torpedoes, param4 = "", param5 = "", param6 = "", param7 = "", param8 = "" });
             s.Send(MsgType.HALL_COMMON_DICT_RESPONSE, rsp);
         }
 
-        // No item can be compounded; the item types asked for that the server knows are described.
+        // No item can be compounded.
         private static void ItemCompoundInfo(Session s, byte[] data)
         {
             s.Send(MsgType.ITEM_COMPOUND_INFO_RESPONSE, new protoItemCompoundInfoResponse());
         }
 
+        // The item types asked for that the server knows are described.
         private static void ItemInfoBatch(Session s, byte[] data)
         {
             protoQueryItemInfoBatchResponse rsp = new protoQueryItemInfoBatchResponse();
             foreach (uint id in Read<protoQueryItemInfoBatchRequest>(data).vecItemTypeId)
             {
                 ItemType t = State.ItemTypeOf(id);
-                if (t != null) rsp.infoList.Add(new DictItemInfo { itemTypeId = id, itemName = t.Name, pngUrl = t.Icon, itemDesc = "", buyPrice = t.Price, buyCurrencyType = 1, reverse4 = "", reverse5 = "", reverse6 = "" });
+                if (t != null) rsp.infoList.Add(new DictItemInfo { itemTypeId = id, itemName = t.Name, pngUrl = t.Icon, itemDesc = "", buyPrice = t.Price, buyCurrencyType = 1, sellPrice = t.Worth, reverse4 = "", reverse5 = "", reverse6 = "" });
             }
             s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, rsp);
         }

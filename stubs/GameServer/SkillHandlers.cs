@@ -26,7 +26,7 @@ namespace GameServer
             ushort table;
             uint seat;
             Room room = s.State.SeatOf(Uin(s), out table, out seat);
-            int result = room == null ? -1 : s.State.UseSkill(s.Account, req.itemTypeId, req.num);
+            int result = room == null ? -1 : s.State.UseItem(s.Account, req.itemTypeId, req.num);
             s.Send(MsgType.USE_ITEM_RESPONSE, new protoUseItemResponse { result = result, itemTypeId = req.itemTypeId, num = req.num });
             if (result != 0) return;
             s.Send(MsgType.PACKAGE_INFO_CHANGE_NOTIFY, new protoPackageInfoChangeNotify { packageList = ItemList(s) });
@@ -122,6 +122,27 @@ namespace GameServer
                 foreach (Session x in s.State.TableOf(room, table))
                     x.Send(MsgType.PROTO_DOUBLE_REWARD, new protoDoubleRewardNotice { seatId = (short)seat, timeLeft = 0 });
             });
+        }
+   
+        // A torpedo from the player's items is fired at the fish on screen: the table sees the fish
+        // it catches with what each paid, and the player gets the coins now held; without a
+        // torpedo left it is refused.
+        private static void UseTorpedo(Session s, byte[] data)
+        {
+            protoUseTorpedoItemRequest req = Read<protoUseTorpedoItemRequest>(data);
+            ushort table;
+            uint seat;
+            Room room = s.State.SeatOf(Uin(s), out table, out seat);
+            ItemType t = State.ItemTypeOf(req.itemTypeId);
+            int result = room == null || t == null || t.Worth == 0 ? -1 : s.State.UseItem(s.Account, req.itemTypeId, 1);
+            s.Send(MsgType.USE_TORPEDO_ITEM_RESPONSE, new protoUseTorpedoItemResponse { result = result, itemTypeId = req.itemTypeId, num = 1 });
+            if (result != 0) return;
+            s.Send(MsgType.PACKAGE_INFO_CHANGE_NOTIFY, new protoPackageInfoChangeNotify { packageList = ItemList(s) });
+            protoUseTorpedoItemSync sync = new protoUseTorpedoItemSync { uin = Uin(s), itemTypeId = req.itemTypeId, gunId = s.State.GunOf(Uin(s)) };
+            sync.vecDeathFish.AddRange(s.State.Explode(s.State.SceneOf(room), s.Account, req.vecFishInsId, t.Worth));
+            foreach (Session x in s.State.TableOf(room, table))
+                x.Send(MsgType.USE_TORPEDO_TIEM_SYNC, sync);
+            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond });
         }
     }
 }

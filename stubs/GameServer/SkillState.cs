@@ -7,8 +7,8 @@ using FishStructs;
 
 namespace GameServer
 {
-    // An item type the server describes: its name, picture, price (in diamonds) and, for a skill,
-    // how long it runs in milliseconds.
+    // An item type the server describes: its name, picture, price (in diamonds), for a skill how
+    // long it runs in milliseconds, for a torpedo the coins it is worth.
     public class ItemType
     {
         public uint Id;
@@ -16,17 +16,20 @@ namespace GameServer
         public string Icon;
         public uint Price;
         public uint Duration;
+        public uint Worth;
     }
 
     public partial class State
     {
         public const uint LockSkill = 8000001;
         public const uint FrozenSkill = 8000002;
+        public const uint Torpedo = 4000002;
 
         public static readonly ItemType[] ItemTypes =
         {
             new ItemType { Id = LockSkill, Name = "Lock", Icon = "Skill_Lock", Price = 10, Duration = 5000 },
             new ItemType { Id = FrozenSkill, Name = "Freeze", Icon = "Skill_Frozen", Price = 10, Duration = 3000 },
+            new ItemType { Id = Torpedo, Name = "Torpedo", Icon = "Torpedo_5", Price = 0, Worth = 5000 },
         };
 
         // uin to item type to count held.
@@ -50,8 +53,8 @@ namespace GameServer
             return Array.Find(ItemTypes, t => t.Id == id);
         }
 
-        // The items of a player: three of each skill to begin with, none for player3, who holds
-        // one shot's coins.
+        // The items of a player: three of each skill and torpedo to begin with, none for player3,
+        // who holds one shot's coins.
         public Dictionary<uint, uint> ItemsOf(Account a)
         {
             lock (_lock)
@@ -66,9 +69,9 @@ namespace GameServer
             }
         }
 
-        // Uses a skill item: 0 when taken and the skill starts; -1 when none is held, -2 while the
-        // same skill still runs.
-        public int UseSkill(Account a, uint type, uint num)
+        // Uses an item: 0 when taken and its skill starts; -1 when none is held, -2 while the same
+        // skill still runs.
+        public int UseItem(Account a, uint type, uint num)
         {
             ItemsOf(a);
             lock (_lock)
@@ -167,6 +170,32 @@ namespace GameServer
                 if (energy < FullEnergy) return false;
                 _energyGun[uin] = DateTime.Now.AddMilliseconds(EnergyTime);
                 return true;
+            }
+        }
+   
+        // A torpedo catches the fish it is fired at still alive in the scene, and its worth is paid
+        // out over them by their multiples; the fish caught, with what each paid.
+        public List<FishHitData> Explode(RoomScene scene, Account a, List<uint> fishIds, uint worth)
+        {
+            lock (_lock)
+            {
+                Dictionary<uint, uint> hit = new Dictionary<uint, uint>();
+                uint total = 0;
+                foreach (uint id in fishIds)
+                {
+                    uint m = MultipleOf(scene, id);
+                    if (m == 0 || hit.ContainsKey(id)) continue;
+                    hit[id] = m;
+                    total += m;
+                }
+                List<FishHitData> caught = new List<FishHitData>();
+                foreach (KeyValuePair<uint, uint> f in hit)
+                {
+                    uint score = worth * f.Value / total;
+                    Catch(scene, f.Key, a, score);
+                    caught.Add(new FishHitData { fishid = f.Key, score = score });
+                }
+                return caught;
             }
         }
     }

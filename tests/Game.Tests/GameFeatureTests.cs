@@ -166,4 +166,21 @@ public class GameFeatureTests
         }
         FishingTests.BackToHall();
     }
+
+    [Fact]
+    public void ATorpedoFromTheRoomsListIsTakenAndPaysWhatItCatches()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        string list = Panel + "BtnListTorpedo/";
+        uint coins = Self.curBalance;
+        ProgramFixture.Do("click " + list + "BtnTorpedoOpen");
+        int held = int.Parse(ProgramFixture.TextOf(list + "TorpedoList/BtnTorpedo1/QWText"));
+
+        ProgramFixture.Do("click " + list + "TorpedoList/BtnTorpedo1\nwait 0.5");
+        Assert.Equal((held - 1).ToString(), ProgramFixture.TextOf(list + "TorpedoList/BtnTorpedo1/QWText"));
+        ProgramFixture.Do("click " + list + "BtnTorpedoOpen");
+        FishingTests.BackToHall();
+        Assert.True(DataModule<DataUser>.instance.coin > coins, "the torpedo paid nothing: " + coins + " then " + DataModule<DataUser>.instance.coin);
+    }
 }
