@@ -36,8 +36,9 @@ namespace GameServer
             s.Send(MsgType.SYNC_SCENE_RESPONE, rsp);
         }
 
-        // A shot takes the bet of the player's gun and is shown to the others at the table; one the
-        // coins can't pay is refused: its coins come back (HitFishMiss) with the coins held.
+        // A shot takes the bet of the player's gun, gives it as experience and is shown to the
+        // others at the table; one the coins can't pay is refused: its coins come back
+        // (HitFishMiss) with the coins held.
         private static void Shoot(Session s, byte[] data)
         {
             ShootRequest req = Read<ShootRequest>(data);
@@ -51,6 +52,7 @@ namespace GameServer
                 s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond });
                 return;
             }
+            GainExp(s, room, table, s.State.GunLevel(s.State.GunOf(Uin(s))));
             ShootRespone rsp = new ShootRespone { uin = Uin(s), order = req.order, x = req.x, y = req.y };
             foreach (Session x in s.State.TableOf(room, table))
                 if (x != s) x.Send(MsgType.SHOOTRESPONE, rsp);
@@ -78,6 +80,7 @@ namespace GameServer
                 rsp.fishdata.Add(new FishHitData { fishid = f.fishid, score = score });
                 rsp.score += score;
                 Charge(s, room, table, seat, f.fishid, multiple);
+                Broadcast(s, room, f.fishid, multiple, score);
             }
             if (rsp.fishdata.Count == 0) return;
             foreach (Session x in s.State.TableOf(room, table))

@@ -28,6 +28,7 @@ namespace GameServer
         private Dictionary<uint, uint> _sceneTime;
         private Dictionary<uint, Dictionary<uint, uint>> _sceneFish;
         private Dictionary<uint, uint> _gunLevel;
+        private readonly Dictionary<uint, uint> _fishType = new Dictionary<uint, uint>();
         private readonly Dictionary<uint, RoomScene> _roomScenes = new Dictionary<uint, RoomScene>();
         // uin and shot order to the bet taken for it.
         private readonly Dictionary<KeyValuePair<uint, uint>, uint> _shots = new Dictionary<KeyValuePair<uint, uint>, uint>();
@@ -75,6 +76,7 @@ namespace GameServer
                     {
                         uint fishId = (shoalId << 0x14) | (uint.Parse(formation) << 0x8) | f.GetProperty("FormationIndex").GetUInt32();
                         _sceneFish[shoal.GetProperty("SceneID").GetUInt32()][fishId] = multiple[f.GetProperty("FishID").GetUInt32()];
+                        _fishType[fishId] = f.GetProperty("FishID").GetUInt32();
                     }
             }
             _gunLevel = new Dictionary<uint, uint>();

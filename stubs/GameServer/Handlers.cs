@@ -167,7 +167,8 @@ namespace GameServer
 
         private static void UserLevel(Session s, byte[] data)
         {
-            s.Send(MsgType.USER_LEVEL_RESPONSE, new protoUserLevelResponse { level = 1, exp = 0, needExp = 100 });
+            ulong exp = s.State.ExpOf(Uin(s));
+            s.Send(MsgType.USER_LEVEL_RESPONSE, new protoUserLevelResponse { level = State.LevelOf(exp), exp = exp, needExp = State.LevelOf(exp) * State.LevelExp });
         }
 
         private static void GiftShopLogin(Session s, byte[] data)

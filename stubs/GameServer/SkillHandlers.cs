@@ -144,5 +144,28 @@ namespace GameServer
                 x.Send(MsgType.USE_TORPEDO_TIEM_SYNC, sync);
             s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond });
         }
+   
+        // A paid shot gives its bet as experience: at the next level the player hears of it and
+        // the table sees the player's level.
+        public static void GainExp(Session s, Room room, ushort table, uint bet)
+        {
+            if (!s.State.GainExp(Uin(s), bet)) return;
+            ulong exp = s.State.ExpOf(Uin(s));
+            s.Send(MsgType.USER_LEVEL_UP_NOTIFY, new protoUserLevelUpNotify { uin = Uin(s), level = State.LevelOf(exp), exp = exp, rewardId = 0 });
+            protoUserLevelSync sync = new protoUserLevelSync();
+            sync.vecUserLevel.Add(new LevelInfo { uin = Uin(s), level = State.LevelOf(exp) });
+            foreach (Session x in s.State.TableOf(room, table))
+                x.Send(MsgType.USER_LEVEL_SYNC, sync);
+        }
+
+        // A catch of a big fish is broadcast to the players of every room.
+        public static void Broadcast(Session s, Room room, uint fishId, uint multiple, uint score)
+        {
+            if (multiple < State.BroadcastMultiple) return;
+            FishBroadcastRespone rsp = new FishBroadcastRespone { nick = s.Account.Nick, roomId = room.Id, FishId = s.State.FishTypeOf(fishId), coin = score };
+            foreach (Room r in s.State.Rooms)
+                foreach (Session x in s.State.InRoom(r))
+                    x.Send(MsgType.FISH_BROADCAST_RESPONE, rsp);
+        }
     }
 }

@@ -48,6 +48,12 @@ namespace GameServer
         public const uint FullEnergy = 10;
         public const int EnergyTime = 5000;
 
+        // uin to the experience its bets gave: a level for each 100 coins bet.
+        private readonly Dictionary<uint, ulong> _exp = new Dictionary<uint, ulong>();
+        public const ulong LevelExp = 100;
+        // A catch of this multiple or more is broadcast.
+        public const uint BroadcastMultiple = 5;
+
         public static ItemType ItemTypeOf(uint id)
         {
             return Array.Find(ItemTypes, t => t.Id == id);
@@ -196,6 +202,42 @@ namespace GameServer
                     caught.Add(new FishHitData { fishid = f.Key, score = score });
                 }
                 return caught;
+            }
+        }
+   
+        public ulong ExpOf(uint uin)
+        {
+            lock (_lock)
+            {
+                ulong exp;
+                _exp.TryGetValue(uin, out exp);
+                return exp;
+            }
+        }
+
+        public static uint LevelOf(ulong exp)
+        {
+            return (uint)(1 + exp / LevelExp);
+        }
+
+        // A bet gives its coins as experience; true when that reaches the next level.
+        public bool GainExp(uint uin, uint bet)
+        {
+            lock (_lock)
+            {
+                ulong exp = ExpOf(uin);
+                _exp[uin] = exp + bet;
+                return LevelOf(exp + bet) > LevelOf(exp);
+            }
+        }
+
+        // The kind of a fish (tDictFish's FishTypeID) by the id the client gives it.
+        public uint FishTypeOf(uint fishId)
+        {
+            lock (_lock)
+            {
+                uint type;
+                return _fishType.TryGetValue(fishId, out type) ? type : 0;
             }
         }
     }

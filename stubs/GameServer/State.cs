@@ -26,8 +26,8 @@ namespace GameServer
 
         // Switch id and flag, as SwitchDefine numbers them: notices shown on the update screen, and
         // the account switch (CHANGE_ACCOUNT) that lets a player leave the hall for the login screen,
-        // the game room's skills (FISHING_SKILLS) and torpedoes (TORPEDO).
-        public readonly uint[][] Switches = { new uint[] { 3000, 1 }, new uint[] { 2400, 1 }, new uint[] { 1506500, 1 }, new uint[] { 1506501, 1 } };
+        // the game room's skills (FISHING_SKILLS) and torpedoes (TORPEDO), the player's level (USER_LEVEL).
+        public readonly uint[][] Switches = { new uint[] { 3000, 1 }, new uint[] { 2400, 1 }, new uint[] { 1506500, 1 }, new uint[] { 1506501, 1 }, new uint[] { 2402, 1 } };
 
         public readonly string[][] Notices = { new[] { "1", "Welcome", "The stand-in server is up.", "2026-12-14" } };
 

@@ -183,4 +183,48 @@ public class GameFeatureTests
         FishingTests.BackToHall();
         Assert.True(DataModule<DataUser>.instance.coin > coins, "the torpedo paid nothing: " + coins + " then " + DataModule<DataUser>.instance.coin);
     }
+
+    [Fact]
+    public void TheBetsOfTheShotsRaiseThePlayersLevel()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        uint level = DataModule<DataUser>.instance.level;
+        ProgramFixture.Do("click " + Panel + "AutoFire/BtnOpen");
+
+        Assert.True(ProgramFixture.RunUntil(() => DataModule<DataUser>.instance.level > level, 5), "no level up from " + level);
+        Assert.Equal(DataModule<DataUser>.instance.level, Self.userLevel);
+        ProgramFixture.Do("click " + Panel + "AutoFire/BtnClose");
+        FishingTests.BackToHall();
+    }
+
+    [Fact]
+    public void AnotherPlayersCatchOfABigFishIsBroadcastInTheRoom()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
+        {
+            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
+            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            string nick = null;
+            Assert.True(ProgramFixture.RunUntil(() => DataModule<DataGame>.instance.room.getUserByUin(other.Uin) != null, 10), EngineHost.Show());
+            nick = DataModule<DataGame>.instance.room.getUserByUin(other.Uin).name;
+
+            // Shots whose nets hit every fish shown, until a big fish is caught.
+            bool caught = false;
+            for (uint order = 1; !caught && order < 60; order++)
+            {
+                other.Send(new ShootRequest { uin = other.Uin, order = order, x = 0, y = 10000 });
+                HitFishRequest hit = new HitFishRequest { uin = other.Uin, order = order };
+                foreach (GameFish f in FishingTests.Swimming()) hit.fishdata.Add(new FishData { fishid = f.data.id });
+                other.Send(hit);
+                ProgramFixture.Do("wait 0.2");
+                caught = EngineHost.Show().Contains(nick + " caught in ");
+            }
+            Assert.True(ProgramFixture.RunUntil(() => EngineHost.Show().Contains(nick + " caught in "), 15), "no broadcast:\n" + EngineHost.Show());
+            other.Send(new OutGameRequest { uin = other.Uin });
+        }
+        FishingTests.BackToHall();
+    }
 }
