@@ -227,4 +227,18 @@ public class GameFeatureTests
         }
         FishingTests.BackToHall();
     }
+
+    [Fact]
+    public void ASkillWithNoItemsLeftIsRefusedByTheServer()
+    {
+        _program.InHall();
+        using (FishingTests.OtherPlayer poor = new FishingTests.OtherPlayer("player3", "pass3", "feature-tests-poor"))
+        {
+            poor.Send(new IntoGameRequest { uin = poor.Uin, room_id = 16781313 });
+            Assert.Equal((short)1, poor.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            poor.Send(new protoUseItemRequest { uin = poor.Uin, itemTypeId = (uint)PropsType.TYPE_LOCK_FISH_SKILL, num = 1 });
+            Assert.Equal(-1, poor.Next<protoUseItemResponse>(MsgType.USE_ITEM_RESPONSE).result);
+            poor.Send(new OutGameRequest { uin = poor.Uin });
+        }
+    }
 }
