@@ -36,8 +36,9 @@ namespace GameServer
             s.Send(MsgType.SYNC_SCENE_RESPONE, rsp);
         }
 
-        // A shot takes the bet of the player's gun and is shown to the others at the table; one the
-        // coins can't pay is refused: its coins come back (HitFishMiss) with the coins held.
+        // A shot takes the bet of the player's gun, gives it as experience and is shown to the
+        // others at the table; one the coins can't pay is refused: its coins come back
+        // (HitFishMiss) with the coins held.
         private static void Shoot(Session s, byte[] data)
         {
             ShootRequest req = Read<ShootRequest>(data);
@@ -45,19 +46,21 @@ namespace GameServer
             uint seat;
             Room room = s.State.SeatOf(Uin(s), out table, out seat);
             if (room == null) return;
-            if (!s.State.TakeBet(s.Account, req.order, s.State.GunLevel(State.Gun)))
+            if (!s.State.TakeBet(s.Account, req.order, s.State.GunLevel(s.State.GunOf(Uin(s)))))
             {
                 s.Send(MsgType.HITFISHMISSRESPONE, new HitFishMissRespone { flag = req.order });
                 s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond });
                 return;
             }
+            GainExp(s, room, table, s.State.GunLevel(s.State.GunOf(Uin(s))));
             ShootRespone rsp = new ShootRespone { uin = Uin(s), order = req.order, x = req.x, y = req.y };
             foreach (Session x in s.State.TableOf(room, table))
                 if (x != s) x.Send(MsgType.SHOOTRESPONE, rsp);
         }
 
         // Each fish the net of a paid shot hit is caught by a chance from its multiple and pays bet
-        // times multiple; the table hears of the catches, and the player gets the coins now held.
+        // times multiple (twice that from the energy gun), charging the player's energy; the table
+        // hears of the catches, and the player gets the coins now held.
         private static void HitFish(Session s, byte[] data)
         {
             HitFishRequest req = Read<HitFishRequest>(data);
@@ -67,14 +70,17 @@ namespace GameServer
             uint bet = s.State.HitBy(Uin(s), req.order);
             if (room == null || bet == 0) return;
             RoomScene scene = s.State.SceneOf(room);
-            HitFishRespone rsp = new HitFishRespone { uin = Uin(s), gunid = State.Gun };
+            HitFishRespone rsp = new HitFishRespone { uin = Uin(s), gunid = s.State.GunOf(Uin(s)) };
             foreach (FishData f in req.fishdata)
             {
                 uint multiple = s.State.MultipleOf(scene, f.fishid);
                 if (multiple == 0 || !s.State.Catches(multiple)) continue;
-                s.State.Catch(scene, f.fishid, s.Account, bet * multiple);
-                rsp.fishdata.Add(new FishHitData { fishid = f.fishid, score = bet * multiple });
-                rsp.score += bet * multiple;
+                uint score = bet * multiple * s.State.EnergyRate(Uin(s));
+                s.State.Catch(scene, f.fishid, s.Account, score);
+                rsp.fishdata.Add(new FishHitData { fishid = f.fishid, score = score });
+                rsp.score += score;
+                Charge(s, room, table, seat, f.fishid, multiple);
+                Broadcast(s, room, f.fishid, multiple, score);
             }
             if (rsp.fishdata.Count == 0) return;
             foreach (Session x in s.State.TableOf(room, table))

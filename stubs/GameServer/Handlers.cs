@@ -48,7 +48,6 @@ namespace GameServer
             { MsgType.PRESENT_REQUEST, Present },
             { MsgType.PRESENT_RECORD_REQUEST_V1, PresentRecords },
             { MsgType.USER_PRESENT_INFO_REQUEST, UserPresentInfo },
-            { MsgType.USE_ITEM_REQUEST, SellTorpedo },
             { MsgType.ITEM_COMPOUND_REQUEST_V1, CompoundTorpedo },
             { MsgType.AUCTION_ITEM_INFO_REQUEST, AuctionItems },
             { MsgType.AUCTION_SHARE_REQUEST, AuctionShare },
@@ -137,6 +136,12 @@ namespace GameServer
             { MsgType.SYNC_SCENE_REQUEST, SyncScene },
             { MsgType.SHOOTREQUEST, Shoot },
             { MsgType.HITFISHREQUEST, HitFish },
+            // skill
+            { MsgType.USE_ITEM_REQUEST, UseItem },
+            { MsgType.USER_TRACK_FISH_NOTIFY, TrackFish },
+            { MsgType.CHANGEGUNREQUEST, ChangeGun },
+            { MsgType.CHANGE_SEAT_REQUEST, ChangeSeat },
+            { MsgType.USE_TORPEDO_ITEM_REQUEST, UseTorpedo },
         };
 
         public static void OnConnect(Session s)
@@ -247,7 +252,8 @@ namespace GameServer
 
         private static void UserLevel(Session s, byte[] data)
         {
-            s.Send(MsgType.USER_LEVEL_RESPONSE, new protoUserLevelResponse { level = 1, exp = 0, needExp = 100 });
+            ulong exp = s.State.ExpOf(Uin(s));
+            s.Send(MsgType.USER_LEVEL_RESPONSE, new protoUserLevelResponse { level = State.LevelOf(exp), exp = exp, needExp = State.LevelOf(exp) * State.LevelExp });
         }
 
         private static void GiftShopLogin(Session s, byte[] data)
@@ -276,7 +282,8 @@ namespace GameServer
             s.Send(MsgType.DICT_QUOTA_INFO_RESPONSE, rsp);
         }
 
-        // The common dictionary entries hold no values here: the entry asked for, with empty fields.
+        // The common dictionary entry asked for: the item lists of entry 1020 (guns, torpedoes, the
+        // game room's torpedoes), other fields empty.
         private static void CommonDict(Session s, byte[] data)
         {
             protoCommonDictRequest req = Read<protoCommonDictRequest>(data);

@@ -52,16 +52,17 @@ namespace GameServer
             if (m.Items.Length > 0) PackageInfo(s, null);
         }
 
-        // The player's items and torpedoes with their counts.
+        // The player's items, torpedoes and skill items with their counts.
         private static void PackageInfo(Session s, byte[] data)
         {
             protoPackageInfoResponse rsp = new protoPackageInfoResponse { packageList = TorpedoPackage(s.State, s.Account) };
+            if (s.Account != null) rsp.packageList.AddRange(SkillList(s));
             foreach (Item i in s.State.Items(Uin(s)))
                 rsp.packageList.Add(new PackageInfo { itemId = i.Id, itemTypeId = i.Type.TypeId, num = i.Num, url = i.Type.Url, itemClass = i.Type.Class, reverse3 = i.Type.Name, reverse4 = "" });
             s.Send(MsgType.PACKAGE_INFO_RESPONSE, rsp);
         }
 
-        // The kinds of item and torpedo asked for that the server knows.
+        // The kinds of item, torpedo and skill asked for that the server knows.
         private static void ItemInfoBatch(Session s, byte[] data)
         {
             protoQueryItemInfoBatchRequest req = Read<protoQueryItemInfoBatchRequest>(data);
@@ -73,6 +74,11 @@ namespace GameServer
                     rsp.infoList.Add(new DictItemInfo { itemTypeId = t.TypeId, itemName = t.Name, itemClass = t.Class, pngUrl = t.Url, itemDesc = "", reverse4 = "", reverse5 = "", reverse6 = "" });
             }
             TorpedoItemInfos(s.State, req, rsp);
+            foreach (uint id in req.vecItemTypeId)
+            {
+                SkillType t = State.SkillTypeOf(id);
+                if (t != null) rsp.infoList.Add(new DictItemInfo { itemTypeId = id, itemName = t.Name, pngUrl = t.Icon, itemDesc = "", buyPrice = t.Price, buyCurrencyType = 1, reverse4 = "", reverse5 = "", reverse6 = "" });
+            }
             s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, rsp);
         }
 

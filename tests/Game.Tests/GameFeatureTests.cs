@@ -1,0 +1,244 @@
+using FishStructs;
+using QWData;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The game room's features beside shooting, run through the program's own code against the
+/// stand-in server: locking a fish and freezing the room's fish with the skill buttons, each
+/// taking one item and running for its time.
+/// </summary>
+[Collection("Program")]
+public class GameFeatureTests
+{
+    private const string Panel = "GameController/GameUI/MainPanel/";
+
+    private readonly ProgramFixture _program;
+
+    public GameFeatureTests(ProgramFixture program)
+    {
+        _program = program;
+    }
+
+    private static IRoomUser Self { get { return DataModule<DataGame>.instance.room.getSelf(); } }
+
+    // Presses a skill button; returns the items held before.
+    private static int UseSkill(string button)
+    {
+        int held = int.Parse(ProgramFixture.TextOf(Panel + button + "/ItemCount"));
+        ProgramFixture.Do("click " + Panel + button + "/Button\nwait 0.5");
+        Assert.Equal((held - 1).ToString(), ProgramFixture.TextOf(Panel + button + "/ItemCount"));
+        return held;
+    }
+
+    [Fact]
+    public void TheLockSkillLocksAFishUntilItsTimeIsUp()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        UseSkill("BtnLock");
+
+        Assert.True(ProgramFixture.RunUntil(() => Self.isLocking && Self.lockFishId != 0, 3), "no fish locked:\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => !Self.isLocking, 8), "the lock did not end");
+        FishingTests.BackToHall();
+    }
+
+    [Fact]
+    public void TheFreezeSkillStopsTheRoomsFishForItsTime()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        ISceneInfo scene = DataModule<DataGame>.instance.scene;
+        UseSkill("BtnFrozen");
+
+        Assert.True(ProgramFixture.RunUntil(() => scene.isFrozen, 3), "not frozen");
+        GameFish fish = FishingTests.Swimming()[0];
+        Vector3 at = fish.position;
+        ProgramFixture.Do("wait 0.5");
+        Assert.Equal(at, fish.position);
+        Assert.True(ProgramFixture.RunUntil(() => !scene.isFrozen, 5), "still frozen");
+        FishingTests.BackToHall();
+    }
+
+    [Fact]
+    public void AutoFireShootsWithoutATouchUntilItIsClosed()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        uint coins = Self.curBalance;
+        ProgramFixture.Do("click " + Panel + "AutoFire/BtnOpen");
+
+        Assert.True(ProgramFixture.RunUntil(() => Self.curBalance < coins - Self.curGun.Gun_level, 3), "no shots:\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.Shown(Panel + "AutoFire/BtnClose"), EngineHost.Show());
+        ProgramFixture.Do("click " + Panel + "AutoFire/BtnClose\nwait 0.2");
+        Assert.False(GameController.instance.inputMgr.autoFire);
+        Assert.True(ProgramFixture.Shown(Panel + "AutoFire/BtnOpen"), EngineHost.Show());
+        FishingTests.BackToHall();
+    }
+
+    private static string GunText(IRoomUser user)
+    {
+        return ProgramFixture.TextOf("GameController/GameUI/UserSeatPanel/TextInfo/" + user.seat + "/GunLevel");
+    }
+
+    [Fact]
+    public void TheGunsMultipleChangesWithinTheRoomsGunsAndTheTableSeesIt()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
+        {
+            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
+            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            string gunInfo = "click GameController/GameUI/UserSeatPanel/IconInfo/" + Self.seat + "/showUser/GunInfo/";
+            Assert.Equal("10", GunText(Self));
+            ProgramFixture.Do(gunInfo + "gunAdd\nwait 0.5");
+            Assert.Equal("50", GunText(Self));
+            Assert.Equal(2u, other.Next<PlayerInfoChangeRespone>(MsgType.PLAYERINFOCHANGERESPONE).gunid);
+
+            // A gun past the room's guns is refused: the player keeps the gun held, the table hears nothing.
+            IRoomUser user = null;
+            Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null, 10), EngineHost.Show());
+            other.Send(new ChangeGunRequest { uin = other.Uin, id = 9 });
+            Assert.Equal(1u, other.Next<PlayerInfoChangeRespone>(MsgType.PLAYERINFOCHANGERESPONE).gunid);
+            ProgramFixture.Do("wait 0.5");
+            Assert.Equal("10", GunText(user));
+
+            ProgramFixture.Do(gunInfo + "gunSub\nwait 0.5");
+            Assert.Equal("10", GunText(Self));
+            other.Send(new OutGameRequest { uin = other.Uin });
+        }
+        FishingTests.BackToHall();
+    }
+
+    [Fact]
+    public void ThePlayerMovesToAFreeSeatAndATakenSeatIsRefused()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
+        {
+            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
+            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            IRoomUser user = null;
+            Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null, 10), EngineHost.Show());
+            UserSeat free = UserSeat.leftTop;
+            while (free == Self.seat || free == user.seat) free++;
+
+            string name = ProgramFixture.TextOf("GameController/GameUI/UserSeatPanel/TextInfo/" + Self.seat + "/User/UserName");
+            ProgramFixture.Do("click GameController/GameUI/UserSeatPanel/IconInfo/" + free + "/showJoin/BtnJoin\nwait 0.5");
+            Assert.Equal(free, Self.seat);
+            Assert.Equal(name, ProgramFixture.TextOf("GameController/GameUI/UserSeatPanel/TextInfo/" + free + "/User/UserName"));
+            Assert.Equal((uint)free, other.Next<PlayerJoinRespone>(MsgType.PLAYERJOINRESPONE).seatid);
+
+            other.Send(new ChangeSeatRequest { uin = other.Uin, roomId = DataModule<DataGame>.instance.room.roomId, seatId = (byte)free });
+            Assert.Equal(1, other.Next<ChangeSeatRespone>(MsgType.CHANGE_SEAT_RESPONE).result);
+            other.Send(new OutGameRequest { uin = other.Uin });
+        }
+        FishingTests.BackToHall();
+    }
+
+    [Fact]
+    public void AnotherPlayersCatchesChargeItsEnergyGunWhichFiresForItsTime()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
+        {
+            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
+            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            IRoomUser user = null;
+            Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null, 10), EngineHost.Show());
+            ISeatGunMgr gun = GameController.getUserSeat(user.seat).theGun;
+
+            // Shots whose nets hit every fish shown, until the catches fill the energy.
+            for (uint order = 1; gun.curSeatGunType != SeatGunType.Energy && order < 30; order++)
+            {
+                other.Send(new ShootRequest { uin = other.Uin, order = order, x = 0, y = 10000 });
+                HitFishRequest hit = new HitFishRequest { uin = other.Uin, order = order };
+                foreach (GameFish f in FishingTests.Swimming()) hit.fishdata.Add(new FishData { fishid = f.data.id });
+                other.Send(hit);
+                ProgramFixture.Do("wait 0.3");
+            }
+            Assert.True(gun.curSeatGunType == SeatGunType.Energy, "no energy gun:\n" + EngineHost.Show());
+            Assert.True(ProgramFixture.RunUntil(() => gun.curSeatGunType != SeatGunType.Energy, 8), "the energy gun did not end");
+            other.Send(new OutGameRequest { uin = other.Uin });
+        }
+        FishingTests.BackToHall();
+    }
+
+    [Fact]
+    public void ATorpedoFromTheRoomsListIsTakenAndPaysWhatItCatches()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        string list = Panel + "BtnListTorpedo/";
+        uint coins = Self.curBalance;
+        ProgramFixture.Do("click " + list + "BtnTorpedoOpen");
+        int held = int.Parse(ProgramFixture.TextOf(list + "TorpedoList/BtnTorpedo1/QWText"));
+
+        ProgramFixture.Do("click " + list + "TorpedoList/BtnTorpedo1\nwait 0.5");
+        Assert.Equal((held - 1).ToString(), ProgramFixture.TextOf(list + "TorpedoList/BtnTorpedo1/QWText"));
+        ProgramFixture.Do("click " + list + "BtnTorpedoOpen");
+        FishingTests.BackToHall();
+        Assert.True(DataModule<DataUser>.instance.coin > coins, "the torpedo paid nothing: " + coins + " then " + DataModule<DataUser>.instance.coin);
+    }
+
+    [Fact]
+    public void TheBetsOfTheShotsRaiseThePlayersLevel()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        uint level = DataModule<DataUser>.instance.level;
+        ProgramFixture.Do("click " + Panel + "AutoFire/BtnOpen");
+
+        Assert.True(ProgramFixture.RunUntil(() => DataModule<DataUser>.instance.level > level, 5), "no level up from " + level);
+        Assert.Equal(DataModule<DataUser>.instance.level, Self.userLevel);
+        ProgramFixture.Do("click " + Panel + "AutoFire/BtnClose");
+        FishingTests.BackToHall();
+    }
+
+    [Fact]
+    public void AnotherPlayersCatchOfABigFishIsBroadcastInTheRoom()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
+        {
+            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
+            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            string nick = null;
+            Assert.True(ProgramFixture.RunUntil(() => DataModule<DataGame>.instance.room.getUserByUin(other.Uin) != null, 10), EngineHost.Show());
+            nick = DataModule<DataGame>.instance.room.getUserByUin(other.Uin).name;
+
+            // Shots whose nets hit every fish shown, until a big fish is caught.
+            bool caught = false;
+            for (uint order = 1; !caught && order < 60; order++)
+            {
+                other.Send(new ShootRequest { uin = other.Uin, order = order, x = 0, y = 10000 });
+                HitFishRequest hit = new HitFishRequest { uin = other.Uin, order = order };
+                foreach (GameFish f in FishingTests.Swimming()) hit.fishdata.Add(new FishData { fishid = f.data.id });
+                other.Send(hit);
+                ProgramFixture.Do("wait 0.2");
+                caught = EngineHost.Show().Contains(nick + " caught in ");
+            }
+            Assert.True(ProgramFixture.RunUntil(() => EngineHost.Show().Contains(nick + " caught in "), 15), "no broadcast:\n" + EngineHost.Show());
+            other.Send(new OutGameRequest { uin = other.Uin });
+        }
+        FishingTests.BackToHall();
+    }
+
+    [Fact]
+    public void ASkillWithNoItemsLeftIsRefusedByTheServer()
+    {
+        _program.InHall();
+        using (FishingTests.OtherPlayer poor = new FishingTests.OtherPlayer("player3", "pass3", "feature-tests-poor"))
+        {
+            poor.Send(new IntoGameRequest { uin = poor.Uin, room_id = 16781313 });
+            Assert.Equal((short)1, poor.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            poor.Send(new protoUseItemRequest { uin = poor.Uin, itemTypeId = (uint)PropsType.TYPE_LOCK_FISH_SKILL, num = 1 });
+            Assert.Equal(-1, poor.Next<protoUseItemResponse>(MsgType.USE_ITEM_RESPONSE).result);
+            poor.Send(new OutGameRequest { uin = poor.Uin });
+        }
+    }
+}
