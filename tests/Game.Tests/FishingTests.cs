@@ -219,6 +219,18 @@ public class FishingTests
             return msg;
         }
 
+        // Enters the program's room, with as many coins as the program's player so that its limit is
+        // met, after its tables have been shown as a room played at chosen tables asks.
+        public void JoinMyRoom()
+        {
+            uint room = DataModule<DataGame>.instance.room.roomId;
+            TestServer.Start().FindByUin(Uin).Coin = TestServer.Start().FindByUin(DataModule<DataUser>.instance.uin).Coin;
+            Send(new RoomTableRequest { roomId = room });
+            Next<RoomTableRespone>(MsgType.ROOM_TABLE_RESPONE);
+            Send(new IntoGameRequest { uin = Uin, room_id = room });
+            Assert.Equal((short)1, Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+        }
+
         public void Dispose()
         {
             _tcp.Close();
@@ -232,8 +244,7 @@ public class FishingTests
         EnterRoom();
         using (OtherPlayer other = new OtherPlayer(null, null, "fishing-tests-other"))
         {
-            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
-            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            other.JoinMyRoom();
             IRoomUser user = null;
             Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null
                 && SeatText(user, "UserName") != null, 10), "no join:\n" + EngineHost.Show());

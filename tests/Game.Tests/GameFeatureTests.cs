@@ -88,8 +88,7 @@ public class GameFeatureTests
         FishingTests.EnterRoom();
         using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
         {
-            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
-            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            other.JoinMyRoom();
             string gunInfo = "click GameController/GameUI/UserSeatPanel/IconInfo/" + Self.seat + "/showUser/GunInfo/";
             Assert.Equal("10", GunText(Self));
             ProgramFixture.Do(gunInfo + "gunAdd\nwait 0.5");
@@ -118,8 +117,7 @@ public class GameFeatureTests
         FishingTests.EnterRoom();
         using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
         {
-            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
-            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            other.JoinMyRoom();
             IRoomUser user = null;
             Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null, 10), EngineHost.Show());
             UserSeat free = UserSeat.leftTop;
@@ -145,8 +143,7 @@ public class GameFeatureTests
         FishingTests.EnterRoom();
         using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
         {
-            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
-            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            other.JoinMyRoom();
             IRoomUser user = null;
             Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null, 10), EngineHost.Show());
             ISeatGunMgr gun = GameController.getUserSeat(user.seat).theGun;
@@ -205,8 +202,7 @@ public class GameFeatureTests
         FishingTests.EnterRoom();
         using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
         {
-            other.Send(new IntoGameRequest { uin = other.Uin, room_id = DataModule<DataGame>.instance.room.roomId });
-            Assert.Equal((short)1, other.Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            other.JoinMyRoom();
             string nick = null;
             Assert.True(ProgramFixture.RunUntil(() => DataModule<DataGame>.instance.room.getUserByUin(other.Uin) != null, 10), EngineHost.Show());
             nick = DataModule<DataGame>.instance.room.getUserByUin(other.Uin).name;
