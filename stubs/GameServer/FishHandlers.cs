@@ -57,7 +57,8 @@ namespace GameServer
         }
 
         // Each fish the net of a paid shot hit is caught by a chance from its multiple and pays bet
-        // times multiple; the table hears of the catches, and the player gets the coins now held.
+        // times multiple, which scores on the boards of the arena, the match and the points race; the
+        // table hears of the catches, and the player gets the coins now held.
         private static void HitFish(Session s, byte[] data)
         {
             HitFishRequest req = Read<HitFishRequest>(data);
@@ -73,6 +74,7 @@ namespace GameServer
                 uint multiple = s.State.MultipleOf(scene, f.fishid);
                 if (multiple == 0 || !s.State.Catches(multiple)) continue;
                 s.State.Catch(scene, f.fishid, s.Account, bet * multiple);
+                s.State.Scored(s.Account, room.Id, bet * multiple);
                 rsp.fishdata.Add(new FishHitData { fishid = f.fishid, score = bet * multiple });
                 rsp.score += bet * multiple;
             }

@@ -227,6 +227,25 @@ namespace GameServer
             return 0;
         }
 
+        // The match of a room that a player signed up for and that is ready (4) or played (6) now, or null.
+        public Match PlayingMatch(Account a, uint room)
+        {
+            uint seconds;
+            lock (_lock) return MatchesNow().FirstOrDefault(m => m.Room == room && m.SignedUp.Contains(a.Uin) && new[] { 4, 6 }.Contains(MatchStatus(m, a, out seconds)));
+        }
+
+        // A catch's score counts on today's board of an arena room, on the board of the match played in a
+        // match room, and as points in the race.
+        public void Scored(Account a, uint room, long score)
+        {
+            if (_arenaRooms.Contains(room)) AddScore("arena:" + room + ":1", a, score);
+            Match m = PlayingMatch(a, room);
+            if (m != null) AddScore("match:" + m.Room + ":" + m.Schedule, a, score);
+            AddPoints(a, room, score);
+        }
+
+        private readonly uint[] _arenaRooms = { 16781569, 16781570 };
+
         // A catch in a game room: its points count in the race running now when the room is one of the race's.
         public void AddPoints(Account a, uint room, long points)
         {

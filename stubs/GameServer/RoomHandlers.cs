@@ -12,6 +12,7 @@ namespace GameServer
         private const short Entered = 1;
         private const short CoinLimit = -1;
         private const short SeatDisable = -4;
+        private const short RoomUnOpen = -9;
 
         // The normal area's rooms, each with the count of players seated in it.
         private static void RoomList(Session s, byte[] data)
@@ -19,7 +20,7 @@ namespace GameServer
             RoomListRequest req = Read<RoomListRequest>(data);
             RoomListRespone rsp = new RoomListRespone { area_typeid = req.area_typeid };
             if (req.area_typeid == State.NormalArea)
-                foreach (Room r in s.State.Rooms.FindAll(x => !x.Vip))
+                foreach (Room r in s.State.Rooms.FindAll(x => !x.Vip && !x.Compete))
                     rsp.room_data.Add(new RoomListData
                     {
                         room_id = r.Id, room_name = r.Name, online_numbers = r.Online(), mincoin = r.MinCoin,
@@ -34,7 +35,7 @@ namespace GameServer
         {
             uint next = 0;
             foreach (Room x in state.Rooms)
-                if (!x.Vip && x.MinCoin > r.MinCoin && (next == 0 || x.MinCoin < next)) next = x.MinCoin;
+                if (!x.Vip && !x.Compete && x.MinCoin > r.MinCoin && (next == 0 || x.MinCoin < next)) next = x.MinCoin;
             return next;
         }
 
@@ -42,19 +43,22 @@ namespace GameServer
         private static void FastEnterRoom(Session s, byte[] data)
         {
             Room best = null;
-            foreach (Room r in s.State.Rooms.FindAll(x => !x.Vip))
+            foreach (Room r in s.State.Rooms.FindAll(x => !x.Vip && !x.Compete))
                 if (r.MinCoin <= s.Account.Coin && (best == null || r.MinCoin > best.MinCoin)) best = r;
             Enter(s, best, 0, 0);
         }
 
         // A room played at chosen tables is entered once its tables have been shown: before that
-        // the answer is SeatDisable, on which the client asks for them.
+        // the answer is SeatDisable, on which the client asks for them. A match room is entered by a
+        // player signed up for a match of it that is ready or played now, else it is not open.
         private static void EnterGame(Session s, byte[] data)
         {
             IntoGameRequest req = Read<IntoGameRequest>(data);
             Room room = s.State.FindRoom(req.room_id);
             if (room != null && room.ChooseTable && s.Account.Coin >= room.MinCoin && !s.State.HasSeenTables(room, Uin(s)))
                 s.Send(MsgType.INTOGAMERESPONE, new IntoGameRespone { intoroom_flag = SeatDisable, room_id = room.Id });
+            else if (room != null && s.State.MatchesNow().Exists(m => m.Room == room.Id) && s.State.PlayingMatch(s.Account, room.Id) == null)
+                s.Send(MsgType.INTOGAMERESPONE, new IntoGameRespone { intoroom_flag = RoomUnOpen, room_id = room.Id });
             else
                 Enter(s, room, 0, 0);
         }

@@ -21,6 +21,8 @@ namespace GameServer
         public uint VipLevel;
         public uint CostCoin;
         public uint StayTime;
+        // An arena or match room: entered from its own window, not from the room list.
+        public bool Compete;
         // Table index (from 1) to its seats; seat id n (1..4, as UserSeat numbers them) is [n - 1].
         public readonly Dictionary<ushort, Session[]> Tables = new Dictionary<ushort, Session[]>();
         public readonly uint SceneId = 1;
@@ -46,12 +48,18 @@ namespace GameServer
         // The normal area the login answer names; the client asks for its rooms by this id.
         public const uint NormalArea = 1;
 
-        // The three normal rooms by the ids the client gives their tiers (low, middle, high).
+        // The three normal rooms by the ids the client gives their tiers (low, middle, high), the arena
+        // and match rooms, and the VIP rooms.
         public readonly List<Room> Rooms = new List<Room>
         {
             new Room { Id = 16781313, Name = "Beginner Bay", MinCoin = 0 },
             new Room { Id = 16781314, Name = "Coral Reef", MinCoin = 5000 },
             new Room { Id = 16781315, Name = "Deep Sea", MinCoin = 40000, ChooseTable = true },
+            new Room { Id = 16781569, Name = "Arena Shallows", MinCoin = 0, Compete = true },
+            new Room { Id = 16781570, Name = "Arena Depths", MinCoin = 0, Compete = true },
+            new Room { Id = 16781825, Name = "Quick Cup", MinCoin = 0, Compete = true },
+            new Room { Id = 16781826, Name = "Elite Cup", MinCoin = 0, Compete = true },
+            new Room { Id = 16781827, Name = "Grand Cup", MinCoin = 0, Compete = true },
             new Room { Id = 17000001, Name = "Golden Lagoon", MinCoin = 5000, Vip = true, CostCoin = 1000 },
             new Room { Id = 17000002, Name = "Pearl Palace", MinCoin = 50000, Vip = true, VipLevel = 1, CostCoin = 5000, StayTime = 1800 },
         };

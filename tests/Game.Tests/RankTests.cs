@@ -152,4 +152,52 @@ public class RankTests
             lock (state.Matches) state.Matches.Remove(soon);
         }
     }
+    private const string GameUI = "GameController/GameUI/";
+
+    // The game's exit and its confirmation, back to the hall.
+    private static void ExitToHall()
+    {
+        ProgramFixture.Do("click " + GameUI + "MainPanel/BtnExit\nwait 1\nclick MainController/GlobalUI/MessageNotify/window/Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 20), "no hall after the exit:\n" + EngineHost.Show());
+    }
+
+    [Fact]
+    public void AnArenaRoomIsEnteredFromTodaysRankWithoutTheMatchPanels()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnArena\nwait 1\nclick " + Windows + "ArenaWindow/window/ArenaRooms/RoomList/MidRoom\nwait 1\n"
+            + "click " + Windows + "ArenaRoomDetailPanel/window/RoomInfo/RankInfoToday/Label/BtnEnterGame");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(GameUI + "ShowTextPanel/ShowNotifyMgr/ShowRoomNameMgr/RoomName/Text") == "Arena Shallows", 20), EngineHost.Show());
+        Assert.True(ProgramFixture.Shown(GameUI + "MatchRankPanel"), EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(GameUI + "MatchRankPanel/RankWindow"), EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(GameUI + "PointsRaceRankPanel/Window"), EngineHost.Show());
+        ExitToHall();
+        Assert.False(ProgramFixture.Shown(Windows + "ArenaWindow/window"), EngineHost.Show());
+    }
+
+    [Fact]
+    public void AMatchReadyIsEnteredFromItsPromptAndPlayedWithItsRankAndCountDown()
+    {
+        _program.InHall();
+        GameServer.State state = TestServer.Start();
+        GameServer.Match soon = new GameServer.Match { Room = 16781826, Schedule = 204, Type = 8, Name = "Elite Dash", Cost = 100, Begin = System.DateTime.Now.AddSeconds(63) };
+        lock (state.Matches) state.Matches.Add(soon);
+        try
+        {
+            ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnMatch\nwait 1\nclick " + Matches + "Elite" + FirstMatch + "BtnSignUp\nwait 1\n"
+                + "click MainController/GlobalUI/MessageNotify/window/Icon/btnOK");
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Matches + "Elite" + FirstMatch + "BtnSignUp/text") == "Enter", 15), EngineHost.Show());
+            ProgramFixture.Do("click MainController/GlobalUI/MessageNotify/window/Icon/btnConfirm");
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(GameUI + "MatchRankPanel/RankWindow"), 20), EngineHost.Show());
+            Assert.True(ProgramFixture.Shown(GameUI + "MatchRankPanel/ReadyWindow/CountDown/NO1"), EngineHost.Show());
+            Assert.Equal("Elite Cup", ProgramFixture.TextOf(GameUI + "ShowTextPanel/ShowNotifyMgr/ShowRoomNameMgr/RoomName/Text"));
+            Assert.False(ProgramFixture.Shown(GameUI + "MainPanel/BtnMatch"), EngineHost.Show());
+            ExitToHall();
+            Assert.False(ProgramFixture.Shown(Matches), EngineHost.Show());
+        }
+        finally
+        {
+            lock (state.Matches) state.Matches.Remove(soon);
+        }
+    }
 }
