@@ -137,10 +137,10 @@ namespace ValbeRo
 		}
 
 		public RewardData(FishStructs.DictReward item){
+			ID = (int)item.reward_id;
 			roomID = (int)item.room_id;
 			rank = getRewardRankList (item.rankings);
-			// Server rewards carry no item list, so only currencies appear here; ID is not set by
-			// either constructor.
+			// Server rewards carry no item list, so only currencies appear here.
 			items = new List<string> ();
 			gold = (int)item.coin_num;
 			diamond = (int)item.diamond_num;

@@ -128,7 +128,7 @@ namespace GameServer
         private static void ActivityRule(Session s, byte[] data)
         {
             RuleOperateActivityRequest req = Read<RuleOperateActivityRequest>(data);
-            s.Send(MsgType.RULE_OPERATE_ACTIVITY_RESPONE, new RuleOperateActivityRespone { acti_id = req.acti_id, text = "Each row pays once a day when you hold its coins." });
+            s.Send(MsgType.RULE_OPERATE_ACTIVITY_RESPONE, new RuleOperateActivityRespone { acti_id = req.acti_id, text = req.acti_id == State.PointsRaceActivity ? State.PointsRaceRule : "Each row pays once a day when you hold its coins." });
         }
 
         // A row pays once, when the player holds its coins: result 1, else 2.

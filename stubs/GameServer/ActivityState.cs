@@ -80,6 +80,7 @@ namespace GameServer
             new object[] { 1u, 1u, "Sign-in wheel", 1u },
             new object[] { 3u, 3u, "Seven days", 0u },
             new object[] { 10u, 10u, "Lucky cat", 0u },
+            new object[] { 14u, 14u, "Points race", 0u },
             new object[] { 13u, 13u, "Happy wealth", 0u },
             new object[] { 9u, 9u, "Prize draw", 0u },
         };

@@ -214,6 +214,9 @@ namespace GameServer
         // rooms it names; race 1 was run yesterday, race 2 runs from ten minutes before the server's
         // start for two hours.
         public const uint PointsRaceRoom = 16782081;
+        // Its page in the activity window (ActivityType 14) and the rule the page shows.
+        public const uint PointsRaceActivity = 14;
+        public const string PointsRaceRule = "Catch fish in the race's rooms while it runs: each catch's coins are its points, and the best places win coins.";
         public readonly uint[] PointsRaceRooms = { 16781313, 16781314, 16781315 };
         public readonly DateTime[] PointsRaceBegins = { DateTime.Now.AddDays(-1), DateTime.Now.AddMinutes(-10) };
         public static readonly TimeSpan PointsRaceLength = TimeSpan.FromHours(2);

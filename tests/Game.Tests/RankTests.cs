@@ -200,4 +200,24 @@ public class RankTests
             lock (state.Matches) state.Matches.Remove(soon);
         }
     }
+    [Fact]
+    public void ThePointsRacePageShowsItsRuleItsPrizesAndTheRankOfTheRaceRunWithItsPrizes()
+    {
+        _program.InHall();
+        string page = Windows + "ActivityPanel_V2/window/PanelContainer/PointsRace/";
+        string history = Windows + "ActivityPanel_V2/subWindow/PointsRaceHistoryWindow/";
+        string cell = history + "window/HistoryList/RankList/Content/PointsRaceHistoryCell/PointsRaceHistoryCell/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnActivety\nwait 2");
+        foreach (Transform b in EngineHost.FindPath(Windows + "ActivityPanel_V2/window/TableList/Viewport/Content").transform)
+            if (b.Find("Text").GetComponent<UnityEngine.UI.Text>().text == "Points race") b.GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(page + "Viewport/Container/CellContainer/PointsRacePrizeCell/Reward") == "6000 coins", 10), EngineHost.Show());
+        Assert.Equal(GameServer.State.PointsRaceRule, ProgramFixture.TextOf(page + "Viewport/Container/RuleTxt"));
+
+        // The history opens on the race running; the one before it was run yesterday.
+        ProgramFixture.Do("click " + page + "btnHistory\nwait 1\nclick " + history + "window/TimeSelect/BtnLeft");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(cell + "Name") == "Player One", 10), EngineHost.Show());
+        Assert.Equal("6000 coins", ProgramFixture.TextOf(cell + "Prize"));
+        ProgramFixture.Do("click " + history + "btnClose\nwait 1\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Windows + "ActivityPanel_V2/window"), EngineHost.Show());
+    }
 }
