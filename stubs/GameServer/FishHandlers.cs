@@ -59,8 +59,9 @@ namespace GameServer
         }
 
         // Each fish the net of a paid shot hit is caught by a chance from its multiple and pays bet
-        // times multiple (twice that from the energy gun), charging the player's energy; the table
-        // hears of the catches, and the player gets the coins now held.
+        // times multiple (twice that from the energy gun), which scores on the boards of the arena,
+        // the match and the points race, charging the player's energy; the table hears of the
+        // catches, and the player gets the coins now held.
         private static void HitFish(Session s, byte[] data)
         {
             HitFishRequest req = Read<HitFishRequest>(data);
@@ -77,6 +78,7 @@ namespace GameServer
                 if (multiple == 0 || !s.State.Catches(multiple)) continue;
                 uint score = bet * multiple * s.State.EnergyRate(Uin(s));
                 s.State.Catch(scene, f.fishid, s.Account, score);
+                s.State.Scored(s.Account, room.Id, score);
                 rsp.fishdata.Add(new FishHitData { fishid = f.fishid, score = score });
                 rsp.score += score;
                 Charge(s, room, table, seat, f.fishid, multiple);

@@ -214,6 +214,9 @@ namespace GameServer
         // rooms it names; race 1 was run yesterday, race 2 runs from ten minutes before the server's
         // start for two hours.
         public const uint PointsRaceRoom = 16782081;
+        // Its page in the activity window (ActivityType 14) and the rule the page shows.
+        public const uint PointsRaceActivity = 14;
+        public const string PointsRaceRule = "Catch fish in the race's rooms while it runs: each catch's coins are its points, and the best places win coins.";
         public readonly uint[] PointsRaceRooms = { 16781313, 16781314, 16781315 };
         public readonly DateTime[] PointsRaceBegins = { DateTime.Now.AddDays(-1), DateTime.Now.AddMinutes(-10) };
         public static readonly TimeSpan PointsRaceLength = TimeSpan.FromHours(2);
@@ -226,6 +229,25 @@ namespace GameServer
                 if (now >= PointsRaceBegins[i] && now < PointsRaceBegins[i] + PointsRaceLength) return i + 1;
             return 0;
         }
+
+        // The match of a room that a player signed up for and that is ready (4) or played (6) now, or null.
+        public Match PlayingMatch(Account a, uint room)
+        {
+            uint seconds;
+            lock (_lock) return MatchesNow().FirstOrDefault(m => m.Room == room && m.SignedUp.Contains(a.Uin) && new[] { 4, 6 }.Contains(MatchStatus(m, a, out seconds)));
+        }
+
+        // A catch's score counts on today's board of an arena room, on the board of the match played in a
+        // match room, and as points in the race.
+        public void Scored(Account a, uint room, long score)
+        {
+            if (_arenaRooms.Contains(room)) AddScore("arena:" + room + ":1", a, score);
+            Match m = PlayingMatch(a, room);
+            if (m != null) AddScore("match:" + m.Room + ":" + m.Schedule, a, score);
+            AddPoints(a, room, score);
+        }
+
+        private readonly uint[] _arenaRooms = { 16781569, 16781570 };
 
         // A catch in a game room: its points count in the race running now when the room is one of the race's.
         public void AddPoints(Account a, uint room, long points)

@@ -152,4 +152,72 @@ public class RankTests
             lock (state.Matches) state.Matches.Remove(soon);
         }
     }
+    private const string GameUI = "GameController/GameUI/";
+
+    // The game's exit and its confirmation, back to the hall.
+    private static void ExitToHall()
+    {
+        ProgramFixture.Do("click " + GameUI + "MainPanel/BtnExit\nwait 1\nclick MainController/GlobalUI/MessageNotify/window/Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 20), "no hall after the exit:\n" + EngineHost.Show());
+    }
+
+    [Fact]
+    public void AnArenaRoomIsEnteredFromTodaysRankWithoutTheMatchPanels()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnArena\nwait 1\nclick " + Windows + "ArenaWindow/window/ArenaRooms/RoomList/MidRoom\nwait 1\n"
+            + "click " + Windows + "ArenaRoomDetailPanel/window/RoomInfo/RankInfoToday/Label/BtnEnterGame");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(GameUI + "ShowTextPanel/ShowNotifyMgr/ShowRoomNameMgr/RoomName/Text") == "Arena Shallows", 20), EngineHost.Show());
+        Assert.True(ProgramFixture.Shown(GameUI + "MatchRankPanel"), EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(GameUI + "MatchRankPanel/RankWindow"), EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(GameUI + "PointsRaceRankPanel/Window"), EngineHost.Show());
+        ExitToHall();
+        Assert.False(ProgramFixture.Shown(Windows + "ArenaWindow/window"), EngineHost.Show());
+    }
+
+    [Fact]
+    public void AMatchReadyIsEnteredFromItsPromptAndPlayedWithItsRankAndCountDown()
+    {
+        _program.InHall();
+        GameServer.State state = TestServer.Start();
+        GameServer.Match soon = new GameServer.Match { Room = 16781826, Schedule = 204, Type = 8, Name = "Elite Dash", Cost = 100, Begin = System.DateTime.Now.AddSeconds(63) };
+        lock (state.Matches) state.Matches.Add(soon);
+        try
+        {
+            ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnMatch\nwait 1\nclick " + Matches + "Elite" + FirstMatch + "BtnSignUp\nwait 1\n"
+                + "click MainController/GlobalUI/MessageNotify/window/Icon/btnOK");
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Matches + "Elite" + FirstMatch + "BtnSignUp/text") == "Enter", 15), EngineHost.Show());
+            ProgramFixture.Do("click MainController/GlobalUI/MessageNotify/window/Icon/btnConfirm");
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(GameUI + "MatchRankPanel/RankWindow"), 20), EngineHost.Show());
+            Assert.True(ProgramFixture.Shown(GameUI + "MatchRankPanel/ReadyWindow/CountDown/NO1"), EngineHost.Show());
+            Assert.Equal("Elite Cup", ProgramFixture.TextOf(GameUI + "ShowTextPanel/ShowNotifyMgr/ShowRoomNameMgr/RoomName/Text"));
+            Assert.False(ProgramFixture.Shown(GameUI + "MainPanel/BtnMatch"), EngineHost.Show());
+            ExitToHall();
+            Assert.False(ProgramFixture.Shown(Matches), EngineHost.Show());
+        }
+        finally
+        {
+            lock (state.Matches) state.Matches.Remove(soon);
+        }
+    }
+    [Fact]
+    public void ThePointsRacePageShowsItsRuleItsPrizesAndTheRankOfTheRaceRunWithItsPrizes()
+    {
+        _program.InHall();
+        string page = Windows + "ActivityPanel_V2/window/PanelContainer/PointsRace/";
+        string history = Windows + "ActivityPanel_V2/subWindow/PointsRaceHistoryWindow/";
+        string cell = history + "window/HistoryList/RankList/Content/PointsRaceHistoryCell/PointsRaceHistoryCell/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnActivety\nwait 2");
+        foreach (Transform b in EngineHost.FindPath(Windows + "ActivityPanel_V2/window/TableList/Viewport/Content").transform)
+            if (b.Find("Text").GetComponent<UnityEngine.UI.Text>().text == "Points race") b.GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(page + "Viewport/Container/CellContainer/PointsRacePrizeCell/Reward") == "6000 coins", 10), EngineHost.Show());
+        Assert.Equal(GameServer.State.PointsRaceRule, ProgramFixture.TextOf(page + "Viewport/Container/RuleTxt"));
+
+        // The history opens on the race running; the one before it was run yesterday.
+        ProgramFixture.Do("click " + page + "btnHistory\nwait 1\nclick " + history + "window/TimeSelect/BtnLeft");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(cell + "Name") == "Player One", 10), EngineHost.Show());
+        Assert.Equal("6000 coins", ProgramFixture.TextOf(cell + "Prize"));
+        ProgramFixture.Do("click " + history + "btnClose\nwait 1\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Windows + "ActivityPanel_V2/window"), EngineHost.Show());
+    }
 }
