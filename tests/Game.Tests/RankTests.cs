@@ -113,8 +113,8 @@ public class RankTests
         _program.InHall();
         string detail = Windows + "MatchDetailPanel/window/";
         ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnMatch\nwait 1\nclick " + Matches + "Quick" + FirstMatch + "Btn");
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "Explain/TableList/Viewport/Container/Rule/text") != ""
-            && ProgramFixture.TextOf(detail + "Rank" + Rows + "MatchDetailRankCell/MatchDetailRankCell/reward") != "", 10), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => !string.IsNullOrEmpty(ProgramFixture.TextOf(detail + "Explain/TableList/Viewport/Container/Rule/text"))
+            && !string.IsNullOrEmpty(ProgramFixture.TextOf(detail + "Rank" + Rows + "MatchDetailRankCell/MatchDetailRankCell/reward")), 10), EngineHost.Show());
         Assert.Equal("Quick Cup", ProgramFixture.TextOf(detail + "Explain/text"));
         Assert.Equal("Sign up before the cup begins; score the most in ten minutes of play.", ProgramFixture.TextOf(detail + "Explain/TableList/Viewport/Container/Rule/text"));
         Assert.Equal("Player Two", ProgramFixture.TextOf(detail + "Rank" + Rows + "MatchDetailRankCell/MatchDetailRankCell/Name"));
