@@ -1,5 +1,6 @@
 // Stand-in server: the players online in the hall or a room, and the broadcasts sent to them.
 using System.Collections.Generic;
+using System.IO;
 using FishStructs;
 
 namespace GameServer
@@ -29,9 +30,14 @@ namespace GameServer
         {
             List<Session> online;
             lock (_online) online = new List<Session>(_online);
+            int reached = 0;
             foreach (Session s in online)
-                s.Send(MsgType.SYSTEMBROADCASTRESPONE, new SystemBroadcastRespone { type = type, data = text });
-            return online.Count;
+            {
+                // A connection that has just ended is left out.
+                try { s.Send(MsgType.SYSTEMBROADCASTRESPONE, new SystemBroadcastRespone { type = type, data = text }); reached++; }
+                catch (IOException) { }
+            }
+            return reached;
         }
     }
 }
