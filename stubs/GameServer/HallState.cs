@@ -1,4 +1,5 @@
 // Stand-in server: the players online in the hall or a room, and the broadcasts sent to them.
+using System;
 using System.Collections.Generic;
 using System.IO;
 using FishStructs;
@@ -36,6 +37,7 @@ namespace GameServer
                 // A connection that has just ended is left out.
                 try { s.Send(MsgType.SYSTEMBROADCASTRESPONE, new SystemBroadcastRespone { type = type, data = text }); reached++; }
                 catch (IOException) { }
+                catch (ObjectDisposedException) { }
             }
             return reached;
         }
