@@ -14,6 +14,7 @@ public class AuctionTests
     private const string Cell = Window + "window/IndianaShop/TableList/Viewport/Content/AuctionWindowMallCell/AuctionWindowMallCell/IndianaShop/";
     private const string Detail = Window + "window/IndianaShop/Detail/Deepsea22/bg/";
     private const string Info = Window + "window/Information/";
+    private const string Tabs = Window + "window/ToggleGroup/";
     private const string Context = "MainController/GlobalUI/MessageNotify/window/TextInfo/context";
     private const string Dismiss = "click MainController/GlobalUI/MessageNotify/window/Icon/btnConfirm\nwait 1";
 
@@ -24,9 +25,10 @@ public class AuctionTests
         _program = program;
     }
 
+    // A winner without an address is shown the address tab first: the mall's tab is chosen again.
     private static void Open()
     {
-        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnAuction\nwait 2");
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnAuction\nwait 2\nclick " + Tabs + "ToggIndianaShop\nwait 1");
         Assert.True(ProgramFixture.Shown(Cell + "ItemName"), "no auction goods:\n" + EngineHost.Show());
     }
 
@@ -98,10 +100,11 @@ public class AuctionTests
 
         Assert.True(ProgramFixture.RunUntil(() => Gold().Periods > lot.Periods, GameServer.State.AuctionCountDown + 5), "no draw");
         Open();
+        Assert.Equal("0/" + lot.TotalShare, ProgramFixture.TextOf(Cell + "Slider/Text"));
+        ProgramFixture.Do("click " + Tabs + "ToggRecord\nwait 1");
         string publish = Window + "window/Record/Publish/TableList/Viewport/Content/AuctionWindowHistoryPublishCell/AuctionWindowHistoryPublishCell/bg/";
         Assert.Equal("Round " + lot.Periods, ProgramFixture.TextOf(publish + "Stage"));
         Assert.Equal(lot.Winner.Nick, ProgramFixture.TextOf(publish + "GainerName"));
-        Assert.Equal("0/" + lot.TotalShare, ProgramFixture.TextOf(Cell + "Slider/Text"));
         Close();
     }
 
@@ -122,7 +125,7 @@ public class AuctionTests
     {
         _program.InHall();
         Open();
-        ProgramFixture.Do("type " + Info + "Phone 12345\ntype " + Info + "Name Ann\ntype " + Info + "code 100000\ntype " + Info + "Address 1 Sea Road\n"
+        ProgramFixture.Do("click " + Tabs + "ToggInformation\nwait 1\ntype " + Info + "Phone 12345\ntype " + Info + "Name Ann\ntype " + Info + "code 100000\ntype " + Info + "Address 1 Sea Road\n"
             + "click " + Info + "BtnConfirm\nwait 1");
         Assert.Equal("Enter a phone number.", ProgramFixture.TextOf(Context));
 
@@ -131,6 +134,22 @@ public class AuctionTests
         GameServer.State state = TestServer.Start();
         Assert.Equal(new[] { "13900000000", "100000", "1 Sea Road", "Ann" }, state.Address(state.FindByUin(DataModule<DataUser>.instance.uin)));
         ProgramFixture.Do(Dismiss);
+        Close();
+    }
+
+    // Each tab shows its own panel and hides the one shown before.
+    [Fact]
+    public void TheTabsShowOnePanelAtATime()
+    {
+        _program.InHall();
+        Open();
+        string[] panels = { "IndianaShop", "Record", "Newest", "Information" };
+        foreach (string tab in new[] { "Newest", "Record", "Information", "IndianaShop" })
+        {
+            ProgramFixture.Do("click " + Tabs + "Togg" + tab + "\nwait 1");
+            foreach (string panel in panels)
+                Assert.True(ProgramFixture.Shown(Window + "window/" + panel) == (panel == tab), tab + " chosen:\n" + EngineHost.Show());
+        }
         Close();
     }
 }

@@ -5,7 +5,8 @@
 // lacks, which the code adds itself (none is made on demand), an entry `tag=T` or `layer=L` sets the
 // object's tag or layer, and `Component.member=V` a value that the editor would have set on that
 // component: a number, a word, a vector `x;y;z`, an asset by path (several split by `;`), or a
-// component of the object at a path below the line's own).
+// component of the object at a path below the line's own; a path after a `/` starts at the file's
+// root object instead, and names that object itself for a GameObject member).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -97,7 +98,8 @@ namespace UnityEngine
 
         // One `tag=T`, `layer=L` or `Component.member=V` entry of a prefab or scene line; an array member
         // takes the assets at the paths V lists, an asset member the one at path V, a component member that
-        // of the object at path V below.
+        // of the object at path V below; a V of `/path` names the object at that path from the root (or
+        // its component).
         private static void Set(GameObject go, string entry)
         {
             int eq = entry.IndexOf('=');
@@ -121,6 +123,11 @@ namespace UnityEngine
             {
                 float[] xyz = Array.ConvertAll(value.Split(';'), x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture));
                 v = new Vector3(xyz[0], xyz[1], xyz[2]);
+            }
+            else if (value.StartsWith("/") && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)))
+            {
+                GameObject o = go.m_Transform.root.Find(value.Substring(1)).m_GameObject;
+                v = t == typeof(GameObject) ? (object)o : o.GetComponent(t);
             }
             else if (typeof(Component).IsAssignableFrom(t)) v = go.m_Transform.Find(value).m_GameObject.GetComponent(t);
             else if (typeof(Object).IsAssignableFrom(t)) v = Resources.Load(value, t);
