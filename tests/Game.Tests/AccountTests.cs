@@ -124,7 +124,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void AChosenHeadIsKeptByTheServerAndBackAfterANewLogin()
+    public void AChosenHeadShowsInTheHallIsKeptByTheServerAndBackAfterANewLogin()
     {
         _program.InHall();
         AsUnboundPlayer();
@@ -135,9 +135,18 @@ public class AccountTests
         Assert.False(ProgramFixture.Shown(Window), EngineHost.Show());
         Assert.Equal("头像" + head, DataModule<DataUser>.instance.pic);
         Close();
+        Assert.Equal("头像" + head, HallHead());
 
         AsGuestAgain();
         Assert.Equal("头像" + head, DataModule<DataUser>.instance.pic);
+        Assert.Equal("头像" + head, HallHead());
+    }
+
+    // The sprite that the hall's head shows.
+    private static string HallHead()
+    {
+        UnityEngine.UI.Image image = EngineHost.FindPath(Head + "/Head/CustomHead").GetComponent<UnityEngine.UI.Image>();
+        return image.sprite == null ? "" : image.sprite.name;
     }
 
     [Fact]

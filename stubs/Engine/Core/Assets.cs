@@ -1,6 +1,7 @@
 // Stand-in for Unity's asset loading (Unity engine): Resources.Load reads Assets/Resources (TextAssets
 // from .json/.txt/.bytes files, GameObjects from .prefab files, art as blank placeholders named after
-// the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`,
+// the path; Resources.LoadAll of a sprite sheet gives the sprites its .sprites file names), and the
+// plain-text prefab and scene files (one line per object: `path: Component, ...`,
 // where the word `inactive` marks an object saved inactive, `-Component` a component the object
 // lacks, which the code adds itself (none is made on demand), an entry `tag=T` or `layer=L` sets the
 // object's tag or layer, and `Component.member=V` a value that the editor would have set on that
@@ -198,7 +199,16 @@ namespace UnityEngine
         {
             List<Object> list = new List<Object>();
             string dir = Path.Combine(AssetFiles.Root, "Resources", path);
-            if (Directory.Exists(dir))
+            // A sprite sheet, `<path>.sprites`, lists its sprites' names, one a line: its texture and
+            // those sprites (blank, named as listed) are the assets at its path.
+            if (File.Exists(dir + ".sprites"))
+            {
+                list.Add(Load(path, typeof(Texture2D)));
+                foreach (string line in File.ReadAllLines(dir + ".sprites", Encoding.UTF8))
+                    if (line.Trim().Length > 0) list.Add(Load(path.Substring(0, path.LastIndexOf('/') + 1) + line.Trim(), typeof(Sprite)));
+                list.RemoveAll(o => !systemTypeInstance.IsInstanceOfType(o));
+            }
+            else if (Directory.Exists(dir))
             {
                 foreach (string f in Directory.GetFiles(dir))
                 {

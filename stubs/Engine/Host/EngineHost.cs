@@ -65,6 +65,8 @@ namespace UnityEngine
                     sb.Append(Runtime.PathOf(go));
                     Text text = go.FindComponent(typeof(Text)) as Text;
                     if (text != null && text.enabled) sb.Append(" \"").Append(text.text).Append('"');
+                    Image image = go.FindComponent(typeof(Image)) as Image;
+                    if (image != null && image.enabled && image.sprite != null) sb.Append(" [sprite ").Append(image.sprite.name).Append(']');
                     InputField input = go.FindComponent(typeof(InputField)) as InputField;
                     if (input != null) sb.Append(" [input \"").Append(input.text).Append("\"]");
                     Toggle toggle = go.FindComponent(typeof(Toggle)) as Toggle;
