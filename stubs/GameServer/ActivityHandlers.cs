@@ -125,10 +125,21 @@ namespace GameServer
             return p.RowsTaken.Contains(State.GoldActivity * 1000 + r.Id) ? 2u : s.Account.Coin >= r.Coins ? 1u : 0u;
         }
 
+        // The asked activity's rule: its title and days, and for the gold activity each row with the
+        // coins it pays; an unknown activity has none.
         private static void ActivityRule(Session s, byte[] data)
         {
             RuleOperateActivityRequest req = Read<RuleOperateActivityRequest>(data);
-            s.Send(MsgType.RULE_OPERATE_ACTIVITY_RESPONE, new RuleOperateActivityRespone { acti_id = req.acti_id, text = "Each row pays once a day when you hold its coins." });
+            object[] a = Array.Find(State.Activities, x => (uint)x[1] == req.acti_id);
+            DateTime month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            string text = a == null ? "" : a[2] + " runs from " + month.ToString("yyyy-MM-dd") + " to " + month.AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd") + ".";
+            if (req.acti_id == State.GoldActivity)
+            {
+                text += " Each row pays once a day while you hold its coins:";
+                foreach (ActivityRow r in State.GoldRows)
+                    text += "\n" + r.Note + ": " + State.RewardCoins[r.Reward] + " coins";
+            }
+            s.Send(MsgType.RULE_OPERATE_ACTIVITY_RESPONE, new RuleOperateActivityRespone { acti_id = req.acti_id, text = text });
         }
 
         // A row pays once, when the player holds its coins: result 1, else 2.

@@ -114,6 +114,23 @@ public class SettingTests
     }
 
     [Fact]
+    public void TheGoldActivitysRuleShowsTheServersRows()
+    {
+        _program.InHall();
+        const string Activity = Windows + "ActivityPanel_V2/";
+        const string Explain = Activity + "subWindow/ExplainPanel/";
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2\nclick " + Activity + "window/TableList/Viewport/Content/ActivityToggleButton(Clone)[2]\nwait 2\n"
+            + "click " + Activity + "window/PanelContainer/OperTask/Explain\nwait 1");
+        string rule = ProgramFixture.TextOf(Explain + "window/TextView/Viewport/Content/Text");
+        Assert.StartsWith("God of wealth runs from " + System.DateTime.Today.ToString("yyyy-MM") + "-01", rule);
+        Assert.Contains("\nHold 50,000 coins: 3000 coins", rule);
+        ProgramFixture.Do("click " + Explain + "btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Explain), EngineHost.Show());
+        ProgramFixture.Do("click " + Activity + "btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Activity), EngineHost.Show());
+    }
+
+    [Fact]
     public void TheHelpOpensFromTheGamesMenu()
     {
         _program.InHall();

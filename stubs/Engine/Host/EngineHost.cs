@@ -1,7 +1,8 @@
 // Stand-in for the Unity player's host loop (Unity engine): loads the start scene, runs the frames with
 // the real clock and takes typed commands between them: click PATH, type PATH TEXT, toggle PATH,
 // touch X Y (a finger down at that screen point, in pixels from the bottom left), release, wait
-// SECONDS, show, quit. A PATH is the object's path from its scene root, as Transform.Find reads it.
+// SECONDS, show, quit. A PATH is the object's path from its scene root, as Transform.Find reads it;
+// `name[n]` picks the n-th of several children of one name.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -35,7 +36,8 @@ namespace UnityEngine
             } while (Time.realtimeSinceStartup < end && !Application.s_QuitRequested);
         }
 
-        // The live object at PATH (root name first), without making placeholders.
+        // The live object at PATH (root name first), without making placeholders; a name ending in
+        // `[n]` is the n-th child of that name (from 1), as `show` lists them.
         public static GameObject FindPath(string path)
         {
             string[] parts = path.Trim('/').Split('/');
@@ -45,9 +47,13 @@ namespace UnityEngine
                 Transform t = root.m_Transform;
                 for (int i = 1; i < parts.Length && t != null; i++)
                 {
+                    string name = parts[i];
+                    int n = 1, open = name.LastIndexOf('[');
+                    if (name.EndsWith("]") && open > 0 && int.TryParse(name.Substring(open + 1, name.Length - open - 2), out n)) name = name.Substring(0, open);
+                    else n = 1;
                     Transform next = null;
                     foreach (Transform c in t.m_Children)
-                        if (c.m_GameObject.name == parts[i]) { next = c; break; }
+                        if (c.m_GameObject.name == name && --n == 0) { next = c; break; }
                     t = next;
                 }
                 if (t != null) return t.m_GameObject;
