@@ -1,11 +1,13 @@
 // Stand-in for Unity's asset loading (Unity engine): Resources.Load reads Assets/Resources (TextAssets
 // from .json/.txt/.bytes files, GameObjects from .prefab files, art as blank placeholders named after
-// the path), and the plain-text prefab and scene files (one line per object: `path: Component, ...`,
+// the path; Resources.LoadAll of a sprite sheet gives the sprites its .sprites file names), and the
+// plain-text prefab and scene files (one line per object: `path: Component, ...`,
 // where the word `inactive` marks an object saved inactive, `-Component` a component the object
 // lacks, which the code adds itself (none is made on demand), an entry `tag=T` or `layer=L` sets the
 // object's tag or layer, and `Component.member=V` a value that the editor would have set on that
 // component: a number, a word, a vector `x;y;z`, an asset by path (several split by `;`), or a
-// component of the object at a path below the line's own).
+// component of the object at a path below the line's own; a path after a `/` starts at the file's
+// root object instead, and names that object itself for a GameObject member).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -97,7 +99,8 @@ namespace UnityEngine
 
         // One `tag=T`, `layer=L` or `Component.member=V` entry of a prefab or scene line; an array member
         // takes the assets at the paths V lists, an asset member the one at path V, a component member that
-        // of the object at path V below.
+        // of the object at path V below; a V of `/path` names the object at that path from the root (or
+        // its component).
         private static void Set(GameObject go, string entry)
         {
             int eq = entry.IndexOf('=');
@@ -121,6 +124,11 @@ namespace UnityEngine
             {
                 float[] xyz = Array.ConvertAll(value.Split(';'), x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture));
                 v = new Vector3(xyz[0], xyz[1], xyz[2]);
+            }
+            else if (value.StartsWith("/") && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)))
+            {
+                GameObject o = go.m_Transform.root.Find(value.Substring(1)).m_GameObject;
+                v = t == typeof(GameObject) ? (object)o : o.GetComponent(t);
             }
             else if (typeof(Component).IsAssignableFrom(t)) v = go.m_Transform.Find(value).m_GameObject.GetComponent(t);
             else if (typeof(Object).IsAssignableFrom(t)) v = Resources.Load(value, t);
@@ -191,7 +199,16 @@ namespace UnityEngine
         {
             List<Object> list = new List<Object>();
             string dir = Path.Combine(AssetFiles.Root, "Resources", path);
-            if (Directory.Exists(dir))
+            // A sprite sheet, `<path>.sprites`, lists its sprites' names, one a line: its texture and
+            // those sprites (blank, named as listed) are the assets at its path.
+            if (File.Exists(dir + ".sprites"))
+            {
+                list.Add(Load(path, typeof(Texture2D)));
+                foreach (string line in File.ReadAllLines(dir + ".sprites", Encoding.UTF8))
+                    if (line.Trim().Length > 0) list.Add(Load(path.Substring(0, path.LastIndexOf('/') + 1) + line.Trim(), typeof(Sprite)));
+                list.RemoveAll(o => !systemTypeInstance.IsInstanceOfType(o));
+            }
+            else if (Directory.Exists(dir))
             {
                 foreach (string f in Directory.GetFiles(dir))
                 {
