@@ -156,6 +156,7 @@ public class MallWindow : WindowBase
         // The tab must be picked after the show data is read, or the previous request would be
         // used.
         ValbeRo.Singleton<LogManager, ILogManager>.instance.openMall();
+        MallManager.instance.ReqIPayLimit();
         SwitchSelectedType();
     }
 

@@ -137,6 +137,9 @@ namespace GameServer
             { MsgType.SYNC_SCENE_REQUEST, SyncScene },
             { MsgType.SHOOTREQUEST, Shoot },
             { MsgType.HITFISHREQUEST, HitFish },
+            // mall: the coin exchange and the real-money limit
+            { MsgType.HALL_BUY_ITEM_REQUEST, NewBuyItem },
+            { MsgType.IAPPPAY_LIMIT_REQUEST, IPayLimit },
         };
 
         public static void OnConnect(Session s)
@@ -199,7 +202,7 @@ namespace GameServer
             {
                 area_list = s.State.Areas(),
                 device_id = req.device_id ?? "", account = a.Name, uin = a.Uin, source = req.source, nick = a.Nick,
-                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond, vip = a.Vip, bank_coin = s.State.BankCoin(a.Uin)
+                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond, ticket = (uint)s.State.Tickets(a), vip = a.Vip, bank_coin = s.State.BankCoin(a.Uin)
             });
         }
 

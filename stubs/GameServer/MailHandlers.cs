@@ -73,6 +73,7 @@ namespace GameServer
                     rsp.infoList.Add(new DictItemInfo { itemTypeId = t.TypeId, itemName = t.Name, itemClass = t.Class, pngUrl = t.Url, itemDesc = "", reverse4 = "", reverse5 = "", reverse6 = "" });
             }
             TorpedoItemInfos(s.State, req, rsp);
+            if (req.vecItemTypeId.Contains(State.ExchangeItem)) rsp.infoList.Add(ExchangeItemInfo());
             s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, rsp);
         }
 

@@ -131,5 +131,49 @@ namespace GameServer
             if (int.Parse(g[4]) * num > 0) return "{\"code\":\"2\",\"msg\":\"Not enough tickets.\"}";
             return "{\"code\":\"0\"}";
         }
+
+        // The coin exchange's item: its price in tickets (buy currency 3) and the coins one gives.
+        private static DictItemInfo ExchangeItemInfo()
+        {
+            return new DictItemInfo
+            {
+                itemTypeId = State.ExchangeItem, itemName = State.ExchangeCoins + " coins", itemClass = 0, pngUrl = "", itemDesc = "",
+                buyPrice = State.ExchangePrice, buyCurrencyType = 3, sellPrice = State.ExchangeCoins, sellCurrencyType = 2,
+                reverse4 = "", reverse5 = "", reverse6 = ""
+            };
+        }
+
+        // Goods of the hall bought with tickets: the coin exchange gives its coins for num times
+        // its price; too few tickets, or other goods, answer 1.
+        private static void NewBuyItem(Session s, byte[] data)
+        {
+            protoBuyItemRequest req = Read<protoBuyItemRequest>(data);
+            protoBuyItemResponse rsp = new protoBuyItemResponse { result = 1, item_typeid = req.item_typeid, num = req.num };
+            if (req.item_typeid == State.ExchangeItem && req.num > 0 && s.State.TakeTickets(s.Account, req.num * State.ExchangePrice))
+            {
+                lock (s.Account) s.Account.Coin += req.num * State.ExchangeCoins;
+                rsp.result = 0;
+                SendCurrency(s);
+                SeatCoins(s);
+            }
+            s.Send(MsgType.HALL_BUY_ITEM_RESPONSE, rsp);
+        }
+
+        // A player seated in a room: the table hears of the seat's new coins.
+        private static void SeatCoins(Session s)
+        {
+            ushort table;
+            uint seat;
+            Room room = s.State.SeatOf(s.Account.Uin, out table, out seat);
+            if (room == null) return;
+            foreach (Session x in s.State.TableOf(room, table))
+                x.Send(MsgType.PLAYERINFOCHANGERESPONE, new PlayerInfoChangeRespone { uin = s.Account.Uin, bullet = (uint)s.Account.Coin, gunid = State.Gun });
+        }
+
+        // No channel pays real money here, so the real-money tab is refused (0) to every player.
+        private static void IPayLimit(Session s, byte[] data)
+        {
+            s.Send(MsgType.IAPPPAY_LIMIT_RESPONSE, new protoIappPayLimitResp { status = 0 });
+        }
     }
 }

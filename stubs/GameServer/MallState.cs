@@ -59,7 +59,32 @@ namespace GameServer
             new[] { "2003", "10000 coins", "2", "1", "10", "100", "Ten thousand coins." },
         };
 
+        // The coin exchange (the item type ExchangeCoinWindow asks for): its price in tickets and
+        // the coins one gives.
+        public const uint ExchangeItem = 1000000, ExchangePrice = 10, ExchangeCoins = 1000;
+
         private int _nextOrder = 1;
+
+        // player4 has no coins, 25 tickets and has taken today's doles, so the relief in a room
+        // offers the coin exchange.
+        private void MallAccounts()
+        {
+            Account four = AddAccount("player4", "pass4", "Player Four", 0);
+            four.Mobile = "13800000004";
+            _tickets[four.Uin] = 25;
+            Activity(four).DolesTaken = Doles;
+        }
+
+        // Takes that many tickets when the player holds them.
+        public bool TakeTickets(Account a, long n)
+        {
+            lock (_lock)
+            {
+                if (Tickets(a) < n) return false;
+                _tickets[a.Uin] = Tickets(a) - n;
+                return true;
+            }
+        }
 
         public string NewOrder(uint uin)
         {

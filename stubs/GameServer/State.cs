@@ -69,6 +69,7 @@ namespace GameServer
             two.Diamond = 300;
             two.Vip = 5;
             AddAccount("player3", "pass3", "Player Three", 15).Mobile = "13800000003";
+            MallAccounts();
         }
 
         public Account AddAccount(string name, string password, string nick, long coin)
