@@ -1,4 +1,5 @@
 using System.Linq;
+using QWData;
 using UnityEngine;
 using Xunit;
 
@@ -216,5 +217,52 @@ public class MallTests
         string expected = bound ? "Not enough tickets." : "Bind a phone number before exchanging.";
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == expected, 15), EngineHost.Show());
         ProgramFixture.Do("click " + Notice + "Icon/" + (bound ? "btnConfirm" : "btnCancel") + "\nclick " + window + "window/GoodsExchangeWin/Top/Left/BtnReturn\nclick " + window + "btnClose\nwait 1");
+    }
+
+    // Leaves the hall for the PC build's login screen and logs in with the commands given there.
+    private static void Relog(string login)
+    {
+        ValbeRo.MonoManagerBase<ValbeRo.ClientManager, ValbeRo.IClientManager>.instance.clientWriter.loginType = 0;
+        ProgramFixture.Do("click HallController/MainPanel/TopPanel/UserInfo/PortraitBG\nwait 2\nclick " + Windows + "AccountPanel_V2/window/UserBindPanel/btnLoginOut\nwait 2\nclick " + Notice + "Icon/btnOK\nwait 3\n" + login);
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 30), "no hall after " + login + ":\n" + EngineHost.Show());
+    }
+
+    [Fact]
+    public void TheReliefWithoutDolesOffersTheCoinExchangeWhichTakesTicketsForCoinsAndRefusesTooFew()
+    {
+        _program.InHall();
+        CloseNovice();
+        // player4 has no coins, 25 tickets and has taken the day's doles.
+        const string Login = "LoginController/MainPanel/LoginPanel/";
+        Relog("type " + Login + "InputAccount player4\ntype " + Login + "InputPasswd pass4\nclick " + Login + "btnLogin");
+        // The hall offers a player who is not new the daily packages on entering.
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Windows + "DailyPackageWindow/window") && ProgramFixture.Shown("HallController/MainPanel/RoomList/RoomItem1/back"), 15), EngineHost.Show());
+        ProgramFixture.Do("click " + Windows + "DailyPackageWindow/btnClose\nclick HallController/MainPanel/RoomList/RoomItem1/back");
+        ISceneInfo scene = DataModule<DataGame>.instance.scene;
+        Assert.True(ProgramFixture.RunUntil(() => scene.totolTime > 0 && scene.runTime + 10 < scene.totolTime, 30), EngineHost.Show());
+        ProgramFixture.Do("wait 0.5\ntouch 640 504\nwait 0.2\nrelease");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/textCancel") == "Exchange", 15), EngineHost.Show());
+        Assert.Equal("You do not have enough coins.", ProgramFixture.TextOf(Notice + "TextInfo/context"));
+
+        string window = "GameController/Windows/WindowMgr/windowList/ExchangeCoinPanel/";
+        string exchange = window + "window/Exchange/Exchange/";
+        ProgramFixture.Do("click " + Notice + "Icon/btnCancel");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(window + "window/Lottery/MyLottery") == "25", 15), EngineHost.Show());
+        Assert.Equal("1000 coins", ProgramFixture.TextOf(window + "window/CoinInfo/Title"));
+        // 25 tickets buy two at 10: a third is not added.
+        ProgramFixture.Do("click " + exchange + "BtnAdd\nclick " + exchange + "BtnAdd\nclick " + exchange + "BtnAdd");
+        Assert.Equal("Each gives 1000 coins: 2 give 2000 coins.", ProgramFixture.TextOf(window + "window/Exchange/Describe/Text"));
+
+        // Two clicks before the answer: the first is paid, the second finds too few tickets.
+        ProgramFixture.Do("click " + exchange + "BtnExchange\nclick " + exchange + "BtnExchange");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "The exchange failed.", 15), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => DataModule<DataGame>.instance.room.getSelf().coin == 2000, 5), EngineHost.Show());
+        Assert.Equal(5, TestServer.Start().Tickets(TestServer.Start().Find("player4")));
+        Assert.False(ProgramFixture.Shown(window + "window"), EngineHost.Show());
+
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick GameController/GameUI/MainPanel/BtnExit\nwait 1\nclick " + Notice + "Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 20), EngineHost.Show());
+        Relog("click " + Login + "btnGuest");
+        CloseNovice();
     }
 }
