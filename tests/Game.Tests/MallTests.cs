@@ -265,4 +265,37 @@ public class MallTests
         Relog("click " + Login + "btnGuest");
         CloseNovice();
     }
+
+    [Fact]
+    public void AnActivitysRewardTakenOnceIsShownInTheRewardWindowWithItsCoins()
+    {
+        _program.InHall();
+        CloseNovice();
+        // player2 holds the 50,000 coins of the gold activity's second row.
+        const string Login = "LoginController/MainPanel/LoginPanel/";
+        Relog("type " + Login + "InputAccount player2\ntype " + Login + "InputPasswd pass2\nclick " + Login + "btnLogin");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Windows + "DailyPackageWindow/window"), 15), EngineHost.Show());
+        string activity = Windows + "ActivityPanel_V2/";
+        ProgramFixture.Do("click " + Windows + "DailyPackageWindow/btnClose\nclick HallController/MainPanel/ButtonList/btnActivety\nwait 2");
+
+        // The activity buttons are clones of one name, so the second is switched on by its place.
+        EngineHost.FindPath(activity + "window/TableList/Viewport/Content").transform.GetChild(1).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+        string rowList = activity + "window/PanelContainer/OperTask/TableList/Viewport/Content";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(rowList + "/FishTaskItem/FishTaskItem/TaskName"), 5), EngineHost.Show());
+        System.Func<Transform> take = () => EngineHost.FindPath(rowList).transform.Cast<Transform>()
+            .First(row => row.Find("FishTaskItem/TaskName").GetComponent<UnityEngine.UI.Text>().text == "Hold 50,000 coins").Find("FishTaskItem/BtnRecharge");
+        long before = TestServer.Start().Find("player2").Coin;
+        take().GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        string reward = activity + "subWindow/RewardPanel/window/";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(reward + "TableList/Viewport/Content/RewardItem/RewardItem/Number") == "3000", 10), EngineHost.Show());
+        Assert.Equal(before + 3000, TestServer.Start().Find("player2").Coin);
+
+        // Once taken, the row offers no second take.
+        ProgramFixture.Do("click " + reward + "btnConfirm\nwait 1");
+        Assert.False(ProgramFixture.Shown(reward), EngineHost.Show());
+        Assert.Equal("Taken", take().Find("QWText").GetComponent<UnityEngine.UI.Text>().text);
+        ProgramFixture.Do("click " + activity + "btnClose\nwait 1");
+        Relog("click " + Login + "btnGuest");
+        CloseNovice();
+    }
 }
