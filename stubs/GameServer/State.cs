@@ -36,8 +36,9 @@ namespace GameServer
         // player's level, and the hall's buttons: mall, arena, mystery shop, match, torpedoes,
         // rank, mail, free coins, daily task, auction, treasure seas, message board, daily
         // package, month card, VIP package, novice package, VIP rooms, real name, the backpack's bag
-        // and storehouse tabs with the storehouse's save and draw, the mall's coin, diamond and item
-        // tabs, recharge without the real-name step, diamonds to gold, the coin exchange, the rank
+        // and storehouse tabs with the storehouse's save and draw, the mall's coin, diamond,
+        // real-money and item tabs (the real-money one shown only when the server's limit allows
+        // it), recharge without the real-name step, diamonds to gold, the coin exchange, the rank
         // window's coin board, the gift key and gold activities, the sign-in (its free coin row, the
         // wheel), the seven days, the lucky cat, the prize draw. Off: the cornucopia and the top
         // panel's tickets.
@@ -50,7 +51,7 @@ namespace GameServer
             new uint[] { 1506400, 1 }, new uint[] { 1506503, 1 }, new uint[] { 1504800, 1 }, new uint[] { 3300, 1 },
             new uint[] { 1506504, 1 }, new uint[] { 18000, 1 }, new uint[] { 3500, 1 }, new uint[] { 2000, 1 },
             new uint[] { 4000, 1 }, new uint[] { 1506506, 1 }, new uint[] { 1506507, 1 }, new uint[] { 1201, 1 },
-            new uint[] { 1202, 1 }, new uint[] { 1208, 1 }, new uint[] { 3501, 1 }, new uint[] { 1209, 1 }, new uint[] { 3600, 1 },
+            new uint[] { 1202, 1 }, new uint[] { 1207, 1 }, new uint[] { 1208, 1 }, new uint[] { 3501, 1 }, new uint[] { 1209, 1 }, new uint[] { 3600, 1 },
             new uint[] { 1402, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3100, 1 }, new uint[] { 1105, 1 },
             new uint[] { 1107, 1 }, new uint[] { 1106, 1 }, new uint[] { 1108, 1 },
             new uint[] { 1001106, 0 }, new uint[] { 1300, 0 },

@@ -298,4 +298,24 @@ public class MallTests
         Relog("click " + Login + "btnGuest");
         CloseNovice();
     }
+
+    [Fact]
+    public void TheMallAsksForTheRealMoneyLimitWhichTheServerRefusesSoItsTabStaysHidden()
+    {
+        _program.InHall();
+        CloseNovice();
+        object status = null;
+        ValbeRo.onEventFunc heard = (id, param) => status = param;
+        ValbeRo.EventSystem.register(Event_UI.recvIPayLimitResponse, heard);
+        string window = Windows + "MallWindow/window/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnPayment");
+        bool answered = ProgramFixture.RunUntil(() => status != null, 15);
+        ValbeRo.EventSystem.unregEvent(Event_UI.recvIPayLimitResponse, heard);
+        Assert.True(answered, EngineHost.Show());
+        // The real-money tab's switch is on, but no pay channel is open: the server answers 0.
+        Assert.Equal(0u, status);
+        Assert.False(ProgramFixture.Shown(window + "ToggleGroup/ToggIPay"), EngineHost.Show());
+        Assert.True(EngineHost.FindPath(window + "ToggleGroup/ToggCoin").GetComponent<UnityEngine.UI.Toggle>().isOn, EngineHost.Show());
+        ProgramFixture.Do("click " + Windows + "MallWindow/btnClose\nwait 1");
+    }
 }
