@@ -79,6 +79,7 @@ namespace GameServer
                 SkillType t = State.SkillTypeOf(id);
                 if (t != null) rsp.infoList.Add(new DictItemInfo { itemTypeId = id, itemName = t.Name, pngUrl = t.Icon, itemDesc = "", buyPrice = t.Price, buyCurrencyType = 1, reverse4 = "", reverse5 = "", reverse6 = "" });
             }
+            if (req.vecItemTypeId.Contains(State.ExchangeItem)) rsp.infoList.Add(ExchangeItemInfo());
             s.Send(MsgType.QUERY_ITEM_INFO_BATCH_RESPONSE, rsp);
         }
 
