@@ -19,6 +19,7 @@ public class ActivityTests
     private const string Activity = Windows + "ActivityPanel_V2/window/";
     private const string GiftKey = Activity + "PanelContainer/CdkeyPanel/";
     private const string Notify = "MainController/GlobalUI/MessageNotify/window/";
+    private const string Store = Windows + "BackpackWindow/window/StoreHouse/";
 
     private readonly ProgramFixture _program;
 
@@ -288,5 +289,46 @@ public class ActivityTests
         Assert.Equal(before + 2000, Coins);
         Shows(draw + "Btnbuying/QWText", "已购买");
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+    }
+
+    // Stores all but 5 coins, goes into a room by quick start and shoots until the game, short of
+    // coins, asks the server for the dole and shows its answer.
+    private static void OutOfCoinsInARoom(uint coins)
+    {
+        ProgramFixture.Do("click " + Buttons + "btnBank\nwait 2\ntype " + Store + "InputField " + (coins - 5) + "\nclick " + Store + "BtnSave\nwait 1\n"
+            + "click " + Windows + "BackpackWindow/btnClose\nclick " + Buttons + "btnStart");
+        Assert.True(ProgramFixture.RunUntil(() =>
+        {
+            ProgramFixture.Do("touch 900 504\nwait 0.5\nrelease\nwait 0.5");
+            return ProgramFixture.TextOf(Notify + "TextInfo/title") == "Relief coins";
+        }, 30), "no dole:\n" + EngineHost.Show());
+    }
+
+    [Fact]
+    public void TheDoleOfARoomShortOfCoinsIsTakenInTheHallWhileTheServerHasTimesLeft()
+    {
+        _program.InHall();
+        GameServer.State state = TestServer.Start();
+        GameServer.ActivityPlayer player = state.Activity(state.FindByUin(DataModule<DataUser>.instance.uin));
+        uint taken = player.DolesTaken, stored = DataModule<DataUser>.instance.bankCoin;
+        OutOfCoinsInARoom(DataModule<DataUser>.instance.coin);
+        Assert.Equal("You are out of coins. Relief coins can help you on.\nTimes left today: " + (4 - taken), ProgramFixture.TextOf(Notify + "TextInfo/context"));
+
+        // Taking it leaves the room; the hall offers it, and the server pays it once.
+        ProgramFixture.Do("click " + Notify + "Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Notify + "Icon/btnConfirm") && ProgramFixture.Shown(ProgramFixture.UserName), 20), EngineHost.Show());
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nwait 2");
+        Assert.Equal(2005u, DataModule<DataUser>.instance.coin);
+        Assert.Equal(taken + 1, player.DolesTaken);
+
+        // With none left the game offers only a top-up or an exchange.
+        player.DolesTaken = GameServer.State.Doles;
+        OutOfCoinsInARoom(2005);
+        Assert.Equal("You do not have enough coins.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnClose\nclick GameController/GameUI/MainPanel/BtnExit\nwait 1\nclick " + Notify + "Icon/btnOK");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 20), EngineHost.Show());
+        ProgramFixture.Do("click " + Buttons + "btnBank\nwait 2\ntype " + Store + "InputField " + (DataModule<DataUser>.instance.bankCoin - stored) + "\nclick " + Store + "BtnDraw\nwait 1\n"
+            + "click " + Windows + "BackpackWindow/btnClose\nwait 1");
+        Assert.Equal(stored, DataModule<DataUser>.instance.bankCoin);
     }
 }
