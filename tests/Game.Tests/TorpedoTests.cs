@@ -185,4 +185,19 @@ public class TorpedoTests
         Assert.Equal((chips - 10).ToString(), ProgramFixture.TextOf(W + "TorpedoSynthesis/SynthesisInfo/TorpedoChipInfo/Count"));
         Close();
     }
+
+    [Fact]
+    public void SynthesisOfATorpedoTheChipsDoNotMakeIsRefusedBeforeItGoes()
+    {
+        _program.InHall();
+        Open();
+        uint chips = ServerTorpedoes()[GameServer.State.TorpedoChip];
+        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggSynthesis\ntoggle " + W + "TorpedoSynthesis/TorpedoList/Viewport/Content/TorpedoListCell2\nwait 1");
+        Assert.Equal("Silver Torpedo", ProgramFixture.TextOf(W + "TorpedoSynthesis/SynthesisInfo/SelTorpedoInfo/Name"));
+        Assert.Equal(chips + "/40", ProgramFixture.TextOf(W + "TorpedoSynthesis/SynthesisInfo/Need/Need"));
+        ProgramFixture.Do("type " + W + "TorpedoSynthesis/SynthesisInfo/SynthesisNum/Num 1\nclick " + W + "TorpedoSynthesis/SynthesisInfo/BtnSynthesis\nwait 1");
+        Assert.True(Toasted("Too few chips to make one."), EngineHost.Show());
+        Assert.Equal(chips, ServerTorpedoes()[GameServer.State.TorpedoChip]);
+        Close();
+    }
 }
