@@ -92,7 +92,7 @@ namespace GameServer
 
         // 1 when already authenticated, 2 for an ID number that is not 17 digits and a digit or X,
         // 3 for an empty name; else 0, and the player is an adult (2) or a minor (4) by the birth
-        // date in the ID number.
+        // date in the ID number, and is paid the real-name reward, once as it is authenticated once.
         private static void SubmitIdInfo(Session s, byte[] data)
         {
             protoHallSubmitIdInfoRequest req = Read<protoHallSubmitIdInfoRequest>(data);
@@ -110,6 +110,10 @@ namespace GameServer
                 p.AuthStatus = born.AddYears(18) <= DateTime.Today ? 2u : 4u;
             }
             s.Send(MsgType.HALL_SUBMIT_IDINFO_RESPONSE, new protoHallSubmitIdInfoResponse { result = result, status = p.AuthStatus });
+            if (result != 0) return;
+            s.Account.Coin += State.RealNameReward;
+            Console.WriteLine("uin " + s.Account.Uin + " paid the real-name reward: " + State.RealNameReward + " coins, now " + s.Account.Coin);
+            SendCurrency(s);
         }
     }
 }

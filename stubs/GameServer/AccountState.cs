@@ -17,6 +17,9 @@ namespace GameServer
     {
         private readonly Dictionary<uint, Profile> _profiles = new Dictionary<uint, Profile>();
 
+        // The coins paid when an account is authenticated by its real name.
+        public const long RealNameReward = 2000;
+
         public Profile ProfileOf(uint uin)
         {
             lock (_lock)

@@ -25,8 +25,11 @@ namespace GameServer
                 // broadcast system TEXT, broadcast vip TEXT: a message to every player online.
                 if (words[0] == "broadcast" && words.Length == 3 && (words[1] == "system" || words[1] == "vip"))
                     Console.WriteLine("broadcast to " + state.Broadcast(words[1] == "vip" ? 5u : 4u, words[2]) + " player(s)");
+                // switch ID FLAG: turns a switch on (1) or off (0) for the clients that start after.
+                else if (words[0] == "switch" && words.Length == 3 && state.SetSwitch(words[1], words[2]))
+                    Console.WriteLine("switch " + words[1] + " is " + words[2]);
                 else if (words[0].Length > 0)
-                    Console.WriteLine("commands: broadcast system TEXT, broadcast vip TEXT, quit");
+                    Console.WriteLine("commands: broadcast system TEXT, broadcast vip TEXT, switch ID FLAG, quit");
             }
             Thread.Sleep(Timeout.Infinite);
         }

@@ -41,7 +41,7 @@ namespace GameServer
         // it), recharge without the real-name step, diamonds to gold, the coin exchange, the rank
         // window's coin board, the gift key and gold activities, the sign-in (its free coin row, the
         // wheel), the seven days, the lucky cat, the prize draw, the game room's skills. Off: the
-        // cornucopia and the top panel's tickets.
+        // cornucopia, the top panel's tickets and the real-name notice before entering.
         public readonly uint[][] Switches =
         {
             new uint[] { 3000, 1 }, new uint[] { 2400, 1 }, new uint[] { 1900, 1 }, new uint[] { 1200, 1 },
@@ -54,8 +54,17 @@ namespace GameServer
             new uint[] { 1202, 1 }, new uint[] { 1207, 1 }, new uint[] { 1208, 1 }, new uint[] { 3501, 1 }, new uint[] { 1209, 1 }, new uint[] { 3600, 1 },
             new uint[] { 1402, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3100, 1 }, new uint[] { 1105, 1 },
             new uint[] { 1107, 1 }, new uint[] { 1106, 1 }, new uint[] { 1108, 1 }, new uint[] { 1506500, 1 },
-            new uint[] { 1001106, 0 }, new uint[] { 1300, 0 },
+            new uint[] { 1001106, 0 }, new uint[] { 1300, 0 }, new uint[] { 3503, 0 },
         };
+
+        // Turns a switch of the list on ("1") or off ("0"): false for one the list lacks or another flag.
+        public bool SetSwitch(string id, string flag)
+        {
+            uint[] sw = Array.Find(Switches, x => x[0].ToString() == id);
+            if (sw == null || (flag != "0" && flag != "1")) return false;
+            sw[1] = uint.Parse(flag);
+            return true;
+        }
 
         public readonly string[][] Notices = { new[] { "1", "Welcome", "The stand-in server is up.", "2026-12-14" } };
 

@@ -220,4 +220,27 @@ public class AccountTests
         Assert.False(ProgramFixture.Shown("HallController/MainPanel/ButtonList/btnIdentification"), EngineHost.Show());
         Close();
     }
+
+    [Fact]
+    public void TheRealNameRewardIsPaidOnceAndASecondTryIsRefused()
+    {
+        _program.InHall();
+        // An account not yet authenticated logs in on the login screen of this PC build (type 0).
+        GameServer.Account fresh = TestServer.Start().AddAccount("truename", "truename1", "True Name", 1000);
+        const string Login = "LoginController/MainPanel/LoginPanel/";
+        MonoManagerBase<ClientManager, IClientManager>.instance.clientWriter.loginType = 0;
+        ProgramFixture.Do("click " + Head + "\nwait 1\nclick " + Bind + "btnLoginOut\nwait 1\nclick " + Notify + "Icon/btnOK\nwait 3\n"
+            + "type " + Login + "InputAccount truename\ntype " + Login + "InputPasswd truename1\nclick " + Login + "btnLogin");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(ProgramFixture.UserName) == "True Name", 30), EngineHost.Show());
+
+        // Two clicks before the answer: the reward is paid once, and the second try gets the code's refusal.
+        const string Real = Panel + "window/RealNamePanel/";
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnIdentification\nwait 1\ntype " + Real + "InputList/identityCard 110101198505051234\n"
+            + "type " + Real + "InputList/userName 李四\nclick " + Real + "BtnSubmit\nclick " + Real + "BtnSubmit\nwait 2");
+        Assert.Equal("You are already authenticated.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        Assert.Equal(1000 + GameServer.State.RealNameReward, fresh.Coin);
+        Assert.Equal((uint)fresh.Coin, DataModule<DataUser>.instance.coin);
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm");
+        AsGuestAgain();
+    }
 }
