@@ -149,7 +149,9 @@ namespace GameServer
             bool ok = s.Account != null && t != null && s.State.TakeTorpedoes(s.Account, t.Id, req.num);
             if (ok) s.Account.Coin += (long)t.SellPrice * req.num;
             s.Send(MsgType.USE_ITEM_RESPONSE, new protoUseItemResponse { result = ok ? 0 : (int)PresentTooMany, itemTypeId = req.itemTypeId, num = req.num });
-            if (ok) SendTorpedoChange(s, t.Id);
+            if (!ok) return;
+            SendTorpedoChange(s, t.Id);
+            SendCurrency(s);
         }
 
         // Synthesis takes the chips that make num torpedoes and adds the torpedoes.
