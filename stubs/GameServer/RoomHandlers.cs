@@ -8,10 +8,11 @@ namespace GameServer
 {
     public static partial class Handlers
     {
-        // IntoGameRespone.intoroom_flag: entered, and the refusal for coins under the room's limit.
+        // IntoGameRespone.intoroom_flag: entered, and the refusals (coins under the room's limit, ...).
         private const short Entered = 1;
         private const short CoinLimit = -1;
         private const short SeatDisable = -4;
+        private const short VipLimit = -8;
         private const short RoomUnOpen = -9;
 
         // The normal area's rooms, each with the count of players seated in it.
@@ -94,14 +95,21 @@ namespace GameServer
             Enter(s, s.State.FindRoom(req.roomId), (ushort)req.tableId, req.seatId);
         }
 
-        // Seats the player (at the first free seat, or the one asked for) when the coins meet the
-        // room's limit and a VIP room's unpaid entry cost, which is then taken; answers with the
-        // room and the players at the table, then the scene, and tells the others at the table of
-        // the newcomer. A refusal for coins names the coins needed in maxscore.
+        // Seats the player (at the first free seat, or the one asked for) when the player's VIP
+        // level meets the room's and the coins its limit and a VIP room's unpaid entry cost, which
+        // is then taken; answers with the room, the time of a VIP stay left and the players at the
+        // table, then the scene, and tells the others at the table of the newcomer. A refusal for
+        // coins names the coins needed in maxscore.
         private static void Enter(Session s, Room room, ushort table, uint seat)
         {
             IntoGameRespone rsp = new IntoGameRespone { room_id = room != null ? room.Id : 0 };
             uint need = room == null ? 0 : room.MinCoin + (room.Vip && !s.State.HasPaid(room, Uin(s)) ? room.CostCoin : 0);
+            if (room != null && s.Account.Vip < room.VipLevel)
+            {
+                rsp.intoroom_flag = VipLimit;
+                s.Send(MsgType.INTOGAMERESPONE, rsp);
+                return;
+            }
             if (room == null || s.Account.Coin < need)
             {
                 rsp.intoroom_flag = CoinLimit;
@@ -119,8 +127,8 @@ namespace GameServer
                 s.Send(MsgType.INTOGAMERESPONE, rsp);
                 return;
             }
-            if (room.Vip) s.State.PayEntry(room, s.Account);
-            rsp.lefttime = room.StayTime;
+            if (room.Vip) s.State.PayEntry(room, s);
+            rsp.lefttime = s.State.LeftTime(room, Uin(s));
             s.State.SeatOf(s.Account.Uin, out table, out seat);
             List<Session> others = s.State.TableOf(room, table);
             rsp.intoroom_flag = Entered;
@@ -144,6 +152,15 @@ namespace GameServer
         {
             s.Send(MsgType.OUTGAMERESPONE, LeaveRoom(s));
             SendCurrency(s);
+        }
+
+        // A VIP stay whose time is up: the player still in that room is sent out of it, as on
+        // quitting.
+        public static void StayOver(Session s, Room room)
+        {
+            ushort table;
+            uint seat;
+            if (s.State.SeatOf(Uin(s), out table, out seat) == room && room.Tables[table][seat - 1] == s) QuitRoom(s, null);
         }
 
         // A player whose connection ends leaves the seat it holds.

@@ -15,8 +15,8 @@ namespace GameServer
         public uint MinCoin;
         // Played at a table the player picks: entering it asks for its tables first.
         public bool ChooseTable;
-        // A VIP room: the VIP level it asks (the client checks it), the coins its entry costs
-        // (paid once) and its time.
+        // A VIP room: the VIP level it asks, the coins its entry costs (paid once, or again once
+        // its time is up) and its time in seconds (0: no end).
         public bool Vip;
         public uint VipLevel;
         public uint CostCoin;
@@ -60,7 +60,7 @@ namespace GameServer
             new Room { Id = 16781825, Name = "Quick Cup", MinCoin = 0, Compete = true },
             new Room { Id = 16781826, Name = "Elite Cup", MinCoin = 0, Compete = true },
             new Room { Id = 16781827, Name = "Grand Cup", MinCoin = 0, Compete = true },
-            new Room { Id = 17000001, Name = "Golden Lagoon", MinCoin = 5000, Vip = true, CostCoin = 1000 },
+            new Room { Id = 17000001, Name = "Golden Lagoon", MinCoin = 5000, Vip = true, CostCoin = 1000, StayTime = 15 },
             new Room { Id = 17000002, Name = "Pearl Palace", MinCoin = 50000, Vip = true, VipLevel = 1, CostCoin = 5000, StayTime = 1800 },
         };
 
@@ -77,19 +77,41 @@ namespace GameServer
             lock (_lock) return _tablesShown.Contains(new KeyValuePair<uint, uint>(r.Id, uin));
         }
 
-        // The VIP rooms whose entry a player has paid (room id, uin).
-        private readonly HashSet<KeyValuePair<uint, uint>> _paid = new HashSet<KeyValuePair<uint, uint>>();
+        // The VIP rooms whose entry a player has paid (room id, uin), with when, and the clocks that
+        // end a stay when its time is up.
+        private readonly Dictionary<KeyValuePair<uint, uint>, System.DateTime> _paid = new Dictionary<KeyValuePair<uint, uint>, System.DateTime>();
+        private readonly List<System.Threading.Timer> _stayTimers = new List<System.Threading.Timer>();
 
+        // Paid, and the room's time since then not up.
         public bool HasPaid(Room r, uint uin)
         {
-            lock (_lock) return _paid.Contains(new KeyValuePair<uint, uint>(r.Id, uin));
+            lock (_lock) return LeftTime(r, uin) > 0 || (r.StayTime == 0 && _paid.ContainsKey(new KeyValuePair<uint, uint>(r.Id, uin)));
         }
 
-        // Takes a VIP room's entry cost from the player's coins the first time.
-        public void PayEntry(Room r, Account a)
+        // The seconds of a paid stay left (0 for a room without an end or an unpaid one).
+        public uint LeftTime(Room r, uint uin)
         {
             lock (_lock)
-                if (_paid.Add(new KeyValuePair<uint, uint>(r.Id, a.Uin))) a.Coin -= r.CostCoin;
+            {
+                System.DateTime paid;
+                if (r.StayTime == 0 || !_paid.TryGetValue(new KeyValuePair<uint, uint>(r.Id, uin), out paid)) return 0;
+                double left = r.StayTime - (System.DateTime.Now - paid).TotalSeconds;
+                return left > 0 ? (uint)System.Math.Ceiling(left) : 0;
+            }
+        }
+
+        // Takes a VIP room's entry cost from the player's coins unless paid already; a room with a
+        // time sends the player out of it when that time is up.
+        public void PayEntry(Room r, Session s)
+        {
+            lock (_lock)
+            {
+                if (HasPaid(r, s.Account.Uin)) return;
+                _paid[new KeyValuePair<uint, uint>(r.Id, s.Account.Uin)] = System.DateTime.Now;
+                s.Account.Coin -= r.CostCoin;
+                if (r.StayTime > 0)
+                    _stayTimers.Add(new System.Threading.Timer(o => Handlers.StayOver(s, r), null, r.StayTime * 1000, System.Threading.Timeout.Infinite));
+            }
         }
 
         public List<AreaInfo> Areas()

@@ -146,20 +146,62 @@ public class RoomTests
         BackToHall();
     }
 
+    // Opens the VIP rooms and enters the first, Golden Lagoon, agreeing to its stay time where its
+    // entry is not paid yet; returns the seat the player's name shows at.
+    private static string EnterVipRoom(string name)
+    {
+        ProgramFixture.Do("click HallController/MainPanel/VipRoom/back");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Vip + "window/Room/Viewport/Content/RoomItem/RoomItem/bg/Title") == "Golden Lagoon", 20), "no VIP rooms:\n" + EngineHost.Show());
+        ProgramFixture.Do("click " + Vip + "window/Room/Viewport/Content/RoomItem/RoomItem/bg\nwait 1");
+        if (ProgramFixture.TextOf(Notify + "TextInfo/context") == "You can stay 00:00:15 in this room. Enter?")
+            ProgramFixture.Do("click " + Notify + "Icon/btnOK");
+        return SeatOf(name);
+    }
+
     [Fact]
     public void AVipRoomIsEnteredForItsEntryCostAndItsListShowsAgainBackInTheHall()
     {
         _program.InHall();
         string name = ProgramFixture.TextOf(ProgramFixture.UserName);
-        ProgramFixture.Do("click HallController/MainPanel/VipRoom/back");
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Vip + "window/Room/Viewport/Content/RoomItem/RoomItem/bg/Title") == "Golden Lagoon", 20), "no VIP rooms:\n" + EngineHost.Show());
-        ProgramFixture.Do("click " + Vip + "window/Room/Viewport/Content/RoomItem/RoomItem/bg");
-
-        string coins = ProgramFixture.TextOf(Seats + SeatOf(name) + "/User/ScoreCount");
+        string coins = ProgramFixture.TextOf(Seats + EnterVipRoom(name) + "/User/ScoreCount");
         Assert.Equal("Golden Lagoon", ProgramFixture.TextOf(RoomName));
         BackToHall();
         Assert.Equal(coins, QWData.DataModule<QWData.DataUser>.instance.coin.ToString());
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Vip + "btnClose"), 20), "no VIP rooms back in the hall:\n" + EngineHost.Show());
         ProgramFixture.Do("click " + Vip + "btnClose");
+    }
+
+    [Fact]
+    public void AVipStayWhoseTimeRunsOutEndsInTheHallWhereTheStayIsPaidAgain()
+    {
+        _program.InHall();
+        string name = ProgramFixture.TextOf(ProgramFixture.UserName);
+        string seat = EnterVipRoom(name);
+        Assert.StartsWith("Time left 00:", ProgramFixture.TextOf(Seats + seat + "/User/Time"));
+
+        string quit = Vip + "subWindow/QuitVipRoomPanel/window/";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(quit + "btnConfirm"), 30), "no offer to stay again:\n" + EngineHost.Show());
+        Assert.Equal("1000", ProgramFixture.TextOf(quit + "Consume/Gold/CostText1"));
+        uint coins = QWData.DataModule<QWData.DataUser>.instance.coin;
+        ProgramFixture.Do("click " + quit + "btnConfirm");
+        Assert.Equal((coins - 1000).ToString(), ProgramFixture.TextOf(Seats + SeatOf(name) + "/User/ScoreCount"));
+        BackToHall();
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Vip + "btnClose"), 20), "no VIP rooms back in the hall:\n" + EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(quit), "an offer to stay again after leaving:\n" + EngineHost.Show());
+        ProgramFixture.Do("click " + Vip + "btnClose");
+    }
+
+    // The server refuses a VIP room the player's VIP level misses with the code's own answer: the
+    // join the stay-again offer sends (which lets a VIP limit through to the server).
+    [Fact]
+    public void AVipRoomOverThePlayersVipLevelIsRefusedByTheServer()
+    {
+        _program.InHall();
+        if (QWData.DataModule<QWData.DataUser>.instance.vipLevel >= 1)
+            LogIn("click " + Login + "btnGuest");
+        MonoManagerBase<JoinGameManager, IJoinGameManager>.instance.joinGame(17000002);
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Notify + "Icon/btnCancel"), 20), "no refusal:\n" + EngineHost.Show());
+        Assert.Equal("Your VIP level is too low for this room.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnCancel");
     }
 }
