@@ -181,6 +181,25 @@ public class GameFeatureTests
         Assert.True(DataModule<DataUser>.instance.coin > coins, "the torpedo paid nothing: " + coins + " then " + DataModule<DataUser>.instance.coin);
     }
 
+    // The fired torpedo flies to its bomb, whose end kills the fish the server says it caught.
+    [Fact]
+    public void AFiredTorpedoShowsItsBombAndTheFishItCaughtDieWhenTheBombIsDone()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        string list = Panel + "BtnListTorpedo/";
+        const string bomb = "GameController/GameSceneMgr/EffectMgr/TorpedoBombEfftMgr/TorpedoBomb/Bomb";
+        System.Collections.Generic.List<GameFish> fish = FishingTests.Swimming();
+        ProgramFixture.Do("click " + list + "BtnTorpedoOpen\nclick " + list + "TorpedoList/BtnTorpedo1");
+
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(bomb), 3), "no bomb:\n" + EngineHost.Show());
+        Assert.DoesNotContain(fish, f => f.isDead);
+        Assert.True(ProgramFixture.RunUntil(() => fish.Exists(f => f.isDead), 3), "no fish killed by the bomb:\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => !ProgramFixture.Shown(bomb), 3), "the bomb stays:\n" + EngineHost.Show());
+        ProgramFixture.Do("click " + list + "BtnTorpedoOpen");
+        FishingTests.BackToHall();
+    }
+
     [Fact]
     public void TheBetsOfTheShotsRaiseThePlayersLevel()
     {

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's player loop: the live objects, the MonoBehaviour life cycle (Awake,
-// OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy), coroutines, Invoke and deferred Destroy.
+// OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy), coroutines, Invoke, the events of the
+// Animator's clip and deferred Destroy.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -84,6 +85,7 @@ namespace UnityEngine
             if (b.m_OnEnabled) return;
             b.m_OnEnabled = true;
             if (b is MonoBehaviour) CallMessage((MonoBehaviour)b, "OnEnable", null);
+            if (b is Animator) ((Animator)b).Enabled();
         }
 
         private static void Disable(Behaviour b)
@@ -91,6 +93,7 @@ namespace UnityEngine
             if (!b.m_OnEnabled) return;
             b.m_OnEnabled = false;
             if (b is MonoBehaviour) CallMessage((MonoBehaviour)b, "OnDisable", null);
+            if (b is Animator) s_Clips.Remove((Animator)b);
         }
 
         internal static void EnabledChanged(Behaviour b)
@@ -317,6 +320,28 @@ namespace UnityEngine
             }
         }
 
+        // ---- animation events ----
+
+        private static readonly List<Animator> s_Clips = new List<Animator>();
+
+        internal static void PlayClip(Animator a)
+        {
+            a.m_EventDue = Time.time + a.clipEventTime;
+            if (!s_Clips.Contains(a)) s_Clips.Add(a);
+        }
+
+        // The clips whose event is due call it on their object's scripts.
+        private static void RunClipEvents()
+        {
+            foreach (Animator a in s_Clips.ToArray())
+            {
+                if (a.m_Destroyed || !a.isActiveAndEnabled) { s_Clips.Remove(a); continue; }
+                if (Time.time < a.m_EventDue) continue;
+                s_Clips.Remove(a);
+                a.m_GameObject.SendMessage(a.clipEvent, null, SendMessageOptions.DontRequireReceiver);
+            }
+        }
+
         // ---- the frame ----
 
         internal static void Frame()
@@ -334,6 +359,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in list)
                 if (!b.m_Destroyed && b.m_Started && b.isActiveAndEnabled) CallMessage(b, "Update", null);
             RunInvokes();
+            RunClipEvents();
             RunCoroutines(false);
             foreach (Action hook in s_UpdateHooks.ToArray()) hook();
             foreach (MonoBehaviour b in list)
