@@ -58,10 +58,9 @@ namespace GameServer
                 if (x != s) x.Send(MsgType.SHOOTRESPONE, rsp);
         }
 
-        // Each fish the net of a paid shot hit is caught by a chance from its multiple and pays bet
-        // times multiple (twice that from the energy gun), which scores on the boards of the arena,
-        // the match and the points race, charging the player's energy; the table hears of the
-        // catches, and the player gets the coins now held.
+        // Each fish the net of a paid shot hit is caught by a chance from its multiple, and the
+        // special fish it names (SpecialFishHandlers) with the fish they catch; the table hears of
+        // the catches, and the player gets the coins now held.
         private static void HitFish(Session s, byte[] data)
         {
             HitFishRequest req = Read<HitFishRequest>(data);
@@ -72,22 +71,32 @@ namespace GameServer
             if (room == null || bet == 0) return;
             RoomScene scene = s.State.SceneOf(room);
             HitFishRespone rsp = new HitFishRespone { uin = Uin(s), gunid = s.State.GunOf(Uin(s)) };
-            foreach (FishData f in req.fishdata)
+            // The fish on screen named with a full screen bomb are caught with it, not one by one.
+            foreach (FishData f in req.fishscreendata == 0 ? req.fishdata : new List<FishData>())
             {
                 uint multiple = s.State.MultipleOf(scene, f.fishid);
                 if (multiple == 0 || !s.State.Catches(multiple)) continue;
-                uint score = bet * multiple * s.State.EnergyRate(Uin(s));
-                s.State.Catch(scene, f.fishid, s.Account, score);
-                s.State.Scored(s.Account, room.Id, score);
-                rsp.fishdata.Add(new FishHitData { fishid = f.fishid, score = score });
-                rsp.score += score;
-                Charge(s, room, table, seat, f.fishid, multiple);
-                Broadcast(s, room, f.fishid, multiple, score);
+                Pay(s, room, table, seat, scene, f.fishid, multiple, bet, rsp);
             }
+            CatchSpecials(s, room, table, seat, scene, req, bet, rsp);
             if (rsp.fishdata.Count == 0) return;
             foreach (Session x in s.State.TableOf(room, table))
                 x.Send(MsgType.HITFISHRESPONE, rsp);
-            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = Uin(s), coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond });
+            GiveRewards(s, room, table, rsp);
+            SendCurrency(s);
+        }
+
+        // A fish caught pays bet times multiple (twice that from the energy gun), which scores on
+        // the boards of the arena, the match and the points race, charging the player's energy.
+        private static void Pay(Session s, Room room, ushort table, uint seat, RoomScene scene, uint fishId, uint multiple, uint bet, HitFishRespone rsp)
+        {
+            uint score = bet * multiple * s.State.EnergyRate(Uin(s));
+            s.State.Catch(scene, fishId, s.Account, score);
+            s.State.Scored(s.Account, room.Id, score);
+            rsp.fishdata.Add(new FishHitData { fishid = fishId, score = score });
+            rsp.score += score;
+            Charge(s, room, table, seat, fishId, multiple);
+            Broadcast(s, room, fishId, multiple, score);
         }
     }
 }

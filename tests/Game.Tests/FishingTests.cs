@@ -74,7 +74,7 @@ public class FishingTests
     }
 
     // One tap at a screen point: down for a frame, then up.
-    private static void Tap(Vector3 screen)
+    internal static void Tap(Vector3 screen)
     {
         ProgramFixture.Do(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0:0} {1:0}", screen.x, screen.y));
         EngineHost.Frame();
@@ -116,7 +116,7 @@ public class FishingTests
     }
 
     // Where to touch so that a bullet from the gun (10 a second) meets the fish on its way.
-    private static Vector3 Aim(GameFish fish)
+    internal static Vector3 Aim(GameFish fish)
     {
         Vector3 from = fish.position;
         ProgramFixture.Do("wait 0.1");
@@ -134,7 +134,7 @@ public class FishingTests
         uint bet = (uint)Self.curGun.Gun_level, caught = 0, before = 0;
         for (int shot = 0; shot < 40 && caught == 0; shot++)
         {
-            List<GameFish> fish = Swimming().FindAll(f => Mathf.Abs(f.position.x) < 6f);
+            List<GameFish> fish = Swimming().FindAll(f => Mathf.Abs(f.position.x) < 6f && f.fishType == FishType.Normal);
             if (fish.Count == 0) { ProgramFixture.Do("wait 0.5"); continue; }
             GameFish target = fish[0];
             Vector3 screen = Aim(target);

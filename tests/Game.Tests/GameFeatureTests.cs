@@ -200,6 +200,33 @@ public class GameFeatureTests
         FishingTests.BackToHall();
     }
 
+    // Shots at the special fish on screen: a chest caught gives one item of each skill, a card its
+    // tickets, a bomb of its kind shows its beams at the fish of its target kind.
+    [Fact]
+    public void TheSpecialFishCaughtGiveTheirItemsAndTicketsAndBombTheirFish()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        const string body = "GameController/GameSceneMgr/EffectMgr/TypeBombEffectMgr/TypeBombBody";
+        const string tickets = Panel + "BtnPrize/Lottery/LotteryCount";
+        int locks = int.Parse(ProgramFixture.TextOf(Panel + "BtnLock/ItemCount")), freezes = int.Parse(ProgramFixture.TextOf(Panel + "BtnFrozen/ItemCount"));
+        int before = int.Parse(ProgramFixture.TextOf(tickets));
+        bool chest = false, card = false, bomb = false;
+        for (System.DateTime end = System.DateTime.Now.AddSeconds(45); System.DateTime.Now < end && !(chest && card && bomb);)
+        {
+            GameFish target = FishingTests.Swimming().Find(f => f.fishType != FishType.Normal && Mathf.Abs(f.position.x) < 6f);
+            if (target == null) { ProgramFixture.Do("wait 0.5"); continue; }
+            FishingTests.Tap(FishingTests.Aim(target));
+            ProgramFixture.RunUntil(() => { bomb |= ProgramFixture.Shown(body); return target.isDead; }, 1.5);
+            ProgramFixture.RunUntil(() => { bomb |= ProgramFixture.Shown(body); return false; }, 0.5);
+            chest = ProgramFixture.TextOf(Panel + "BtnLock/ItemCount") == (locks + 1).ToString();
+            card = ProgramFixture.TextOf(tickets) == (before + 2).ToString();
+        }
+        Assert.True(chest && card && bomb, "chest " + chest + ", card " + card + ", bomb " + bomb + ":\n" + EngineHost.Show());
+        Assert.Equal((freezes + 1).ToString(), ProgramFixture.TextOf(Panel + "BtnFrozen/ItemCount"));
+        FishingTests.BackToHall();
+    }
+
     [Fact]
     public void TheBetsOfTheShotsRaiseThePlayersLevel()
     {
