@@ -220,8 +220,9 @@ public class FishingTests
         }
 
         // Enters the program's room, with as many coins as the program's player so that its limit is
-        // met, after its tables have been shown as a room played at chosen tables asks.
-        public void JoinMyRoom()
+        // met, after its tables have been shown as a room played at chosen tables asks; the player as
+        // the program shows it at its seat.
+        public IRoomUser JoinMyRoom()
         {
             uint room = DataModule<DataGame>.instance.room.roomId;
             TestServer.Start().FindByUin(Uin).Coin = TestServer.Start().FindByUin(DataModule<DataUser>.instance.uin).Coin;
@@ -229,6 +230,10 @@ public class FishingTests
             Next<RoomTableRespone>(MsgType.ROOM_TABLE_RESPONE);
             Send(new IntoGameRequest { uin = Uin, room_id = room });
             Assert.Equal((short)1, Next<IntoGameRespone>(MsgType.INTOGAMERESPONE).intoroom_flag);
+            IRoomUser user = null;
+            Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(Uin)) != null
+                && SeatText(user, "UserName") != null, 10), "no join:\n" + EngineHost.Show());
+            return user;
         }
 
         public void Dispose()
@@ -244,10 +249,7 @@ public class FishingTests
         EnterRoom();
         using (OtherPlayer other = new OtherPlayer(null, null, "fishing-tests-other"))
         {
-            other.JoinMyRoom();
-            IRoomUser user = null;
-            Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null
-                && SeatText(user, "UserName") != null, 10), "no join:\n" + EngineHost.Show());
+            IRoomUser user = other.JoinMyRoom();
             uint coins = user.curBalance;
 
             other.Send(new ShootRequest { uin = other.Uin, order = 1, x = -30000, y = 20000 });

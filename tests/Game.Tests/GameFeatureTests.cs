@@ -88,7 +88,7 @@ public class GameFeatureTests
         FishingTests.EnterRoom();
         using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
         {
-            other.JoinMyRoom();
+            IRoomUser user = other.JoinMyRoom();
             string gunInfo = "click GameController/GameUI/UserSeatPanel/IconInfo/" + Self.seat + "/showUser/GunInfo/";
             Assert.Equal("10", GunText(Self));
             ProgramFixture.Do(gunInfo + "gunAdd\nwait 0.5");
@@ -96,8 +96,6 @@ public class GameFeatureTests
             Assert.Equal(2u, other.Next<PlayerInfoChangeRespone>(MsgType.PLAYERINFOCHANGERESPONE).gunid);
 
             // A gun past the room's guns is refused: the player keeps the gun held, the table hears nothing.
-            IRoomUser user = null;
-            Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null, 10), EngineHost.Show());
             other.Send(new ChangeGunRequest { uin = other.Uin, id = 9 });
             Assert.Equal(1u, other.Next<PlayerInfoChangeRespone>(MsgType.PLAYERINFOCHANGERESPONE).gunid);
             ProgramFixture.Do("wait 0.5");
@@ -117,9 +115,7 @@ public class GameFeatureTests
         FishingTests.EnterRoom();
         using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
         {
-            other.JoinMyRoom();
-            IRoomUser user = null;
-            Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null, 10), EngineHost.Show());
+            IRoomUser user = other.JoinMyRoom();
             UserSeat free = UserSeat.leftTop;
             while (free == Self.seat || free == user.seat) free++;
 
@@ -143,9 +139,7 @@ public class GameFeatureTests
         FishingTests.EnterRoom();
         using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
         {
-            other.JoinMyRoom();
-            IRoomUser user = null;
-            Assert.True(ProgramFixture.RunUntil(() => (user = DataModule<DataGame>.instance.room.getUserByUin(other.Uin)) != null, 10), EngineHost.Show());
+            IRoomUser user = other.JoinMyRoom();
             ISeatGunMgr gun = GameController.getUserSeat(user.seat).theGun;
 
             // Shots whose nets hit every fish shown, until the catches fill the energy.
@@ -248,10 +242,7 @@ public class GameFeatureTests
         FishingTests.EnterRoom();
         using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
         {
-            other.JoinMyRoom();
-            string nick = null;
-            Assert.True(ProgramFixture.RunUntil(() => DataModule<DataGame>.instance.room.getUserByUin(other.Uin) != null, 10), EngineHost.Show());
-            nick = DataModule<DataGame>.instance.room.getUserByUin(other.Uin).name;
+            string nick = other.JoinMyRoom().name;
 
             // Shots whose nets hit every fish shown, until a big fish is caught.
             bool caught = false;
