@@ -143,18 +143,35 @@ namespace GameServer
             };
         }
 
-        // Goods of the hall bought with tickets: the coin exchange gives its coins for num times
-        // its price; too few tickets, or other goods, answer 1.
+        // Goods bought with tickets or diamonds: the coin exchange gives its coins for num times
+        // its price in tickets, a skill item of a game room is bought for its price in diamonds;
+        // too few tickets or diamonds, or other goods, answer 1.
         private static void NewBuyItem(Session s, byte[] data)
         {
             protoBuyItemRequest req = Read<protoBuyItemRequest>(data);
             protoBuyItemResponse rsp = new protoBuyItemResponse { result = 1, item_typeid = req.item_typeid, num = req.num };
+            SkillType skill = State.SkillTypeOf(req.item_typeid);
             if (req.item_typeid == State.ExchangeItem && req.num > 0 && s.State.TakeTickets(s.Account, req.num * State.ExchangePrice))
             {
                 lock (s.Account) s.Account.Coin += req.num * State.ExchangeCoins;
                 rsp.result = 0;
                 SendCurrency(s);
                 SeatCoins(s);
+            }
+            else if (skill != null && req.num > 0)
+            {
+                lock (s.Account)
+                    if (s.Account.Diamond >= skill.Price * req.num)
+                    {
+                        s.Account.Diamond -= skill.Price * req.num;
+                        rsp.result = 0;
+                    }
+                if (rsp.result == 0)
+                {
+                    s.State.AddSkills(s.Account, skill.Id, req.num);
+                    SendCurrency(s);
+                    s.Send(MsgType.PACKAGE_INFO_CHANGE_NOTIFY, new protoPackageInfoChangeNotify { packageList = SkillList(s) });
+                }
             }
             s.Send(MsgType.HALL_BUY_ITEM_RESPONSE, rsp);
         }

@@ -134,7 +134,10 @@ public class FishingTests
         uint bet = (uint)Self.curGun.Gun_level, caught = 0, before = 0;
         for (int shot = 0; shot < 40 && caught == 0; shot++)
         {
-            List<GameFish> fish = Swimming().FindAll(f => Mathf.Abs(f.position.x) < 6f && f.fishType == FishType.Normal);
+            // A normal fish with no special fish near, whose catch pays its own multiple alone.
+            List<GameFish> shown = Swimming();
+            List<GameFish> fish = shown.FindAll(f => Mathf.Abs(f.position.x) < 6f && f.fishType == FishType.Normal
+                && shown.TrueForAll(o => o.fishType == FishType.Normal || Vector3.Distance(o.position, f.position) > 3f));
             if (fish.Count == 0) { ProgramFixture.Do("wait 0.5"); continue; }
             GameFish target = fish[0];
             Vector3 screen = Aim(target);
@@ -274,7 +277,7 @@ public class FishingTests
     }
 
     [Fact]
-    public void AShotTheCoinsCantPayIsRefusedByTheServerWithTheCoinsItHoldsAndByTheGameBeforeItGoes()
+    public void AShotTheCoinsCantPayIsRefusedByTheServerAndByTheGameAndASkillNoneIsHeldOfIsBoughtWithDiamonds()
     {
         _program.InHall();
         using (OtherPlayer poor = new OtherPlayer("player3", "pass3", "fishing-tests-poor"))
@@ -296,6 +299,13 @@ public class FishingTests
         ProgramFixture.Do("wait 0.5");
         Assert.Equal("5", SeatText(Self, "ScoreCount"));
         Assert.Equal(0, EngineHost.FindPath(Game + "GameSceneMgr/BulletMgr/" + Self.seat).transform.childCount);
+
+        // No lock is held: the lock button buys one for its diamonds, and a fish is locked.
+        GameServer.Account me = TestServer.Start().FindByUin(DataModule<DataUser>.instance.uin);
+        long diamonds = me.Diamond;
+        ProgramFixture.Do("click " + Game + "GameUI/MainPanel/BtnLock/Button");
+        Assert.True(ProgramFixture.RunUntil(() => Self.isLocking, 3), "no lock bought:\n" + EngineHost.Show());
+        Assert.Equal(diamonds - GameServer.State.SkillTypeOf(GameServer.State.LockSkill).Price, me.Diamond);
         BackToHall();
         Relog("click " + Login + "btnGuest");
     }

@@ -210,8 +210,8 @@ public class RankTests
         ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnActivety\nwait 2");
         foreach (Transform b in EngineHost.FindPath(Windows + "ActivityPanel_V2/window/TableList/Viewport/Content").transform)
             if (b.Find("Text").GetComponent<UnityEngine.UI.Text>().text == "Points race") b.GetComponent<UnityEngine.UI.Toggle>().isOn = true;
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(page + "Viewport/Container/CellContainer/PointsRacePrizeCell/Reward") == "6000 coins", 10), EngineHost.Show());
-        Assert.Equal(GameServer.State.PointsRaceRule, ProgramFixture.TextOf(page + "Viewport/Container/RuleTxt"));
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(page + "Viewport/Container/CellContainer/PointsRacePrizeCell/Reward") == "6000 coins"
+            && ProgramFixture.TextOf(page + "Viewport/Container/RuleTxt") == GameServer.State.PointsRaceRule, 10), EngineHost.Show());
 
         // The history opens on the race running; the one before it was run yesterday.
         ProgramFixture.Do("click " + page + "btnHistory\nwait 1\nclick " + history + "window/TimeSelect/BtnLeft");
