@@ -216,7 +216,13 @@ public class MallTests
         ProgramFixture.Do("click " + detail + "ExchangeOne/BtnExchange");
         string expected = bound ? "Not enough tickets." : "Bind a phone number before exchanging.";
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == expected, 15), EngineHost.Show());
-        ProgramFixture.Do("click " + Notice + "Icon/" + (bound ? "btnConfirm" : "btnCancel") + "\nclick " + window + "window/GoodsExchangeWin/Top/Left/BtnReturn\nclick " + window + "btnClose\nwait 1");
+        ProgramFixture.Do("click " + Notice + "Icon/" + (bound ? "btnConfirm" : "btnCancel") + "\nclick " + window + "window/GoodsExchangeWin/Top/Left/BtnReturn");
+
+        // The tabs show one goods list at a time.
+        ProgramFixture.Do("toggle " + window + "window/GoodsListWin/Top/ToggleGroup/ToggNormal\nwait 1");
+        Assert.True(ProgramFixture.Shown(window + "window/GoodsListWin/Bottom/NormalGoodsPanel"), EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(window + "window/GoodsListWin/Bottom/HotGoodsPanel"), EngineHost.Show());
+        ProgramFixture.Do("click " + window + "btnClose\nwait 1");
     }
 
     // Leaves the hall for the PC build's login screen and logs in with the commands given there.
