@@ -222,6 +222,7 @@ public class MallTests
         ProgramFixture.Do("toggle " + window + "window/GoodsListWin/Top/ToggleGroup/ToggNormal\nwait 1");
         Assert.True(ProgramFixture.Shown(window + "window/GoodsListWin/Bottom/NormalGoodsPanel"), EngineHost.Show());
         Assert.False(ProgramFixture.Shown(window + "window/GoodsListWin/Bottom/HotGoodsPanel"), EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(window + "window/GoodsListWin/Bottom/MileGoodsPanel"), EngineHost.Show());
         ProgramFixture.Do("click " + window + "btnClose\nwait 1");
     }
 
