@@ -131,27 +131,6 @@ public class RankTests
         Assert.True(TestServer.Start().PointsRaceNow() > 0);
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown("HallController/MainPanel/ButtonList/btnActivety/TipsItem"), 10), EngineHost.Show());
     }
-    [Fact]
-    public void AMatchSignedUpForIsReadyInItsLastMinuteAndThePlayerIsAskedToEnter()
-    {
-        _program.InHall();
-        GameServer.State state = TestServer.Start();
-        GameServer.Match soon = new GameServer.Match { Room = 16781826, Schedule = 203, Type = 8, Name = "Elite Sprint", Cost = 5000, Begin = System.DateTime.Now.AddSeconds(63) };
-        lock (state.Matches) state.Matches.Add(soon);
-        try
-        {
-            ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnMatch\nwait 1\nclick " + Matches + "Elite" + FirstMatch + "BtnSignUp\nwait 1\n"
-                + "click MainController/GlobalUI/MessageNotify/window/Icon/btnOK");
-            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Matches + "Elite" + FirstMatch + "BtnSignUp/text") == "Enter", 15), EngineHost.Show());
-            Assert.Equal("Your match is about to begin. Enter now?", ProgramFixture.TextOf("MainController/GlobalUI/MessageNotify/window/TextInfo/context"));
-            ProgramFixture.Do("click MainController/GlobalUI/MessageNotify/window/Icon/btnClose\nwait 2.5\nclick " + Windows + "MatchPanel/btnClose\nwait 1");
-            Assert.False(ProgramFixture.Shown(Matches), EngineHost.Show());
-        }
-        finally
-        {
-            lock (state.Matches) state.Matches.Remove(soon);
-        }
-    }
     private const string GameUI = "GameController/GameUI/";
 
     // The game's exit and its confirmation, back to the hall.
@@ -176,7 +155,7 @@ public class RankTests
     }
 
     [Fact]
-    public void AMatchReadyIsEnteredFromItsPromptAndPlayedWithItsRankAndCountDown()
+    public void AMatchSignedUpForIsReadyInItsLastMinuteAndEnteredFromItsPromptAndPlayedWithItsRankAndCountDown()
     {
         _program.InHall();
         GameServer.State state = TestServer.Start();
@@ -187,6 +166,7 @@ public class RankTests
             ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnMatch\nwait 1\nclick " + Matches + "Elite" + FirstMatch + "BtnSignUp\nwait 1\n"
                 + "click MainController/GlobalUI/MessageNotify/window/Icon/btnOK");
             Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Matches + "Elite" + FirstMatch + "BtnSignUp/text") == "Enter", 15), EngineHost.Show());
+            Assert.Equal("Your match is about to begin. Enter now?", ProgramFixture.TextOf("MainController/GlobalUI/MessageNotify/window/TextInfo/context"));
             ProgramFixture.Do("click MainController/GlobalUI/MessageNotify/window/Icon/btnConfirm");
             Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(GameUI + "MatchRankPanel/RankWindow"), 20), EngineHost.Show());
             Assert.True(ProgramFixture.Shown(GameUI + "MatchRankPanel/ReadyWindow/CountDown/NO1"), EngineHost.Show());
