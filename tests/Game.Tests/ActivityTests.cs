@@ -28,6 +28,14 @@ public class ActivityTests
         _program = program;
     }
 
+    // Opens the activity window on the activity of that title (its buttons are clones of one name).
+    internal static void OpenActivity(string title)
+    {
+        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
+        foreach (Transform b in EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform)
+            if (b.Find("Text").GetComponent<Text>().text == title) b.GetComponent<Toggle>().isOn = true;
+    }
+
     // The coins the server holds for the player, which each payment changes before it answers.
     private static uint Coins { get { return (uint)TestServer.Start().FindByUin(DataModule<DataUser>.instance.uin).Coin; } }
 
@@ -198,9 +206,7 @@ public class ActivityTests
         ProgramFixture.Do("click " + Notify + "Icon/btnCancel\nclick " + Windows + "HapplyTreasurePanel/btnClose\nwait 1");
 
         // The activity window's happy wealth panel leads to the same grid.
-        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
-        foreach (Transform b in EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform)
-            if (b.Find("Text").GetComponent<Text>().text == "Happy wealth") b.GetComponent<Toggle>().isOn = true;
+        OpenActivity("Happy wealth");
         OpenWealth("wait 1\nclick " + Activity + "PanelContainer/HappyTreasurePanel/BtnGo", "90");
         ProgramFixture.Do("click " + Windows + "HapplyTreasurePanel/btnClose\nwait 1");
     }
@@ -277,9 +283,7 @@ public class ActivityTests
     public void ThePrizeDrawSellsTheDaysPrizeForItsCoinsOnce()
     {
         _program.InHall();
-        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
-        foreach (Transform b in EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform)
-            if (b.Find("Text").GetComponent<Text>().text == "Prize draw") b.GetComponent<Toggle>().isOn = true;
+        OpenActivity("Prize draw");
         string draw = Activity + "PanelContainer/PrizeDrawPanel/";
         Shows(draw + "Money", "消耗:1000Coins");
 

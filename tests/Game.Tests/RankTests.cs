@@ -187,9 +187,7 @@ public class RankTests
         string page = Windows + "ActivityPanel_V2/window/PanelContainer/PointsRace/";
         string history = Windows + "ActivityPanel_V2/subWindow/PointsRaceHistoryWindow/";
         string cell = history + "window/HistoryList/RankList/Content/PointsRaceHistoryCell/PointsRaceHistoryCell/";
-        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnActivety\nwait 2");
-        foreach (Transform b in EngineHost.FindPath(Windows + "ActivityPanel_V2/window/TableList/Viewport/Content").transform)
-            if (b.Find("Text").GetComponent<UnityEngine.UI.Text>().text == "Points race") b.GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+        ActivityTests.OpenActivity("Points race");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(page + "Viewport/Container/CellContainer/PointsRacePrizeCell/Reward") == "6000 coins"
             && ProgramFixture.TextOf(page + "Viewport/Container/RuleTxt") == GameServer.State.PointsRaceRule, 10), EngineHost.Show());
 
