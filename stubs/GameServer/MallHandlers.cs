@@ -49,16 +49,12 @@ namespace GameServer
         {
             protoReqDiamondExCoin req = Read<protoReqDiamondExCoin>(data);
             uint result = 1;
-            lock (s.Account)
+            if (req.diamond > 0 && s.State.TakeDiamonds(s.Account, req.diamond))
             {
-                if (req.diamond > 0 && req.diamond <= s.Account.Diamond)
-                {
-                    s.Account.Diamond -= req.diamond;
-                    s.Account.Coin += req.diamond * 10000L;
-                    result = 0;
-                }
+                lock (s.Account) s.Account.Coin += req.diamond * 10000L;
+                result = 0;
+                SendCurrency(s);
             }
-            if (result == 0) SendCurrency(s);
             s.Send(MsgType.DIAMOND_EX_COIN_RESPONE, new protoRspDiamondExCoin { result = result, coin = (uint)s.Account.Coin });
         }
 
@@ -158,20 +154,12 @@ namespace GameServer
                 SendCurrency(s);
                 SeatCoins(s);
             }
-            else if (skill != null && req.num > 0)
+            else if (skill != null && req.num > 0 && s.State.TakeDiamonds(s.Account, skill.Price * req.num))
             {
-                lock (s.Account)
-                    if (s.Account.Diamond >= skill.Price * req.num)
-                    {
-                        s.Account.Diamond -= skill.Price * req.num;
-                        rsp.result = 0;
-                    }
-                if (rsp.result == 0)
-                {
-                    s.State.AddSkills(s.Account, skill.Id, req.num);
-                    SendCurrency(s);
-                    s.Send(MsgType.PACKAGE_INFO_CHANGE_NOTIFY, new protoPackageInfoChangeNotify { packageList = SkillList(s) });
-                }
+                s.State.AddSkills(s.Account, skill.Id, req.num);
+                rsp.result = 0;
+                SendCurrency(s);
+                s.Send(MsgType.PACKAGE_INFO_CHANGE_NOTIFY, new protoPackageInfoChangeNotify { packageList = SkillList(s) });
             }
             s.Send(MsgType.HALL_BUY_ITEM_RESPONSE, rsp);
         }

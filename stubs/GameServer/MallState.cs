@@ -86,6 +86,17 @@ namespace GameServer
             }
         }
 
+        // Takes that many diamonds when the player holds them.
+        public bool TakeDiamonds(Account a, long n)
+        {
+            lock (a)
+            {
+                if (a.Diamond < n) return false;
+                a.Diamond -= n;
+                return true;
+            }
+        }
+
         public string NewOrder(uint uin)
         {
             lock (_lock) return uin + "-" + _nextOrder++;
