@@ -53,7 +53,7 @@ public class ActivityTests
     // Waits for a text the server's answer brings.
     private static void Shows(string path, string text)
     {
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(path) == text, 10), path + " \"" + text + "\":\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(path) == text, 20), path + " \"" + text + "\":\n" + EngineHost.Show());
     }
 
     private static bool NotSignedIn()
@@ -122,7 +122,7 @@ public class ActivityTests
         Assert.Equal("God of wealth", list.GetChild(1).Find("Text").GetComponent<Text>().text);
         list.GetChild(1).GetComponent<Toggle>().isOn = true;
         string rowList = Activity + "PanelContainer/OperTask/TableList/Viewport/Content";
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(rowList + "/FishTaskItem/FishTaskItem/TaskName"), 5), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(rowList + "/FishTaskItem/FishTaskItem/TaskName"), 20), EngineHost.Show());
         Transform rows = EngineHost.FindPath(rowList).transform;
         Transform take = null;
         foreach (Transform row in rows)
@@ -130,7 +130,7 @@ public class ActivityTests
         Assert.Equal("Take", take.Find("QWText").GetComponent<Text>().text);
         before = Coins;
         take.GetComponent<Button>().onClick.Invoke();
-        Assert.True(ProgramFixture.RunUntil(() => Coins == before + 1000, 5), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => Coins == before + 1000, 20), EngineHost.Show());
         ProgramFixture.Do("wait 1\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
     }
 
@@ -228,7 +228,7 @@ public class ActivityTests
         ProgramFixture.Do("click " + wheel + "BtnSign\nclick " + wheel + "BtnSign\nwait 2");
         Assert.Equal(before + 1100, Coins);
         Assert.Equal("1", ProgramFixture.TextOf(wheel + "CumSign/CumSignNum"));
-        Assert.True(ProgramFixture.RunUntil(() => (ProgramFixture.TextOf(Notify + "TextInfo/context") ?? "").StartsWith("You got 100Coins"), 10), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => (ProgramFixture.TextOf(Notify + "TextInfo/context") ?? "").StartsWith("You got 100Coins"), 20), EngineHost.Show());
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
     }
 

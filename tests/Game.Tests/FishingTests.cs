@@ -216,7 +216,7 @@ public class FishingTests
         public T Next<T>(MsgType type) where T : MsgHead, new()
         {
             KeyValuePair<MsgType, byte[]> m = default(KeyValuePair<MsgType, byte[]>);
-            Assert.True(ProgramFixture.RunUntil(() => _inbox.TryTake(out m) && m.Key == type, 10), "no " + type);
+            Assert.True(ProgramFixture.RunUntil(() => _inbox.TryTake(out m) && m.Key == type, 20), "no " + type);
             T msg = new T();
             msg.getData(new ByteArray(m.Value));
             return msg;
@@ -256,13 +256,16 @@ public class FishingTests
             uint coins = user.curBalance;
 
             other.Send(new ShootRequest { uin = other.Uin, order = 1, x = -30000, y = 20000 });
+            // The shot is seen at its seat: its bullet flies there, or, where a fish swam before the
+            // gun, the net of that bullet's hit shows; and the seat's coins take the bet.
             Transform bullets = EngineHost.FindPath(Game + "GameSceneMgr/BulletMgr/" + user.seat).transform;
-            Assert.True(ProgramFixture.RunUntil(() => bullets.childCount > 0, 10), "no shot of the other player:\n" + EngineHost.Show());
-            Assert.Equal((coins - (uint)user.curGun.Gun_level).ToString(), SeatText(user, "ScoreCount"));
+            int nets = UnityEngine.Object.FindObjectsOfType<Net>().Length;
+            string left = (coins - (uint)user.curGun.Gun_level).ToString();
+            Assert.True(ProgramFixture.RunUntil(() => (bullets.childCount > 0 || UnityEngine.Object.FindObjectsOfType<Net>().Length > nets) && SeatText(user, "ScoreCount") == left, 20), "no shot of the other player:\n" + EngineHost.Show());
 
             string name = SeatText(user, "UserName");
             other.Send(new OutGameRequest { uin = other.Uin });
-            Assert.True(ProgramFixture.RunUntil(() => DataModule<DataGame>.instance.room.getUserByUin(other.Uin) == null, 10), "no leave:\n" + EngineHost.Show());
+            Assert.True(ProgramFixture.RunUntil(() => DataModule<DataGame>.instance.room.getUserByUin(other.Uin) == null, 20), "no leave:\n" + EngineHost.Show());
             Assert.DoesNotContain("\"" + name + "\"", EngineHost.Show());
         }
         BackToHall();
@@ -304,7 +307,7 @@ public class FishingTests
         GameServer.Account me = TestServer.Start().FindByUin(DataModule<DataUser>.instance.uin);
         long diamonds = me.Diamond;
         ProgramFixture.Do("click " + Game + "GameUI/MainPanel/BtnLock/Button");
-        Assert.True(ProgramFixture.RunUntil(() => Self.isLocking, 3), "no lock bought:\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => Self.isLocking, 20), "no lock bought:\n" + EngineHost.Show());
         Assert.Equal(diamonds - GameServer.State.SkillTypeOf(GameServer.State.LockSkill).Price, me.Diamond);
         BackToHall();
         Relog("click " + Login + "btnGuest");

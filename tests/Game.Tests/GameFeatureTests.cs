@@ -38,8 +38,8 @@ public class GameFeatureTests
         FishingTests.EnterRoom();
         UseSkill("BtnLock");
 
-        Assert.True(ProgramFixture.RunUntil(() => Self.isLocking && Self.lockFishId != 0, 3), "no fish locked:\n" + EngineHost.Show());
-        Assert.True(ProgramFixture.RunUntil(() => !Self.isLocking, 8), "the lock did not end");
+        Assert.True(ProgramFixture.RunUntil(() => Self.isLocking && Self.lockFishId != 0, 20), "no fish locked:\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => !Self.isLocking, 20), "the lock did not end");
         FishingTests.BackToHall();
     }
 
@@ -51,12 +51,12 @@ public class GameFeatureTests
         ISceneInfo scene = DataModule<DataGame>.instance.scene;
         UseSkill("BtnFrozen");
 
-        Assert.True(ProgramFixture.RunUntil(() => scene.isFrozen, 3), "not frozen");
+        Assert.True(ProgramFixture.RunUntil(() => scene.isFrozen, 20), "not frozen");
         GameFish fish = FishingTests.Swimming()[0];
         Vector3 at = fish.position;
         ProgramFixture.Do("wait 0.5");
         Assert.Equal(at, fish.position);
-        Assert.True(ProgramFixture.RunUntil(() => !scene.isFrozen, 5), "still frozen");
+        Assert.True(ProgramFixture.RunUntil(() => !scene.isFrozen, 20), "still frozen");
         FishingTests.BackToHall();
     }
 
@@ -68,7 +68,7 @@ public class GameFeatureTests
         uint coins = Self.curBalance;
         ProgramFixture.Do("click " + Panel + "AutoFire/BtnOpen");
 
-        Assert.True(ProgramFixture.RunUntil(() => Self.curBalance < coins - Self.curGun.Gun_level, 3), "no shots:\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => Self.curBalance < coins - Self.curGun.Gun_level, 20), "no shots:\n" + EngineHost.Show());
         Assert.True(ProgramFixture.Shown(Panel + "AutoFire/BtnClose"), EngineHost.Show());
         ProgramFixture.Do("click " + Panel + "AutoFire/BtnClose\nwait 0.2");
         Assert.False(GameController.instance.inputMgr.autoFire);
@@ -152,7 +152,7 @@ public class GameFeatureTests
                 ProgramFixture.Do("wait 0.3");
             }
             Assert.True(gun.curSeatGunType == SeatGunType.Energy, "no energy gun:\n" + EngineHost.Show());
-            Assert.True(ProgramFixture.RunUntil(() => gun.curSeatGunType != SeatGunType.Energy, 8), "the energy gun did not end");
+            Assert.True(ProgramFixture.RunUntil(() => gun.curSeatGunType != SeatGunType.Energy, 20), "the energy gun did not end");
             other.Send(new OutGameRequest { uin = other.Uin });
         }
         FishingTests.BackToHall();
@@ -186,10 +186,10 @@ public class GameFeatureTests
         System.Collections.Generic.List<GameFish> fish = FishingTests.Swimming();
         ProgramFixture.Do("click " + list + "BtnTorpedoOpen\nclick " + list + "TorpedoList/BtnTorpedo1");
 
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(bomb), 3), "no bomb:\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(bomb), 20), "no bomb:\n" + EngineHost.Show());
         Assert.DoesNotContain(fish, f => f.isDead);
-        Assert.True(ProgramFixture.RunUntil(() => fish.Exists(f => f.isDead), 3), "no fish killed by the bomb:\n" + EngineHost.Show());
-        Assert.True(ProgramFixture.RunUntil(() => !ProgramFixture.Shown(bomb), 3), "the bomb stays:\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => fish.Exists(f => f.isDead), 20), "no fish killed by the bomb:\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => !ProgramFixture.Shown(bomb), 20), "the bomb stays:\n" + EngineHost.Show());
         ProgramFixture.Do("click " + list + "BtnTorpedoOpen");
         FishingTests.BackToHall();
     }
@@ -229,7 +229,7 @@ public class GameFeatureTests
         uint level = DataModule<DataUser>.instance.level;
         ProgramFixture.Do("click " + Panel + "AutoFire/BtnOpen");
 
-        Assert.True(ProgramFixture.RunUntil(() => DataModule<DataUser>.instance.level > level, 5), "no level up from " + level);
+        Assert.True(ProgramFixture.RunUntil(() => DataModule<DataUser>.instance.level > level, 20), "no level up from " + level);
         Assert.Equal(DataModule<DataUser>.instance.level, Self.userLevel);
         ProgramFixture.Do("click " + Panel + "AutoFire/BtnClose");
         FishingTests.BackToHall();

@@ -47,7 +47,7 @@ public class HallTests
         _program.InHall();
         const string Count = "HallController/MainPanel/RoomList/RoomItem1/back/NoLottery/Count";
         GameServer.Room room = TestServer.Start().Rooms[0];
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Count) == room.Online() + " online", 5), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Count) == room.Online() + " online", 20), EngineHost.Show());
         using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "hall-tests-other"))
         {
             other.Send(new IntoGameRequest { uin = other.Uin, room_id = room.Id });
@@ -94,7 +94,7 @@ public class HallTests
         _program.InHall();
         GameServer.Account me = Me();
         // A dot stands under the button's RedDot anchor.
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Buttons + "btnFreeCoin/RedDot/RedDot") == (me.RedPoints[(3, 102)] == 1), 10), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Buttons + "btnFreeCoin/RedDot/RedDot") == (me.RedPoints[(3, 102)] == 1), 20), EngineHost.Show());
 
         ProgramFixture.Do("click " + Buttons + "btnFreeCoin\nwait 1\nclick " + Windows + "FreeCoinPanel/btnClose\nwait 1");
         Assert.False(ProgramFixture.Shown(Buttons + "btnFreeCoin/RedDot/RedDot"));

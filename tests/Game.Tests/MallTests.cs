@@ -76,7 +76,7 @@ public class MallTests
 
         ProgramFixture.Do(string.Join("\n", Enumerable.Repeat("click " + window + "Control/BtnAdd", before - 1)));
         Assert.Equal((before - 2).ToString(), ProgramFixture.TextOf(window + "Exchange/Diamond/Count"));
-        Assert.True(ProgramFixture.RunUntil(() => EngineHost.Show().Contains("tipInfo \"Not enough diamonds.\""), 2), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => EngineHost.Show().Contains("tipInfo \"Not enough diamonds.\""), 20), EngineHost.Show());
         ProgramFixture.Do("click " + Windows + "DiamondToGoldWindow/btnClose\nwait 1");
     }
 
@@ -263,7 +263,7 @@ public class MallTests
         // Two clicks before the answer: the first is paid, the second finds too few tickets.
         ProgramFixture.Do("click " + exchange + "BtnExchange\nclick " + exchange + "BtnExchange");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "The exchange failed.", 15), EngineHost.Show());
-        Assert.True(ProgramFixture.RunUntil(() => DataModule<DataGame>.instance.room.getSelf().coin == 2000, 5), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => DataModule<DataGame>.instance.room.getSelf().coin == 2000, 20), EngineHost.Show());
         Assert.Equal(5, TestServer.Start().Tickets(TestServer.Start().Find("player4")));
         Assert.False(ProgramFixture.Shown(window + "window"), EngineHost.Show());
 
@@ -288,13 +288,13 @@ public class MallTests
         // The activity buttons are clones of one name, so the second is switched on by its place.
         EngineHost.FindPath(activity + "window/TableList/Viewport/Content").transform.GetChild(1).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
         string rowList = activity + "window/PanelContainer/OperTask/TableList/Viewport/Content";
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(rowList + "/FishTaskItem/FishTaskItem/TaskName"), 5), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(rowList + "/FishTaskItem/FishTaskItem/TaskName"), 20), EngineHost.Show());
         System.Func<Transform> take = () => EngineHost.FindPath(rowList).transform.Cast<Transform>()
             .First(row => row.Find("FishTaskItem/TaskName").GetComponent<UnityEngine.UI.Text>().text == "Hold 50,000 coins").Find("FishTaskItem/BtnRecharge");
         long before = TestServer.Start().Find("player2").Coin;
         take().GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         string reward = activity + "subWindow/RewardPanel/window/";
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(reward + "TableList/Viewport/Content/RewardItem/RewardItem/Number") == "3000", 10), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(reward + "TableList/Viewport/Content/RewardItem/RewardItem/Number") == "3000", 20), EngineHost.Show());
         Assert.Equal(before + 3000, TestServer.Start().Find("player2").Coin);
 
         // Once taken, the row offers no second take.

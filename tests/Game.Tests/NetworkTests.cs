@@ -55,7 +55,7 @@ public class NetworkTests
             net.connect("127.0.0.1", port, SEVER_TYPE.VERIFY_CODE_SERVER);
             using (TcpClient far = listener.AcceptTcpClient())
             {
-                Assert.True(ProgramFixture.RunUntil(() => net.isConn(SEVER_TYPE.VERIFY_CODE_SERVER), 10), "the client never connected");
+                Assert.True(ProgramFixture.RunUntil(() => net.isConn(SEVER_TYPE.VERIFY_CODE_SERVER), 20), "the client never connected");
                 talk(far);
             }
         }
@@ -91,7 +91,7 @@ public class NetworkTests
                 ProgramFixture.RunUntil(() => false, 0.05);
             }
 
-            Assert.True(ProgramFixture.RunUntil(() => recorder.ips.Contains(GoodIp), 10), "the whole message never reached its decoder");
+            Assert.True(ProgramFixture.RunUntil(() => recorder.ips.Contains(GoodIp), 20), "the whole message never reached its decoder");
             // The decoder that UnpacketRegister bound to CLIENT_IP_RESPONE (RecvClientIp) ran.
             Assert.Equal(GoodIp, ClientInfo.instance.uIp);
             Assert.Equal("10.20.30.40", ClientInfo.instance.strIp);

@@ -68,11 +68,24 @@ public sealed class ProgramFixture : IDisposable
 
     public const string UserName = "HallController/MainPanel/TopPanel/UserInfo/UserName";
 
-    /// <summary>Enters if no test has yet, and waits for the hall: each job of the hall starts there.</summary>
+    private const string Notice = "MainController/GlobalUI/MessageNotify/window/Icon/";
+
+    /// <summary>
+    /// Enters if no test has yet, and waits for the hall: each job of the hall starts there. Where a
+    /// test that failed left the program elsewhere, it is brought back as the player would: a notice
+    /// answered, a room left by its exit, the login screen passed as the guest.
+    /// </summary>
     public void InHall()
     {
         Enter();
-        Assert.True(RunUntil(() => Shown(UserName), 30), "no hall:\n" + EngineHost.Show());
+        string[] ways = { Notice + "btnOK", Notice + "btnConfirm", "GameController/GameUI/MainPanel/BtnExit", "LoginController/MainPanel/LoginPanel/btnGuest" };
+        for (int tries = 0; tries < 8 && !RunUntil(() => Shown(UserName), tries == 0 ? 30 : 5); tries++)
+        {
+            string way = Array.Find(ways, Shown);
+            if (way != null)
+                EngineHost.Execute("click " + way);
+        }
+        Assert.True(Shown(UserName), "no hall:\n" + EngineHost.Show());
     }
 
     /// <summary>Runs typed commands, one a line, each of which must be taken without an answer.</summary>

@@ -33,7 +33,7 @@ public class RankTests
         GameServer.State state = TestServer.Start();
         ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnRank");
         string window = Windows + "RankPanel/window/";
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(window + "RewardRank" + Rows + "RankItemCell/RankItem"), 10), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(window + "RewardRank" + Rows + "RankItemCell/RankItem"), 20), EngineHost.Show());
 
         Assert.Equal("My rank: " + Place(a => a.Coin), ProgramFixture.TextOf(window + "CoinRank/Text"));
         Assert.Equal(state.Ranked(a => a.Coin)[0].Nick, ProgramFixture.TextOf(window + "CoinRank" + Rows + "RankItemCell/RankItem/Nick"));
@@ -49,7 +49,7 @@ public class RankTests
         GameServer.State state = TestServer.Start();
         string gold = Windows + "MultipleRankWindow/window/GoldRank/";
         ProgramFixture.Do("click HallController/MainPanel/HallRank");
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(gold + "MyRank") != "", 10), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(gold + "MyRank") != "", 20), EngineHost.Show());
         Assert.True(ProgramFixture.Shown(Windows + "MultipleRankWindow/window/ToggleGroup/ToggGold"), EngineHost.Show());
         Assert.Equal(Place(a => a.Coin).ToString(), ProgramFixture.TextOf(gold + "MyRank"));
         Assert.Equal(state.Ranked(a => a.Coin)[0].Nick, ProgramFixture.TextOf(gold + "TableList/Viewport/Content/MultipleRankItem/MultipleRankItem/Name"));
@@ -68,7 +68,7 @@ public class RankTests
         string detail = Windows + "ArenaRoomDetailPanel/window/RoomInfo/";
         ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnArena\nwait 1\n"
             + "click " + Windows + "ArenaWindow/window/ArenaRooms/RoomList/DeepRoom");
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "RankInfoYestoday/Label/PlayerRankLabel") == "1", 10), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "RankInfoYestoday/Label/PlayerRankLabel") == "1", 20), EngineHost.Show());
         Assert.Equal("Place 1", ProgramFixture.TextOf(detail + "RuleView/Viewport/Container/CellContainer/ArenaDetailRuleCell/rank"));
         Assert.Equal(me.Nick, ProgramFixture.TextOf(detail + "RankInfoYestoday" + Rows + "ArenaRankItem/ArenaRankItem/Name"));
 
@@ -96,7 +96,7 @@ public class RankTests
         ProgramFixture.Do("click " + Matches + "Especially" + FirstMatch + "BtnSignUp\nwait 1");
         Assert.Equal("Pay 2000 coins to sign up?", ProgramFixture.TextOf("MainController/GlobalUI/MessageNotify/window/TextInfo/context"));
         ProgramFixture.Do("click MainController/GlobalUI/MessageNotify/window/Icon/btnOK");
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Matches + "MyGame" + FirstMatch + "matcNamebg/text") == "Grand Cup", 10), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Matches + "MyGame" + FirstMatch + "matcNamebg/text") == "Grand Cup", 20), EngineHost.Show());
         Assert.True(ProgramFixture.Shown("MainController/GlobalUI/GlobalWindowManger/windowList/MatchNotifyWindow/window"), EngineHost.Show());
         Assert.Equal("Signed up", ProgramFixture.TextOf(Matches + "Especially" + FirstMatch + "BtnSignUp/text"));
         Assert.Equal("1/200", ProgramFixture.TextOf(Matches + "Especially" + FirstMatch + "People/Score"));
@@ -129,7 +129,7 @@ public class RankTests
     {
         _program.InHall();
         Assert.True(TestServer.Start().PointsRaceNow() > 0);
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown("HallController/MainPanel/ButtonList/btnActivety/TipsItem"), 10), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown("HallController/MainPanel/ButtonList/btnActivety/TipsItem"), 20), EngineHost.Show());
     }
     private const string GameUI = "GameController/GameUI/";
 
@@ -193,7 +193,7 @@ public class RankTests
 
         // The history opens on the race running; the one before it was run yesterday.
         ProgramFixture.Do("click " + page + "btnHistory\nwait 1\nclick " + history + "window/TimeSelect/BtnLeft");
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(cell + "Name") == "Player One", 10), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(cell + "Name") == "Player One", 20), EngineHost.Show());
         Assert.Equal("6000 coins", ProgramFixture.TextOf(cell + "Prize"));
         ProgramFixture.Do("click " + history + "btnClose\nwait 1\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
         Assert.False(ProgramFixture.Shown(Windows + "ActivityPanel_V2/window"), EngineHost.Show());

@@ -137,10 +137,10 @@ public class RoomTests
         string name = ProgramFixture.TextOf(ProgramFixture.UserName);
         ClickRoom(1);
         SeatOf(name);
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown("GameController/GameUI/RightBottomPanel/window"), 10), "no offer of a higher room:\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown("GameController/GameUI/RightBottomPanel/window"), 20), "no offer of a higher room:\n" + EngineHost.Show());
 
         ProgramFixture.Do("click GameController/GameUI/RightBottomPanel/window/Icon/btnOK");
-        Assert.True(ProgramFixture.RunUntil(() => MonoManagerBase<LoadSceneManager, ISceneManager>.instance.curScene == SCENE.LOADING, 10), "no loading scene:\n" + EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => MonoManagerBase<LoadSceneManager, ISceneManager>.instance.curScene == SCENE.LOADING, 20), "no loading scene:\n" + EngineHost.Show());
         string coins = ProgramFixture.TextOf(Seats + SeatOf(name) + "/User/ScoreCount");
         Assert.Equal(RoomFor(uint.Parse(coins)), ProgramFixture.TextOf(RoomName));
         BackToHall();

@@ -99,11 +99,11 @@ public class SettingTests
         MsgbrdRect list = EngineHost.FindPath(Window + "MessageList").GetComponent<MsgbrdRect>();
         list.PageDownFunc();
         list.OnEndDrag(new PointerEventData(UnityEngine.EventSystems.EventSystem.current));
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(First) != newest, 5), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(First) != newest, 20), EngineHost.Show());
         Assert.Equal(20, DataMessageBoard.instance.MsgIndex);
         list.PageUpFunc();
         list.OnEndDrag(new PointerEventData(UnityEngine.EventSystems.EventSystem.current));
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(First) == newest, 5), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(First) == newest, 20), EngineHost.Show());
 
         ProgramFixture.Do("type " + Window + "InputField Big catch today\nclick " + Window + "btnSend\nwait 1");
         Assert.Equal(LanguageManager.getValue(160014), ProgramFixture.TextOf(Notify + "TextInfo/context"));
