@@ -36,6 +36,7 @@ public class WindowDefine
         WindowManager.addWindow<RewardWindow>("UIPanel/RewardPanel");                       // 领取京东卡界面
         WindowManager.addWindow<BindPhonePanel>("UIPanel/PhonePanel");                      // 绑定手机
         WindowManager.addWindow<AdNotifyPanel>("UIPanel/AdNotifyPanel");                    // 跑马灯公告界面
+        WindowManager.addWindow<TrumpetWindow>("UIPanel/TrumpetWindow");                    // 小喇叭
         WindowManager.addWindow<QuitVipRoomPanel>("UIPanel/QuitVipRoomPanel");              // 立即退出VIP房间界面
         WindowManager.addWindow<TorpedoGiveConfirmWindow>("UIPanel/TorpedoGiveConfirmWindow"); //赠送鱼雷确认界面
         WindowManager.addWindow<ServicePanel>("UIPanel/ServicePanel");                      // 客服面板

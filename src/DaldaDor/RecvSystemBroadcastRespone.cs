@@ -16,6 +16,15 @@ namespace DaldaDor
             SystemBroadcastRespone respone = new SystemBroadcastRespone(base.msgdata);
             switch (respone.type)
             {
+                case 0:
+                    {
+                        // Type 0, a player's trumpet message, goes to the trumpet banner.
+                        if (!string.IsNullOrEmpty(respone.data))
+                        {
+                            EventSystem.sendEvent(Event_Commen.recvTrumpetBroad, respone.data);
+                        }
+                        break;
+                    }
                 case 1:
                     {
                         // Types 1 and 2 are queued only while the TORPEDO switch equals 1;

@@ -1,4 +1,4 @@
-// Stand-in server: the hall's requests (the wealth rank, the red points).
+// Stand-in server: the hall's requests (the wealth rank, the red points, the trumpet).
 using System.Collections.Generic;
 using System.Linq;
 using FishStructs;
@@ -37,6 +37,18 @@ namespace GameServer
                 lock (s.Account.RedPoints)
                     s.Account.RedPoints[(req.redPointType, req.redPointId)] = req.status;
             s.Send(MsgType.CLEAR_RED_POINT_STATUS_RESPONSE, new protoSetRedPointStatusResponse { result = s.Account != null ? 0u : 1u });
+        }
+
+        // A trumpet message: the sender's trumpets taken (its new count), the answer with the
+        // cool-down, then the message after the sender's nick to every player online (type 0).
+        private static void SendTrumpet(Session s, byte[] data)
+        {
+            protoSendBroadcastRequest req = Read<protoSendBroadcastRequest>(data);
+            uint cd;
+            int result = s.State.UseTrumpet(s.Account, out cd);
+            if (result == 0) SendCurrency(s);
+            s.Send(MsgType.SEND_BROADCAST_RESPONSE, new protoSendBroadcastResponse { result = result, cd = cd });
+            if (result == 0) s.State.Broadcast(0, s.Account.Nick + ": " + req.msg);
         }
     }
 }

@@ -25,8 +25,9 @@ namespace GameServer
             lock (_lock) return new List<Account>(_accounts.Values);
         }
 
-        // A broadcast to every player online: 4 a system message, 5 a VIP room's (as the client's
-        // RecvSystemBroadcastRespone reads the types). Tells how many players it reached.
+        // A broadcast to every player online: 0 a trumpet message, 4 a system message, 5 a VIP
+        // room's (as the client's RecvSystemBroadcastRespone reads the types). Tells how many
+        // players it reached.
         public int Broadcast(uint type, string text)
         {
             List<Session> online;
@@ -40,6 +41,29 @@ namespace GameServer
                 catch (ObjectDisposedException) { }
             }
             return reached;
+        }
+
+        // Seconds a player waits after a trumpet message before sending another.
+        public const uint TrumpetCoolDown = 30;
+        // The texts the client shows for a refused trumpet message: the cool-down, with the seconds
+        // left, and a message without a trumpet.
+        public const int TrumpetCooling = 126001, TrumpetRefused = 160015;
+
+        // A player's trumpet message: refused (the text's id) while its cool-down runs, with the
+        // seconds left, or when it holds no trumpet; else one trumpet is taken and 0 returned, with
+        // the cool-down begun.
+        public int UseTrumpet(Account a, out uint cd)
+        {
+            lock (_lock)
+            {
+                double left = (a.TrumpetSent.AddSeconds(TrumpetCoolDown) - DateTime.Now).TotalSeconds;
+                cd = left > 0 ? (uint)Math.Ceiling(left) : TrumpetCoolDown;
+                if (left > 0) return TrumpetCooling;
+                if (a.Trumpet == 0) return TrumpetRefused;
+                a.Trumpet--;
+                a.TrumpetSent = DateTime.Now;
+                return 0;
+            }
         }
     }
 }

@@ -41,6 +41,7 @@ namespace GameServer
             { MsgType.WEALTH_RANK_REQUEST, WealthRank },
             { MsgType.GET_RED_POINT_STATUS_REQUEST, RedPoints },
             { MsgType.CLEAR_RED_POINT_STATUS_REQUEST, SetRedPoint },
+            { MsgType.SEND_BROADCAST_REQUEST, SendTrumpet },
             // torpedo
             { MsgType.PRESENT_COND_REQUEST, PresentCond },
             { MsgType.QUERY_USER_INFO_REQUEST, QueryUserInfo },
@@ -207,7 +208,7 @@ namespace GameServer
             {
                 area_list = s.State.Areas(),
                 device_id = req.device_id ?? "", account = a.Name, uin = a.Uin, source = req.source, nick = a.Nick,
-                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond, ticket = (uint)s.State.Tickets(a), vip = a.Vip, bank_coin = s.State.BankCoin(a.Uin)
+                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond, ticket = (uint)s.State.Tickets(a), vip = a.Vip, bank_coin = s.State.BankCoin(a.Uin), trumpet = a.Trumpet
             });
         }
 
@@ -216,10 +217,10 @@ namespace GameServer
 
         private static uint Uin(Session s) { return s.Account != null ? s.Account.Uin : 0; }
 
-        // The player's coins, diamonds and tickets, which the client takes as its new balance.
+        // The player's coins, diamonds, tickets and trumpets, which the client takes as its new balance.
         private static void SendCurrency(Session s)
         {
-            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = s.Account.Uin, coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond, ticket = (uint)s.State.Tickets(s.Account) });
+            s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = s.Account.Uin, coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond, ticket = (uint)s.State.Tickets(s.Account), trumpet = s.Account.Trumpet });
         }
 
         // The signature cannot be checked here: a logged-in player's own uin passes.

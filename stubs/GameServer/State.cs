@@ -15,6 +15,9 @@ namespace GameServer
         public long Coin;
         public long Diamond = 20;   // every player starts with a few diamonds for the mall
         public uint Vip;
+        // Trumpets, the items a message to every player takes one of, and when the last was sent.
+        public uint Trumpet = 3;
+        public DateTime TrumpetSent;
         // Red points by type and id, as RedDotManager reads them: 1 shows the dot, 0 clears it.
         public readonly Dictionary<(uint Type, uint Id), uint> RedPoints = new Dictionary<(uint Type, uint Id), uint>
         {
@@ -41,7 +44,8 @@ namespace GameServer
         // it), recharge without the real-name step, diamonds to gold, the coin exchange, the rank
         // window's coin board, the gift key and gold activities, the sign-in (its free coin row, the
         // wheel), the seven days, the lucky cat, the prize draw, the game room's skills, the ticket
-        // fish. Off: the cornucopia, the top panel's tickets and the real-name notice before entering.
+        // fish, the trumpet. Off: the cornucopia, the top panel's tickets and the real-name notice
+        // before entering.
         public readonly uint[][] Switches =
         {
             new uint[] { 3000, 1 }, new uint[] { 2400, 1 }, new uint[] { 1900, 1 }, new uint[] { 1200, 1 },
@@ -54,6 +58,7 @@ namespace GameServer
             new uint[] { 1202, 1 }, new uint[] { 1207, 1 }, new uint[] { 1208, 1 }, new uint[] { 3501, 1 }, new uint[] { 1209, 1 }, new uint[] { 3600, 1 },
             new uint[] { 1402, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3100, 1 }, new uint[] { 1105, 1 },
             new uint[] { 1107, 1 }, new uint[] { 1106, 1 }, new uint[] { 1108, 1 }, new uint[] { 1506500, 1 }, new uint[] { 2600, 1 },
+            new uint[] { 1505100, 1 },
             new uint[] { 1001106, 0 }, new uint[] { 1300, 0 }, new uint[] { 3503, 0 },
         };
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using FishStructs;
 using QWData;
@@ -86,6 +87,39 @@ public class HallTests
             return system && vip;
         }, 40);
         Assert.True(system && vip, "system " + system + ", vip " + vip + ":\n" + EngineHost.Show());
+    }
+
+    [Fact]
+    public void TrumpetMessagesOfTwoPlayersAreSeenByBothAndNoneIsSentDuringTheCoolDown()
+    {
+        _program.InHall();
+        const string Window = Windows + "TrumpetWindow/window/";
+        const string Notify = "MainController/GlobalUI/MessageNotify/window/";
+        uint trumpets = Me().Trumpet;
+        string mine = DataModule<DataUser>.instance.nick + ": Fish ahoy";
+        using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "hall-tests-trumpet"))
+        {
+            ProgramFixture.Do("click HallController/MainPanel/Trumpet/BtnTrumpet\nwait 1\ntype " + Window + "Msg Fish ahoy\nclick " + Window + "BtnSend\nwait 1");
+            Assert.Equal(ValbeRo.LanguageManager.getValue(160014), ProgramFixture.TextOf(Notify + "TextInfo/context"));
+            Assert.Equal((trumpets - 1).ToString(), ProgramFixture.TextOf(Window + "BtnSend/TrumpetCount"));
+            Assert.Equal(mine, other.Next<SystemBroadcastRespone>(MsgType.SYSTEMBROADCASTRESPONE).data);
+            // A second message during the cool-down is not sent.
+            ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Window + "Msg Again\nclick " + Window + "BtnSend\nwait 1");
+            Assert.StartsWith(ValbeRo.LanguageManager.getValue(126001).Split('{')[0], ProgramFixture.TextOf(Notify + "TextInfo/context"));
+            ProgramFixture.Do("click " + Notify + "Icon/btnConfirm");
+            Assert.Equal(trumpets - 1, Me().Trumpet);
+
+            other.Send(new protoSendBroadcastRequest { uin = other.Uin, msg = "Nets out" });
+            Assert.Equal(0, other.Next<protoSendBroadcastResponse>(MsgType.SEND_BROADCAST_RESPONSE).result);
+            string theirs = other.Next<SystemBroadcastRespone>(MsgType.SYSTEMBROADCASTRESPONE).data;
+            Assert.EndsWith(": Nets out", theirs);
+            // The other's message scrolls on the trumpet's marquee after the program's own.
+            Transform marquee = EngineHost.FindPath("HallController/MainPanel/Trumpet/Mask").transform;
+            Func<string, bool> scrolled = text => marquee.GetComponentsInChildren<UnityEngine.UI.Text>().Any(t => t.text.Contains(text));
+            Assert.True(scrolled(mine));
+            Assert.True(ProgramFixture.RunUntil(() => scrolled(theirs), 30), EngineHost.Show());
+        }
+        ProgramFixture.Do("click " + Windows + "TrumpetWindow/btnClose\nwait 1");
     }
 
     [Fact]
