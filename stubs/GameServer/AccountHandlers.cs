@@ -2,6 +2,9 @@
 // from the request and the logged-in account.
 using System;
 using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Text;
 using System.Text.RegularExpressions;
 using FishStructs;
 
@@ -61,11 +64,37 @@ namespace GameServer
             s.Send(MsgType.GETNICKIFUPDATERESPONE, new GetNickIfUpdateRespone { number = 0 });
         }
 
-        // The head chosen last, or the default one.
+        // The head chosen last, or the default one; a picture uploaded (its address) is verified.
         private static void PlayerPic(Session s, byte[] data)
         {
             string pic = s.State.ProfileOf(Uin(s)).Pic;
-            s.Send(MsgType.GETPLAYERPICRESPONE, new GetPlayerPicRespone { flag = pic.Length > 0 ? 0 : (uint)GetPlayerPicRespone.FLAG.DEFAULT_PIC, data = pic });
+            uint flag = pic.StartsWith("http") ? (uint)GetPlayerPicRespone.FLAG.VERIFIED : pic.Length > 0 ? 0 : (uint)GetPlayerPicRespone.FLAG.DEFAULT_PIC;
+            s.Send(MsgType.GETPLAYERPICRESPONE, new GetPlayerPicRespone { flag = flag, data = pic });
+        }
+
+        // A head picture uploaded over HTTP (the form's file), checked by its flag, the MD5 of the
+        // uin, its token and the time: kept, it is the account's head, at the address answered.
+        public static string UploadHead(State state, HttpListenerRequest req)
+        {
+            uint uin;
+            uint.TryParse(req.QueryString["uin"], out uin);
+            if (state.FindByUin(uin) == null || req.QueryString["flag"] != Md5(uin + Token(uin) + req.QueryString["time"]))
+                return "{\"code\":\"403\",\"msg\":\"The picture could not be checked.\"}";
+            string url = "http://" + req.Url.Authority + "/head/" + state.AddHeadPicture(uin, FormFile(req));
+            state.ProfileOf(uin).Pic = url;
+            return "{\"code\":\"200\",\"msg\":\"Your head picture is uploaded.\",\"url\":\"" + url + "\"}";
+        }
+
+        // The file of a multipart form's one part: the bytes between its headers and the boundary.
+        private static byte[] FormFile(HttpListenerRequest req)
+        {
+            MemoryStream body = new MemoryStream();
+            req.InputStream.CopyTo(body);
+            byte[] all = body.ToArray();
+            string boundary = "\r\n--" + req.ContentType.Substring(req.ContentType.IndexOf("boundary=") + 9).Trim('"');
+            int start = all.AsSpan().IndexOf(Encoding.ASCII.GetBytes("\r\n\r\n")) + 4;
+            int length = all.AsSpan(start).IndexOf(Encoding.ASCII.GetBytes(boundary));
+            return all.AsSpan(start, length).ToArray();
         }
 
         // Type 1 is the signature.

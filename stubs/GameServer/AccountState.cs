@@ -16,6 +16,7 @@ namespace GameServer
     public partial class State
     {
         private readonly Dictionary<uint, Profile> _profiles = new Dictionary<uint, Profile>();
+        private readonly Dictionary<string, byte[]> _headPictures = new Dictionary<string, byte[]>();
 
         // The coins paid when an account is authenticated by its real name.
         public const long RealNameReward = 2000;
@@ -38,6 +39,27 @@ namespace GameServer
                 foreach (Account x in _accounts.Values)
                     if (x != self && x.Nick == nick) return x;
                 return null;
+            }
+        }
+
+        // Keeps a head picture uploaded by the account under a new name, which it tells.
+        public string AddHeadPicture(uint uin, byte[] picture)
+        {
+            lock (_lock)
+            {
+                string name = uin + "_" + (_headPictures.Count + 1) + ".png";
+                _headPictures[name] = picture;
+                return name;
+            }
+        }
+
+        // An uploaded head picture by its name, or null.
+        public byte[] HeadPicture(string name)
+        {
+            lock (_lock)
+            {
+                byte[] picture;
+                return _headPictures.TryGetValue(name, out picture) ? picture : null;
             }
         }
     }

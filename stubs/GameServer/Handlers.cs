@@ -260,9 +260,12 @@ namespace GameServer
             s.Send(MsgType.USER_LEVEL_RESPONSE, new protoUserLevelResponse { level = State.LevelOf(exp), exp = exp, needExp = State.LevelOf(exp) * State.LevelExp });
         }
 
+        // The token a logged-in player is given, which its head upload is checked with.
+        private static string Token(uint uin) { return "token" + uin; }
+
         private static void GiftShopLogin(Session s, byte[] data)
         {
-            s.Send(MsgType.GIFTSHOP_LOGIN_RESPONE, new GiftShopLoginResponse { uin = Uin(s), token = "token" + Uin(s), reserve = "" });
+            s.Send(MsgType.GIFTSHOP_LOGIN_RESPONE, new GiftShopLoginResponse { uin = Uin(s), token = Token(Uin(s)), reserve = "" });
         }
 
         private static void UserGroup(Session s, byte[] data)

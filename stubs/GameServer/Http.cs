@@ -1,4 +1,5 @@
-// Stand-in server: the HTTP endpoints the client calls (HTTP DNS, the event log, the registration code).
+// Stand-in server: the HTTP endpoints the client calls (HTTP DNS, the event log, the registration code,
+// the head picture's upload and download).
 using System;
 using System.Net;
 using System.Text;
@@ -19,6 +20,7 @@ namespace GameServer
             {
                 HttpListenerContext ctx = http.GetContext();
                 string body;
+                byte[] picture = null;
                 int status = 200;
                 string path = ctx.Request.Url.AbsolutePath;
                 if (path == "/d")
@@ -39,13 +41,17 @@ namespace GameServer
                     body = Handlers.ShopItemDesc(state, ctx.Request.QueryString);
                 else if (path == "/shop/exchange_check.aspx")
                     body = Handlers.ShopExchangeCheck(state, ctx.Request.QueryString);
+                else if (path == "/head/upload")
+                    body = Handlers.UploadHead(state, ctx.Request);
+                else if (path.StartsWith("/head/") && (picture = state.HeadPicture(path.Substring(6))) != null)
+                    body = "";
                 else
                 {
                     status = 404;
                     body = "";
                     Console.WriteLine("no answer for http " + ctx.Request.Url.PathAndQuery);
                 }
-                byte[] bytes = Encoding.UTF8.GetBytes(body);
+                byte[] bytes = picture ?? Encoding.UTF8.GetBytes(body);
                 ctx.Response.StatusCode = status;
                 ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 ctx.Response.Close();

@@ -44,8 +44,8 @@ namespace GameServer
         // it), recharge without the real-name step, diamonds to gold, the coin exchange, the rank
         // window's coin board, the gift key and gold activities, the sign-in (its free coin row, the
         // wheel), the seven days, the lucky cat, the prize draw, the game room's skills, the ticket
-        // fish, the trumpet. Off: the cornucopia, the top panel's tickets and the real-name notice
-        // before entering.
+        // fish, the trumpet. Off: the cornucopia, the top panel's tickets, the real-name notice before
+        // entering and the custom head.
         public readonly uint[][] Switches =
         {
             new uint[] { 3000, 1 }, new uint[] { 2400, 1 }, new uint[] { 1900, 1 }, new uint[] { 1200, 1 },
@@ -59,7 +59,7 @@ namespace GameServer
             new uint[] { 1402, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3100, 1 }, new uint[] { 1105, 1 },
             new uint[] { 1107, 1 }, new uint[] { 1106, 1 }, new uint[] { 1108, 1 }, new uint[] { 1506500, 1 }, new uint[] { 2600, 1 },
             new uint[] { 1505100, 1 },
-            new uint[] { 1001106, 0 }, new uint[] { 1300, 0 }, new uint[] { 3503, 0 },
+            new uint[] { 1001106, 0 }, new uint[] { 1300, 0 }, new uint[] { 3503, 0 }, new uint[] { 4200, 0 },
         };
 
         // Turns a switch of the list on ("1") or off ("0"): false for one the list lacks or another flag.

@@ -142,6 +142,51 @@ public class AccountTests
         Assert.Equal("头像" + head, HallHead());
     }
 
+    [Fact]
+    public void APictureTheAndroidHostHandsInIsUploadedAndShowsInTheHallAfterANewLogin()
+    {
+        _program.InHall();
+        GameServer.State server = TestServer.Start();
+        server.AddAccount("headshot", "headshot1", "Head Shot", 1000);
+        string picture = Path.Combine(Application.persistentDataPath, "album.png");
+        using (FileStream file = File.Create(picture))
+            new StbImageWriteSharp.ImageWriter().WritePng(new byte[5 * 3 * 4], 5, 3, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, file);
+        const string Login = "LoginController/MainPanel/LoginPanel/";
+        string relog = "click " + Head + "\nwait 1\nclick " + Bind + "btnLoginOut\nwait 1\nclick " + Notify + "Icon/btnOK\nwait 3\n"
+            + "type " + Login + "InputAccount headshot\ntype " + Login + "InputPasswd headshot1\nclick " + Login + "btnLogin";
+        // The switches come once, as the program starts: it takes this one on as if started after the server's.
+        DataSwitch.instance.add((uint)SwitchDefine.HEAD_CUSTOM, 1);
+        try
+        {
+            MonoManagerBase<ClientManager, IClientManager>.instance.clientWriter.loginType = 0;
+            ProgramFixture.Do(relog);
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(ProgramFixture.UserName) == "Head Shot", 30), EngineHost.Show());
+            ProgramFixture.Do("click " + Head + "\nwait 1\nclick " + Bind + "btnChgIcon\nwait 1");
+            // The album is the Android host's: off Android the call to it throws, as in Unity.
+            try { EngineHost.Execute("click " + Sub + "HeadSelectPanel/window/PhotoLib"); } catch (Exception) { }
+            ProgramFixture.Do("message UploadImageManager onImageComplete " + picture);
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notify + "TextInfo/context") == "Your head picture is uploaded.", 15), EngineHost.Show());
+            ProgramFixture.Do("click " + Notify + "Icon/btnConfirm");
+            Close();
+            Assert.True(ProgramFixture.RunUntil(() => HallHeadWidth() == 5, 15), EngineHost.Show());
+
+            ProgramFixture.Do(relog);
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(ProgramFixture.UserName) == "Head Shot" && HallHeadWidth() == 5, 30), EngineHost.Show());
+        }
+        finally
+        {
+            DataSwitch.instance.add((uint)SwitchDefine.HEAD_CUSTOM, 0);
+            AsGuestAgain();
+        }
+    }
+
+    // The width of the picture that the hall's head shows.
+    private static int HallHeadWidth()
+    {
+        Sprite sprite = EngineHost.FindPath(Head + "/Head/CustomHead").GetComponent<UnityEngine.UI.Image>().sprite;
+        return sprite == null || sprite.texture == null ? 0 : sprite.texture.width;
+    }
+
     // The sprite that the hall's head shows.
     private static string HallHead()
     {

@@ -1,8 +1,9 @@
 // Stand-in for the Unity player's host loop (Unity engine): loads the start scene, runs the frames with
 // the real clock and takes typed commands between them: click PATH, type PATH TEXT, toggle PATH,
 // touch X Y (a finger down at that screen point, in pixels from the bottom left), release, wait
-// SECONDS, show, quit. A PATH is the object's path from its scene root, as Transform.Find reads it;
-// `name[n]` picks the n-th of several children of one name.
+// SECONDS, show, message NAME METHOD TEXT (the native host's UnitySendMessage), quit. A PATH is
+// the object's path from its scene root, as Transform.Find reads it; `name[n]` picks the n-th of
+// several children of one name.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -129,6 +130,14 @@ namespace UnityEngine
                     case "release":
                         Input.Release();
                         return "";
+                    case "message":
+                        // As the native host's UnitySendMessage: METHOD called with TEXT on the scripts of
+                        // the active object named NAME.
+                        string[] m = rest.Split(' ', 3);
+                        GameObject receiver = m.Length < 2 ? null : GameObject.Find(m[0]);
+                        if (receiver == null) return "no active object " + m[0] + "\n";
+                        receiver.SendMessage(m[1], m.Length > 2 ? m[2] : "", SendMessageOptions.DontRequireReceiver);
+                        return "";
                     case "click":
                     case "toggle":
                     case "type":
@@ -162,7 +171,7 @@ namespace UnityEngine
                         f.onEndEdit.Invoke(f.text);
                         return "";
                     default:
-                        return "unknown command " + cmd + " (click PATH, type PATH TEXT, toggle PATH, touch X Y, release, wait SECONDS, show, quit)\n";
+                        return "unknown command " + cmd + " (click PATH, type PATH TEXT, toggle PATH, touch X Y, release, wait SECONDS, show, message NAME METHOD TEXT, quit)\n";
                 }
             }
         }
