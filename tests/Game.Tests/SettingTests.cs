@@ -63,7 +63,8 @@ public class SettingTests
         ProgramFixture.Do("click " + Buttons + "btnService\nwait 1");
         Assert.Equal("09:00-22:00", ProgramFixture.TextOf(Window + "timeText"));
         Assert.Equal("400-000-0000", ProgramFixture.TextOf(Window + "Service/Viewport/Content/ServiceItem/ServiceItem/name/content"));
-        ProgramFixture.Do("click " + Windows + "ServicePanel/btnClose\nwait 1");
+        // Copy calls Android's clipboard, which throws off Android: the exception is logged and the window goes on.
+        ProgramFixture.Do("click " + Window + "Service/Viewport/Content/ServiceItem/ServiceItem/btnCopy\nclick " + Windows + "ServicePanel/btnClose\nwait 1");
         Assert.False(ProgramFixture.Shown(Windows + "ServicePanel"), EngineHost.Show());
     }
 

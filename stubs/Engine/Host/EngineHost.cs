@@ -1,7 +1,8 @@
 // Stand-in for the Unity player's host loop (Unity engine): loads the start scene, runs the frames with
 // the real clock and takes typed commands between them: click PATH, type PATH TEXT, toggle PATH,
 // touch X Y (a finger down at that screen point, in pixels from the bottom left), release, wait
-// SECONDS, show, quit. A PATH is the object's path from its scene root, as Transform.Find reads it;
+// SECONDS, show, quit. A handler's exception is logged and the commands go on, as in Unity's event
+// system. A PATH is the object's path from its scene root, as Transform.Find reads it;
 // `name[n]` picks the n-th of several children of one name.
 using System;
 using System.Collections.Concurrent;
@@ -89,9 +90,16 @@ namespace UnityEngine
                 Component[] handlers = t.m_GameObject.GetComponents(typeof(T));
                 if (handlers.Length == 0) continue;
                 foreach (Component c in handlers)
-                    if (!(c is Behaviour) || ((Behaviour)c).isActiveAndEnabled) call((T)(object)c, data);
+                    if (!(c is Behaviour) || ((Behaviour)c).isActiveAndEnabled) Logged(() => call((T)(object)c, data));
                 return;
             }
+        }
+
+        // A handler's exception is logged and the program goes on, as in Unity's event system.
+        private static void Logged(Action call)
+        {
+            try { call(); }
+            catch (Exception e) { Debug.LogException(e); }
         }
 
         // Runs one command; returns its output, or null for quit.
@@ -153,13 +161,16 @@ namespace UnityEngine
                         {
                             Toggle t = go.FindComponent(typeof(Toggle)) as Toggle;
                             if (t == null) return "no Toggle on " + path + "\n";
-                            t.isOn = !t.isOn;
+                            Logged(() => t.isOn = !t.isOn);
                             return "";
                         }
                         InputField f = go.FindComponent(typeof(InputField)) as InputField;
                         if (f == null) return "no InputField on " + path + "\n";
-                        f.text = value;
-                        f.onEndEdit.Invoke(f.text);
+                        Logged(() =>
+                        {
+                            f.text = value;
+                            f.onEndEdit.Invoke(f.text);
+                        });
                         return "";
                     default:
                         return "unknown command " + cmd + " (click PATH, type PATH TEXT, toggle PATH, touch X Y, release, wait SECONDS, show, quit)\n";
