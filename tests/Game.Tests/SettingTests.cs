@@ -1,6 +1,5 @@
 using QWData;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using ValbeRo;
 using Xunit;
 
@@ -41,6 +40,20 @@ public class SettingTests
         ProgramFixture.Do("toggle " + Volume + "MuteToggle\nclick " + Joy + "CheckBox\nclick " + Joy + "BtnConfirm\nwait 1");
         Assert.Equal(0, PlayerPrefs.GetInt("joyStickFlag", 0));
         Assert.False(ProgramFixture.Shown(Windows + "SettingWindow"), EngineHost.Show());
+    }
+
+    // A press on the music slider is at its middle (half), a drag of 30 of its 100 pixels to the left
+    // makes 0.2: the sound takes it and saves it for the next start.
+    [Fact]
+    public void DraggingTheMusicSliderSetsTheVolumeKeptForTheNextStart()
+    {
+        _program.InHall();
+        const string Slider = Windows + "SettingWindow/window/VolumeSettingPanel/BgmVolume/Slider";
+        ProgramFixture.Do("click " + Buttons + "btnSetting\nwait 1\ndrag " + Slider + " -30 0");
+        Assert.Equal(0.2, MonoManagerBase<SoundManager, ISoundManager>.instance.backVolume, 3);
+        Assert.Equal(0.2, SettingTool.readFloat("backVolume", 0.8f), 3);
+        ProgramFixture.Do("drag " + Slider + " 30 0\nclick " + Windows + "SettingWindow/btnClose\nwait 1");
+        Assert.Equal(0.8, SettingTool.readFloat("backVolume", 0f), 3);
     }
 
     [Fact]
@@ -85,31 +98,37 @@ public class SettingTests
         Assert.False(ProgramFixture.Shown(Window), EngineHost.Show());
     }
 
-    // Paging follows a drag past the list's end: the test ends such a drag on the list (the typed
-    // commands carry no drags).
+    private const string BoardWindow = Windows + "MessageBoardPanel/window/";
+    private const string BoardFirst = BoardWindow + "MessageList/Viewport/MsgContent/MessageBoardItem/MessageBoardItem/Content";
+
+    // A drag past the list's bottom brings the next page of the server's messages (more than the 20
+    // of a page), one past its top the previous.
     [Fact]
-    public void TheBoardPagesAndShowsAPublishedMessageFirstButSendsNoEmptyOne()
+    public void DragsPastTheBoardsEndsTurnItsPages()
     {
         _program.InHall();
-        const string Window = Windows + "MessageBoardPanel/window/";
-        const string First = Window + "MessageList/Viewport/MsgContent/MessageBoardItem/MessageBoardItem/Content";
-        ProgramFixture.Do("click " + Buttons + "btnMessageBoard\nwait 1\ntype " + Window + "InputField  \nclick " + Window + "btnSend\nwait 1");
+        ProgramFixture.Do("click " + Buttons + "btnMessageBoard");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(BoardFirst), 15), EngineHost.Show());
+        string newest = ProgramFixture.TextOf(BoardFirst);
+        ProgramFixture.Do("drag " + BoardWindow + "MessageList 0 200");
+        Assert.True(ProgramFixture.RunUntil(() => DataMessageBoard.instance.MsgIndex == 20 && ProgramFixture.TextOf(BoardFirst) != newest, 15), EngineHost.Show());
+        ProgramFixture.Do("drag " + BoardWindow + "MessageList 0 -200");
+        Assert.True(ProgramFixture.RunUntil(() => DataMessageBoard.instance.MsgIndex == 0 && ProgramFixture.TextOf(BoardFirst) == newest, 15), EngineHost.Show());
+        ProgramFixture.Do("click " + Windows + "MessageBoardPanel/btnClose\nwait 1");
+        Assert.False(ProgramFixture.Shown(Windows + "MessageBoardPanel"), EngineHost.Show());
+    }
+
+    [Fact]
+    public void TheBoardShowsAPublishedMessageFirstButSendsNoEmptyOne()
+    {
+        _program.InHall();
+        ProgramFixture.Do("click " + Buttons + "btnMessageBoard\nwait 1\ntype " + BoardWindow + "InputField  \nclick " + BoardWindow + "btnSend\nwait 1");
         Assert.False(ProgramFixture.Shown(Notify + "TextInfo/context"), EngineHost.Show());
-        string newest = ProgramFixture.TextOf(First);
 
-        MsgbrdRect list = EngineHost.FindPath(Window + "MessageList").GetComponent<MsgbrdRect>();
-        list.PageDownFunc();
-        list.OnEndDrag(new PointerEventData(UnityEngine.EventSystems.EventSystem.current));
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(First) != newest, 5), EngineHost.Show());
-        Assert.Equal(20, DataMessageBoard.instance.MsgIndex);
-        list.PageUpFunc();
-        list.OnEndDrag(new PointerEventData(UnityEngine.EventSystems.EventSystem.current));
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(First) == newest, 5), EngineHost.Show());
-
-        ProgramFixture.Do("type " + Window + "InputField Big catch today\nclick " + Window + "btnSend\nwait 1");
+        ProgramFixture.Do("type " + BoardWindow + "InputField Big catch today\nclick " + BoardWindow + "btnSend\nwait 1");
         Assert.Equal(LanguageManager.getValue(160014), ProgramFixture.TextOf(Notify + "TextInfo/context"));
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nwait 1");
-        Assert.Equal("Big catch today", ProgramFixture.TextOf(First));
+        Assert.Equal("Big catch today", ProgramFixture.TextOf(BoardFirst));
         ProgramFixture.Do("click " + Windows + "MessageBoardPanel/btnClose\nwait 1");
         Assert.False(ProgramFixture.Shown(Windows + "MessageBoardPanel"), EngineHost.Show());
     }

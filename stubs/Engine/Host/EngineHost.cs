@@ -1,9 +1,10 @@
 // Stand-in for the Unity player's host loop (Unity engine): loads the start scene, runs the frames with
 // the real clock and takes typed commands between them: click PATH, type PATH TEXT, toggle PATH,
-// touch X Y (a finger down at that screen point, in pixels from the bottom left), release, wait
-// SECONDS, show, quit. A handler's exception is logged and the commands go on, as in Unity's event
-// system. A PATH is the object's path from its scene root, as Transform.Find reads it;
-// `name[n]` picks the n-th of several children of one name.
+// drag PATH DX DY (a press at the object moved by DX DY screen pixels and let go), touch X Y (a
+// finger down at that screen point, in pixels from the bottom left), release, wait SECONDS, show,
+// quit. A handler's exception is logged and the commands go on, as in Unity's event system. A PATH
+// is the object's path from its scene root, as Transform.Find reads it; `name[n]` picks the n-th of
+// several children of one name.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -78,21 +79,27 @@ namespace UnityEngine
                     if (input != null) sb.Append(" [input \"").Append(input.text).Append("\"]");
                     Toggle toggle = go.FindComponent(typeof(Toggle)) as Toggle;
                     if (toggle != null) sb.Append(toggle.isOn ? " [on]" : " [off]");
+                    Slider slider = go.FindComponent(typeof(Slider)) as Slider;
+                    if (slider != null) sb.Append(" [value ").Append(slider.value.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture)).Append(']');
                     sb.Append('\n');
                 }
             return sb.ToString();
         }
 
-        private static void Send<T>(GameObject go, Action<T, PointerEventData> call, PointerEventData data) where T : class
+        // The nearest object at or above go with a handler of T, where the event system sends T's event.
+        private static GameObject HandlerOf<T>(GameObject go)
         {
             for (Transform t = go.m_Transform; t != null; t = t.m_Parent)
-            {
-                Component[] handlers = t.m_GameObject.GetComponents(typeof(T));
-                if (handlers.Length == 0) continue;
-                foreach (Component c in handlers)
-                    if (!(c is Behaviour) || ((Behaviour)c).isActiveAndEnabled) Logged(() => call((T)(object)c, data));
-                return;
-            }
+                if (t.m_GameObject.GetComponents(typeof(T)).Length > 0) return t.m_GameObject;
+            return null;
+        }
+
+        // Hands the event to target's enabled handlers of T, as ExecuteEvents.Execute does.
+        private static void Send<T>(GameObject target, Action<T, PointerEventData> call, PointerEventData data) where T : class
+        {
+            if (target == null) return;
+            foreach (Component c in target.GetComponents(typeof(T)))
+                if (!(c is Behaviour) || ((Behaviour)c).isActiveAndEnabled) Logged(() => call((T)(object)c, data));
         }
 
         // A handler's exception is logged and the program goes on, as in Unity's event system.
@@ -100,6 +107,32 @@ namespace UnityEngine
         {
             try { call(); }
             catch (Exception e) { Debug.LogException(e); }
+        }
+
+        // A press at the object's place, moved by delta screen pixels and let go. The drag goes to the
+        // nearest object with a drag handler and begins at the press (a threshold of nothing); a press
+        // elsewhere is let go as the drag begins, as Unity's input module does.
+        private static void Drag(GameObject go, Vector2 delta)
+        {
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.position = go.m_Transform.position;
+            GameObject pressed = HandlerOf<IPointerDownHandler>(go), dragged = HandlerOf<IDragHandler>(go);
+            Send<IPointerDownHandler>(pressed, (h, d) => h.OnPointerDown(d), data);
+            Send<IBeginDragHandler>(dragged, (h, d) => h.OnBeginDrag(d), data);
+            if (pressed != dragged)
+            {
+                Send<IPointerUpHandler>(pressed, (h, d) => h.OnPointerUp(d), data);
+                pressed = null;
+            }
+            data.position += delta;
+            Send<IDragHandler>(dragged, (h, d) => h.OnDrag(d), data);
+            Send<IPointerUpHandler>(pressed, (h, d) => h.OnPointerUp(d), data);
+            Send<IEndDragHandler>(dragged, (h, d) => h.OnEndDrag(d), data);
+        }
+
+        private static bool Number(string s, out float value)
+        {
+            return float.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
         }
 
         // Runs one command; returns its output, or null for quit.
@@ -121,7 +154,7 @@ namespace UnityEngine
                         return Show();
                     case "wait":
                         float s;
-                        if (!float.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out s))
+                        if (!Number(rest, out s))
                             return "wait takes seconds\n";
                         Monitor.Exit(Runtime.Lock);
                         try { RunFor(s); } finally { Monitor.Enter(Runtime.Lock); }
@@ -129,8 +162,7 @@ namespace UnityEngine
                     case "touch":
                         string[] xy = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
                         float x, y;
-                        if (xy.Length != 2 || !float.TryParse(xy[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x)
-                            || !float.TryParse(xy[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y))
+                        if (xy.Length != 2 || !Number(xy[0], out x) || !Number(xy[1], out y))
                             return "touch takes X Y\n";
                         Input.Press(new Vector2(x, y));
                         return "";
@@ -140,6 +172,7 @@ namespace UnityEngine
                     case "click":
                     case "toggle":
                     case "type":
+                    case "drag":
                         string path = rest, value = null;
                         if (cmd == "type")
                         {
@@ -147,14 +180,28 @@ namespace UnityEngine
                             path = i < 0 ? rest : rest.Substring(0, i);
                             value = i < 0 ? "" : rest.Substring(i + 1);
                         }
+                        float dx = 0f, dy = 0f;
+                        if (cmd == "drag")
+                        {
+                            // The last two words are DX DY; the path before them may hold spaces.
+                            int j = rest.LastIndexOf(' '), i = j < 0 ? -1 : rest.LastIndexOf(' ', j - 1);
+                            if (i <= 0 || !Number(rest.Substring(i + 1, j - i - 1), out dx) || !Number(rest.Substring(j + 1), out dy))
+                                return "drag takes PATH DX DY\n";
+                            path = rest.Substring(0, i).Trim();
+                        }
                         GameObject go = FindPath(path);
                         if (go == null || !go.activeInHierarchy) return "no active object " + path + "\n";
                         if (cmd == "click")
                         {
                             PointerEventData data = new PointerEventData(EventSystem.current);
-                            Send<IPointerDownHandler>(go, (h, d) => h.OnPointerDown(d), data);
-                            Send<IPointerUpHandler>(go, (h, d) => h.OnPointerUp(d), data);
-                            Send<IPointerClickHandler>(go, (h, d) => h.OnPointerClick(d), data);
+                            Send<IPointerDownHandler>(HandlerOf<IPointerDownHandler>(go), (h, d) => h.OnPointerDown(d), data);
+                            Send<IPointerUpHandler>(HandlerOf<IPointerUpHandler>(go), (h, d) => h.OnPointerUp(d), data);
+                            Send<IPointerClickHandler>(HandlerOf<IPointerClickHandler>(go), (h, d) => h.OnPointerClick(d), data);
+                            return "";
+                        }
+                        if (cmd == "drag")
+                        {
+                            Drag(go, new Vector2(dx, dy));
                             return "";
                         }
                         if (cmd == "toggle")
@@ -173,7 +220,7 @@ namespace UnityEngine
                         });
                         return "";
                     default:
-                        return "unknown command " + cmd + " (click PATH, type PATH TEXT, toggle PATH, touch X Y, release, wait SECONDS, show, quit)\n";
+                        return "unknown command " + cmd + " (click PATH, type PATH TEXT, toggle PATH, drag PATH DX DY, touch X Y, release, wait SECONDS, show, quit)\n";
                 }
             }
         }

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.UI.Selectable, Button, Toggle, ToggleGroup and Slider (Unity UI 5.6): the
-// interactable flag (with the canvas groups above), click handling and the value events, fired where
-// Unity fires them; nothing is drawn.
+// interactable flag (with the canvas groups above), click handling, the slider's press and drag, and the
+// value events, fired where Unity fires them; nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -162,7 +162,7 @@ namespace UnityEngine.UI
     }
 
     [RequireComponent(typeof(RectTransform))]
-    public class Slider : Selectable
+    public class Slider : Selectable, IDragHandler
     {
         [Serializable] public class SliderEvent : UnityEvent<float> { }
 
@@ -200,6 +200,35 @@ namespace UnityEngine.UI
             base.OnEnable();
             Set(m_Value, false);
             UpdateVisuals();
+        }
+
+        // A press (off the handle: none is drawn here) and a drag put the value where the pointer is
+        // along the fill's area, as Unity's horizontal slider does.
+        public override void OnPointerDown(PointerEventData eventData)
+        {
+            if (!MayDrag(eventData)) return;
+            base.OnPointerDown(eventData);
+            UpdateDrag(eventData);
+        }
+
+        public virtual void OnDrag(PointerEventData eventData)
+        {
+            if (!MayDrag(eventData)) return;
+            UpdateDrag(eventData);
+        }
+
+        private bool MayDrag(PointerEventData eventData)
+        {
+            return IsActive() && IsInteractable() && eventData.button == PointerEventData.InputButton.Left;
+        }
+
+        private void UpdateDrag(PointerEventData eventData)
+        {
+            RectTransform clickRect = fillRect == null ? null : fillRect.parent as RectTransform;
+            Vector2 localCursor;
+            if (clickRect == null || clickRect.rect.width <= 0f
+                || !RectTransformUtility.ScreenPointToLocalPointInRectangle(clickRect, eventData.position, eventData.pressEventCamera, out localCursor)) return;
+            value = m_MinValue + (m_MaxValue - m_MinValue) * Mathf.Clamp01((localCursor.x - clickRect.rect.x) / clickRect.rect.width);
         }
 
         protected virtual void Set(float input, bool sendCallback)
