@@ -162,9 +162,9 @@ public class AccountTests
             ProgramFixture.Do(relog);
             Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(ProgramFixture.UserName) == "Head Shot", 30), EngineHost.Show());
             ProgramFixture.Do("click " + Head + "\nwait 1\nclick " + Bind + "btnChgIcon\nwait 1");
-            // The album is the Android host's: off Android the call to it throws, as in Unity.
-            try { EngineHost.Execute("click " + Sub + "HeadSelectPanel/window/PhotoLib"); } catch (Exception) { }
-            ProgramFixture.Do("message UploadImageManager onImageComplete " + picture);
+            // The album is the Android host's: off Android the call to it throws and is logged, as in
+            // Unity; the host hands the picture back by name.
+            ProgramFixture.Do("click " + Sub + "HeadSelectPanel/window/PhotoLib\nmessage UploadImageManager onImageComplete " + picture);
             Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notify + "TextInfo/context") == "Your head picture is uploaded.", 15), EngineHost.Show());
             ProgramFixture.Do("click " + Notify + "Icon/btnConfirm");
             Close();
