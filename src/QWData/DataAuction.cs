@@ -50,6 +50,9 @@ namespace QWData {
 			number = data.periods;
 			countDown = (int)data.countDown;
 			recvTime = DateTime.Now;
+			// The lot's total comes from its AuctionItemInfo of the mall list.
+			AuctionItem lot = DataModule<DataAuction>.instance.getAuctionItem(itemId, number, AuctionItemType.Mall);
+			if (lot != null) total = lot.total;
 			init(data);
 		}
 		public AuctionItem(AuctionPublishInfo data) {

@@ -108,6 +108,29 @@ public class AuctionTests
         Close();
     }
 
+    // A round under way that the player holds shares of is listed with the lot's shares.
+    [Fact]
+    public void TheRecordOfRoundsUnderWayShowsTheLotsShares()
+    {
+        _program.InHall();
+        TorpedoTests.InHallAsPlayerOne();
+        GameServer.State state = TestServer.Start();
+        GameServer.Account player1 = state.Find("player1");
+        Assert.True(ProgramFixture.RunUntil(() => Gold().CurrentShare < Gold().TotalShare, GameServer.State.AuctionCountDown + 15), "no round under way");
+        GameServer.AuctionLot lot = Gold();
+        if (lot.SharesOf(player1) == 0)
+        {
+            player1.Coin += lot.Price;
+            Assert.Equal(GameServer.State.ShareOk, state.BuyShares(player1, lot.ItemId, lot.Periods, 1));
+        }
+        Open();
+        ProgramFixture.Do("click " + Tabs + "ToggRecord");
+        string cell = Window + "window/Record/OnGoing/TableList/Viewport/Content/AuctionWindowHistoryCell/AuctionWindowHistoryCell/bg/";
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(cell + "Totaltext") == lot.TotalShare + " shares in all", 15), EngineHost.Show());
+        Assert.Equal((lot.TotalShare - lot.CurrentShare) + " shares left", ProgramFixture.TextOf(cell + "OnGoing/SurplusText"));
+        Close();
+    }
+
     [Fact]
     public void TheHelpShowsTheServersRules()
     {
