@@ -83,6 +83,8 @@ namespace GameServer
             new object[] { 14u, 14u, "Points race", 0u },
             new object[] { 13u, 13u, "Happy wealth", 0u },
             new object[] { 9u, 9u, "Prize draw", 0u },
+            new object[] { 12u, 12u, "Exchange", 0u },
+            new object[] { 19u, 19u, "Auction", 0u },
         };
 
         public const uint GoldActivity = 17, WheelActivity = 1, LuckyCatActivity = 10, PrizeDrawActivity = 9;

@@ -280,6 +280,23 @@ public class ActivityTests
     }
 
     [Fact]
+    public void TheExchangePanelLeadsToTheMysteryShopAndTheAuctionPanelShowsItsRuleAndLeadsToTheAuction()
+    {
+        _program.InHall();
+        OpenActivity("Exchange");
+        ProgramFixture.Do("wait 1\nclick " + Activity + "PanelContainer/ExchangePanel/BtnExchange");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Windows + "MysteryShopPanel/window"), 15), EngineHost.Show());
+        ProgramFixture.Do("click " + Windows + "MysteryShopPanel/btnClose\nwait 1");
+
+        OpenActivity("Auction");
+        string auction = Activity + "PanelContainer/AuctionPanel/";
+        Assert.True(ProgramFixture.RunUntil(() => (ProgramFixture.TextOf(auction + "Scroll View/Viewport/Content/Text") ?? "").StartsWith("Auction runs from "), 15), EngineHost.Show());
+        ProgramFixture.Do("click " + auction + "BtnPanicbuying");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Windows + "AuctionWindow/window"), 15), EngineHost.Show());
+        ProgramFixture.Do("click " + Windows + "AuctionWindow/btnClose\nwait 1");
+    }
+
+    [Fact]
     public void ThePrizeDrawSellsTheDaysPrizeForItsCoinsOnce()
     {
         _program.InHall();
