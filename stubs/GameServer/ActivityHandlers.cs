@@ -464,11 +464,12 @@ namespace GameServer
             if (result == 0) Pay(s, 3600 + day);
         }
 
-        // The lucky cat: its cost in coins (type 2), the teases left today and its prizes.
+        // The lucky cat: its cost in coins (type 2), the recharge offered without them, the teases
+        // left today and its prizes.
         private static void LuckyCatInfo(Session s, byte[] data)
         {
             ActivityPlayer p = s.State.Activity(s.Account);
-            protoFortuneCatInfoResponse rsp = new protoFortuneCatInfoResponse { costType = 2, cost = State.LuckyCatCost, rechargeId = 0, url = "" };
+            protoFortuneCatInfoResponse rsp = new protoFortuneCatInfoResponse { costType = 2, cost = State.LuckyCatCost, rechargeId = State.LuckyCatRecharge, url = "" };
             lock (p) rsp.leftTimes = State.LuckyCatTeases - p.LuckyCatDraws;
             rsp.vecRewardInfo.AddRange(State.LuckyCatRewards);
             s.Send(MsgType.FORTUNECAT_INFO_RESPONSE, rsp);
@@ -480,6 +481,7 @@ namespace GameServer
         {
             rsp.nextCostType = 2;
             rsp.nextCost = State.LuckyCatCost;
+            rsp.rechargeId = State.LuckyCatRecharge;
             lock (p)
                 if (p.LuckyCatDraws >= State.LuckyCatTeases) rsp.result = 180103002;
                 else if (s.Account.Coin < State.LuckyCatCost) rsp.result = 150114;

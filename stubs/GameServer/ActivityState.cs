@@ -90,8 +90,9 @@ namespace GameServer
         public const uint GoldActivity = 17, WheelActivity = 1, LuckyCatActivity = 10, PrizeDrawActivity = 9;
 
         // The lucky cat: three teases a day at 2000 coins each, paying its five prizes in turn;
-        // its records of wins are everyone's, newest first.
-        public const uint LuckyCatTeases = 3, LuckyCatCost = 2000;
+        // its records of wins are everyone's, newest first. A player short of coins is offered a
+        // recharge of the mall's diamond list (60 diamonds), the list the client looks it up in.
+        public const uint LuckyCatTeases = 3, LuckyCatCost = 2000, LuckyCatRecharge = 9101;
         public static readonly uint[] LuckyCatRewards = { 3701, 3702, 3703, 3704, 3705 };
         public readonly List<string> LuckyCatRecords = new List<string>();
 

@@ -257,16 +257,19 @@ public class ActivityTests
     public void TheLuckyCatTakesItsCostAndPaysItsPrizesUntilItsTeasesRunOut()
     {
         _program.InHall();
-        ProgramFixture.Do("click " + Buttons + "btnActivety\nwait 2");
-        Transform list = EngineHost.FindPath(Activity + "TableList/Viewport/Content").transform;
-        Transform button = null;
-        foreach (Transform b in list)
-            if (b.Find("Text").GetComponent<Text>().text == "Lucky cat") button = b;
-        button.GetComponent<Toggle>().isOn = true;
         string cat = Activity + "PanelContainer/LuckyCatPanel/";
+        // Short of a tease's 2000 coins (the rest stored), the player is offered the server's recharge.
+        uint stored = Coins - 1000;
+        Bank("BtnSave", stored);
+        OpenActivity("Lucky cat");
         Shows(cat + "LeftTimes", "Teases left today: 3");
+        ProgramFixture.Do("click " + cat + "BtnTease");
+        Shows(Notify + "TextInfo/context", "Not enough Coins. Top up 6 yuan?");
+        ProgramFixture.Do("click " + Notify + "Icon/btnCancel\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+        Bank("BtnDraw", stored);
 
         // 2000 coins a tease, paying 1000, 2000, then 3000; the records show the last win first.
+        OpenActivity("Lucky cat");
         foreach (uint prize in new uint[] { 1000, 2000, 3000 })
         {
             uint before = Coins;
@@ -274,7 +277,7 @@ public class ActivityTests
             Assert.Equal(before - 2000 + prize, Coins);
         }
         Assert.Equal("Teases left today: 0", ProgramFixture.TextOf(cat + "LeftTimes"));
-        Assert.StartsWith(DataModule<DataUser>.instance.nick + " won 3000 coins", EngineHost.FindPath(cat + "QWTextView").GetComponent<QWTextView>().text);
+        Assert.StartsWith(DataModule<DataUser>.instance.nick + " won 3000 coins", ProgramFixture.TextOf(cat + "QWTextView/Viewport/Content/Text"));
         Assert.False(EngineHost.FindPath(cat + "BtnTease").GetComponent<Button>().interactable, EngineHost.Show());
         ProgramFixture.Do("click " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
     }
@@ -312,12 +315,19 @@ public class ActivityTests
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
     }
 
+    // Stores coins in the storehouse (BtnSave) or draws them (BtnDraw).
+    private static void Bank(string button, uint coins)
+    {
+        ProgramFixture.Do("click " + Buttons + "btnBank\nwait 2\ntype " + Store + "InputField " + coins + "\nclick " + Store + button + "\nwait 1\n"
+            + "click " + Windows + "BackpackWindow/btnClose\nwait 1");
+    }
+
     // Stores all but 5 coins, goes into a room by quick start and shoots until the game, short of
     // coins, asks the server for the dole and shows its answer.
     private static void OutOfCoinsInARoom(uint coins)
     {
-        ProgramFixture.Do("click " + Buttons + "btnBank\nwait 2\ntype " + Store + "InputField " + (coins - 5) + "\nclick " + Store + "BtnSave\nwait 1\n"
-            + "click " + Windows + "BackpackWindow/btnClose\nclick " + Buttons + "btnStart");
+        Bank("BtnSave", coins - 5);
+        ProgramFixture.Do("click " + Buttons + "btnStart");
         Assert.True(ProgramFixture.RunUntil(() =>
         {
             ProgramFixture.Do("touch 900 504\nwait 0.5\nrelease\nwait 0.5");
@@ -348,8 +358,7 @@ public class ActivityTests
         Assert.Equal("You do not have enough coins.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
         ProgramFixture.Do("click " + Notify + "Icon/btnClose\nclick GameController/GameUI/MainPanel/BtnExit\nwait 1\nclick " + Notify + "Icon/btnOK");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 20), EngineHost.Show());
-        ProgramFixture.Do("click " + Buttons + "btnBank\nwait 2\ntype " + Store + "InputField " + (DataModule<DataUser>.instance.bankCoin - stored) + "\nclick " + Store + "BtnDraw\nwait 1\n"
-            + "click " + Windows + "BackpackWindow/btnClose\nwait 1");
+        Bank("BtnDraw", DataModule<DataUser>.instance.bankCoin - stored);
         Assert.Equal(stored, DataModule<DataUser>.instance.bankCoin);
     }
 }
