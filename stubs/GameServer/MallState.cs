@@ -46,7 +46,7 @@ namespace GameServer
         public const int MonthCardDays = 30;
         public readonly uint[][] MonthCardRewards = { new uint[] { 0, 10000 }, new uint[] { 3, 15000 } };
         // The sign-in's plus in hundredths by VIP level, as the VIP table (tDictVip) gives it.
-        public readonly uint[] VipSignInPlus = { 100, 110, 120, 130 };
+        public readonly uint[] VipSignInPlus = { 100, 110, 120, 130, 140, 150 };
         public readonly HashSet<uint> MonthCardTaken = new HashSet<uint>();
 
         // The mystery shop: its notice, and its goods (item id, name, item type, label 1 normal or
