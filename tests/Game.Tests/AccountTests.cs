@@ -19,6 +19,8 @@ public class AccountTests
     private const string Bind = Panel + "window/UserBindPanel/";
     private const string Sub = Panel + "subWindow/";
     private const string Notify = "MainController/GlobalUI/MessageNotify/window/";
+    // The prompt before a name change or a phone binding is sent.
+    private const string SaveChange = "Save this change to your account?";
 
     private readonly ProgramFixture _program;
 
@@ -110,7 +112,11 @@ public class AccountTests
         TestServer.Start().AddAccount("angler", "angler123", "钓鱼王", 0);
         const string Window = Sub + "NameModifyPanel/window/";
         string confirm = "click " + Window + "btnConfirm\nwait 1\nclick " + Notify + "Icon/btnOK\nwait 1";
-        ProgramFixture.Do("click " + Head + "\nwait 1\nclick " + Bind + "Name\nwait 1\ntype " + Window + "InputNickName 國王\n" + confirm);
+        ProgramFixture.Do("click " + Head + "\nwait 1\nclick " + Bind + "Name\nwait 1\ntype " + Window + "InputNickName \nclick " + Window + "btnConfirm\nwait 1");
+        Assert.Equal(SaveChange, ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnOK\nwait 1");
+        Assert.Equal("Please enter a name.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Window + "InputNickName 國王\n" + confirm);
         Assert.Equal(LanguageManager.getValue(130471), ProgramFixture.TextOf(Notify + "TextInfo/context"));
 
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Window + "InputNickName 钓鱼王\n" + confirm);
@@ -143,7 +149,7 @@ public class AccountTests
     }
 
     // The sprite that the hall's head shows.
-    private static string HallHead()
+    internal static string HallHead()
     {
         UnityEngine.UI.Image image = EngineHost.FindPath(Head + "/Head/CustomHead").GetComponent<UnityEngine.UI.Image>();
         return image.sprite == null ? "" : image.sprite.name;
@@ -171,9 +177,10 @@ public class AccountTests
         {
             const string Window = Sub + "PhonePanel/window/";
             ProgramFixture.Do("click " + Bind + "BindPanel/Phone\nwait 1\ntype " + Window + "Phone 13800000077\ntype " + Window + "Verification 000000\n"
-                + "type " + Window + "Password fishing123\ntype " + Window + "PasswordConfirm fishing123\nclick " + Window + "btnConfirm\nwait 1\n"
-                + "click " + Notify + "Icon/btnOK\nwait 1");
-            Assert.Equal(UpdateError(UserInfoUpdateResultCodeType.VerifyCodeErr), ProgramFixture.TextOf(Notify + "TextInfo/context"));
+                + "type " + Window + "Password fishing123\ntype " + Window + "PasswordConfirm fishing123\nclick " + Window + "btnConfirm\nwait 1");
+            Assert.Equal(SaveChange, ProgramFixture.TextOf(Notify + "TextInfo/context"));
+            ProgramFixture.Do("click " + Notify + "Icon/btnOK\nwait 1");
+            Assert.Equal("The account already exists, or the verify code is wrong.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
             ProgramFixture.Do("click " + Notify + "Icon/btnConfirm");
             BindPhone("13800000077", "fishing123");
         }
@@ -192,8 +199,10 @@ public class AccountTests
         string phone = DataModule<DataUser>.instance.mobile;
         string old = TestServer.Start().Find(phone).Password;
         string fresh = old == "fishing123" ? "fishing456" : "fishing123";
-        string change = "click " + Bind + "BindPanel/Password\nwait 1\ntype " + Window + "Password " + fresh + "\ntype " + Window + "PasswordConfirm " + fresh + "\n";
-        ProgramFixture.Do(change + "type " + Window + "OriginalPassword wrongpass1\nclick " + Window + "btnConfirm\nwait 1");
+        ProgramFixture.Do("click " + Bind + "BindPanel/Password\nwait 1\ntype " + Window + "Password short1\ntype " + Window + "PasswordConfirm short1\n"
+            + "type " + Window + "OriginalPassword wrongpass1\nclick " + Window + "btnConfirm\nwait 1");
+        Assert.Equal("The new password must have 8 to 16 characters.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Window + "Password " + fresh + "\ntype " + Window + "PasswordConfirm " + fresh + "\nclick " + Window + "btnConfirm\nwait 1");
         Assert.Equal(UpdateError(UserInfoUpdateResultCodeType.OldPasswordErr), ProgramFixture.TextOf(Notify + "TextInfo/context"));
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Window + "OriginalPassword " + old + "\nclick " + Window + "btnConfirm\nwait 1\nclick " + Notify + "Icon/btnConfirm");
         Assert.False(ProgramFixture.Shown(Sub + "PwdModifyPanel"), EngineHost.Show());
@@ -235,8 +244,12 @@ public class AccountTests
 
         // Two clicks before the answer: the reward is paid once, and the second try gets the code's refusal.
         const string Real = Panel + "window/RealNamePanel/";
-        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnIdentification\nwait 1\ntype " + Real + "InputList/identityCard 110101198505051234\n"
-            + "type " + Real + "InputList/userName 李四\nclick " + Real + "BtnSubmit\nclick " + Real + "BtnSubmit\nwait 2");
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnIdentification\nwait 1\nclick " + Real + "BtnSubmit\nwait 1");
+        Assert.Equal("Please enter your ID number.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Real + "InputList/identityCard 110101198505051234\ntype " + Real + "InputList/userName A\n"
+            + "click " + Real + "BtnSubmit\nwait 1");
+        Assert.Equal("Please enter your real name, in Chinese characters.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Real + "InputList/userName 李四\nclick " + Real + "BtnSubmit\nclick " + Real + "BtnSubmit\nwait 2");
         Assert.Equal("You are already authenticated.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
         Assert.Equal(1000 + GameServer.State.RealNameReward, fresh.Coin);
         Assert.Equal((uint)fresh.Coin, DataModule<DataUser>.instance.coin);

@@ -127,6 +127,15 @@ public class GameFeatureTests
 
             other.Send(new ChangeSeatRequest { uin = other.Uin, roomId = DataModule<DataGame>.instance.room.roomId, seatId = (byte)free });
             Assert.Equal(1, other.Next<ChangeSeatRespone>(MsgType.CHANGE_SEAT_RESPONE).result);
+
+            // The other player takes a free seat, which the player tries before it is told: refused.
+            UserSeat taken = UserSeat.leftTop;
+            while (taken == Self.seat || taken == user.seat) taken++;
+            other.Send(new ChangeSeatRequest { uin = other.Uin, roomId = DataModule<DataGame>.instance.room.roomId, seatId = (byte)taken });
+            Assert.Equal(0, other.Next<ChangeSeatRespone>(MsgType.CHANGE_SEAT_RESPONE).result);
+            ProgramFixture.Do("click GameController/GameUI/UserSeatPanel/IconInfo/" + taken + "/showJoin/BtnJoin\nwait 0.5");
+            Assert.Equal("This seat is taken.", ProgramFixture.TextOf("MainController/GlobalUI/MessageNotify/window/TextInfo/context"));
+            ProgramFixture.Do("click MainController/GlobalUI/MessageNotify/window/Icon/btnConfirm");
             other.Send(new OutGameRequest { uin = other.Uin });
         }
         FishingTests.BackToHall();

@@ -57,6 +57,19 @@ public class RankTests
         Assert.False(ProgramFixture.Shown(Windows + "MultipleRankWindow/window"), EngineHost.Show());
     }
 
+    // The VIP table holds the levels the server's accounts have: player2's (5) shows its perk.
+    // Player1, whom other tests log in, is logged in again after.
+    [Fact]
+    public void TheArenaDetailShowsThePerkOfTheVipLevelTheAccountHolds()
+    {
+        _program.InHall();
+        TorpedoTests.InHallAs("player2", "Player Two");
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnArena\nwait 1\nclick " + Windows + "ArenaWindow/window/ArenaRooms/RoomList/DeepRoom\nwait 1");
+        Assert.Equal("VIP 5: fish worth x1.05", ProgramFixture.TextOf(Windows + "ArenaRoomDetailPanel/window/RoomInfo/bg/text"));
+        ProgramFixture.Do("click " + Windows + "ArenaRoomDetailPanel/btnClose\nclick " + Windows + "ArenaWindow/btnClose\nwait 1");
+        TorpedoTests.InHallAsPlayerOne();
+    }
+
     [Fact]
     public void AnArenaRoomShowsItsRewardsAndRanksAndPaysYesterdaysFirstPlaceOnce()
     {

@@ -38,7 +38,7 @@ public class RegistrationTests
         ProgramFixture.Do("type " + Window + "Phone 13800000001\ntype " + Window + "Verification 123456\n"
             + "type " + Window + "Password newpass11\ntype " + Window + "PasswordConfirm newpass11\n"
             + "click " + Window + "BtnRegister\nwait 3");
-        Assert.Equal("This account already exists.", ProgramFixture.TextOf(Context));
+        Assert.Equal("The account already exists, or the verify code is wrong.", ProgramFixture.TextOf(Context));
 
         StringWriter console = new StringWriter();
         TextWriter before = Console.Out;
@@ -57,5 +57,7 @@ public class RegistrationTests
         ProgramFixture.Do("type " + Window + "Verification " + code + "\nclick " + Window + "BtnRegister");
 
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(ProgramFixture.UserName) == "Player 0009", 30), "no hall for the new account:\n" + EngineHost.Show());
+        // A new account has the default head.
+        Assert.Equal("头像1", AccountTests.HallHead());
     }
 }

@@ -105,7 +105,9 @@ public class SettingTests
         list.OnEndDrag(new PointerEventData(UnityEngine.EventSystems.EventSystem.current));
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(First) == newest, 5), EngineHost.Show());
 
-        ProgramFixture.Do("type " + Window + "InputField Big catch today\nclick " + Window + "btnSend\nwait 1");
+        ProgramFixture.Do("type " + Window + "InputField A message longer than twenty\nclick " + Window + "btnSend\nwait 1");
+        Assert.Equal("A message has at most 20 characters.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Window + "InputField Big catch today\nclick " + Window + "btnSend\nwait 1");
         Assert.Equal(LanguageManager.getValue(160014), ProgramFixture.TextOf(Notify + "TextInfo/context"));
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nwait 1");
         Assert.Equal("Big catch today", ProgramFixture.TextOf(First));

@@ -78,14 +78,20 @@ public class TorpedoTests
     /// </summary>
     public static void InHallAsPlayerOne()
     {
-        if (ProgramFixture.TextOf(ProgramFixture.UserName) == "Player One")
+        InHallAs("player1", "Player One");
+    }
+
+    // An account of the server logs in unless it is in already (its nick shows in the hall).
+    public static void InHallAs(string account, string nick)
+    {
+        if (ProgramFixture.TextOf(ProgramFixture.UserName) == nick)
             return;
         MonoManagerBase<ClientManager, IClientManager>.instance.clientWriter.loginType = 0;
         ProgramFixture.Do("click HallController/MainPanel/TopPanel/UserInfo/PortraitBG\nwait 2\n"
             + "click HallController/Windows/WindowMgr/windowList/AccountPanel_V2/window/UserBindPanel/btnLoginOut\nwait 2\n"
             + "click MainController/GlobalUI/MessageNotify/window/Icon/btnOK\nwait 3\n"
-            + "type " + Login + "InputAccount player1\ntype " + Login + "InputPasswd " + TestServer.Start().Find("player1").Password + "\nclick " + Login + "btnLogin");
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(ProgramFixture.UserName) == "Player One", 30), "no hall for player1:\n" + EngineHost.Show());
+            + "type " + Login + "InputAccount " + account + "\ntype " + Login + "InputPasswd " + TestServer.Start().Find(account).Password + "\nclick " + Login + "btnLogin");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(ProgramFixture.UserName) == nick, 30), "no hall for " + account + ":\n" + EngineHost.Show());
     }
 
     [Fact]
