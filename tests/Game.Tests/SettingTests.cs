@@ -125,7 +125,9 @@ public class SettingTests
         ProgramFixture.Do("click " + Buttons + "btnMessageBoard\nwait 1\ntype " + BoardWindow + "InputField  \nclick " + BoardWindow + "btnSend\nwait 1");
         Assert.False(ProgramFixture.Shown(Notify + "TextInfo/context"), EngineHost.Show());
 
-        ProgramFixture.Do("type " + BoardWindow + "InputField Big catch today\nclick " + BoardWindow + "btnSend\nwait 1");
+        ProgramFixture.Do("type " + BoardWindow + "InputField A message longer than twenty\nclick " + BoardWindow + "btnSend\nwait 1");
+        Assert.Equal("A message has at most 20 characters.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + BoardWindow + "InputField Big catch today\nclick " + BoardWindow + "btnSend\nwait 1");
         Assert.Equal(LanguageManager.getValue(160014), ProgramFixture.TextOf(Notify + "TextInfo/context"));
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nwait 1");
         Assert.Equal("Big catch today", ProgramFixture.TextOf(BoardFirst));
