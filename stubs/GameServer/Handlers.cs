@@ -207,7 +207,7 @@ namespace GameServer
             {
                 area_list = s.State.Areas(),
                 device_id = req.device_id ?? "", account = a.Name, uin = a.Uin, source = req.source, nick = a.Nick,
-                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond, ticket = (uint)s.State.Tickets(a), vip = a.Vip, bank_coin = s.State.BankCoin(a.Uin)
+                mail = "", mobile = a.Mobile, coin = (uint)a.Coin, money = (uint)a.Diamond, ticket = (uint)s.State.Tickets(a), vip = a.Vip, total_recharge = a.Recharged, bank_coin = s.State.BankCoin(a.Uin)
             });
         }
 

@@ -58,13 +58,16 @@ namespace GameServer
             s.Send(MsgType.DIAMOND_EX_COIN_RESPONE, new protoRspDiamondExCoin { result = result, coin = (uint)s.Account.Coin });
         }
 
-        // No player has paid, so all are below VIP 1: nothing at their own level, the VIP 1
-        // packages as the next level's.
+        // The packages of the player's own VIP level (none below VIP 1) and those of the level above.
         private static void VipPackage(Session s, byte[] data)
         {
             QueryDiscountGiftExRespone rsp = new QueryDiscountGiftExRespone { activity = 0 };
             foreach (uint[] p in s.State.VipPackages)
-                rsp.gift_next.Add(new DiscountGift { recharge_id = p[0], price = p[1], num = p[2], reward = "2:" + p[3], addreward = p[4], pos = p[5] });
+            {
+                DiscountGift gift = new DiscountGift { recharge_id = p[1], price = p[2], num = p[3], reward = "2:" + p[4], addreward = p[5], pos = p[6] };
+                if (p[0] == s.Account.Vip) rsp.gift_list.Add(gift);
+                else if (p[0] == s.Account.Vip + 1) rsp.gift_next.Add(gift);
+            }
             s.Send(MsgType.QUERY_DISCOUNTGIFTEX_RESPONE, rsp);
         }
 

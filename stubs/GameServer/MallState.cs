@@ -34,9 +34,16 @@ namespace GameServer
             new MallGoods { Type = 9, Id = 903, Name = "Novice 30", Rmb = 30, Pos = 3, GiftExtra = "2:600000;1:60", BuyNum = 1 },
         };
 
-        // The VIP packages (recharge id, price, times it may be bought, reward "2:coins", extra coins
-        // in it, position) of VIP level 1, the level above a player who has not paid yet.
-        public readonly uint[][] VipPackages = { new uint[] { 3001, 6, 3, 66000, 6000, 1 }, new uint[] { 3002, 30, 1, 360000, 60000, 2 } };
+        // The VIP packages of each level of the VIP table (level, recharge id, price, times it may be
+        // bought, reward "2:coins", extra coins in it, position).
+        public readonly uint[][] VipPackages =
+        {
+            new uint[] { 1, 3001, 6, 3, 66000, 6000, 1 }, new uint[] { 1, 3002, 30, 1, 360000, 60000, 2 },
+            new uint[] { 2, 3011, 6, 3, 72000, 12000, 1 }, new uint[] { 2, 3012, 30, 1, 420000, 120000, 2 },
+            new uint[] { 3, 3021, 6, 3, 78000, 18000, 1 }, new uint[] { 3, 3022, 30, 1, 480000, 180000, 2 },
+            new uint[] { 4, 3031, 6, 3, 84000, 24000, 1 }, new uint[] { 4, 3032, 30, 1, 540000, 240000, 2 },
+            new uint[] { 5, 3041, 6, 3, 90000, 30000, 1 }, new uint[] { 5, 3042, 30, 1, 600000, 300000, 2 },
+        };
 
         // The novice packages' discount against their contents' worth, in percent.
         public string NoviceDiscount = "50";
@@ -46,7 +53,7 @@ namespace GameServer
         public const int MonthCardDays = 30;
         public readonly uint[][] MonthCardRewards = { new uint[] { 0, 10000 }, new uint[] { 3, 15000 } };
         // The sign-in's plus in hundredths by VIP level, as the VIP table (tDictVip) gives it.
-        public readonly uint[] VipSignInPlus = { 100, 110, 120, 130 };
+        public readonly uint[] VipSignInPlus = { 100, 110, 120, 130, 140, 150 };
         public readonly HashSet<uint> MonthCardTaken = new HashSet<uint>();
 
         // The mystery shop: its notice, and its goods (item id, name, item type, label 1 normal or

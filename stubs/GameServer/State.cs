@@ -15,6 +15,7 @@ namespace GameServer
         public long Coin;
         public long Diamond = 20;   // every player starts with a few diamonds for the mall
         public uint Vip;
+        public uint Recharged;      // yuan paid so far, within its VIP level's band of the VIP table
         // Red points by type and id, as RedDotManager reads them: 1 shows the dot, 0 clears it.
         public readonly Dictionary<(uint Type, uint Id), uint> RedPoints = new Dictionary<(uint Type, uint Id), uint>
         {
@@ -74,10 +75,12 @@ namespace GameServer
             one.Mobile = "13800000001";
             one.Diamond = 120;
             one.Vip = 3;
+            one.Recharged = 150;
             Account two = AddAccount("player2", "pass2", "Player Two", 80000);
             two.Mobile = "13800000002";
             two.Diamond = 300;
             two.Vip = 5;
+            two.Recharged = 1000;
             AddAccount("player3", "pass3", "Player Three", 15).Mobile = "13800000003";
             MallAccounts();
         }

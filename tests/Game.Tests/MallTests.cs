@@ -81,7 +81,7 @@ public class MallTests
     }
 
     [Fact]
-    public void TheVipPackagesShowTwoPackagesAndAPlayerBelowVipIsSentToRecharge()
+    public void TheVipPackagesShowTwoPackagesAPlayerBelowVipIsSentToRechargeAndAVipPlayerSeesItsLevelsAndTheNext()
     {
         _program.InHall();
         CloseNovice();
@@ -106,6 +106,19 @@ public class MallTests
         Assert.True(ProgramFixture.Shown(next + "window"), EngineHost.Show());
         Assert.False(ProgramFixture.Shown(window + "window"));
         ProgramFixture.Do("click " + next + "btnClose\nwait 1");
+
+        // player1 is VIP 3, with 150 of the 300 yuan that VIP 4 asks paid; the arrow shows VIP 4's.
+        LogInAs("player1", "pass1");
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnVipPackage");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(detail + "PackageInfo/ExtraGold") == "18000", 15), EngineHost.Show());
+        Assert.Equal("60000", ProgramFixture.TextOf(detail + "PackageInfo/BasicGold"));
+        Assert.Equal("3 left to buy", ProgramFixture.TextOf(detail + "Limit"));
+        Assert.Equal("50/200", ProgramFixture.TextOf(window + "window/TopGround/Slider/Text"));
+        ProgramFixture.Do("click " + detail + "BtnNext");
+        Assert.Equal("For VIP 4 players", ProgramFixture.TextOf(detail + "Limit"));
+        Assert.Equal("24000", ProgramFixture.TextOf(detail + "PackageInfo/ExtraGold"));
+        ProgramFixture.Do("click " + window + "btnClose\nwait 1");
+        BackAsGuest();
     }
 
     [Fact]
@@ -234,13 +247,30 @@ public class MallTests
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 30), "no hall after " + login + ":\n" + EngineHost.Show());
     }
 
+    private const string Login = "LoginController/MainPanel/LoginPanel/";
+
+    // Logs in as an account of the server's: the hall offers a player who is not new the daily
+    // packages on entering, which are closed.
+    private static void LogInAs(string account, string password)
+    {
+        Relog("type " + Login + "InputAccount " + account + "\ntype " + Login + "InputPasswd " + password + "\nclick " + Login + "btnLogin");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Windows + "DailyPackageWindow/window"), 15), EngineHost.Show());
+        ProgramFixture.Do("click " + Windows + "DailyPackageWindow/btnClose");
+    }
+
+    // Back to the guest of the program's device.
+    internal static void BackAsGuest()
+    {
+        Relog("click " + Login + "btnGuest");
+        CloseNovice();
+    }
+
     [Fact]
     public void TheReliefWithoutDolesOffersTheCoinExchangeWhichTakesTicketsForCoinsAndRefusesTooFew()
     {
         _program.InHall();
         CloseNovice();
         // player4 has no coins, 25 tickets and has taken the day's doles.
-        const string Login = "LoginController/MainPanel/LoginPanel/";
         Relog("type " + Login + "InputAccount player4\ntype " + Login + "InputPasswd pass4\nclick " + Login + "btnLogin");
         // The hall offers a player who is not new the daily packages on entering.
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Windows + "DailyPackageWindow/window") && ProgramFixture.Shown("HallController/MainPanel/RoomList/RoomItem1/back"), 15), EngineHost.Show());
@@ -269,8 +299,7 @@ public class MallTests
 
         ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick GameController/GameUI/MainPanel/BtnExit\nwait 1\nclick " + Notice + "Icon/btnOK");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 20), EngineHost.Show());
-        Relog("click " + Login + "btnGuest");
-        CloseNovice();
+        BackAsGuest();
     }
 
     [Fact]
@@ -279,11 +308,9 @@ public class MallTests
         _program.InHall();
         CloseNovice();
         // player2 holds the 50,000 coins of the gold activity's second row.
-        const string Login = "LoginController/MainPanel/LoginPanel/";
-        Relog("type " + Login + "InputAccount player2\ntype " + Login + "InputPasswd pass2\nclick " + Login + "btnLogin");
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Windows + "DailyPackageWindow/window"), 15), EngineHost.Show());
+        LogInAs("player2", "pass2");
         string activity = Windows + "ActivityPanel_V2/";
-        ProgramFixture.Do("click " + Windows + "DailyPackageWindow/btnClose\nclick HallController/MainPanel/ButtonList/btnActivety\nwait 2");
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnActivety\nwait 2");
 
         // The activity buttons are clones of one name, so the second is switched on by its place.
         EngineHost.FindPath(activity + "window/TableList/Viewport/Content").transform.GetChild(1).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
@@ -302,8 +329,7 @@ public class MallTests
         Assert.False(ProgramFixture.Shown(reward), EngineHost.Show());
         Assert.Equal("Taken", take().Find("QWText").GetComponent<UnityEngine.UI.Text>().text);
         ProgramFixture.Do("click " + activity + "btnClose\nwait 1");
-        Relog("click " + Login + "btnGuest");
-        CloseNovice();
+        BackAsGuest();
     }
 
     [Fact]
