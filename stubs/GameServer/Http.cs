@@ -39,6 +39,10 @@ namespace GameServer
                     body = Handlers.ShopItemDesc(state, ctx.Request.QueryString);
                 else if (path == "/shop/exchange_check.aspx")
                     body = Handlers.ShopExchangeCheck(state, ctx.Request.QueryString);
+                else if (path == "/shop/buy_item.aspx")
+                    body = Handlers.ShopBuy(state, ctx.Request.QueryString);
+                else if (path == "/shop/queryorder.aspx")
+                    body = Handlers.ShopOrderList(state, ctx.Request.QueryString);
                 else
                 {
                     status = 404;

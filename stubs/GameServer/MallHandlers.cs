@@ -119,16 +119,63 @@ namespace GameServer
             return "{\"code\":\"0\",\"itemid\":" + g[0] + ",\"itemname\":\"" + g[1] + "\",\"desc\":\"" + g[6] + "\",\"point\":0}";
         }
 
-        // An exchange may go on when the goods are on sale in that number and the player has the
-        // tickets for them; nobody holds tickets here, so it is refused with the shop's message.
-        public static string ShopExchangeCheck(State state, NameValueCollection query)
+        private const string TooFewTickets = "{\"code\":\"3\",\"msg\":\"Not enough tickets.\"}";
+
+        // Why an exchange may not go on: the goods are not on sale in that number, or the player
+        // has too few tickets for them; null when it may.
+        private static string ShopRefusal(State state, NameValueCollection query, out string[] g, out Account a, out int num)
         {
-            string[] g = Array.Find(state.ShopGoods, x => x[0] == query["itemId"]);
-            int num;
+            g = Array.Find(state.ShopGoods, x => x[0] == query["itemId"]);
+            uint uin;
+            uint.TryParse(query["uin"], out uin);
+            a = state.FindByUin(uin);
             int.TryParse(query["num"], out num);
             if (g == null || num <= 0 || num > int.Parse(g[5])) return "{\"code\":\"1\",\"msg\":\"These goods are sold out.\"}";
-            if (int.Parse(g[4]) * num > 0) return "{\"code\":\"2\",\"msg\":\"Not enough tickets.\"}";
+            if (a == null || state.Tickets(a) < long.Parse(g[4]) * num) return TooFewTickets;
+            return null;
+        }
+
+        public static string ShopExchangeCheck(State state, NameValueCollection query)
+        {
+            string[] g;
+            Account a;
+            int num;
+            return ShopRefusal(state, query, out g, out a, out num) ?? "{\"code\":\"0\"}";
+        }
+
+        // The exchange: the tickets are taken and the goods given (goods to be sent are told on the
+        // console with the address or phone given); the player online hears of its tickets and coins.
+        public static string ShopBuy(State state, NameValueCollection query)
+        {
+            string[] g;
+            Account a;
+            int num;
+            string refusal = ShopRefusal(state, query, out g, out a, out num);
+            if (refusal == null && !state.ShopExchange(a, g, num)) refusal = TooFewTickets;
+            if (refusal != null) return refusal;
+            if (g[2] != "2") Console.WriteLine("goods " + g[1] + " to " + query["consignee"] + ", " + query["address"] + ", " + query["mobile"]);
+            foreach (Session s in state.Online())
+            {
+                // A connection that has just ended is left out.
+                try { if (s.Account == a) SendCurrency(s); }
+                catch (System.IO.IOException) { }
+                catch (ObjectDisposedException) { }
+            }
             return "{\"code\":\"0\"}";
+        }
+
+        // The player's exchanges, newest first, with the tickets each took.
+        public static string ShopOrderList(State state, NameValueCollection query)
+        {
+            uint uin;
+            uint.TryParse(query["uin"], out uin);
+            StringBuilder orders = new StringBuilder();
+            foreach (ShopOrder o in state.ShopOrders(uin).ToArray())
+            {
+                if (orders.Length > 0) orders.Append(',');
+                orders.AppendFormat("{{\"listid\":{0},\"itemname\":\"{1}\",\"status\":\"{2}\",\"begintime\":\"{3}\",\"ticket\":{4},\"rmb\":0,\"rechargeid\":0}}", o.Id, o.Goods, o.Status, o.Time, o.Tickets);
+            }
+            return "{\"code\":\"0\",\"order\":[" + orders + "]}";
         }
 
         // The coin exchange's item: its price in tickets (buy currency 3) and the coins one gives.

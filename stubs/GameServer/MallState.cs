@@ -1,6 +1,7 @@
 // Stand-in server: the mall's state (the goods on sale, the orders made).
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace GameServer
 {
@@ -15,6 +16,17 @@ namespace GameServer
         public string GiftExtra = "";
         public int ItemTypeId;
         public int BuyNum;      // times one player may buy it, 0 for no limit
+    }
+
+    // A mystery shop exchange: its number, the goods, its status as the client's OrderStatus
+    // numbers it (0 being handled, 2 done), when it was made and the tickets it took.
+    public class ShopOrder
+    {
+        public uint Id;
+        public string Goods;
+        public int Status;
+        public string Time;
+        public long Tickets;
     }
 
     public partial class State
@@ -56,14 +68,15 @@ namespace GameServer
         public readonly uint[] VipSignInPlus = { 100, 110, 120, 130, 140, 150 };
         public readonly HashSet<uint> MonthCardTaken = new HashSet<uint>();
 
-        // The mystery shop: its notice, and its goods (item id, name, item type, label 1 normal or
-        // 3 hot, price in tickets, amount left, description).
+        // The mystery shop: its notice, and its goods (item id, name, item type (2 coins, as many as
+        // the description's number, as the client reads them), label 1 normal or 3 hot, price in
+        // tickets, amount left, description).
         public string ShopNotice = "New goods every Monday.";
         public readonly string[][] ShopGoods =
         {
             new[] { "2001", "Phone card", "3", "3", "100", "20", "A phone card worth 10 yuan." },
             new[] { "2002", "Lock x5", "5", "3", "20", "50", "Five locks for the cannon." },
-            new[] { "2003", "10000 coins", "2", "1", "10", "100", "Ten thousand coins." },
+            new[] { "2003", "10000 coins", "2", "1", "10", "100", "10000 coins" },
         };
 
         // The coin exchange (the item type ExchangeCoinWindow asks for): its price in tickets and
@@ -71,6 +84,8 @@ namespace GameServer
         public const uint ExchangeItem = 1000000, ExchangePrice = 10, ExchangeCoins = 1000;
 
         private int _nextOrder = 1;
+        private uint _nextShopOrder = 1;
+        private readonly Dictionary<uint, List<ShopOrder>> _shopOrders = new Dictionary<uint, List<ShopOrder>>();
 
         // player4 has no coins, 25 tickets and has taken today's doles, so the relief in a room
         // offers the coin exchange.
@@ -101,6 +116,34 @@ namespace GameServer
                 if (a.Diamond < n) return false;
                 a.Diamond -= n;
                 return true;
+            }
+        }
+
+        // Exchanges num of the mystery shop's goods for their tickets: takes the tickets and the
+        // goods left, pays coins at once (the order done) or leaves other goods to be sent (the
+        // order being handled). False when the player is short of the tickets.
+        public bool ShopExchange(Account a, string[] goods, int num)
+        {
+            lock (_lock)
+            {
+                long tickets = long.Parse(goods[4]) * num;
+                if (!TakeTickets(a, tickets)) return false;
+                goods[5] = (int.Parse(goods[5]) - num).ToString();
+                bool coins = goods[2] == "2";
+                if (coins) lock (a) a.Coin += num * long.Parse(Regex.Replace(goods[6], "[^0-9]", ""));
+                ShopOrders(a.Uin).Insert(0, new ShopOrder { Id = _nextShopOrder++, Goods = num > 1 ? goods[1] + " x" + num : goods[1], Status = coins ? 2 : 0, Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), Tickets = tickets });
+                return true;
+            }
+        }
+
+        // A player's mystery shop exchanges, newest first.
+        public List<ShopOrder> ShopOrders(uint uin)
+        {
+            lock (_lock)
+            {
+                List<ShopOrder> list;
+                if (!_shopOrders.TryGetValue(uin, out list)) _shopOrders[uin] = list = new List<ShopOrder>();
+                return list;
             }
         }
 

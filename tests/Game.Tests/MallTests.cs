@@ -266,6 +266,52 @@ public class MallTests
     }
 
     [Fact]
+    public void TheMysteryShopTakesTicketsForItsGoodsRecordsTheOrdersAndRefusesTooFewTickets()
+    {
+        _program.InHall();
+        CloseNovice();
+        // player2 holds 120 tickets for this test: two lots of coins at 10 and a phone card at 100.
+        GameServer.State state = TestServer.Start();
+        GameServer.Account two = state.Find("player2");
+        long held = state.Tickets(two), coins = two.Coin;
+        state.AddTickets(two, 120 - held);
+        LogInAs("player2", "pass2");
+        string window = Windows + "MysteryShopPanel/window/";
+        string detail = window + "GoodsExchangeWin/Bottom/GoodsDetailWin/";
+        string form = window + "GoodsExchangeWin/Bottom/GoodsExchangeConfirm/";
+        string phoneCard = window + "GoodsListWin/Bottom/HotGoodsPanel/TableList/Viewport/Content/MysteryShopItemCell/MysteryShopItem/ItemBack";
+        string coinGoods = window + "GoodsListWin/Bottom/NormalGoodsPanel/TableList/Viewport/Content/MysteryShopItemCell/MysteryShopItem/ItemBack";
+        // Each tab's list is asked for once, when it first shows, and one at a time.
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnShop");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(phoneCard), 15), EngineHost.Show());
+        ProgramFixture.Do("toggle " + window + "GoodsListWin/Top/ToggleGroup/ToggNormal");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(coinGoods), 15), EngineHost.Show());
+        ProgramFixture.Do("click " + coinGoods + "\nclick " + detail + "ExchangeMultiple/Exchange/BtnAdd\nclick " + detail + "ExchangeMultiple/Exchange/BtnAdd\nclick " + detail + "ExchangeMultiple/Exchange/BtnExchange");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "The exchange succeeded.", 15), EngineHost.Show());
+        Assert.Equal(100, state.Tickets(two));
+        Assert.Equal(coins + 20000, two.Coin);
+
+        // The phone card is sent to the phone given: its order waits to be handled.
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\ntoggle " + window + "GoodsListWin/Top/ToggleGroup/ToggHot\nclick " + phoneCard + "\nclick " + detail + "ExchangeOne/BtnExchange");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(form + "Phone"), 15), EngineHost.Show());
+        ProgramFixture.Do("type " + form + "Phone 13800000002\nclick " + form + "BtnConfirm");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "The exchange succeeded.", 15), EngineHost.Show());
+        Assert.Equal(0, state.Tickets(two));
+
+        // A second phone card finds no tickets left.
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick " + phoneCard + "\nclick " + detail + "ExchangeOne/BtnExchange");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "Not enough tickets.", 15), EngineHost.Show());
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick " + window + "GoodsExchangeWin/Top/Left/BtnReturn\nclick " + window + "GoodsListWin/Top/BtnOrder");
+        Transform rows = EngineHost.FindPath(window + "GoodsListWin/GoodsExchangeOrderPanel/Window/TableList/Viewport/Content").transform;
+        System.Func<int, string, string> row = (i, text) => rows.GetChild(i).Find("GoodsExchangeOrderItem/" + text).GetComponent<UnityEngine.UI.Text>().text;
+        Assert.True(ProgramFixture.RunUntil(() => rows.childCount == 2 && rows.GetChild(1).Find("GoodsExchangeOrderItem/Name") != null, 15), EngineHost.Show());
+        Assert.Equal(new[] { "Phone card", "Being handled", "10000 coins x2", "Done" }, new[] { row(0, "Name"), row(0, "Status"), row(1, "Name"), row(1, "Status") });
+        ProgramFixture.Do("click " + Windows + "MysteryShopPanel/btnClose\nwait 1");
+        state.AddTickets(two, held);
+        BackAsGuest();
+    }
+
+    [Fact]
     public void TheReliefWithoutDolesOffersTheCoinExchangeWhichTakesTicketsForCoinsAndRefusesTooFew()
     {
         _program.InHall();
