@@ -293,6 +293,12 @@ namespace GameServer
             protoCommonDictResponse rsp = new protoCommonDictResponse { sign = "" };
             COMMON_INFO info = new COMMON_INFO { id = req.id, param1 = "", param2 = "", param3 = "", param4 = "", param5 = "", param6 = "", param7 = "", param8 = "" };
             if (req.id == 1020) TorpedoDict(s.State, info);
+            // The message board: a message's cost in diamonds and the day's free messages left.
+            if (req.id == 1018)
+            {
+                info.param1 = State.MessageCost.ToString();
+                info.param2 = s.State.FreeMessagesLeft(Uin(s)).ToString();
+            }
             rsp.vecDictCommon.Add(info);
             s.Send(MsgType.HALL_COMMON_DICT_RESPONSE, rsp);
         }

@@ -19,13 +19,16 @@ namespace GameServer
             s.Send(MsgType.PROTO_RSP_MSG_BOARD_INFO, rsp);
         }
 
-        // PublishMsgResult: 0 published, 3 (system error) for an empty message.
+        // PublishMsgResult: 0 published (the player told of its diamonds), 2 too few diamonds for
+        // a message past the day's free ones, 3 (system error) for an empty message.
         private static void PublishMsg(Session s, byte[] data)
         {
             protoReqPublishMsg req = Read<protoReqPublishMsg>(data);
-            bool ok = !string.IsNullOrWhiteSpace(req.content);
-            if (ok) s.State.Publish(Uin(s), req.nick, req.face, req.content.Trim());
-            s.Send(MsgType.PROTO_RSP_PUBLISH_MSG, new protoRspPublishMsg { result = ok ? 0u : 3u });
+            uint result = 3;
+            if (!string.IsNullOrWhiteSpace(req.content))
+                result = s.State.PublishPaid(s.Account, req.nick, req.face, req.content.Trim()) ? 0u : 2u;
+            if (result == 0) SendCurrency(s);
+            s.Send(MsgType.PROTO_RSP_PUBLISH_MSG, new protoRspPublishMsg { result = result });
         }
     }
 }

@@ -84,6 +84,40 @@ public class SettingTests
         Assert.False(ProgramFixture.Shown(Window), EngineHost.Show());
     }
 
+    // A day's free messages, then each for its cost in diamonds: the test uses up the guest's
+    // free ones, is refused with no diamonds, and pays for one with its diamonds given back.
+    [Fact]
+    public void TheBoardsMessagesAreFreeForTheDayThenCostDiamondsAndTooFewAreRefused()
+    {
+        _program.InHall();
+        const string Window = Windows + "MessageBoardPanel/window/";
+        GameServer.State state = TestServer.Start();
+        GameServer.Account me = state.Accounts().Find(a => a.Uin == DataModule<DataUser>.instance.uin);
+        System.Func<string, string> post = text =>
+        {
+            ProgramFixture.Do("type " + Window + "InputField " + text + "\nclick " + Window + "btnSend");
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(Notify + "TextInfo/context"), 15), EngineHost.Show());
+            string said = ProgramFixture.TextOf(Notify + "TextInfo/context");
+            ProgramFixture.Do("click " + Notify + (ProgramFixture.Shown(Notify + "Icon/btnCancel") ? "Icon/btnCancel" : "Icon/btnConfirm") + "\nwait 1");
+            return said;
+        };
+        ProgramFixture.Do("click " + Buttons + "btnMessageBoard");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Window + "btnSend/Money") == "10", 15), EngineHost.Show());
+        Assert.Matches("^Free messages left today: [0-3]$", ProgramFixture.TextOf(Window + "InputField/Placeholder"));
+        long diamonds = me.Diamond;
+        while (state.FreeMessagesLeft(me.Uin) > 0)
+            Assert.Equal("Your message has been sent.", post("A free message"));
+        Assert.Equal(diamonds, me.Diamond);
+
+        me.Diamond = 0;
+        Assert.Equal("You do not have enough diamonds.", post("No diamonds"));
+        me.Diamond = diamonds + GameServer.State.MessageCost;
+        Assert.Equal("Your message has been sent.", post("A paid message"));
+        Assert.Equal(diamonds, me.Diamond);
+        Assert.Equal(diamonds, DataModule<DataUser>.instance.diamond);
+        ProgramFixture.Do("click " + Windows + "MessageBoardPanel/btnClose\nwait 1");
+    }
+
     // Paging follows a drag past the list's end: the test ends such a drag on the list (the typed
     // commands carry no drags).
     [Fact]
