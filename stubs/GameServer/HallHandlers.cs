@@ -23,9 +23,13 @@ namespace GameServer
         {
             protoGetRedPointStatusResponse rsp = new protoGetRedPointStatusResponse();
             if (s.Account != null)
+            {
                 lock (s.Account.RedPoints)
                     foreach (KeyValuePair<(uint Type, uint Id), uint> p in s.Account.RedPoints)
                         rsp.redPointStatus.Add(new RedPointInfo { redPointType = p.Key.Type, redPointId = p.Key.Id, status = p.Value, reserve = "" });
+                // The mail's point (type 1, id 100) shows while the account holds a mail not yet read.
+                rsp.redPointStatus.Add(new RedPointInfo { redPointType = 1, redPointId = 100, status = s.State.Mails(Uin(s)).Exists(m => !m.Read) ? 1u : 0u, reserve = "" });
+            }
             s.Send(MsgType.GET_RED_POINT_STATUS_RESPONSE, rsp);
         }
 

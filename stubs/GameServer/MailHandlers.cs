@@ -15,11 +15,12 @@ namespace GameServer
             s.Send(MsgType.NEW_MAILLIST_RESPONE, rsp);
         }
 
-        // A mail the player does not have reads as empty.
+        // A mail the player does not have reads as empty; one it has is read from now on.
         private static void ReadMail(Session s, byte[] data)
         {
             ReadNewMailRequest req = Read<ReadNewMailRequest>(data);
             Mail m = s.State.Mails(Uin(s)).Find(x => x.Id == req.mail_id) ?? new Mail { Id = req.mail_id, Content = "" };
+            m.Read = true;
             s.Send(MsgType.READ_NEWMAIL_RESPONE, new ReadNewMailRespone { mail_id = m.Id, content = m.Content, coin = m.Coin, ticket = m.Ticket, money = m.Money, items = m.Items });
         }
 

@@ -16,6 +16,7 @@ namespace GameServer
         public uint Ticket;
         public uint Money;
         public string Items = "";
+        public bool Read;
     }
 
     // One kind of item: its class as ItemClass numbers it (5 a card, 6 goods sent to an address).

@@ -16,10 +16,11 @@ namespace GameServer
         public long Diamond = 20;   // every player starts with a few diamonds for the mall
         public uint Vip;
         public uint Recharged;      // yuan paid so far, within its VIP level's band of the VIP table
-        // Red points by type and id, as RedDotManager reads them: 1 shows the dot, 0 clears it.
+        // Red points by type and id, as RedDotManager reads them: 1 shows the dot, 0 clears it (the
+        // mail's comes from the mailbox).
         public readonly Dictionary<(uint Type, uint Id), uint> RedPoints = new Dictionary<(uint Type, uint Id), uint>
         {
-            { (1, 100), 1 }, { (3, 102), 1 },
+            { (3, 102), 1 },
         };
     }
 

@@ -61,6 +61,11 @@ public class MailTests
         ProgramFixture.Do("click " + Mail + "btnClose\nwait 1");
         Assert.False(ProgramFixture.Shown(Mail + "window"));
         Assert.False(ProgramFixture.Shown(RedDot));
+
+        // Logged in again, the hall takes the mail's dot from the server, which finds no mail unread.
+        MallTests.BackAsGuest();
+        Assert.True(ProgramFixture.RunUntil(() => ValbeRo.RedDotManager.instance.GetDataItem(RedDotType.MailButton, RedDotGroup.Mail) != null, 15), EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(RedDot), EngineHost.Show());
     }
 
     // Opens the backpack, turns to its bag tab and clicks the row of the item named (rows share
