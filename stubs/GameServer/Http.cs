@@ -45,6 +45,10 @@ namespace GameServer
                     body = Handlers.UploadHead(state, ctx.Request);
                 else if (path.StartsWith("/head/") && (picture = state.HeadPicture(path.Substring(6))) != null)
                     body = "";
+                else if (path == "/shop/buy_item.aspx")
+                    body = Handlers.ShopBuy(state, ctx.Request.QueryString);
+                else if (path == "/shop/queryorder.aspx")
+                    body = Handlers.ShopOrderList(state, ctx.Request.QueryString);
                 else
                 {
                     status = 404;

@@ -18,10 +18,12 @@ namespace GameServer
         // Trumpets, the items a message to every player takes one of, and when the last was sent.
         public uint Trumpet = 3;
         public DateTime TrumpetSent;
-        // Red points by type and id, as RedDotManager reads them: 1 shows the dot, 0 clears it.
+        public uint Recharged;      // yuan paid so far, within its VIP level's band of the VIP table
+        // Red points by type and id, as RedDotManager reads them: 1 shows the dot, 0 clears it (the
+        // mail's comes from the mailbox).
         public readonly Dictionary<(uint Type, uint Id), uint> RedPoints = new Dictionary<(uint Type, uint Id), uint>
         {
-            { (1, 100), 1 }, { (3, 102), 1 },
+            { (3, 102), 1 },
         };
     }
 
@@ -79,10 +81,12 @@ namespace GameServer
             one.Mobile = "13800000001";
             one.Diamond = 120;
             one.Vip = 3;
+            one.Recharged = 150;
             Account two = AddAccount("player2", "pass2", "Player Two", 80000);
             two.Mobile = "13800000002";
             two.Diamond = 300;
             two.Vip = 5;
+            two.Recharged = 1000;
             AddAccount("player3", "pass3", "Player Three", 15).Mobile = "13800000003";
             MallAccounts();
         }
