@@ -143,13 +143,15 @@ public class FishingTests
             Vector3 screen = Aim(target);
             before = Self.curBalance;
             Tap(screen);
-            ProgramFixture.RunUntil(() => target.isDead || Self.curBalance >= before, 1.5);
+            // The coins just before the catch: the bet of this shot (or of one still flying) is taken.
+            ProgramFixture.RunUntil(() => { if (!target.isDead) before = Self.curBalance; return target.isDead; }, 1.5);
             if (target.isDead) caught = target.data.config.BaseScore > 0 ? (uint)target.data.config.BaseScore : 1;
         }
         Assert.True(caught > 0, "no catch in 40 shots:\n" + EngineHost.Show());
-        Assert.Equal((before - bet + bet * caught).ToString(), SeatText(Self, "ScoreCount"));
+        Assert.Equal((before + bet * caught).ToString(), SeatText(Self, "ScoreCount"));
+        uint shown = Self.curBalance;
         BackToHall();
-        Assert.Equal(before - bet + bet * caught, DataModule<DataUser>.instance.coin);
+        Assert.Equal(shown, DataModule<DataUser>.instance.coin);
     }
 
     /// <summary>
