@@ -1,21 +1,18 @@
 // Stand-in server: the hall's requests (the wealth rank, the red points).
 using System.Collections.Generic;
-using System.Linq;
 using FishStructs;
 
 namespace GameServer
 {
     public static partial class Handlers
     {
-        // The gold rank (type 30) ranks every account by its coins, most first; the server keeps
-        // no other wealth, so the other rank types are empty.
+        // A wealth rank ranks the accounts by what its type names (State.Wealth), most first.
         private static void WealthRank(Session s, byte[] data)
         {
             protoWealthRankRequest req = Read<protoWealthRankRequest>(data);
             protoWealthRankResponse rsp = new protoWealthRankResponse { type = (int)req.type };
-            if (req.type == 30)
-                foreach (Account a in s.State.Accounts().OrderByDescending(a => a.Coin))
-                    rsp.infoList.Add(new WealthRankInfo { uin = a.Uin, nick = a.Nick, pic = "", wealth = (ulong)a.Coin, vip = a.Vip, signature = "" });
+            foreach (Account a in s.State.Ranked(a => s.State.Wealth(req.type, a)))
+                rsp.infoList.Add(new WealthRankInfo { uin = a.Uin, nick = a.Nick, pic = "", wealth = (ulong)s.State.Wealth(req.type, a), vip = a.Vip, signature = "" });
             s.Send(MsgType.WEALTH_RANK_RESPONSE, rsp);
         }
 

@@ -238,13 +238,33 @@ namespace GameServer
         }
 
         // A catch's score counts on today's board of an arena room, on the board of the match played in a
-        // match room, and as points in the race.
+        // match room, as points in the race, and on the day's board of coins won.
         public void Scored(Account a, uint room, long score)
         {
+            AddScore(GainBoard, a, score);
             if (_arenaRooms.Contains(room)) AddScore("arena:" + room + ":1", a, score);
             Match m = PlayingMatch(a, room);
             if (m != null) AddScore("match:" + m.Room + ":" + m.Schedule, a, score);
             AddPoints(a, room, score);
+        }
+
+        private static string GainBoard { get { return "gain:" + DateTime.Today.ToString("yyyyMMdd"); } }
+
+        // An account's score on a wealth rank of the multiple rank (MULTIPLE_RANK_TYPE): 10 the coins
+        // its catches won today, 21 its diamonds, 30 its coins, 31 its tickets, 32 its level, 33 the
+        // rewards it won.
+        public long Wealth(uint type, Account a)
+        {
+            switch (type)
+            {
+                case 10: return Score(GainBoard, a);
+                case 21: return a.Diamond;
+                case 30: return a.Coin;
+                case 31: return Tickets(a);
+                case 32: return LevelOf(ExpOf(a.Uin));
+                case 33: return Rewards(a);
+                default: return 0;
+            }
         }
 
         private readonly uint[] _arenaRooms = { 16781569, 16781570 };

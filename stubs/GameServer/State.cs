@@ -39,7 +39,7 @@ namespace GameServer
         // and storehouse tabs with the storehouse's save and draw, the mall's coin, diamond,
         // real-money and item tabs (the real-money one shown only when the server's limit allows
         // it), recharge without the real-name step, diamonds to gold, the coin exchange, the rank
-        // window's coin board, the gift key and gold activities, the sign-in (its free coin row, the
+        // window's coin board, the multiple rank's boards (their switches 1401 to 1405 and 1001201), the gift key and gold activities, the sign-in (its free coin row, the
         // wheel), the seven days, the lucky cat, the prize draw, the game room's skills, the ticket
         // fish. Off: the cornucopia, the top panel's tickets and the real-name notice before entering.
         public readonly uint[][] Switches =
@@ -52,7 +52,8 @@ namespace GameServer
             new uint[] { 1506504, 1 }, new uint[] { 18000, 1 }, new uint[] { 3500, 1 }, new uint[] { 2000, 1 },
             new uint[] { 4000, 1 }, new uint[] { 1506506, 1 }, new uint[] { 1506507, 1 }, new uint[] { 1201, 1 },
             new uint[] { 1202, 1 }, new uint[] { 1207, 1 }, new uint[] { 1208, 1 }, new uint[] { 3501, 1 }, new uint[] { 1209, 1 }, new uint[] { 3600, 1 },
-            new uint[] { 1402, 1 }, new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3100, 1 }, new uint[] { 1105, 1 },
+            new uint[] { 1401, 1 }, new uint[] { 1402, 1 }, new uint[] { 1403, 1 }, new uint[] { 1404, 1 }, new uint[] { 1405, 1 }, new uint[] { 1001201, 1 },
+            new uint[] { 1103, 1 }, new uint[] { 1112, 1 }, new uint[] { 3100, 1 }, new uint[] { 1105, 1 },
             new uint[] { 1107, 1 }, new uint[] { 1106, 1 }, new uint[] { 1108, 1 }, new uint[] { 1506500, 1 }, new uint[] { 2600, 1 },
             new uint[] { 1001106, 0 }, new uint[] { 1300, 0 }, new uint[] { 3503, 0 },
         };
