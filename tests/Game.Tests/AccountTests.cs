@@ -99,6 +99,11 @@ public class AccountTests
         ProgramFixture.Do("click " + Head + "\nwait 1");
         Assert.Equal(ProgramFixture.TextOf(ProgramFixture.UserName), ProgramFixture.TextOf(Bind + "Name/content"));
         Assert.Equal("ID:" + DataModule<DataUser>.instance.uin, ProgramFixture.TextOf(Bind + "ID/content"));
+        // Each tab shows its own page alone.
+        string[] pages = { "UserBindPanel", "RealNamePanel", "AccountInfoSettingPanel" };
+        RankTests.OnePage(Panel + "window/", "UserBindPanel", pages);
+        ProgramFixture.Do("click " + Panel + "window/tableBtnList/btnSetting\nwait 1");
+        RankTests.OnePage(Panel + "window/", "AccountInfoSettingPanel", pages);
         Assert.True(ProgramFixture.Shown(Panel + "window/AccountInfoSettingPanel/MuteToggle"), EngineHost.Show());
         Close();
     }
@@ -207,13 +212,14 @@ public class AccountTests
     {
         _program.InHall();
         const string Real = Panel + "window/RealNamePanel/";
-        ProgramFixture.Do("click " + Head + "\nwait 1");
+        const string RealTab = "click " + Panel + "window/tableBtnList/btnRealName\nwait 1";
+        ProgramFixture.Do("click " + Head + "\nwait 1\n" + RealTab);
         if (DataModule<DataRealName>.instance.getData() == null || DataModule<DataRealName>.instance.getData().status == RealNameStatus.None)
         {
             ProgramFixture.Do("type " + Real + "InputList/identityCard 12345\ntype " + Real + "InputList/userName 张三\nclick " + Real + "BtnSubmit\nwait 1");
             Assert.Equal(LanguageManager.getValue(150029), ProgramFixture.TextOf(Notify + "TextInfo/context"));
             ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntype " + Real + "InputList/identityCard 110101199001011234\nclick " + Real + "BtnSubmit\nwait 1\n"
-                + "click " + Notify + "Icon/btnConfirm\nclick " + Head + "\nwait 1");
+                + "click " + Notify + "Icon/btnConfirm\nclick " + Head + "\nwait 1\n" + RealTab);
         }
         Assert.Equal(LanguageManager.getValue(150034), ProgramFixture.TextOf(Real + "InputList/verifyStatus/StatusText"));
         Assert.Equal("*三", EngineHost.FindPath(Real + "InputList/userName").GetComponent<UnityEngine.UI.InputField>().text);

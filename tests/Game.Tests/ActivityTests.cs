@@ -250,7 +250,13 @@ public class ActivityTests
         Assert.Equal(before + 1000, Coins);
         Assert.Equal("The rewards are yours.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
         Assert.Equal("Taken", ProgramFixture.TextOf(prize + "BtnReward1/QWText"));
-        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
+
+        // Day 2 chosen turns day 1 off and shows day 2's reward.
+        string days = Activity + "PanelContainer/SevenDaysSigninPanel/Toggle/";
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\nclick " + days + "Btn2\nwait 1");
+        Assert.Equal("2000 coins", ProgramFixture.TextOf(prize + "PrizeLogin/MoneyText1"));
+        Assert.False(EngineHost.FindPath(days + "Btn1").GetComponent<Toggle>().isOn, EngineHost.Show());
+        ProgramFixture.Do("click " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
     }
 
     [Fact]

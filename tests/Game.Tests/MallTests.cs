@@ -46,17 +46,22 @@ public class MallTests
         ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnPayment");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(cell + "ItemName") == "60,000 coins", 15), EngineHost.Show());
         Assert.Equal("6 yuan", ProgramFixture.TextOf(cell + "Black/Money/Text"));
-        // The diamond tab lists its own goods, and a gift of diamonds is named as diamonds.
-        Transform diamonds = EngineHost.FindPath(Windows + "MallWindow/window/Content/DiamondsListPanel/Viewport/Content").transform;
-        Assert.True(ProgramFixture.RunUntil(() => diamonds.childCount == 2, 15), EngineHost.Show());
-        Assert.Equal("300 diamonds", diamonds.GetChild(1).Find("MallItem/ShopItem/ItemName").GetComponent<UnityEngine.UI.Text>().text);
-        Assert.Equal("Extra 30 diamonds", diamonds.GetChild(1).Find("MallItem/ShopItem/GiftMsg").GetComponent<UnityEngine.UI.Text>().text);
+        string[] lists = { "CoinListPanel", "DiamondsListPanel", "IPayListPanel", "ItemListPanel" };
+        RankTests.OnePage(Windows + "MallWindow/window/Content/", "CoinListPanel", lists);
 
         ProgramFixture.Do("click " + cell.TrimEnd('/') + "\nwait 1");
         Assert.Equal("Buy this item?", ProgramFixture.TextOf(Notice + "TextInfo/context"));
         ProgramFixture.Do("click " + Notice + "Icon/btnOK");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "Payment is not available in the PC version: nothing was paid.", 15), EngineHost.Show());
-        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick " + Windows + "MallWindow/btnClose\nwait 1");
+
+        // The diamond tab lists its own goods alone, and a gift of diamonds is named as diamonds.
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick " + Windows + "MallWindow/window/ToggleGroup/ToggDiamonds");
+        Transform diamonds = EngineHost.FindPath(Windows + "MallWindow/window/Content/DiamondsListPanel/Viewport/Content").transform;
+        Assert.True(ProgramFixture.RunUntil(() => diamonds.childCount == 2, 15), EngineHost.Show());
+        RankTests.OnePage(Windows + "MallWindow/window/Content/", "DiamondsListPanel", lists);
+        Assert.Equal("300 diamonds", diamonds.GetChild(1).Find("MallItem/ShopItem/ItemName").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("Extra 30 diamonds", diamonds.GetChild(1).Find("MallItem/ShopItem/GiftMsg").GetComponent<UnityEngine.UI.Text>().text);
+        ProgramFixture.Do("click " + Windows + "MallWindow/btnClose\nwait 1");
     }
 
     [Fact]

@@ -26,35 +26,51 @@ public class RankTests
         return ranked.FindIndex(a => a.Uin == DataModule<DataUser>.instance.uin) + 1;
     }
 
+    // Asserts that of a window's pages (paths below it) only the one chosen shows.
+    internal static void OnePage(string window, string chosen, params string[] pages)
+    {
+        foreach (string page in pages)
+            Assert.True(ProgramFixture.Shown(window + page) == (page == chosen), chosen + " chosen:\n" + EngineHost.Show());
+    }
+
+    // Each tab of the rank window and of the multiple rank shows its own board alone, with its ranks.
     [Fact]
-    public void TheRankWindowShowsTheBoardsOfCoinsTicketsAndRewardsWithThePlayersOwnPlace()
+    public void TheRankWindowsShowOneBoardAtATimeEachWithItsOwnRanks()
     {
         _program.InHall();
         GameServer.State state = TestServer.Start();
-        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnRank");
         string window = Windows + "RankPanel/window/";
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(window + "RewardRank" + Rows + "RankItemCell/RankItem"), 10), EngineHost.Show());
-
+        string[] boards = { "CoinRank", "TicketRank", "RewardRank" };
+        ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnRank");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(window + "CoinRank" + Rows + "RankItemCell/RankItem"), 15), EngineHost.Show());
+        OnePage(window, "CoinRank", boards);
         Assert.Equal("My rank: " + Place(a => a.Coin), ProgramFixture.TextOf(window + "CoinRank/Text"));
         Assert.Equal(state.Ranked(a => a.Coin)[0].Nick, ProgramFixture.TextOf(window + "CoinRank" + Rows + "RankItemCell/RankItem/Nick"));
-        Assert.Equal(state.Ranked(state.Tickets)[0].Nick, ProgramFixture.TextOf(window + "TicketRank" + Rows + "RankItemCell/RankItem/Nick"));
-        Assert.Equal(state.Rewards(state.Ranked(state.Rewards)[0]).ToString(), ProgramFixture.TextOf(window + "RewardRank" + Rows + "RankItemCell/RankItem/Score"));
-        ProgramFixture.Do("click " + Windows + "RankPanel/btnClose\nwait 1");
+        ProgramFixture.Do("click " + window + "ToggleGroup/ToggTicket");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(window + "TicketRank" + Rows + "RankItemCell/RankItem/Nick") == state.Ranked(state.Tickets)[0].Nick, 15), EngineHost.Show());
+        OnePage(window, "TicketRank", boards);
+        ProgramFixture.Do("click " + window + "ToggleGroup/ToggReward");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(window + "RewardRank" + Rows + "RankItemCell/RankItem/Score") == state.Rewards(state.Ranked(state.Rewards)[0]).ToString(), 15), EngineHost.Show());
+        OnePage(window, "RewardRank", boards);
+        ProgramFixture.Do("click " + window + "RewardRank/BtnReward\nwait 1");
+        Assert.True(ProgramFixture.Shown(Windows + "RankPanel/RewardPanel"), EngineHost.Show());
+        ProgramFixture.Do("click " + Windows + "RankPanel/RewardPanel/btnClose\nclick " + Windows + "RankPanel/btnClose\nwait 1");
         Assert.False(ProgramFixture.Shown(window), EngineHost.Show());
-    }
-    [Fact]
-    public void TheMultipleRankOpensFromTheHallRankOnItsGoldBoardWithThePlayersPlace()
-    {
-        _program.InHall();
-        GameServer.State state = TestServer.Start();
-        string gold = Windows + "MultipleRankWindow/window/GoldRank/";
+
+        // The multiple rank opens from the hall on its diamond board (type 21).
+        window = Windows + "MultipleRankWindow/window/";
+        boards = new[] { "GoldRank", "TicketRank", "GainGoldRank", "BarbetteRank", "LevelRank", "RewardRank" };
+        string first = "TableList/Viewport/Content/MultipleRankItem/MultipleRankItem/";
         ProgramFixture.Do("click HallController/MainPanel/HallRank");
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(gold + "MyRank") != "", 10), EngineHost.Show());
-        Assert.True(ProgramFixture.Shown(Windows + "MultipleRankWindow/window/ToggleGroup/ToggGold"), EngineHost.Show());
-        Assert.Equal(Place(a => a.Coin).ToString(), ProgramFixture.TextOf(gold + "MyRank"));
-        Assert.Equal(state.Ranked(a => a.Coin)[0].Nick, ProgramFixture.TextOf(gold + "TableList/Viewport/Content/MultipleRankItem/MultipleRankItem/Name"));
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(window + "BarbetteRank/MyRank") == Place(a => a.Diamond).ToString(), 15), EngineHost.Show());
+        OnePage(window, "BarbetteRank", boards);
+        Assert.Equal(state.Ranked(a => a.Diamond)[0].Nick, ProgramFixture.TextOf(window + "BarbetteRank/" + first + "Name"));
+        ProgramFixture.Do("click " + window + "ToggleGroup/ToggGold");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(window + "GoldRank/MyRank") == Place(a => a.Coin).ToString(), 15), EngineHost.Show());
+        OnePage(window, "GoldRank", boards);
+        Assert.Equal(state.Ranked(a => a.Coin)[0].Nick, ProgramFixture.TextOf(window + "GoldRank/" + first + "Name"));
         ProgramFixture.Do("click " + Windows + "MultipleRankWindow/btnClose\nwait 1");
-        Assert.False(ProgramFixture.Shown(Windows + "MultipleRankWindow/window"), EngineHost.Show());
+        Assert.False(ProgramFixture.Shown(window), EngineHost.Show());
     }
 
     [Fact]

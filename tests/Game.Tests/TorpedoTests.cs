@@ -67,6 +67,10 @@ public class TorpedoTests
             Assert.Equal(n.ToString(), ProgramFixture.TextOf(W + "TorpedoSell/TorpedoList/Viewport/Content/TorpedoListCell" + (i + 1) + "/Count"));
         }
         Assert.Equal("Bronze Torpedo", ProgramFixture.TextOf(W + "TorpedoSell/SellInfo/SelTorpedoInfo/Name"));
+        string[] pages = { "TorpedoSell", "TorpedoSynthesis", "TorpedoGive", "TorpedoGiveRecord", "TorpedoGivePwd" };
+        RankTests.OnePage(W, "TorpedoSell", pages);
+        ProgramFixture.Do("click " + W + "ToggGroup/ToggSynthesis\nwait 1");
+        RankTests.OnePage(W, "TorpedoSynthesis", pages);
         Assert.Equal(held[GameServer.State.TorpedoChip].ToString(), ProgramFixture.TextOf(W + "TorpedoSynthesis/SynthesisInfo/TorpedoChipInfo/Count"));
         Close();
     }
@@ -96,9 +100,10 @@ public class TorpedoTests
         GameServer.Account player2 = TestServer.Start().Find("player2");
         uint before = TestServer.Start().Torpedoes(player2)[4000002];
         Open();
+        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggGive\nwait 1");
         uint had = Count("TorpedoGive/GiveInfo");
 
-        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggGive\ntype " + W + "TorpedoGive/GiveInfo/GiveID/InputID 999999\nwait 1");
+        ProgramFixture.Do("type " + W + "TorpedoGive/GiveInfo/GiveID/InputID 999999\nwait 1");
         Assert.True(Toasted("No player has this ID."), EngineHost.Show());
 
         ProgramFixture.Do("type " + W + "TorpedoGive/GiveInfo/GiveNum/Num 3\ntype " + W + "TorpedoGive/GiveInfo/GiveID/InputID " + player2.Uin + "\nwait 1\n"
@@ -141,7 +146,7 @@ public class TorpedoTests
         ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\n" + ModifyPassword(GameServer.State.StartBankPassword, "234567"));
         Assert.Equal("The second password is changed.", ProgramFixture.TextOf(Notify + "TextInfo/context"));
 
-        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntoggle " + W + "ToggGroup/ToggGive\ntype " + W + "TorpedoGive/GiveInfo/GiveNum/Num 1\n"
+        ProgramFixture.Do("click " + Notify + "Icon/btnConfirm\ntoggle " + W + "ToggGroup/ToggGive\nwait 1\ntype " + W + "TorpedoGive/GiveInfo/GiveNum/Num 1\n"
             + "type " + W + "TorpedoGive/GiveInfo/GiveID/InputID " + player2.Uin + "\nwait 1\nclick " + W + "TorpedoGive/GiveInfo/BtnGive\nwait 1\n"
             + "type " + Confirm + "InputPwd 234567\nclick " + Confirm + "BtnConfirm\nwait 1");
         Assert.True(Toasted("Given."), EngineHost.Show());
@@ -176,9 +181,10 @@ public class TorpedoTests
     {
         _program.InHall();
         Open();
+        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggSynthesis\nwait 1");
         uint had = Count("TorpedoSynthesis/SynthesisInfo");
         uint chips = ServerTorpedoes()[GameServer.State.TorpedoChip];
-        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggSynthesis\ntype " + W + "TorpedoSynthesis/SynthesisInfo/SynthesisNum/Num 1\n"
+        ProgramFixture.Do("type " + W + "TorpedoSynthesis/SynthesisInfo/SynthesisNum/Num 1\n"
             + "click " + W + "TorpedoSynthesis/SynthesisInfo/BtnSynthesis\nwait 1");
         Assert.True(Toasted("Made."), EngineHost.Show());
         Assert.Equal(had + 1, Count("TorpedoSynthesis/SynthesisInfo"));
@@ -192,7 +198,7 @@ public class TorpedoTests
         _program.InHall();
         Open();
         uint chips = ServerTorpedoes()[GameServer.State.TorpedoChip];
-        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggSynthesis\ntoggle " + W + "TorpedoSynthesis/TorpedoList/Viewport/Content/TorpedoListCell2\nwait 1");
+        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggSynthesis\nwait 1\ntoggle " + W + "TorpedoSynthesis/TorpedoList/Viewport/Content/TorpedoListCell2\nwait 1");
         Assert.Equal("Silver Torpedo", ProgramFixture.TextOf(W + "TorpedoSynthesis/SynthesisInfo/SelTorpedoInfo/Name"));
         Assert.Equal(chips + "/40", ProgramFixture.TextOf(W + "TorpedoSynthesis/SynthesisInfo/Need/Need"));
         ProgramFixture.Do("type " + W + "TorpedoSynthesis/SynthesisInfo/SynthesisNum/Num 1\nclick " + W + "TorpedoSynthesis/SynthesisInfo/BtnSynthesis\nwait 1");
