@@ -149,9 +149,9 @@ public class FishingTests
         }
         Assert.True(caught > 0, "no catch in 40 shots:\n" + EngineHost.Show());
         Assert.Equal((before + bet * caught).ToString(), SeatText(Self, "ScoreCount"));
-        uint shown = Self.curBalance;
+        uint seat = Self.curBalance;
         BackToHall();
-        Assert.Equal(shown, DataModule<DataUser>.instance.coin);
+        Assert.Equal(seat, DataModule<DataUser>.instance.coin);
     }
 
     /// <summary>
