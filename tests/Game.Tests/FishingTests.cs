@@ -23,6 +23,8 @@ public class FishingTests
     private const string Game = "GameController/";
     private const string Fish = Game + "GameSceneMgr/FishMgr/FishList";
     private const string Notify = "MainController/GlobalUI/MessageNotify/window/";
+    private const string Died = Game + "GameSceneMgr/EffectMgr/DiedEffectMgr/DiedEffect";
+    private const string Wave = Game + "GameSceneMgr/EffectMgr/WaveEffectMgr/Wave";
 
     private readonly ProgramFixture _program;
 
@@ -146,9 +148,18 @@ public class FishingTests
             ProgramFixture.RunUntil(() => target.isDead || Self.curBalance >= before, 1.5);
             if (target.isDead) caught = target.data.config.BaseScore > 0 ? (uint)target.data.config.BaseScore : 1;
         }
-        Assert.True(caught > 0, "no catch in 40 shots:\n" + EngineHost.Show());
-        Assert.Equal((before - bet + bet * caught).ToString(), SeatText(Self, "ScoreCount"));
-        BackToHall();
+        try
+        {
+            Assert.True(caught > 0, "no catch in 40 shots:\n" + EngineHost.Show());
+            Assert.Equal((before - bet + bet * caught).ToString(), SeatText(Self, "ScoreCount"));
+            // The catch plays the fish's death effect until its time is up.
+            Assert.True(ProgramFixture.Shown(Died), "no death effect:\n" + EngineHost.Show());
+            Assert.True(ProgramFixture.RunUntil(() => !ProgramFixture.Shown(Died), 3), "the death effect stays:\n" + EngineHost.Show());
+        }
+        finally
+        {
+            BackToHall();
+        }
         Assert.Equal(before - bet + bet * caught, DataModule<DataUser>.instance.coin);
     }
 
@@ -320,10 +331,19 @@ public class FishingTests
         Image background = EngineHost.FindPath(Game + "GameBackground/GameBackPanel/bgImage").GetComponent<Image>();
         string oldPicture = background.sprite.name;
 
-        Assert.True(ProgramFixture.RunUntil(() => scene.id != old && Swimming().Count > 0, 40), "no new scene:\n" + EngineHost.Show());
-        Assert.NotEqual(oldPicture, background.sprite.name);
-        // The fish now swimming are the new scene's own.
-        Assert.All(Swimming(), f => Assert.Equal(scene.id, f.data.sceneid));
-        BackToHall();
+        try
+        {
+            // The new scene comes with a wave across the screen, which then goes.
+            Assert.True(ProgramFixture.RunUntil(() => scene.id != old, 40), "no new scene:\n" + EngineHost.Show());
+            Assert.True(ProgramFixture.Shown(Wave), "no wave:\n" + EngineHost.Show());
+            Assert.True(ProgramFixture.RunUntil(() => Swimming().Count > 0 && !ProgramFixture.Shown(Wave), 10), "no fish or the wave stays:\n" + EngineHost.Show());
+            Assert.NotEqual(oldPicture, background.sprite.name);
+            // The fish now swimming are the new scene's own.
+            Assert.All(Swimming(), f => Assert.Equal(scene.id, f.data.sceneid));
+        }
+        finally
+        {
+            BackToHall();
+        }
     }
 }
