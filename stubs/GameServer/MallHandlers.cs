@@ -172,7 +172,7 @@ namespace GameServer
             Room room = s.State.SeatOf(s.Account.Uin, out table, out seat);
             if (room == null) return;
             foreach (Session x in s.State.TableOf(room, table))
-                x.Send(MsgType.PLAYERINFOCHANGERESPONE, new PlayerInfoChangeRespone { uin = s.Account.Uin, bullet = (uint)s.Account.Coin, gunid = State.Gun });
+                x.Send(MsgType.PLAYERINFOCHANGERESPONE, new PlayerInfoChangeRespone { uin = s.Account.Uin, bullet = (uint)s.Account.Coin, gunid = s.State.GunOf(s.Account.Uin) });
         }
 
         // No channel pays real money here, so the real-money tab is refused (0) to every player.

@@ -130,9 +130,9 @@ namespace GameServer
             });
         }
    
-        // A torpedo from the player's items is fired at the fish on screen: the table sees the fish
-        // it catches with what each paid, and the player gets the coins now held; without a
-        // torpedo left it is refused.
+        // A torpedo from the player's items is fired at the fish on screen: its worth (its sell
+        // price) is paid over the fish it catches, the table sees them with what each paid and the
+        // seat's coins, and the player gets the coins now held; without a torpedo left it is refused.
         private static void UseTorpedo(Session s, byte[] data)
         {
             protoUseTorpedoItemRequest req = Read<protoUseTorpedoItemRequest>(data);
@@ -145,9 +145,10 @@ namespace GameServer
             if (result != 0) return;
             SendTorpedoChange(s, req.itemTypeId);
             protoUseTorpedoItemSync sync = new protoUseTorpedoItemSync { uin = Uin(s), itemTypeId = req.itemTypeId, gunId = s.State.GunOf(Uin(s)) };
-            sync.vecDeathFish.AddRange(s.State.Explode(s.State.SceneOf(room), s.Account, req.vecFishInsId, State.TorpedoWorth));
+            sync.vecDeathFish.AddRange(s.State.Explode(s.State.SceneOf(room), s.Account, req.vecFishInsId, s.State.FindTorpedoType(req.itemTypeId).SellPrice));
             foreach (Session x in s.State.TableOf(room, table))
                 x.Send(MsgType.USE_TORPEDO_TIEM_SYNC, sync);
+            SeatCoins(s);
             SendCurrency(s);
         }
    

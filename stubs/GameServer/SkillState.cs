@@ -22,8 +22,6 @@ namespace GameServer
     {
         public const uint LockSkill = 8000001;
         public const uint FrozenSkill = 8000002;
-        // The coins a torpedo fired in a room is worth, shared over the fish it catches.
-        public const uint TorpedoWorth = 5000;
 
         public static readonly SkillType[] SkillTypes =
         {
@@ -179,7 +177,7 @@ namespace GameServer
         }
    
         // A torpedo catches the fish it is fired at still alive in the scene, and its worth is paid
-        // out over them by their multiples; the fish caught, with what each paid.
+        // out over them by their multiples, to the last coin; the fish caught, with what each paid.
         public List<FishHitData> Explode(RoomScene scene, Account a, List<uint> fishIds, uint worth)
         {
             lock (_lock)
@@ -194,9 +192,12 @@ namespace GameServer
                     total += m;
                 }
                 List<FishHitData> caught = new List<FishHitData>();
+                uint counted = 0, paid = 0;
                 foreach (KeyValuePair<uint, uint> f in hit)
                 {
-                    uint score = worth * f.Value / total;
+                    counted += f.Value;
+                    uint score = worth * counted / total - paid;
+                    paid += score;
                     Catch(scene, f.Key, a, score);
                     caught.Add(new FishHitData { fishid = f.Key, score = score });
                 }
