@@ -183,7 +183,7 @@ namespace GameServer
             }
         }
 
-        // A fish caught counts toward the day's catch task (for the answer to a catch to call).
+        // A fish caught counts toward the day's catch task.
         public void CountCatch(Account a)
         {
             ActivityPlayer p = Activity(a);

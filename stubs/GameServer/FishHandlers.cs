@@ -87,12 +87,14 @@ namespace GameServer
         }
 
         // A fish caught pays bet times multiple (twice that from the energy gun), which scores on
-        // the boards of the arena, the match and the points race, charging the player's energy.
+        // the boards of the arena, the match and the points race, counts for the day's catch task
+        // and charges the player's energy.
         private static void Pay(Session s, Room room, ushort table, uint seat, RoomScene scene, uint fishId, uint multiple, uint bet, HitFishRespone rsp)
         {
             uint score = bet * multiple * s.State.EnergyRate(Uin(s));
             s.State.Catch(scene, fishId, s.Account, score);
             s.State.Scored(s.Account, room.Id, score);
+            s.State.CountCatch(s.Account);
             rsp.fishdata.Add(new FishHitData { fishid = fishId, score = score });
             rsp.score += score;
             Charge(s, room, table, seat, fishId, multiple);

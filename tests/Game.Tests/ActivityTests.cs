@@ -335,4 +335,38 @@ public class ActivityTests
             + "click " + Windows + "BackpackWindow/btnClose\nwait 1");
         Assert.Equal(stored, DataModule<DataUser>.instance.bankCoin);
     }
+
+    // The day's catch task, counted afresh: the catches of a room do it, which adds its liveness,
+    // and each chest the liveness reaches can be taken (or is taken).
+    [Fact]
+    public void TheCatchesOfARoomDoTheCatchTaskWhoseLivenessReachesTheChests()
+    {
+        _program.InHall();
+        GameServer.ActivityPlayer day = TestServer.Start().Activity(TestServer.Start().FindByUin(DataModule<DataUser>.instance.uin));
+        lock (day) day.Catches = 0;
+        ProgramFixture.Do("click " + Buttons + "btnDailyTask");
+        Shows(Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/TaskInfo/TaskName", "Sign in");
+        int liveness = int.Parse(ProgramFixture.TextOf(Tasks + "CurrActivity/QWText"));
+        ProgramFixture.Do("click " + Windows + "DailyTaskPanel/btnClose\nwait 1");
+
+        FishingTests.EnterRoom();
+        try
+        {
+            ProgramFixture.Do("touch 640 360");
+            Assert.True(ProgramFixture.RunUntil(() => day.Catches >= 10, 30), "too few catches: " + day.Catches);
+        }
+        finally
+        {
+            ProgramFixture.Do("release");
+            FishingTests.BackToHall();
+        }
+        ProgramFixture.Do("click " + Buttons + "btnDailyTask");
+        Shows(Tasks + "CurrActivity/QWText", (liveness + 20).ToString());
+        for (int i = 0; i < 2 && (i + 1) * 20 <= liveness + 20; i++)
+        {
+            string chest = Tasks + "TaskSlider/ChestList/Chest" + i + "/";
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(chest + "ChestOn") || ProgramFixture.Shown(chest + "ChestReceived"), 5), EngineHost.Show());
+        }
+        ProgramFixture.Do("click " + Windows + "DailyTaskPanel/btnClose\nwait 1");
+    }
 }
