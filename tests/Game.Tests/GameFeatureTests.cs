@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using FishStructs;
 using QWData;
 using UnityEngine;
@@ -44,20 +45,28 @@ public class GameFeatureTests
     }
 
     [Fact]
-    public void TheFreezeSkillStopsTheRoomsFishForItsTime()
+    public void TheFreezeSkillStopsTheRoomsFishForItsTimeUnderItsOverlay()
     {
+        const string overlay = "GameController/GameSceneMgr/EffectMgr/FrozenEffectMgr/FrozenEffect";
         _program.InHall();
         FishingTests.EnterRoom();
         ISceneInfo scene = DataModule<DataGame>.instance.scene;
-        UseSkill("BtnFrozen");
-
-        Assert.True(ProgramFixture.RunUntil(() => scene.isFrozen, 3), "not frozen");
-        GameFish fish = FishingTests.Swimming()[0];
-        Vector3 at = fish.position;
-        ProgramFixture.Do("wait 0.5");
-        Assert.Equal(at, fish.position);
-        Assert.True(ProgramFixture.RunUntil(() => !scene.isFrozen, 5), "still frozen");
-        FishingTests.BackToHall();
+        try
+        {
+            UseSkill("BtnFrozen");
+            Assert.True(ProgramFixture.RunUntil(() => scene.isFrozen, 3), "not frozen");
+            Assert.True(ProgramFixture.Shown(overlay), "no frozen overlay:\n" + EngineHost.Show());
+            GameFish fish = FishingTests.Swimming()[0];
+            Vector3 at = fish.position;
+            ProgramFixture.Do("wait 0.5");
+            Assert.Equal(at, fish.position);
+            Assert.True(ProgramFixture.RunUntil(() => !scene.isFrozen, 5), "still frozen");
+            Assert.False(ProgramFixture.Shown(overlay), "the frozen overlay stays:\n" + EngineHost.Show());
+        }
+        finally
+        {
+            FishingTests.BackToHall();
+        }
     }
 
     [Fact]
@@ -132,47 +141,116 @@ public class GameFeatureTests
         FishingTests.BackToHall();
     }
 
+    // The multiple a fish of the server's scene pays, from the game's fish table.
+    private static uint Multiple(uint fishId)
+    {
+        return (uint)LanvoVex.DictManager.instance.getConfigById<LanvoVex.tDictFish>(LanvoVex.tDictFish.ItemDefine.FishTypeID, TestServer.Start().FishTypeOf(fishId)).BaseScore;
+    }
+
+    // Another player's shot whose net hits every fish shown.
+    private static void HitAll(FishingTests.OtherPlayer other, uint order)
+    {
+        other.Send(new ShootRequest { uin = other.Uin, order = order, x = 0, y = 10000 });
+        HitFishRequest hit = new HitFishRequest { uin = other.Uin, order = order };
+        foreach (GameFish f in FishingTests.Swimming()) hit.fishdata.Add(new FishData { fishid = f.data.id });
+        other.Send(hit);
+    }
+
     [Fact]
-    public void AnotherPlayersCatchesChargeItsEnergyGunWhichFiresForItsTime()
+    public void AnotherPlayersCatchesChargeItsEnergyGunWhichFiresForItsTimeAndPaysTwice()
     {
         _program.InHall();
         FishingTests.EnterRoom();
-        using (FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other"))
+        FishingTests.OtherPlayer other = new FishingTests.OtherPlayer(null, null, "feature-tests-other");
+        try
         {
             IRoomUser user = other.JoinMyRoom();
             ISeatGunMgr gun = GameController.getUserSeat(user.seat).theGun;
 
             // Shots whose nets hit every fish shown, until the catches fill the energy.
-            for (uint order = 1; gun.curSeatGunType != SeatGunType.Energy && order < 30; order++)
+            uint order = 1;
+            for (; gun.curSeatGunType != SeatGunType.Energy && order < 30; order++)
             {
-                other.Send(new ShootRequest { uin = other.Uin, order = order, x = 0, y = 10000 });
-                HitFishRequest hit = new HitFishRequest { uin = other.Uin, order = order };
-                foreach (GameFish f in FishingTests.Swimming()) hit.fishdata.Add(new FishData { fishid = f.data.id });
-                other.Send(hit);
+                HitAll(other, order);
                 ProgramFixture.Do("wait 0.3");
             }
             Assert.True(gun.curSeatGunType == SeatGunType.Energy, "no energy gun:\n" + EngineHost.Show());
+
+            // The catches after the one that filled the energy pay twice while it fires.
+            Assert.True(other.Next<protoDoubleRewardNotice>(MsgType.PROTO_DOUBLE_REWARD).timeLeft > 0);
+            other.Next<HitFishRespone>(MsgType.HITFISHRESPONE);
+            List<GameFish> shown = FishingTests.Swimming();
+            Assert.True(ProgramFixture.RunUntil(() => { HitAll(other, order++); ProgramFixture.Do("wait 0.3"); return shown.Exists(f => f.isDead); }, 4), "no catch:\n" + EngineHost.Show());
+            Assert.Equal(SeatGunType.Energy, gun.curSeatGunType);
+            uint bet = (uint)user.curGun.Gun_level;
+            Assert.All(other.Next<HitFishRespone>(MsgType.HITFISHRESPONE).fishdata, f => Assert.Equal(2 * bet * Multiple(f.fishid), f.score));
             Assert.True(ProgramFixture.RunUntil(() => gun.curSeatGunType != SeatGunType.Energy, 8), "the energy gun did not end");
-            other.Send(new OutGameRequest { uin = other.Uin });
         }
-        FishingTests.BackToHall();
+        finally
+        {
+            other.Send(new OutGameRequest { uin = other.Uin });
+            other.Dispose();
+            FishingTests.BackToHall();
+        }
     }
 
+    // The player's own catches fill its energy: its energy gun flies in, shoots where touched and
+    // flies off when its time is up.
     [Fact]
-    public void ATorpedoFromTheRoomsListIsTakenAndPaysWhatItCatches()
+    public void ThePlayersEnergyGunShootsWhereTouchedForItsTime()
+    {
+        _program.InHall();
+        FishingTests.EnterRoom();
+        const string effects = "GameController/GameSceneMgr/EffectMgr/EnergyEffectMgr/";
+        ISeatInfo seat = GameController.getSelfSeat();
+        Transform bullets = EngineHost.FindPath("GameController/GameSceneMgr/BulletMgr/" + Self.seat).transform;
+        try
+        {
+            ProgramFixture.Do("touch 640 360");
+            Assert.True(ProgramFixture.RunUntil(() => seat.theGun.curSeatGunType == SeatGunType.Energy, 30), "no energy gun:\n" + EngineHost.Show());
+            Assert.True(ProgramFixture.Shown(effects + "Gun_6_Item"), EngineHost.Show());
+
+            Vector3 aim = GameController.instance.theUICamera.ScreenToWorldPoint(new Vector3(1000, 600, 0)) - seat.gunPoint;
+            aim.z = 0;
+            ProgramFixture.Do("touch 1000 600");
+            Assert.True(ProgramFixture.RunUntil(() => System.Array.Exists(bullets.GetComponentsInChildren<Rigidbody2D>(),
+                b => Vector3.Dot(((Vector3)b.velocity).normalized, aim.normalized) > 0.99f), 3), "no bullet to the touch:\n" + EngineHost.Show());
+            Assert.Equal(SeatGunType.Energy, seat.theGun.curSeatGunType);
+            ProgramFixture.Do("release");
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(effects + "Gun_6_Dis"), 8), "the energy gun did not end:\n" + EngineHost.Show());
+            Assert.True(ProgramFixture.RunUntil(() => !ProgramFixture.Shown(effects + "Gun_6_Dis"), 3), "its end stays:\n" + EngineHost.Show());
+        }
+        finally
+        {
+            ProgramFixture.Do("release");
+            FishingTests.BackToHall();
+        }
+    }
+
+    // A torpedo pays its worth (its sell price) over the fish it catches, shown on the seat at once.
+    [Fact]
+    public void ATorpedoFromTheRoomsListIsTakenAndPaysItsWorthToTheSeat()
     {
         _program.InHall();
         FishingTests.EnterRoom();
         string list = Panel + "BtnListTorpedo/";
-        uint coins = Self.curBalance;
+        string coins = "GameController/GameUI/UserSeatPanel/TextInfo/" + Self.seat + "/User/ScoreCount";
+        uint before = Self.curBalance, worth = TestServer.Start().FindTorpedoType(4000007).SellPrice;
         ProgramFixture.Do("click " + list + "BtnTorpedoOpen");
-        int held = int.Parse(ProgramFixture.TextOf(list + "TorpedoList/BtnTorpedo1/QWText"));
+        Assert.Equal("Silver Torpedo", ProgramFixture.TextOf(list + "TorpedoList/BtnTorpedo2/Name"));
+        int held = int.Parse(ProgramFixture.TextOf(list + "TorpedoList/BtnTorpedo2/QWText"));
 
-        ProgramFixture.Do("click " + list + "TorpedoList/BtnTorpedo1\nwait 0.5");
-        Assert.Equal((held - 1).ToString(), ProgramFixture.TextOf(list + "TorpedoList/BtnTorpedo1/QWText"));
-        ProgramFixture.Do("click " + list + "BtnTorpedoOpen");
-        FishingTests.BackToHall();
-        Assert.True(DataModule<DataUser>.instance.coin > coins, "the torpedo paid nothing: " + coins + " then " + DataModule<DataUser>.instance.coin);
+        try
+        {
+            ProgramFixture.Do("click " + list + "TorpedoList/BtnTorpedo2\nwait 0.5");
+            Assert.Equal((held - 1).ToString(), ProgramFixture.TextOf(list + "TorpedoList/BtnTorpedo2/QWText"));
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(coins) == (before + worth).ToString(), 5), "no worth on the seat:\n" + EngineHost.Show());
+        }
+        finally
+        {
+            ProgramFixture.Do("click " + list + "BtnTorpedoOpen");
+            FishingTests.BackToHall();
+        }
     }
 
     // The fired torpedo flies to its bomb, whose end kills the fish the server says it caught.
@@ -221,18 +299,28 @@ public class GameFeatureTests
         FishingTests.BackToHall();
     }
 
+    // The level up shows its banner with the new level until its time is up.
     [Fact]
-    public void TheBetsOfTheShotsRaiseThePlayersLevel()
+    public void TheBetsOfTheShotsRaiseThePlayersLevelWhichShowsItsBanner()
     {
         _program.InHall();
         FishingTests.EnterRoom();
+        const string banner = "GameController/GameSceneMgr/EffectMgr/LevelUpEffectMgr/LevelUpEffect";
         uint level = DataModule<DataUser>.instance.level;
         ProgramFixture.Do("click " + Panel + "AutoFire/BtnOpen");
-
-        Assert.True(ProgramFixture.RunUntil(() => DataModule<DataUser>.instance.level > level, 5), "no level up from " + level);
-        Assert.Equal(DataModule<DataUser>.instance.level, Self.userLevel);
-        ProgramFixture.Do("click " + Panel + "AutoFire/BtnClose");
-        FishingTests.BackToHall();
+        try
+        {
+            Assert.True(ProgramFixture.RunUntil(() => DataModule<DataUser>.instance.level > level, 5), "no level up from " + level);
+            Assert.Equal(DataModule<DataUser>.instance.level, Self.userLevel);
+            ProgramFixture.Do("click " + Panel + "AutoFire/BtnClose");
+            Assert.Equal(Self.userLevel.ToString(), ProgramFixture.TextOf(banner + "/LevelUp/Level"));
+            Assert.Equal("Level up!", ProgramFixture.TextOf(banner + "/LevelUp/Label"));
+            Assert.True(ProgramFixture.RunUntil(() => !ProgramFixture.Shown(banner), 5), "the banner stays:\n" + EngineHost.Show());
+        }
+        finally
+        {
+            FishingTests.BackToHall();
+        }
     }
 
     [Fact]
