@@ -27,8 +27,8 @@ public class GameFeatureTests
     private static int UseSkill(string button)
     {
         int held = int.Parse(ProgramFixture.TextOf(Panel + button + "/ItemCount"));
-        ProgramFixture.Do("click " + Panel + button + "/Button\nwait 0.5");
-        Assert.Equal((held - 1).ToString(), ProgramFixture.TextOf(Panel + button + "/ItemCount"));
+        ProgramFixture.Do("click " + Panel + button + "/Button");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Panel + button + "/ItemCount") == (held - 1).ToString(), 15), "no item used:\n" + EngineHost.Show());
         return held;
     }
 
