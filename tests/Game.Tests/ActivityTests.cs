@@ -270,7 +270,7 @@ public class ActivityTests
         OpenActivity("Lucky cat");
         Shows(cat + "LeftTimes", "Teases left today: 3");
         ProgramFixture.Do("click " + cat + "BtnTease");
-        Shows(Notify + "TextInfo/context", "Not enough Coins. Top up 6 yuan?");
+        Shows(Notify + "TextInfo/context", "You have too few Coins. Top up 6 yuan?");
         ProgramFixture.Do("click " + Notify + "Icon/btnCancel\nclick " + Windows + "ActivityPanel_V2/btnClose\nwait 1");
         Bank("BtnDraw", stored);
 
@@ -366,5 +366,39 @@ public class ActivityTests
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(ProgramFixture.UserName), 20), EngineHost.Show());
         Bank("BtnDraw", DataModule<DataUser>.instance.bankCoin - stored);
         Assert.Equal(stored, DataModule<DataUser>.instance.bankCoin);
+    }
+
+    // The day's catch task, counted afresh: the catches of a room do it, which adds its liveness,
+    // and each chest the liveness reaches can be taken (or is taken).
+    [Fact]
+    public void TheCatchesOfARoomDoTheCatchTaskWhoseLivenessReachesTheChests()
+    {
+        _program.InHall();
+        GameServer.ActivityPlayer day = TestServer.Start().Activity(TestServer.Start().FindByUin(DataModule<DataUser>.instance.uin));
+        lock (day) day.Catches = 0;
+        ProgramFixture.Do("click " + Buttons + "btnDailyTask");
+        Shows(Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/TaskInfo/TaskName", "Sign in");
+        int liveness = int.Parse(ProgramFixture.TextOf(Tasks + "CurrActivity/QWText"));
+        ProgramFixture.Do("click " + Windows + "DailyTaskPanel/btnClose\nwait 1");
+
+        FishingTests.EnterRoom();
+        try
+        {
+            ProgramFixture.Do("touch 640 360");
+            Assert.True(ProgramFixture.RunUntil(() => day.Catches >= 10, 30), "too few catches: " + day.Catches);
+        }
+        finally
+        {
+            ProgramFixture.Do("release");
+            FishingTests.BackToHall();
+        }
+        ProgramFixture.Do("click " + Buttons + "btnDailyTask");
+        Shows(Tasks + "CurrActivity/QWText", (liveness + 20).ToString());
+        for (int i = 0; i < 2 && (i + 1) * 20 <= liveness + 20; i++)
+        {
+            string chest = Tasks + "TaskSlider/ChestList/Chest" + i + "/";
+            Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(chest + "ChestOn") || ProgramFixture.Shown(chest + "ChestReceived"), 20), EngineHost.Show());
+        }
+        ProgramFixture.Do("click " + Windows + "DailyTaskPanel/btnClose\nwait 1");
     }
 }

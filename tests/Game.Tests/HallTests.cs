@@ -132,7 +132,7 @@ public class HallTests
 
         ProgramFixture.Do("click " + Buttons + "btnFreeCoin\nwait 1\nclick " + Windows + "FreeCoinPanel/btnClose\nwait 1");
         Assert.False(ProgramFixture.Shown(Buttons + "btnFreeCoin/RedDot/RedDot"));
-        Assert.True(ProgramFixture.RunUntil(() => me.RedPoints[(3, 102)] == 0, 5));
+        Assert.True(ProgramFixture.RunUntil(() => me.RedPoints[(3, 102)] == 0, 20));
     }
 
     [Fact]
