@@ -141,13 +141,18 @@ public class FishingTests
             List<GameFish> fish = shown.FindAll(f => Mathf.Abs(f.position.x) < 6f && f.fishType == FishType.Normal
                 && shown.TrueForAll(o => o.fishType == FishType.Normal || Vector3.Distance(o.position, f.position) > 3f));
             if (fish.Count == 0) { ProgramFixture.Do("wait 0.5"); continue; }
+            // Its shot is of the normal gun: a catch while the energy gun fires would pay twice.
+            Assert.True(ProgramFixture.RunUntil(() => GameController.getUserSeat(Self.seat).theGun.curSeatGunType != SeatGunType.Energy, 20), "the energy gun did not end");
             GameFish target = fish[0];
             Vector3 screen = Aim(target);
             before = Self.curBalance;
             Tap(screen);
-            // The coins just before the catch: the bet of this shot (or of one still flying) is taken.
-            ProgramFixture.RunUntil(() => { if (!target.isDead) before = Self.curBalance; return target.isDead; }, 1.5);
-            if (target.isDead) caught = target.data.config.BaseScore > 0 ? (uint)target.data.config.BaseScore : 1;
+            // The coins just before the catch (the bet of this shot, or of one still flying, is taken),
+            // and the fish alive then: the net catches each fish it covers.
+            List<GameFish> alive = shown;
+            ProgramFixture.RunUntil(() => { if (!target.isDead) { before = Self.curBalance; alive = Swimming().FindAll(f => !f.isDead); } return target.isDead; }, 1.5);
+            if (target.isDead)
+                alive.FindAll(f => f.isDead).ForEach(f => caught += f.data.config.BaseScore > 0 ? (uint)f.data.config.BaseScore : 1);
         }
         uint seat = 0;
         try
