@@ -188,8 +188,10 @@ public class GameFeatureTests
             // The catches after the one that filled the energy pay twice while it fires.
             Assert.True(other.Next<protoDoubleRewardNotice>(MsgType.PROTO_DOUBLE_REWARD).timeLeft > 0);
             other.Next<HitFishRespone>(MsgType.HITFISHRESPONE);
-            List<GameFish> shown = FishingTests.Swimming();
-            Assert.True(ProgramFixture.RunUntil(() => { HitAll(other, order++); ProgramFixture.Do("wait 0.3"); return shown.Exists(f => f.isDead); }, 20), "no catch:\n" + EngineHost.Show());
+            // The fish hit, those of a new scene too, until one is caught or the energy gun ends.
+            List<GameFish> shown = new List<GameFish>();
+            ProgramFixture.RunUntil(() => { shown.AddRange(FishingTests.Swimming()); HitAll(other, order++); ProgramFixture.Do("wait 0.3"); return shown.Exists(f => f.isDead) || gun.curSeatGunType != SeatGunType.Energy; }, 20);
+            Assert.True(shown.Exists(f => f.isDead), "no catch while the energy gun fired:\n" + EngineHost.Show());
             Assert.Equal(SeatGunType.Energy, gun.curSeatGunType);
             uint bet = (uint)user.curGun.Gun_level;
             Assert.All(other.Next<HitFishRespone>(MsgType.HITFISHRESPONE).fishdata, f => Assert.Equal(2 * bet * Multiple(f.fishid), f.score));
