@@ -147,18 +147,17 @@ public class FishingTests
             Vector3 screen = Aim(target);
             before = Self.curBalance;
             Tap(screen);
-            // The coins just before the catch (the bet of this shot, or of one still flying, is taken),
-            // and the fish alive then: the net catches each fish it covers.
-            List<GameFish> alive = shown;
-            ProgramFixture.RunUntil(() => { if (!target.isDead) { before = Self.curBalance; alive = Swimming().FindAll(f => !f.isDead); } return target.isDead; }, 1.5);
-            if (target.isDead)
-                alive.FindAll(f => f.isDead).ForEach(f => caught += f.data.config.BaseScore > 0 ? (uint)f.data.config.BaseScore : 1);
+            // The coins just before the catch: the bet of this shot (or of one still flying) is taken.
+            ProgramFixture.RunUntil(() => { if (!target.isDead) before = Self.curBalance; return target.isDead; }, 1.5);
+            if (target.isDead) caught = target.data.config.BaseScore > 0 ? (uint)target.data.config.BaseScore : 1;
         }
         uint seat = 0;
         try
         {
             Assert.True(caught > 0, "no catch in 40 shots:\n" + EngineHost.Show());
-            Assert.Equal((before + bet * caught).ToString(), SeatText(Self, "ScoreCount"));
+            // Twice that while the server's energy gun fires (its energy may fill as the gun shows).
+            uint rate = TestServer.Start().EnergyRate(DataModule<DataUser>.instance.uin);
+            Assert.Contains(SeatText(Self, "ScoreCount"), new[] { (before + bet * caught).ToString(), (before + rate * bet * caught).ToString() });
             // The catch plays the fish's death effect until its time is up.
             Assert.True(ProgramFixture.Shown(Died), "no death effect:\n" + EngineHost.Show());
             Assert.True(ProgramFixture.RunUntil(() => !ProgramFixture.Shown(Died), 20), "the death effect stays:\n" + EngineHost.Show());
