@@ -136,7 +136,7 @@ public class FishingTests
         uint bet = (uint)Self.curGun.Gun_level, caught = 0, before = 0;
         for (int shot = 0; shot < 40 && caught == 0; shot++)
         {
-            // A normal fish with no special fish near, whose catch pays its own multiple alone.
+            // A normal fish with no special fish near, whose catch pays its own multiple.
             List<GameFish> shown = Swimming();
             List<GameFish> fish = shown.FindAll(f => Mathf.Abs(f.position.x) < 6f && f.fishType == FishType.Normal
                 && shown.TrueForAll(o => o.fishType == FishType.Normal || Vector3.Distance(o.position, f.position) > 3f));
@@ -146,10 +146,15 @@ public class FishingTests
             GameFish target = fish[0];
             Vector3 screen = Aim(target);
             before = Self.curBalance;
+            List<GameFish> alive = Swimming();
             Tap(screen);
-            // The coins just before the catch: the bet of this shot (or of one still flying) is taken.
-            ProgramFixture.RunUntil(() => { if (!target.isDead) before = Self.curBalance; return target.isDead; }, 1.5);
-            if (target.isDead) caught = target.data.config.BaseScore > 0 ? (uint)target.data.config.BaseScore : 1;
+            // The coins just before the catch (the bet of this shot, or of one still flying, is taken),
+            // and the fish alive then: the net catches each fish it covers.
+            ProgramFixture.RunUntil(() => { if (!target.isDead) { before = Self.curBalance; alive = Swimming(); } return target.isDead; }, 1.5);
+            // A bomb caught with it pays by its own rule: another shot is taken then.
+            List<GameFish> died = alive.FindAll(f => f.isDead);
+            if (target.isDead && died.TrueForAll(f => f.fishType == FishType.Normal))
+                died.ForEach(f => caught += f.data.config.BaseScore > 0 ? (uint)f.data.config.BaseScore : 1);
         }
         uint seat = 0;
         try
