@@ -117,6 +117,36 @@ public class FishingTests
         Assert.Equal(coins, DataModule<DataUser>.instance.coin);
     }
 
+    [Fact]
+    public void AHeldTouchShootsOnPast50BulletsThoseThatMissBounceOffTheScreensEdges()
+    {
+        _program.InHall();
+        EnterRoom();
+        // Held at a corner, away from most fish: the bullets that miss bounce off the screen's edges
+        // until they meet a fish, so the gun shoots on past 50 and never stops for too many flying.
+        uint start = LastShot(), most = 0;
+        ProgramFixture.Do("touch 20 700");
+        bool fired = ProgramFixture.RunUntil(() => { most = Math.Max(most, (uint)GameController.getSceneMgr().BulletMgr.getSelfCount()); return LastShot() > start + 50; }, 40);
+        ProgramFixture.Do("release");
+        try
+        {
+            Assert.True(fired && most < 50, "shots " + (LastShot() - start) + ", flying at most " + most + ":\n" + EngineHost.Show());
+        }
+        finally
+        {
+            BackToHall();
+        }
+    }
+
+    // The order of the player's newest bullet in flight.
+    private static uint LastShot()
+    {
+        uint last = 0;
+        foreach (Bullet b in EngineHost.FindPath(Game + "GameSceneMgr/BulletMgr").GetComponentsInChildren<Bullet>())
+            if (b.isSelf) last = Math.Max(last, b.order);
+        return last;
+    }
+
     // Where to touch so that a bullet from the gun (10 a second) meets the fish on its way.
     internal static Vector3 Aim(GameFish fish)
     {

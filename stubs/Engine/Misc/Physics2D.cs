@@ -110,6 +110,12 @@ namespace UnityEngine
         {
             if (Contains(p)) return p;
             if (Corners == null) return Center + Unit(p - Center, Vector2.right) * Radius;
+            return Outline(p);
+        }
+
+        // The point of a polygon's outline nearest to p, wherever p lies.
+        private Vector2 Outline(Vector2 p)
+        {
             Vector2 best = Corners[0];
             float bestD = float.MaxValue;
             for (int i = 0; i < Corners.Length; i++)
@@ -147,7 +153,9 @@ namespace UnityEngine
                 Vector2 q = poly.Closest(circle.Center);
                 bool inside = q == circle.Center;
                 if (!inside && Length(circle.Center - q) > circle.Radius) return false;
-                Vector2 n = Unit(inside ? circle.Center - poly.Center : circle.Center - q, new Vector2(0f, 1f));
+                // A centre inside a polygon leaves it through the nearest side, as a contact solver pushes it out.
+                if (inside) q = poly.Outline(circle.Center);
+                Vector2 n = Unit(inside ? q - circle.Center : circle.Center - q, new Vector2(0f, 1f));
                 normal = circle == this ? n : -n;
                 point = q;
                 return true;
