@@ -44,7 +44,7 @@ namespace GameServer
             s.Send(MsgType.AUCTION_ITEM_INFO_RESPONSE, rsp);
         }
 
-        // Buying shares of a round: the result, and the round as it stands after.
+        // Buying shares of a round: the result, the round as it stands after, and the coins left.
         private static void AuctionShare(Session s, byte[] data)
         {
             protoReqAuctionShare req = Read<protoReqAuctionShare>(data);
@@ -55,6 +55,7 @@ namespace GameServer
             AuctionLot lot = s.State.AuctionLots().Find(l => l.ItemId == req.itemId);
             if (lot != null) rsp.auctionShareNotify.Add(ShareNotify(s.State, lot, s.Account));
             s.Send(MsgType.AUCTION_SHARE_RESPONSE, rsp);
+            if (rsp.result == State.ShareOk) SendCurrency(s);
         }
 
         // The rounds not yet drawn that the player holds shares of.

@@ -223,6 +223,17 @@ namespace GameServer
             s.Send(MsgType.USER_CURRENCY_RESPONE, new UserCurrencyRespone { uin = s.Account.Uin, coin = (uint)s.Account.Coin, money = (uint)s.Account.Diamond, ticket = (uint)s.State.Tickets(s.Account), trumpet = s.Account.Trumpet });
         }
 
+        // Tells each connection of a player online; a connection that has just ended is left out.
+        private static void TellOnline(State state, Account a, Action<Session> tell)
+        {
+            foreach (Session s in state.Online())
+            {
+                try { if (s.Account == a) tell(s); }
+                catch (System.IO.IOException) { }
+                catch (ObjectDisposedException) { }
+            }
+        }
+
         // The signature cannot be checked here: a logged-in player's own uin passes.
         private static void AliAuth(Session s, byte[] data)
         {

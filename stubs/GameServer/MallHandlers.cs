@@ -153,14 +153,8 @@ namespace GameServer
             string refusal = ShopRefusal(state, query, out g, out a, out num);
             if (refusal == null && !state.ShopExchange(a, g, num)) refusal = TooFewTickets;
             if (refusal != null) return refusal;
-            if (g[2] != "2") Console.WriteLine("goods " + g[1] + " to " + query["consignee"] + ", " + query["address"] + ", " + query["mobile"]);
-            foreach (Session s in state.Online())
-            {
-                // A connection that has just ended is left out.
-                try { if (s.Account == a) SendCurrency(s); }
-                catch (System.IO.IOException) { }
-                catch (ObjectDisposedException) { }
-            }
+            if (g[2] != "2") Console.WriteLine("goods " + g[1] + " to " + query["consignee"] + ", " + query["postalCode"] + " " + query["address"] + ", " + query["mobile"]);
+            TellOnline(state, a, SendCurrency);
             return "{\"code\":\"0\"}";
         }
 

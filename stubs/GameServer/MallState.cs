@@ -69,14 +69,15 @@ namespace GameServer
         public readonly HashSet<uint> MonthCardTaken = new HashSet<uint>();
 
         // The mystery shop: its notice, and its goods (item id, name, item type (2 coins, as many as
-        // the description's number, as the client reads them), label 1 normal or 3 hot, price in
-        // tickets, amount left, description).
+        // the description's number, as the client reads them; 6 a thing sent by post), label 1 normal
+        // or 3 hot, price in tickets, amount left, description).
         public string ShopNotice = "New goods every Monday.";
         public readonly string[][] ShopGoods =
         {
             new[] { "2001", "Phone card", "3", "3", "100", "20", "A phone card worth 10 yuan." },
             new[] { "2002", "Lock x5", "5", "3", "20", "50", "Five locks for the cannon." },
             new[] { "2003", "10000 coins", "2", "1", "10", "100", "10000 coins" },
+            new[] { "2004", "Fishing rod", "6", "1", "50", "10", "A fishing rod, sent by post." },
         };
 
         // The coin exchange (the item type ExchangeCoinWindow asks for): its price in tickets and

@@ -103,7 +103,8 @@ namespace GameServer
             s.Send(MsgType.PRESENT_CHECK_RESPONSE, new protoPresentCheckResponse { result = result, value = 0 });
         }
 
-        // The second password, the player given to and the counts are checked before anything moves.
+        // The second password, the player given to and the counts are checked before anything moves;
+        // the giver and the receiver, if online, are told their new counts.
         private static void Present(Session s, byte[] data)
         {
             protoPresentRequest req = Read<protoPresentRequest>(data);
@@ -113,7 +114,9 @@ namespace GameServer
                 : to == null || to == s.Account ? PresentNoPlayer
                 : s.State.Present(s.Account, to, req.vecPresent[0].id, req.vecPresent[0].num, (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             s.Send(MsgType.PRESENT_RESPONSE, new protoPresentResponse { result = result });
-            if (result == 0) SendTorpedoChange(s, req.vecPresent[0].id);
+            if (result != 0) return;
+            SendTorpedoChange(s, req.vecPresent[0].id);
+            TellOnline(s.State, to, o => SendTorpedoChange(o, req.vecPresent[0].id));
         }
 
         // Received records carry the giver and a positive count, given ones the receiver and a negative one.

@@ -40,14 +40,16 @@ public class ActivityTests
     private static uint Coins { get { return (uint)TestServer.Start().FindByUin(DataModule<DataUser>.instance.uin).Coin; } }
 
     // Signs in from the open sign-in window: the day's first sign-in pays its 1000 coins (with the
-    // VIP and month card bonus the window shows), a later one nothing.
-    private static void SignInOnce(bool first)
+    // VIP and month card bonus the window shows), and the window marks the day at once.
+    private static void SignInOnce()
     {
         uint before = Coins;
         ProgramFixture.Do("click " + SignIn + "window/BtnSignIn\nwait 2");
         string shown = ProgramFixture.TextOf(Award + "SignInReward/Reward");
-        Assert.True(first ? uint.Parse(shown) >= 1000 && Coins == before + uint.Parse(shown) : shown == "0" && Coins == before, EngineHost.Show());
+        Assert.True(uint.Parse(shown) >= 1000 && Coins == before + uint.Parse(shown), EngineHost.Show());
         ProgramFixture.Do("click " + Award + "BtnConfirm");
+        Assert.Equal("Signed in", ProgramFixture.TextOf(SignIn + "window/BtnSignIn/SignInLabel"));
+        Assert.False(EngineHost.FindPath(SignIn + "window/BtnSignIn").GetComponent<Button>().interactable, EngineHost.Show());
     }
 
     // Waits for a text the server's answer brings.
@@ -70,7 +72,7 @@ public class ActivityTests
 
         ProgramFixture.Do("click " + Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/Button\nwait 2");
         if (NotSignedIn())
-            SignInOnce(true);
+            SignInOnce();
         ProgramFixture.Do("click " + SignIn + "btnClose\nclick " + Buttons + "btnDailyTask");
         Shows(Tasks + "TableList/Viewport/Content/TaskItem/TaskItem/TaskInfo/TaskProgress/QWText", "Done");
         Assert.True(int.Parse(ProgramFixture.TextOf(Tasks + "CurrActivity/QWText")) >= 20, EngineHost.Show());
@@ -90,13 +92,9 @@ public class ActivityTests
         _program.InHall();
         ProgramFixture.Do("click " + Buttons + "btnFreeCoin\nwait 2\nclick " + Windows + "FreeCoinPanel/window/SignIn/scale/btnIcon\nwait 2");
         Shows(SignIn + "window/SerialReward/7DaysReward/Day", "7 days");
-        // The day's first sign-in pays, and a second try from the same window pays nothing; a window
-        // opened after the day's sign-in offers no button.
+        // The day's first sign-in pays and turns the button off; a window opened after it offers no button.
         if (NotSignedIn())
-        {
-            SignInOnce(true);
-            SignInOnce(false);
-        }
+            SignInOnce();
         else
             Assert.False(EngineHost.FindPath(SignIn + "window/BtnSignIn").GetComponent<Button>().interactable, EngineHost.Show());
         ProgramFixture.Do("click " + SignIn + "btnClose\nwait 1");

@@ -73,6 +73,7 @@ public class AuctionTests
         Assert.Equal("The shares are yours.", ProgramFixture.TextOf(Context));
         Assert.Equal(mine + 1, lot.SharesOf(player1));
         Assert.Equal(coin - lot.Price, player1.Coin);
+        Assert.True(ProgramFixture.RunUntil(() => DataModule<DataUser>.instance.coin == player1.Coin, 5), "the hall's coins stay " + DataModule<DataUser>.instance.coin);
         Assert.Equal((mine + 1).ToString(), ProgramFixture.TextOf(Detail + "Intext"));
         Assert.Equal(lot.CurrentShare + "/" + lot.TotalShare, ProgramFixture.TextOf(Cell + "Slider/Text"));
         ProgramFixture.Do(Dismiss + "\nclick " + Window + "window/IndianaShop/Detail/ButtonBack");

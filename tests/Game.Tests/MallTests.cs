@@ -275,23 +275,34 @@ public class MallTests
     {
         _program.InHall();
         CloseNovice();
-        // player2 holds 120 tickets for this test: two lots of coins at 10 and a phone card at 100.
+        // player2 holds 170 tickets for this test: a fishing rod at 50, two lots of coins at 10 and a phone card at 100.
         GameServer.State state = TestServer.Start();
         GameServer.Account two = state.Find("player2");
         long held = state.Tickets(two), coins = two.Coin;
-        state.AddTickets(two, 120 - held);
+        state.AddTickets(two, 170 - held);
         LogInAs("player2", "pass2");
         string window = Windows + "MysteryShopPanel/window/";
         string detail = window + "GoodsExchangeWin/Bottom/GoodsDetailWin/";
         string form = window + "GoodsExchangeWin/Bottom/GoodsExchangeConfirm/";
         string phoneCard = window + "GoodsListWin/Bottom/HotGoodsPanel/TableList/Viewport/Content/MysteryShopItemCell/MysteryShopItem/ItemBack";
         string coinGoods = window + "GoodsListWin/Bottom/NormalGoodsPanel/TableList/Viewport/Content/MysteryShopItemCell/MysteryShopItem/ItemBack";
+        string rod = coinGoods.Replace("ItemCell/", "ItemCell[2]/");
         // Each tab's list is asked for once, when it first shows, and one at a time.
         ProgramFixture.Do("click HallController/MainPanel/ButtonList/btnShop");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(phoneCard), 15), EngineHost.Show());
         ProgramFixture.Do("toggle " + window + "GoodsListWin/Top/ToggleGroup/ToggNormal");
-        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(coinGoods), 15), EngineHost.Show());
-        ProgramFixture.Do("click " + coinGoods + "\nclick " + detail + "ExchangeMultiple/Exchange/BtnAdd\nclick " + detail + "ExchangeMultiple/Exchange/BtnAdd\nclick " + detail + "ExchangeMultiple/Exchange/BtnExchange");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(rod), 15), EngineHost.Show());
+
+        // The fishing rod is sent by post: its form asks for the address and refuses an empty zip code.
+        ProgramFixture.Do("click " + rod + "\nclick " + detail + "ExchangeOne/BtnExchange");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.Shown(form + "Address"), 15), EngineHost.Show());
+        ProgramFixture.Do("type " + form + "Consignee Bo Chen\ntype " + form + "Phone 13800000002\ntype " + form + "Address 2 Reef Lane\nclick " + form + "BtnConfirm");
+        Assert.Equal("Please enter the zip code.", ProgramFixture.TextOf(Notice + "TextInfo/context"));
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\ntype " + form + "ZipCode 200000\nclick " + form + "BtnConfirm");
+        Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "The exchange succeeded.", 15), EngineHost.Show());
+        Assert.Equal(120, state.Tickets(two));
+
+        ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick " + coinGoods + "\nclick " + detail + "ExchangeMultiple/Exchange/BtnAdd\nclick " + detail + "ExchangeMultiple/Exchange/BtnAdd\nclick " + detail + "ExchangeMultiple/Exchange/BtnExchange");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(Notice + "TextInfo/context") == "The exchange succeeded.", 15), EngineHost.Show());
         Assert.Equal(100, state.Tickets(two));
         Assert.Equal(coins + 20000, two.Coin);
@@ -309,7 +320,7 @@ public class MallTests
         ProgramFixture.Do("click " + Notice + "Icon/btnConfirm\nclick " + window + "GoodsExchangeWin/Top/Left/BtnReturn\nclick " + window + "GoodsListWin/Top/BtnOrder");
         Transform rows = EngineHost.FindPath(window + "GoodsListWin/GoodsExchangeOrderPanel/Window/TableList/Viewport/Content").transform;
         System.Func<int, string, string> row = (i, text) => rows.GetChild(i).Find("GoodsExchangeOrderItem/" + text).GetComponent<UnityEngine.UI.Text>().text;
-        Assert.True(ProgramFixture.RunUntil(() => rows.childCount == 2 && rows.GetChild(1).Find("GoodsExchangeOrderItem/Name") != null, 15), EngineHost.Show());
+        Assert.True(ProgramFixture.RunUntil(() => rows.childCount == 3 && rows.GetChild(1).Find("GoodsExchangeOrderItem/Name") != null, 15), EngineHost.Show());
         Assert.Equal(new[] { "Phone card", "Being handled", "10000 coins x2", "Done" }, new[] { row(0, "Name"), row(0, "Status"), row(1, "Name"), row(1, "Status") });
         ProgramFixture.Do("click " + Windows + "MysteryShopPanel/btnClose\nwait 1");
         state.AddTickets(two, held);

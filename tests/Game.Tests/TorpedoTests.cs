@@ -119,7 +119,12 @@ public class TorpedoTests
         Assert.True(Toasted("The second password is wrong."), EngineHost.Show());
         Assert.Equal(before, TestServer.Start().Torpedoes(player2)[4000002]);
 
-        ProgramFixture.Do("type " + Confirm + "InputPwd " + GameServer.State.StartBankPassword + "\nclick " + Confirm + "BtnConfirm\nwait 1");
+        // player2, online, is told its new count.
+        using (FishingTests.OtherPlayer receiver = new FishingTests.OtherPlayer("player2", player2.Password, "torpedo-tests-receiver"))
+        {
+            ProgramFixture.Do("type " + Confirm + "InputPwd " + GameServer.State.StartBankPassword + "\nclick " + Confirm + "BtnConfirm\nwait 1");
+            Assert.Equal(before + 3, receiver.Next<FishStructs.protoPackageInfoChangeNotify>(FishStructs.MsgType.PACKAGE_INFO_CHANGE_NOTIFY).packageList[0].num);
+        }
         Assert.True(Toasted("Given."), EngineHost.Show());
         Assert.False(ProgramFixture.Shown(Confirm), EngineHost.Show());
         Assert.Equal(had - 3, Count("TorpedoGive/GiveInfo"));
