@@ -46,6 +46,12 @@ public class RankTests
         OnePage(window, "CoinRank", boards);
         Assert.Equal("My rank: " + Place(a => a.Coin), ProgramFixture.TextOf(window + "CoinRank/Text"));
         Assert.Equal(state.Ranked(a => a.Coin)[0].Nick, ProgramFixture.TextOf(window + "CoinRank" + Rows + "RankItemCell/RankItem/Nick"));
+        // The last row, below the board's area, comes in by a drag on the list, filled.
+        List<GameServer.Account> coins = state.Ranked(a => a.Coin);
+        string last = window + "CoinRank" + Rows + "RankItemCell[" + coins.Count + "]/RankItem/Nick";
+        Assert.Null(ProgramFixture.TextOf(last));
+        ProgramFixture.Do("drag " + window + "CoinRank/TableList 0 2000\nwait 1");
+        Assert.Equal(coins[coins.Count - 1].Nick, ProgramFixture.TextOf(last));
         ProgramFixture.Do("click " + window + "ToggleGroup/ToggTicket");
         Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(window + "TicketRank" + Rows + "RankItemCell/RankItem/Nick") == state.Ranked(state.Tickets)[0].Nick, 15), EngineHost.Show());
         OnePage(window, "TicketRank", boards);

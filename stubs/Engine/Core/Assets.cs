@@ -5,7 +5,7 @@
 // where the word `inactive` marks an object saved inactive, `-Component` a component the object
 // lacks, which the code adds itself (none is made on demand), an entry `tag=T` or `layer=L` sets the
 // object's tag or layer, and `Component.member=V` a value that the editor would have set on that
-// component: a number, a word, a vector `x;y;z`, an asset by path (several split by `;`), or a
+// component: a number, a word, a vector `x;y;z` (or `x;y`), an asset by path (several split by `;`), or a
 // component of the object at a path below the line's own; a path after a `/` starts at the file's
 // root object instead, and names that object itself for a GameObject member).
 using System;
@@ -120,10 +120,10 @@ namespace UnityEngine
                 for (int i = 0; i < paths.Length; i++) a.SetValue(Resources.Load(paths[i].Trim(), t.GetElementType()), i);
                 v = a;
             }
-            else if (t == typeof(Vector3))
+            else if (t == typeof(Vector3) || t == typeof(Vector2))
             {
                 float[] xyz = Array.ConvertAll(value.Split(';'), x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture));
-                v = new Vector3(xyz[0], xyz[1], xyz[2]);
+                v = t == typeof(Vector2) ? (object)new Vector2(xyz[0], xyz[1]) : new Vector3(xyz[0], xyz[1], xyz[2]);
             }
             else if (value.StartsWith("/") && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)))
             {

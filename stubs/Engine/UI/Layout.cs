@@ -1,6 +1,7 @@
-// Stand-in for UnityEngine.UI.GridLayoutGroup and LayoutElement (Unity UI): the grid places its active
-// children in rows of cells from the upper left (no padding or spacing, as many columns as fit its width)
-// at each canvas update; a layout element keeps its preferred height.
+// Stand-in for UnityEngine.UI.GridLayoutGroup, ContentSizeFitter and LayoutElement (Unity UI): the grid
+// places its active children in rows of cells from the upper left (no padding or spacing, as many columns
+// as fit its width) at each canvas update, and a content size fitter on it that fits the vertical to the
+// preferred size sets its height to its rows; a layout element keeps its preferred height.
 using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
@@ -29,6 +30,9 @@ namespace UnityEngine.UI
                 if (child != null && child.m_GameObject.activeInHierarchy) children.Add(child);
             }
             int columns = m_CellSize.x <= 0f ? int.MaxValue : Math.Max(1, (int)Math.Floor((rect.rect.width + 0.001f) / m_CellSize.x));
+            ContentSizeFitter fitter = m_GameObject.FindComponent(typeof(ContentSizeFitter)) as ContentSizeFitter;
+            if (fitter != null && fitter.verticalFit == ContentSizeFitter.FitMode.PreferredSize)
+                rect.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, m_CellSize.y * (int)Math.Ceiling(children.Count / (double)columns));
             for (int i = 0; i < children.Count; i++)
             {
                 RectTransform child = children[i];
@@ -42,6 +46,16 @@ namespace UnityEngine.UI
                 if (child.anchoredPosition != position) child.anchoredPosition = position;
             }
         }
+    }
+
+    [RequireComponent(typeof(RectTransform))]
+    public class ContentSizeFitter : UIBehaviour
+    {
+        public enum FitMode { Unconstrained = 0, MinSize = 1, PreferredSize = 2 }
+
+        [SerializeField] private FitMode m_VerticalFit = FitMode.Unconstrained;
+
+        public FitMode verticalFit { get { return m_VerticalFit; } set { m_VerticalFit = value; } }
     }
 
     [RequireComponent(typeof(RectTransform))]
