@@ -111,7 +111,7 @@ public class FishingTests
         Assert.True(first.x > 0 && first.y > 0 && second.x < 0 && second.y < 0, first + " then " + second);
 
         // The server took the same: its coins come back with the exit.
-        ProgramFixture.Do("wait 1");
+        Landed();
         coins = Self.curBalance;
         BackToHall();
         Assert.Equal(coins, DataModule<DataUser>.instance.coin);
@@ -136,6 +136,13 @@ public class FishingTests
         {
             BackToHall();
         }
+    }
+
+    // Until each of the player's bullets has met a fish (those that miss bounce on) and its catch is answered.
+    private static void Landed()
+    {
+        ProgramFixture.RunUntil(() => GameController.getSceneMgr().BulletMgr.getSelfCount() == 0, 30);
+        ProgramFixture.Do("wait 1");
     }
 
     // The order of the player's newest bullet in flight.
@@ -199,6 +206,7 @@ public class FishingTests
         }
         finally
         {
+            Landed();
             seat = Self.curBalance;
             BackToHall();
         }
