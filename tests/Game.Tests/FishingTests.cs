@@ -146,7 +146,7 @@ public class FishingTests
     }
 
     // The order of the player's newest bullet in flight.
-    private static uint LastShot()
+    internal static uint LastShot()
     {
         uint last = 0;
         foreach (Bullet b in EngineHost.FindPath(Game + "GameSceneMgr/BulletMgr").GetComponentsInChildren<Bullet>())

@@ -74,10 +74,10 @@ public class GameFeatureTests
     {
         _program.InHall();
         FishingTests.EnterRoom();
-        uint coins = Self.curBalance;
         ProgramFixture.Do("click " + Panel + "AutoFire/BtnOpen");
 
-        Assert.True(ProgramFixture.RunUntil(() => Self.curBalance < coins - Self.curGun.Gun_level, 20), "no shots:\n" + EngineHost.Show());
+        // Its shots are numbered from the room's first (their catches may outpay their bets).
+        Assert.True(ProgramFixture.RunUntil(() => FishingTests.LastShot() >= 3, 20), "no shots:\n" + EngineHost.Show());
         Assert.True(ProgramFixture.Shown(Panel + "AutoFire/BtnClose"), EngineHost.Show());
         ProgramFixture.Do("click " + Panel + "AutoFire/BtnClose\nwait 0.2");
         Assert.False(GameController.instance.inputMgr.autoFire);
