@@ -173,6 +173,8 @@ public class FishingTests
         uint bet = (uint)Self.curGun.Gun_level, caught = 0, before = 0;
         for (int shot = 0; shot < 40 && caught == 0; shot++)
         {
+            // The shot before has met its fish (one that missed bounces on), so this one's net is the only one.
+            ProgramFixture.RunUntil(() => GameController.getSceneMgr().BulletMgr.getSelfCount() == 0, 10);
             // A normal fish with no special fish near, whose catch pays its own multiple.
             List<GameFish> shown = Swimming();
             List<GameFish> fish = shown.FindAll(f => Mathf.Abs(f.position.x) < 6f && f.fishType == FishType.Normal
