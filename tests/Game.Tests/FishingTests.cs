@@ -118,19 +118,23 @@ public class FishingTests
     }
 
     [Fact]
-    public void AHeldTouchShootsOnPast50BulletsThoseThatMissBounceOffTheScreensEdges()
+    public void AHeldTouchShootsOnPast50BulletsThoseThatMissBounceOffTheScreensEdgesAndLandedShotsLeaveNoNetOrCoin()
     {
         _program.InHall();
         EnterRoom();
         // Held at a corner, away from most fish: the bullets that miss bounce off the screen's edges
         // until they meet a fish, so the gun shoots on past 50 and never stops for too many flying.
         uint start = LastShot(), most = 0;
+        int nets = 0;
         ProgramFixture.Do("touch 20 700");
-        bool fired = ProgramFixture.RunUntil(() => { most = Math.Max(most, (uint)GameController.getSceneMgr().BulletMgr.getSelfCount()); return LastShot() > start + 50; }, 40);
+        bool fired = ProgramFixture.RunUntil(() => { most = Math.Max(most, (uint)GameController.getSceneMgr().BulletMgr.getSelfCount()); nets = Math.Max(nets, NetsAndCoins()); return LastShot() > start + 50; }, 40);
         ProgramFixture.Do("release");
         try
         {
             Assert.True(fired && most < 50, "shots " + (LastShot() - start) + ", flying at most " + most + ":\n" + EngineHost.Show());
+            // Each net goes when its animation ends, and each coin of a catch when it has flown to the seat.
+            Landed();
+            Assert.True(nets > 0 && ProgramFixture.RunUntil(() => NetsAndCoins() == 0, 5), "nets and coins left:\n" + EngineHost.Show());
         }
         finally
         {
@@ -143,6 +147,13 @@ public class FishingTests
     {
         ProgramFixture.RunUntil(() => GameController.getSceneMgr().BulletMgr.getSelfCount() == 0, 30);
         ProgramFixture.Do("wait 1");
+    }
+
+    // The nets and catch coins shown.
+    private static int NetsAndCoins()
+    {
+        return EngineHost.FindPath(Game + "GameSceneMgr/NetMgr").GetComponentsInChildren<Net>().Length
+            + EngineHost.FindPath(Game + "GameSceneMgr/EffectMgr/GameCoinEffectMgr").GetComponentsInChildren<CoinEffect>().Length;
     }
 
     // The order of the player's newest bullet in flight.

@@ -130,7 +130,12 @@ public class TorpedoTests
         Assert.Equal(had - 3, Count("TorpedoGive/GiveInfo"));
         Assert.Equal(before + 3, TestServer.Start().Torpedoes(player2)[4000002]);
 
-        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggGiveRecord\ntoggle " + W + "TorpedoGiveRecord/ToggGroup/ToggSend\nwait 1");
+        // The records tab opens on the received records alone, the sent tab shows the sent alone.
+        string records = W + "TorpedoGiveRecord/";
+        ProgramFixture.Do("toggle " + W + "ToggGroup/ToggGiveRecord\nwait 1");
+        Assert.True(ProgramFixture.Shown(records + "ReceivedView") && !ProgramFixture.Shown(records + "SendView"), EngineHost.Show());
+        ProgramFixture.Do("toggle " + records + "ToggGroup/ToggSend\nwait 1");
+        Assert.True(!ProgramFixture.Shown(records + "ReceivedView") && ProgramFixture.Shown(records + "SendView"), EngineHost.Show());
         string cell = W + "TorpedoGiveRecord/SendView/Content/TorpedoGiveRecordCell/TorpedoGiveRecordCell/";
         Assert.Equal("ID:" + player2.Uin, ProgramFixture.TextOf(cell + "ID"));
         Assert.Equal("-3", ProgramFixture.TextOf(cell + "Count"));
