@@ -210,9 +210,10 @@ public class FishingTests
         try
         {
             Assert.True(caught > 0, "no catch in 40 shots:\n" + EngineHost.Show());
-            // Twice that while the server's energy gun fires (its energy may fill as the gun shows).
-            uint rate = TestServer.Start().EnergyRate(DataModule<DataUser>.instance.uin);
-            Assert.Contains(SeatText(Self, "ScoreCount"), new[] { (before + bet * caught).ToString(), (before + rate * bet * caught).ToString() });
+            // Twice that for each fish caught while the server's energy gun fires (its energy may fill
+            // as the gun shows, or between two fish of one net).
+            uint rate = TestServer.Start().EnergyRate(DataModule<DataUser>.instance.uin), paid = uint.Parse(SeatText(Self, "ScoreCount")) - before;
+            Assert.True(paid % bet == 0 && paid >= bet * caught && paid <= rate * bet * caught, "paid " + paid + " for " + caught + " at " + bet);
             // The catch plays the fish's death effect until its time is up.
             Assert.True(ProgramFixture.Shown(Died), "no death effect:\n" + EngineHost.Show());
             Assert.True(ProgramFixture.RunUntil(() => !ProgramFixture.Shown(Died), 20), "the death effect stays:\n" + EngineHost.Show());
