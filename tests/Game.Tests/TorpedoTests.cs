@@ -136,7 +136,7 @@ public class TorpedoTests
         Assert.True(ProgramFixture.Shown(records + "ReceivedView") && !ProgramFixture.Shown(records + "SendView"), EngineHost.Show());
         ProgramFixture.Do("toggle " + records + "ToggGroup/ToggSend\nwait 1");
         Assert.True(!ProgramFixture.Shown(records + "ReceivedView") && ProgramFixture.Shown(records + "SendView"), EngineHost.Show());
-        string cell = W + "TorpedoGiveRecord/SendView/Content/TorpedoGiveRecordCell/TorpedoGiveRecordCell/";
+        string cell = records + "SendView/Content/TorpedoGiveRecordCell/TorpedoGiveRecordCell/";
         Assert.Equal("ID:" + player2.Uin, ProgramFixture.TextOf(cell + "ID"));
         Assert.Equal("-3", ProgramFixture.TextOf(cell + "Count"));
         Close();
