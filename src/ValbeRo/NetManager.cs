@@ -106,8 +106,9 @@ namespace ValbeRo
             if (!client.isConn)
                 return false;
             // Messages are only queued here. The worker thread sends them later, one per client
-            // per pass, in FIFO order.
-            client.sendList.Enqueue(data);
+            // per pass, in FIFO order; both sides take the queue's lock.
+            lock (client.sendList)
+                client.sendList.Enqueue(data);
             return true;
         }
 
@@ -328,7 +329,9 @@ namespace ValbeRo
                 if (!client.canWrite)
                     continue;
 
-                MsgHead head = client.sendList.Dequeue();
+                MsgHead head;
+                lock (client.sendList)
+                    head = client.sendList.Dequeue();
                 if (head == null)
                     continue;
 
