@@ -114,13 +114,17 @@ public class ArenaRoomDetailPanel : WindowBase
     /// <param name="rewardList"></param>
     private void setReward(List<RewardData> rewardList)
     {
+        for (int i = _cellContainer.transform.childCount - 1; i >= 0; --i)
+        {
+            MonoManagerBase<PoolManager, IPoolManager>.instance.recycle(_cellContainer.transform.GetChild(i).gameObject);
+        }
+
         if (rewardList == null)
         {
             return;
         }
 
-        // Each call adds new cells from the pool and does not clear earlier ones, so showing the
-        // panel again appends another set.
+        // Each call returns earlier cells to the pool and then adds new cells from it.
         for (int i = 0, max = rewardList.Count; i < max; ++i)
         {
             GameObject cellObj = MonoManagerBase<PoolManager, IPoolManager>.instance.getGameObject("UIItem/ArenaDetailRuleCell", 20u);
