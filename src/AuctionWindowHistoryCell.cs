@@ -155,13 +155,14 @@ public class AuctionWindowHistoryCell : AuctionWindowCellBase
 
             // The row re-fetches the stored item rather than using the event payload. If it is no
             // longer found, the old display stays.
-            data = DataModule<DataAuction>.instance.getAuctionItem(data.itemId, data.number, data.type);
+            var fresh = DataModule<DataAuction>.instance.getAuctionItem(data.itemId, data.number, data.type);
 
-            if (data == null)
+            if (fresh == null)
             {
                 return;
             }
 
+            data = fresh;
             show();
         }
     }
