@@ -261,12 +261,13 @@ public class AuctionWindowMallDetail : AuctionWindowBase
 		{
 			if (data.number == item.number)
 			{
-				// data is replaced from the data module and may come back null, in which case the
-				// display is left as it was.
-				data = QWData.DataModule<QWData.DataAuction>.instance.getAuctionItem(data.itemId, data.number, data.type);
+				// data is re-read from the data module; if it is no longer found, data and the
+				// display are left as they were.
+				QWData.AuctionItem latest = QWData.DataModule<QWData.DataAuction>.instance.getAuctionItem(data.itemId, data.number, data.type);
 
-				if (data != null)
+				if (latest != null)
 				{
+					data = latest;
 					myCount = 0;
 					updateMine(myCount);
 				}
@@ -292,10 +293,11 @@ public class AuctionWindowMallDetail : AuctionWindowBase
 		{
 			if (data.number == item.number)
 			{
-				data = QWData.DataModule<QWData.DataAuction>.instance.getAuctionItem(data.itemId, data.number, data.type);
+				QWData.AuctionItem latest = QWData.DataModule<QWData.DataAuction>.instance.getAuctionItem(data.itemId, data.number, data.type);
 
-				if (data != null)
+				if (latest != null)
 				{
+					data = latest;
 					myCount = 0;
 					updateMine(myCount);
 
@@ -336,7 +338,7 @@ public class AuctionWindowMallDetail : AuctionWindowBase
 			return false;
 		}
 
-		if (count == 0)
+		if (count <= 0)
 		{
 			MessageNotify.instance.showMessageNotify(ValbeRo.LanguageManager.getValue(171128012), null);
 
