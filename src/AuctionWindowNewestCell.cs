@@ -192,7 +192,7 @@ public class AuctionWindowNewestCell : AuctionWindowCellBase
         }
 
         // Only the update for this exact item and round redraws the cell.
-        if (data.itemId != item.itemId)
+        if (data == null || data.itemId != item.itemId)
         {
             return;
         }
