@@ -12,7 +12,14 @@ public class CountDownItem : MonoBehaviour
 	
 	void Start()
 	{
-		InvokeRepeating("updateText", 0.0f, 0.5f);
+		if( !IsInvoking("updateText") )
+			InvokeRepeating("updateText", 0.0f, 0.5f);
+	}
+	
+	void OnEnable()
+	{
+		if( !IsInvoking("updateText") )
+			InvokeRepeating("updateText", 0.0f, 0.5f);
 	}
 	
 	[Beebyte.Obfuscator.SkipRename]
