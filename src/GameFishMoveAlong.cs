@@ -16,7 +16,7 @@ public class GameFishMoveAlong : GameFishMove
 	{
 		// Two source points make a straight line. Longer paths need more than four interpolation
 		// points.
-		if (_pathSourceList.Length == 2)
+		if (_pathSourceList != null && _pathSourceList.Length == 2)
 			return Vector3.Lerp (_pathSourceList [0], _pathSourceList [1], curPercent);
 		else if (_pathList != null && _pathList.Length > 4)
 			return ValbeRo.Singleton<MovePathTools>.instance.Interp (_pathList, curPercent);
