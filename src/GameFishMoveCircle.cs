@@ -65,7 +65,7 @@ public class GameFishMoveCircle : GameFishMove
 
     protected override Vector3 GetPosition(float curPercent, float time)
     {
-		Vector3 vector3 = this._pathSourceList.Length == 2 ? Vector3.Lerp(this._pathSourceList[0], this._pathSourceList[1], curPercent) : Singleton<MovePathTools>.instance.Interp(this._pathList, curPercent);
+		Vector3 vector3 = this._pathSourceList == null ? this._center : this._pathSourceList.Length == 2 ? Vector3.Lerp(this._pathSourceList[0], this._pathSourceList[1], curPercent) : Singleton<MovePathTools>.instance.Interp(this._pathList, curPercent);
 		float angular = this._angular + this._a_velocity * time;
 		float radius = this._radius + this._r_velocity * time;
 		// X is negated, so angle 0 with radius 2 around (5,3) gives (3,3), and angle 90 gives
