@@ -57,6 +57,8 @@ public class GameTorpedoListCell : QWMonoBehaviour
         // hidden were not received.
         SetTorpedoCount();
         register(Event_UI.recvSendTorpedoResponse, OnSendTorpedoResponse);
+        // A reply that arrived while the cell was hidden was not received, so the button is re-enabled here.
+        _btnSell.SetEnable(true);
     }
 
     private void OnDisable()
