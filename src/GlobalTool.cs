@@ -51,21 +51,25 @@ public class GlobalTool
 
     public static bool IsAtScreen(string cameraName, Vector3 pos, float offset)
     {
-        var c = GetCamera("BgCamera");
+        var c = GetCamera(cameraName);
+        if (c == null)
+        {
+            return false;
+        }
         pos = c.WorldToScreenPoint(pos);
-        if (pos.x < 0)
+        if (pos.x < -offset)
         {
             return false;
         }
-        if (Mathf.Abs(pos.x) > Screen.width)
+        if (Mathf.Abs(pos.x) > Screen.width + offset)
         {
             return false;
         }
-        if (Mathf.Abs(pos.y) > Screen.height)
+        if (Mathf.Abs(pos.y) > Screen.height + offset)
         {
             return false;
         }
-        if (pos.y < 0)
+        if (pos.y < -offset)
         {
             return false;
         }
@@ -135,7 +139,7 @@ public class GlobalTool
         // is added.
         var ts = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0);
 
-        long t = System.Convert.ToInt64(ts.TotalSeconds);
+        long t = System.Convert.ToInt64(Math.Floor(ts.TotalSeconds));
 
         t = t * 1000;
         t += DateTime.Now.Millisecond;
@@ -164,7 +168,7 @@ public class GlobalTool
 
         for (int i = 0; i < str.Length; i++)
         {
-            ft.GetCharacterInfo(str[i], out info, fontsize);
+            ft.GetCharacterInfo(str[i], out info, fontsize, text.fontStyle);
 
             // The width is the sum of glyph advances at the Text's size and style. It ignores
             // kerning and line wrapping.
