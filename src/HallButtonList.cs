@@ -148,8 +148,11 @@ public class HallButtonList : QWMonoBehaviour
 	private void ShowVipPackageActivity()
 	{
 		this._btnVipPackage = this.initMainButton<VipPackageWindow>("btnVipPackage", SwitchDefine.VIP_PACKAGE, RedDotType.None, RedDotGroup.Default);
-		// This dereferences the result without a null check, so a missing btnVipPackage throws
-		// here.
+		// A missing btnVipPackage skips the badge, the listener and the info request.
+		if (SystemObjectEx.IsNullOrDestroyed(this._btnVipPackage))
+		{
+			return;
+		}
 		this._btnVipPackage.transform.FindChild("Surprised").gameObject.SetActive(DataModule<DataVipPackage>.instance.isShowActivity);
 		// The info request and its listener are skipped while the switch is off, so the Surprised
 		// badge then keeps its initial state.
