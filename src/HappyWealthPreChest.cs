@@ -65,7 +65,8 @@ public class HappyWealthPreChest : QWMonoBehaviour
     Image GetIconRawImage(string name)
     {
         Image icon=null;
-        icon =transform.FindChild(name).GetComponent<Image>();
+        Transform child = transform.FindChild(name);
+        icon = child==null ? null : child.GetComponent<Image>();
         if(icon==null)
         {
             return null;
