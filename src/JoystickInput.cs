@@ -21,8 +21,7 @@ public class JoystickInput : UserInputBase, IJoyStick {
 	}
 
     /// <summary>
-    /// Radius in world units. onAwake multiplies it by the back image's x scale, so it only grows
-    /// from whatever value is serialized.
+    /// Radius in world units: half the back image's width, set in onAwake.
     /// </summary>
     float size;
     Image _backOBj;
@@ -35,7 +34,7 @@ public class JoystickInput : UserInputBase, IJoyStick {
         _backOBj.gameObject.layer = LayerMask.NameToLayer("JoyStick");
         _thumbOBj = UITools.findChild<Image>(_transform, "back/thumb");
         _thumbOBj.gameObject.layer = LayerMask.NameToLayer("JoyStick");
-        size *= _backOBj.transform.localScale.x;
+        size = _backOBj.rectTransform.rect.width * 0.5f * _backOBj.transform.lossyScale.x;
     }
 
 	// Use this for initialization
