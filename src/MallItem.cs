@@ -10,6 +10,8 @@ public class MallItem : UITableItemBase
 {
     private VipRechargeItem _data;
 
+    private VipRechargeItem _pendingData;
+
     private Transform _transForm;
 
     private QWButton _btnShopItem;
@@ -210,6 +212,7 @@ public class MallItem : UITableItemBase
 
     private void OnShopItemClick()
     {
+        this._pendingData = this._data;
         // The cancel button gets no action, so cancelling only closes the notice.
         MessageNotify.instance.setButton(MessageNotify.ButtonType.Cancel, LanguageManager.getValue(LanguageKeyDefine.Cancel), null);
         MessageNotify.instance.setButton(MessageNotify.ButtonType.OK, LanguageManager.getValue(LanguageKeyDefine.OK), new Action(this.ConfirmBuyItem));
@@ -233,8 +236,8 @@ public class MallItem : UITableItemBase
                 payFromPlatform = client.firstSdkPayFrom;
             }
         }
-        // The confirm button calls this some time after the tap, so it reads the package held by
-        // the cell at that moment.
-        PaymentManger.instance.pay(new RechargeItem((uint)this._data.rechargeId, RechargeType.Nomarl, payFromPlatform, 0));
+        // The confirm button calls this some time after the tap, so it reads the package that was
+        // held by the cell when it was tapped.
+        PaymentManger.instance.pay(new RechargeItem((uint)this._pendingData.rechargeId, RechargeType.Nomarl, payFromPlatform, 0));
     }
 }

@@ -9,6 +9,7 @@ using UnityEngine.UI;
 public class MallItem_Yuenan : UITableItemBase
 {
     private VipRechargeItem _data;
+    private VipRechargeItem _pendingData;
     private Transform _transForm;
     private QWButton _btnShopItem;
     private Image _imgStatus;
@@ -187,6 +188,7 @@ public class MallItem_Yuenan : UITableItemBase
 
     private void OnShopItemClick()
     {
+        _pendingData = _data;
         MessageNotify.instance.setButton(MessageNotify.ButtonType.Cancel, LanguageManager.getValue(LanguageKeyDefine.Cancel), null);
         MessageNotify.instance.setButton(MessageNotify.ButtonType.OK, LanguageManager.getValue(LanguageKeyDefine.OK), () => { ConfirmBuyItem(); });
         // Buying starts only after the player presses OK in this confirmation.
@@ -201,22 +203,22 @@ public class MallItem_Yuenan : UITableItemBase
         int flag = client.firstSdkPayFrom;
         if (GlobalTool.IsAndroid())
         {
-            if (_data.type == VipRechargeType.EPay)
+            if (_pendingData.type == VipRechargeType.EPay)
             {
                 flag = 45;
             }
-            else if (_data.type == VipRechargeType.Mole)
+            else if (_pendingData.type == VipRechargeType.Mole)
             {
                 flag = 46;
             }
-            else if (_data.type == VipRechargeType.NewGoin && _bEnableDiamond)
+            else if (_pendingData.type == VipRechargeType.NewGoin && _bEnableDiamond)
             {
                 // The pack is bought with diamonds only when the balance covers the price.
                 // Otherwise execution falls through and the pack is paid through the external
                 // provider instead.
-                if (_data.price <= DataModule<DataUser>.instance.diamond)
+                if (_pendingData.price <= DataModule<DataUser>.instance.diamond)
                 {
-                    MonoManagerBase<MallManager, IMallManager>.instance.ReqBuyItem((uint)_data.itemTypeId);
+                    MonoManagerBase<MallManager, IMallManager>.instance.ReqBuyItem((uint)_pendingData.itemTypeId);
                     return;
                 }
             }
@@ -226,7 +228,7 @@ public class MallItem_Yuenan : UITableItemBase
         // Android branch.
         if (GlobalTool.IsiOS())
         {
-            if (_data.type == VipRechargeType.NewGoin)
+            if (_pendingData.type == VipRechargeType.NewGoin)
             {
                 flag = client.firstSdkPayFrom;
             }
@@ -238,7 +240,7 @@ public class MallItem_Yuenan : UITableItemBase
 
         // The recharge id is sent to the payment manager. The itemTypeId is used only for the
         // diamond purchase.
-        RechargeItem item = new RechargeItem((uint)_data.rechargeId, RechargeType.Nomarl, flag, 0);
+        RechargeItem item = new RechargeItem((uint)_pendingData.rechargeId, RechargeType.Nomarl, flag, 0);
         MonoManagerBase<PaymentManger, IPaymentManger>.instance.pay(item);
     }
 }
