@@ -85,10 +85,10 @@ public class MallListPanel_Yuenan : MallListPanel
 
     protected override void InitView(List<VipRechargeItem> itemList)
     {
-        // A null list returns before hiding the wait indicator, so an indicator shown in Start
-        // stays visible.
+        // A null list hides the wait indicator and returns without changing the view.
         if (null == itemList)
         {
+            WaitWindow.instance.hide();
             return;
         }
 
