@@ -214,8 +214,15 @@ public class MallWindow : WindowBase
                     _toggItem.isOn = true;
                 break;
             case SelectedMallType.Item:
-                // Turned on without checking its switch, so this may select a tab that is hidden.
-                _toggItem.isOn = true;
+                // Turned on only when its switch is on, else falls back to the first enabled tab.
+                if (_bEnableItem)
+                    _toggItem.isOn = true;
+                else if (_bEnableIPay)
+                    _toggIPay.isOn = true;
+                else if (_bEnableGold)
+                    _toggCoin.isOn = true;
+                else if (_bEnableDiamond)
+                    _toggDiamonds.isOn = true;
                 break;
             // Mole and EPay have no tab of their own and land on Coin.
             default:

@@ -64,7 +64,15 @@ public class MallWindow_Yuenan : MallWindow {
         switch (_defaultSelectedType) {
         case SelectedMallType.Item :
             // 道具
-            _toggItem.isOn = true;
+            if (_bEnableItem) {
+                _toggItem.isOn = true;
+            } else if (_bEnableIPay) {
+                _toggIPay.isOn = true;
+            } else if (_bEnableGold) {
+                _toggCoin.isOn = true;
+            } else if (_bEnableDiamond) {
+                _toggDiamonds.isOn = true;
+            }
             break;
         // Mole and EPay set their tab directly, even when the switch has hidden that tab.
         case SelectedMallType.Mole :
