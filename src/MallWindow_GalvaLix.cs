@@ -29,16 +29,16 @@ public class MallWindow_GalvaLix : MallWindow
     {
         string head = DataModule<DataUser>.instance.pic;
 
-        // A null pic fails the first check and then throws on Contains in the next branch.
+        // A null or empty pic leaves the portrait as it is.
         if(!StringTools.IsNullOrEmpty(head) && head.Contains("http"))
         {
             ImageEx.SetCdnImage(_portraitBg, head, true, true);
         }
-        else if(head.Contains("file://"))
+        else if(!StringTools.IsNullOrEmpty(head) && head.Contains("file://"))
         {
             ImageEx.SetCdnImage(_portraitBg, head, true, true);
         }
-        else
+        else if(!StringTools.IsNullOrEmpty(head))
         {
             // Any other value is treated as a sprite name in the account atlas.
             ImageEx.setPic(_portraitBg, "Atlas/AccountInfo/AccountInfo", head);
@@ -94,8 +94,7 @@ public class MallWindow_GalvaLix : MallWindow
         _userName.text = DataModule<DataUser>.instance.nick;
         _userLevel.text = string.Format(LanguageManager.getValue(171030041), DataModule<DataUser>.instance.level);
         _userVipLevel.text = DataModule<DataUser>.instance.vipLevel.ToString();
-        // Sets the atlas sprite on every refresh, even when the pic is an http or file address
-        // that setHeadImage loaded.
-        ImageEx.setPic(_portraitBg, "Atlas/AccountInfo/AccountInfo", DataModule<DataUser>.instance.pic);
+        // Refreshes the portrait, loading http or file addresses and atlas sprites alike.
+        setHeadImage();
     }
 }
