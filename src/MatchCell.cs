@@ -69,7 +69,7 @@ public class MatchCell : UITableItemBase
     private void onRecvStatus(int id, object param)
     {
         var status = param as MatchRoomData;
-        if (status == null)
+        if (status == null || data == null)
             return;
         // Statuses arrive for every match, so only one whose schedule, room and room type all
         // match this row replaces its data; the rest are ignored.
