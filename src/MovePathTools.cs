@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using LanvoVex;
 
@@ -124,9 +125,9 @@ public class MovePathTools : ValbeRo.Singleton<MovePathTools>
         string[] strs = str.Split(';');
         // Two values give z=0, and any other count reads the first three values.
         if (strs.Length == 2)
-            return new Vector3(float.Parse(strs[0]), float.Parse(strs[1]), 0);
+            return new Vector3(float.Parse(strs[0], CultureInfo.InvariantCulture), float.Parse(strs[1], CultureInfo.InvariantCulture), 0);
         else
-            return new Vector3(float.Parse(strs[0]), float.Parse(strs[1]), float.Parse(strs[2]));
+            return new Vector3(float.Parse(strs[0], CultureInfo.InvariantCulture), float.Parse(strs[1], CultureInfo.InvariantCulture), float.Parse(strs[2], CultureInfo.InvariantCulture));
     }
 
     //计算and生成辅助路径
