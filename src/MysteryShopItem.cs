@@ -158,6 +158,7 @@ public class MysteryShopItem : UITableItemBase
     {
         // Drops the data reference when the tile is recycled. Refreshes must not run after this,
         // since they read _goodsModel without a null check.
+        CancelInvoke("RefreshTime");
         _goodsModel = null;
     }
 
