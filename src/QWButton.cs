@@ -34,6 +34,7 @@ public class QWButton : Button {
         // Awake.
         if (_btnBg != null) {
             _difaultImageColor = _btnBg.color;
+            _disableColor = _difaultImageColor * colors.disabledColor;
         }
         // The listener is added once per Awake; onClickFunc only swaps the callback, so assigning
         // it again never stacks handlers.
@@ -69,7 +70,7 @@ public class QWButton : Button {
         }
         if (_btnBg != null)
         {
-            // _disableColor is never assigned here, so disabling uses the default Color value.
+            // _disableColor is the Awake colour tinted by the selectable's disabled colour.
             _btnBg.color = !enable? _disableColor : _difaultImageColor;
         }
     }

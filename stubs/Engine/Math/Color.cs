@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Color (Unity engine): RGBA floats in 0..1, the named colours the game uses, and Lerp.
+// Stand-in for UnityEngine.Color (Unity engine): RGBA floats in 0..1, the named colours the game uses, Lerp and
+// the componentwise product.
 using System.Globalization;
 
 namespace UnityEngine
@@ -25,6 +26,8 @@ namespace UnityEngine
             t = Mathf.Clamp01(t);
             return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
         }
+
+        public static Color operator *(Color a, Color b) { return new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a); }
 
         public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
     }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.UI.Selectable, Button, Toggle, ToggleGroup and Slider (Unity UI 5.6): the
-// interactable flag (with the canvas groups above), click handling, the slider's press and drag, and the
+// interactable flag (with the canvas groups above), the tint colours (ColorBlock's disabled colour), click handling, the slider's press and drag, and the
 // value events, fired where Unity fires them; nothing is drawn.
 using System;
 using System.Collections.Generic;
@@ -13,7 +13,9 @@ namespace UnityEngine.UI
     {
         [SerializeField] private bool m_Interactable = true;
         [SerializeField] private Graphic m_TargetGraphic;
+        [SerializeField] private ColorBlock m_Colors = ColorBlock.defaultColorBlock;
 
+        public ColorBlock colors { get { return m_Colors; } set { m_Colors = value; } }
         public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
         // On an object from a prefab or scene file, the image its file would have set is its own.
         public Image image
@@ -46,6 +48,15 @@ namespace UnityEngine.UI
         public virtual void OnPointerUp(PointerEventData eventData) { }
         public virtual void OnPointerEnter(PointerEventData eventData) { }
         public virtual void OnPointerExit(PointerEventData eventData) { }
+    }
+
+    // The tint of a selectable's states; Unity's default disabled tint is (200, 200, 200, 128).
+    [Serializable]
+    public struct ColorBlock
+    {
+        public Color disabledColor;
+
+        public static ColorBlock defaultColorBlock { get { return new ColorBlock { disabledColor = new Color32(200, 200, 200, 128) }; } }
     }
 
     public class Button : Selectable, IPointerClickHandler
