@@ -131,8 +131,8 @@ namespace QWData
                     if (info.giveNick == string.Empty)
                         continue;
                     // Insert assumes the indices arrive in ascending order; an index beyond the
-                    // current count makes Insert throw.
-                    _giveUinList.Insert(index, info);
+                    // current count places the entry at the end.
+                    _giveUinList.Insert(System.Math.Min(index, _giveUinList.Count), info);
                 }
             } while (false);
         }
