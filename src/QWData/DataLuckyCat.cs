@@ -55,6 +55,7 @@ namespace QWData
         public void onRecvActivityDraw(FishStructs.protoLotteryDrawResponse msg)
         {
             leftTimes--;
+            costType = (Currency.CurrencyType)(int)msg.nextCostType;
             costCurrency = Currency.getCurrency(msg.nextCostType);
             cost = msg.nextCost;
             rechargeid = msg.rechargeId;
