@@ -140,11 +140,11 @@ namespace QWData
                     reward += GetSerialSignInReward(_signInStatus.contiTimes + 1, false);
                 }
 
-                // Unlike the streak, the monthly total is looked up as it stands, without today
+                // Like the streak, the monthly total is looked up with today's sign-in
                 // added.
                 if (_signInStatus.totalTimes > 0)
                 {
-                    reward += GetTotalSignInReward(_signInStatus.totalTimes, false);
+                    reward += GetTotalSignInReward(_signInStatus.totalTimes + 1, false);
                 }
                 
                 // Base reward added on every sign-in, before the multipliers.
