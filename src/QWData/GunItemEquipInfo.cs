@@ -11,12 +11,13 @@ namespace QWData
         public long recvTime;
         public string reverse2;
         /// <summary>
-        /// Seconds left, counted from recvTime. Unsigned subtraction wraps to a large value once
+        /// Seconds left, counted from recvTime. Returns zero once
         /// elapsed time passes leftTime.
         /// </summary>
         public uint remainTime()
         {
-            return this.leftTime - (uint)GlobalTool.timeOut(this.recvTime);
+            uint elapsed = (uint)GlobalTool.timeOut(this.recvTime);
+            return elapsed >= this.leftTime ? 0u : this.leftTime - elapsed;
         }
     }
 
