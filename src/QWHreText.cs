@@ -104,13 +104,13 @@ public class QWHreText : Text, IPointerClickHandler
 			// 10 with a 3-char name, the range is vertices 40 to 51.
 			hrefInfo.startIndex = s_TextBuilder.Length * 4;//超链接包围盒
 
-			// The first capture (the href value) is the visible text, and the second (the inner
-			// text) is what gets reported as the url.
-			hrefInfo.name = aa.Value;
+			// The second capture (the inner text) is the visible text, and the first (the href
+			// value) is what gets reported as the url.
+			hrefInfo.name = ss.Value;
 
 			hrefInfo.endIndex = ((s_TextBuilder.Length + hrefInfo.name.Length - 1) * 4) + 3;
 
-			hrefInfo.url = ss.Value;
+			hrefInfo.url = aa.Value;
 
 			m_HrefInfos.Add(hrefInfo);
 			s_TextBuilder.Append(hrefInfo.name);
