@@ -94,9 +94,9 @@ public class QWScrollRect : ScrollRect {
         }
         else if (_startPos.y == pos.y)
         {
-            // Unlike the vertical branch, this holds for any x above start minus _space, so any
-            // horizontal movement that stays above that mark takes the page-up branch.
-            if (pos.x > _startPos.x - _space)
+            // Like the vertical branch, this holds only for x above start plus _space, so only a
+            // pull past the left edge takes the page-up branch.
+            if (pos.x > _startPos.x + _space)
             {
                 if (!_haveUp && PageUpFunc != null)
                 {
