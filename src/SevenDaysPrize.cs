@@ -43,6 +43,10 @@ public class SevenDaysPrize : QWMonoBehaviour
 
     private float _timeTicker;
 
+    private bool _dayChangePending;
+
+    private DateTime _dayChangeRecvTime;
+
     public void Init()
     {
         this._rewardBtn = new SevenDaysRewardBtn(base.transform);
@@ -180,10 +184,18 @@ public class SevenDaysPrize : QWMonoBehaviour
 
     /// <summary>
     /// Returns true once the countdown has gone negative, meaning the day has ended and fresh data
-    /// was requested.
+    /// was requested, and keeps returning true until that data has been received.
     /// </summary>
     private bool CheckDayChange()
     {
+        if (this._dayChangePending)
+        {
+            if (DataModule<DataActivitySevenDays>.instance.recvTime == this._dayChangeRecvTime)
+            {
+                return true;
+            }
+            this._dayChangePending = false;
+        }
         if (this._setTime >= 0)
         {
             return false;
@@ -196,6 +208,8 @@ public class SevenDaysPrize : QWMonoBehaviour
         {
             DataModule<DataActivitySevenDays>.instance.isActivityEnd = true;
         }
+        this._dayChangePending = true;
+        this._dayChangeRecvTime = DataModule<DataActivitySevenDays>.instance.recvTime;
         ReqmsgBase.getNewItem<ReqSevenDaysLoginData>().req();
         return true;
     }
