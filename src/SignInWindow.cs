@@ -230,6 +230,8 @@ public class SignInWindow : WindowBase
         }
 
         panel.show(true, signInReward);//显示窗口面板
+
+        SignInManager.instance.SendSignInStatusReq();
     }
 
     /// <summary>

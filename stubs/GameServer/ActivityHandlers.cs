@@ -72,7 +72,6 @@ namespace GameServer
 
         // The first sign-in of a day pays the day's coins, the run's (from two days on) and the
         // month's (on its 15th and 25th day) and answers their reward ids; a second one pays nothing (ids 0).
-        // The sign-in status follows, so the window marks the day at once.
         private static void SignIn(Session s, byte[] data)
         {
             ActivityPlayer p = s.State.Activity(s.Account);
@@ -89,7 +88,6 @@ namespace GameServer
                     rsp.totalReward = total == 15 || total == 25 ? 3100 + total : 0;
                 }
             s.Send(MsgType.SSIGNIN_RESPONE, rsp);
-            SignInStatus(s, data);
             // Sign-in rewards grow with the VIP level and the month card, as the client shows them.
             double rate = s.State.VipSignInPlus[Math.Min(s.Account.Vip, (uint)s.State.VipSignInPlus.Length - 1)] / 100.0 * s.State.MonthCardRewards[1][1] / 10000.0;
             foreach (uint id in new[] { rsp.signInReward, rsp.contiReward, rsp.totalReward })
