@@ -82,6 +82,13 @@ public class TorpedoBombEfft : BaseEffect
 
         _seatInfo = GameController.getUserSeat(uin);
 
+        if (null == _seatInfo)
+        {
+            flag = false;
+            hide();
+            return;
+        }
+
         _transform.position = _seatInfo.gunPoint;
 
         // Rotation is reset first so the angle is absolute rather than added to the previous play.
