@@ -221,7 +221,7 @@ public class TorpedoGivePanel : QWMonoBehaviour
     void OnBtnMaxClick()
     {
         // This asks for the whole stock, which is still capped at 9999999.
-        SetGiveCount(_selTorpedoInfo.PropsCount);
+        SetGiveCount(_selTorpedoInfo == null ? 0u : _selTorpedoInfo.PropsCount);
     }
 
     //-----------------------------
@@ -398,7 +398,7 @@ public class TorpedoGivePanel : QWMonoBehaviour
         // is redrawn.
         var propsType = (PropsType)param;
 
-        if (propsType == _selTorpedoInfo.propsType)
+        if (_selTorpedoInfo != null && propsType == _selTorpedoInfo.propsType)
         {
             _txtSelTorpedoCount.text = GlobalTool.formateMoney(_selTorpedoInfo.PropsCount, GlobalTool.FormateMoneyType.TypeWestern);
         }            
@@ -576,6 +576,12 @@ public class TorpedoGivePanel : QWMonoBehaviour
     //-------------------------
     private void SetGiveCount(uint count)
     {
+        if (_selTorpedoInfo == null)
+        {
+            _giveCount = 0;
+            _inputGiveNum.text = "0";
+            return;
+        }
         _giveCount = count;
 
         // The value is clamped to the stock first and then to 9999999. For example, a stock of 50
