@@ -152,7 +152,7 @@ public class TorpedoSellPanel : QWMonoBehaviour
     /// </summary>
     private void OnBtnMaxClick ()
     {
-        SetSellCount (_selTorpedoInfo.PropsCount);
+        SetSellCount (_selTorpedoInfo == null ? 0u : _selTorpedoInfo.PropsCount);
     }
 
     /// <summary>
@@ -194,6 +194,12 @@ public class TorpedoSellPanel : QWMonoBehaviour
     /// </summary>
     private void SetSellCount (uint count)
     {
+        if (_selTorpedoInfo == null)
+        {
+            _selSellTorpedoCount = 0;
+            _inputSellNum.text = "0";
+            return;
+        }
         _selSellTorpedoCount = count;
         // The amount is capped to the owned count first, with a toast, and only then to 9999999.
         // With 3 owned, entering 10 gives 3.
@@ -241,7 +247,7 @@ public class TorpedoSellPanel : QWMonoBehaviour
     {
         var propsType = (PropsType)param;
         // Only the owned-count label is refreshed here; the chosen amount is left as it is.
-        if (propsType == _selTorpedoInfo.propsType)
+        if (_selTorpedoInfo != null && propsType == _selTorpedoInfo.propsType)
         {
             _txtSelTorpedoCount.text = _selTorpedoInfo.PropsCount.ToString ();
         }
