@@ -83,7 +83,7 @@ public class TorpedoSynthesisPanel : QWMonoBehaviour
         List<PropsInfo> torpedoList = DataModule<DataProps>.instance.TorpedoList;
         _torpedoListPanel.SetTorpedoList(torpedoList);
         SetTorpedoChipInfo(DataModule<DataProps>.instance.TorpedoChipsInfo);
-        // An empty list leaves _selTorpedoInfo null, so the count buttons would throw on use.
+        // An empty list leaves _selTorpedoInfo null, so the count buttons set no count.
         if (torpedoList.Count > 0)
         {
             SetSelPropsInfo(torpedoList[0]);
@@ -177,7 +177,7 @@ public class TorpedoSynthesisPanel : QWMonoBehaviour
     private void OnBtnMaxClick()
     {
         //合成鱼雷的最大值
-        uint count = _torpedoChipInfo.PropsCount / _selTorpedoInfo.CompoundNeedInfo.num1;
+        uint count = null == _selTorpedoInfo ? 0u : _torpedoChipInfo.PropsCount / _selTorpedoInfo.CompoundNeedInfo.num1;
         SetSynthesisCount(count);
     }
 
@@ -261,6 +261,12 @@ public class TorpedoSynthesisPanel : QWMonoBehaviour
     /// <param name="count"></param>
     private void SetSynthesisCount(uint count)
     {
+        if (null == _selTorpedoInfo)
+        {
+            _synthesisTorpedoCount = 0;
+            _inputSynthesisNum.text = "0";
+            return;
+        }
         _synthesisTorpedoCount = count;
         // The cap is chips held divided by chips per torpedo, using integer division. For example,
         // 23 chips at 5 each gives 4. If num1 is zero this throws, so callers reach here only for
@@ -291,7 +297,7 @@ public class TorpedoSynthesisPanel : QWMonoBehaviour
         // Only the labels are refreshed here. The quantity already chosen is not re-clamped if the
         // chip count drops.
         PropsType propsType = (PropsType)param;
-        if (propsType == _selTorpedoInfo.propsType)
+        if (null != _selTorpedoInfo && propsType == _selTorpedoInfo.propsType)
         {
             _txtSelTorpedoCount.text = _selTorpedoInfo.PropsCount.ToString();
         }
