@@ -96,12 +96,13 @@ public class UITable : QWMonoBehaviour
         {
             return;
         }
-        UITableItemContainer itemBase = child.gameObject.AddComponent<UITableItemContainer>();
+        UITableItemContainer itemBase = child.gameObject.GetComponent<UITableItemContainer>();
 
         if (itemBase.IsNullOrDestroyed())
         {
             return;
         }
+        itemBase.clear();
         itemBase.data = data;
         itemBase.show();
     }
