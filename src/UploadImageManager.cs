@@ -119,12 +119,13 @@ public class UploadImageManager : MonoManagerBase<UploadImageManager, IUploadIma
 
         WWW www = new WWW(this.filePath);
         // The wait window stays up until onSendBack hides it; if the read fails or exit is set, no
-        // request is sent and nothing here hides it.
+        // request is sent and it is hidden here.
         WaitWindow.instance.show();
         while (true)
         {
             if (exit)
             {
+                WaitWindow.instance.hide();
                 break;
             }
             if (www.isDone)
@@ -132,6 +133,10 @@ public class UploadImageManager : MonoManagerBase<UploadImageManager, IUploadIma
                 if (StringTools.IsNullOrEmpty(www.error))
                 {
                     upload(www.bytes);
+                }
+                else
+                {
+                    WaitWindow.instance.hide();
                 }
                 break;
             }
