@@ -33,6 +33,7 @@ public class UserInputPanel : QWMonoBehaviour,IUserInputMgr {
             if (value == null)
 			{
 				_curInput = _touchInput;
+				curInput.setAutoFire(_autoFire);
 			}
 			else
 			{
@@ -42,6 +43,10 @@ public class UserInputPanel : QWMonoBehaviour,IUserInputMgr {
 				{
 					return;
 				}
+
+				// Runs on every effective switch so the new input always matches the panel's auto-fire
+				// flag; done before the state hand-over so the transferred state is kept.
+				value.setAutoFire(_autoFire);
 
 				if (_curInput != null)
 				{
@@ -54,10 +59,6 @@ public class UserInputPanel : QWMonoBehaviour,IUserInputMgr {
 				_curInput = value;
 				_curInput.resume();
 			}
-
-			// Runs on every effective switch so the new input always matches the panel's auto-fire
-			// flag.
-			curInput.setAutoFire(_autoFire);
         }
     }
 
