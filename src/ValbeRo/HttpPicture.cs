@@ -54,7 +54,7 @@ namespace ValbeRo
 					_pivot = new Vector2(0.5f, 0.5f);
 					if(!SystemObjectEx.IsNullOrDestroyed(imageObj.sprite))
 					{
-						_pivot = imageObj.sprite.pivot;
+						_pivot = new Vector2(imageObj.sprite.pivot.x / imageObj.sprite.rect.width, imageObj.sprite.pivot.y / imageObj.sprite.rect.height);
 					}
 
 					imageObj.gameObject.SetActive (true);
