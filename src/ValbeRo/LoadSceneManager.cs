@@ -89,6 +89,11 @@ namespace ValbeRo
             _loadScene = SCENE.NONE;
             // Releases this load's reference to the bundle once the scene is active.
             item.SubRefCount();
+            if (!SystemObjectEx.IsNullOrDestroyed(FinishCallBack))
+            {
+                FinishCallBack();
+                FinishCallBack = null;
+            }
         }
         IEnumerator loadProc(string value)
         {
