@@ -19,6 +19,7 @@ namespace ValbeRo
 	{
 		private Dictionary<int, RedDotItem> _dataDict = new Dictionary<int, RedDotItem>();
 		private int _redDotCount;
+		private HashSet<int> _countedTypes = new HashSet<int>();
 
 		public RedDotItem GetDataItem(int type)
 		{
@@ -53,11 +54,11 @@ namespace ValbeRo
 
 		private void caculateCount(int type, bool show)
 		{
-			// The count drops on any hide, even for a type it was never raised for, so it can go
-			// negative.
+			// The count drops on a hide only for a type it was raised for.
 			if (!show)
 			{
-				_redDotCount--;
+				if (_countedTypes.Remove(type))
+					_redDotCount--;
 				return;
 			}
 			SwitchDefine switchDef = ManagerBase<RedDotManager,IRedDotManager>.instance.GetReddotSwitch((RedDotType)type);
@@ -65,12 +66,14 @@ namespace ValbeRo
 			// switch is on.
 			if(switchDef == default(SwitchDefine))
 			{
-				_redDotCount++;
+				if (_countedTypes.Add(type))
+					_redDotCount++;
 				return;
 			}
 			if(!QWData.DataModule<QWData.DataSwitch>.instance.SwitchFlag(switchDef,false))
 				return;
-			_redDotCount++;
+			if (_countedTypes.Add(type))
+				_redDotCount++;
 		}
 
 		public bool isShowGroupRedDot()
