@@ -35,10 +35,13 @@ public class VipPrivilegesWindow : WindowBase
 
 	private int _tempVipLevel;
 
+	private Vector2 _vipExpBasePos;
+
 	protected override void onAwake()
 	{
 		_txtVipLevel = TransformEx.FindChild<Text>(_window, "Vip/VipLevel");
 		_goVipExp = _window.FindChild("VipExp").gameObject;
+		_vipExpBasePos = _goVipExp.transform.GetComponent<RectTransform>().anchoredPosition;
 		_txtNeedRecharge = TransformEx.FindChild<QWText>(_window, "VipExp/TextNeedRecharge");
 		_txtVip = TransformEx.FindChild<QWText>(_window, "VipExp/TextVip");
 		_vipExpSlider = TransformEx.FindChild<Slider>(_window, "Slider");
@@ -113,10 +116,10 @@ public class VipPrivilegesWindow : WindowBase
 			_vipExpSlider.value = num / num2;
 			_txtNeedRecharge.text = num3.ToString();
 			_txtVip.text = LanguageManager.getValue(150140) + (_curVipLevel + 1);
-			// The offset is added to the current anchored position, so each show moves the block
-			// further by half the text width.
+			// The offset is added to the original anchored position, so the block sits half the
+			// text width from where it started.
 			float num6 = _txtNeedRecharge.preferredWidth;
-			Vector2 anchoredPosition = _goVipExp.transform.GetComponent<RectTransform>().anchoredPosition;
+			Vector2 anchoredPosition = _vipExpBasePos;
 			_goVipExp.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(anchoredPosition.x + num6 / 2f, anchoredPosition.y);
 		}
 		else
@@ -145,13 +148,13 @@ public class VipPrivilegesWindow : WindowBase
 	/// </summary>
 	private void OnTempVipLevelChange()
 	{
-		// Level 1 hides only the previous button; the next button keeps whatever state it last
-		// had.
+		// Level 1 hides the previous button; the next button shows only if a higher level exists.
 		if (_tempVipLevel > 1)
 		{
 			if (_tempVipLevel >= _maxVipLevel)
 			{
 				_tempVipLevel = _maxVipLevel;
+				((Component)_btnPreLevel).gameObject.SetActive(value: true);
 				((Component)_btnNextLevel).gameObject.SetActive(value: false);
 			}
 			else
@@ -164,6 +167,7 @@ public class VipPrivilegesWindow : WindowBase
 		{
 			_tempVipLevel = 1;
 			((Component)_btnPreLevel).gameObject.SetActive(value: false);
+			((Component)_btnNextLevel).gameObject.SetActive(_maxVipLevel > 1);
 		}
 	}
 
