@@ -133,6 +133,7 @@ public class VipPrivilegesWindow_Yuenan : WindowBase
 			else
 			{
 				_tempVipLevel = _maxVipLevel;
+				((Component)_btnPreLevel).gameObject.SetActive(value: true);
 				((Component)_btnNextLevel).gameObject.SetActive(value: false);
 			}
 		}
@@ -140,6 +141,7 @@ public class VipPrivilegesWindow_Yuenan : WindowBase
 		{
 			_tempVipLevel = 1;
 			((Component)_btnPreLevel).gameObject.SetActive(value: false);
+			((Component)_btnNextLevel).gameObject.SetActive(value: _maxVipLevel > 1);
 		}
 	}
 
