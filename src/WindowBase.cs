@@ -190,7 +190,8 @@ public abstract class WindowBase:QWMonoBehaviour
         {
             // The particle list is collected once, when a child is first shown. Particles added
             // later are not paused.
-            _particleList = this._gameObject.GetComponentsInChildren<ParticleSystem>();
+            _particleList = Array.FindAll(this._gameObject.GetComponentsInChildren<ParticleSystem>(),
+                p => SystemObjectEx.IsNullOrDestroyed(_subWindow) || !p.transform.IsChildOf(_subWindow.transform));
         }
 
         for (int i = 0, length = _particleList.Length; i < length; i++)
