@@ -256,6 +256,11 @@ public class GameFeatureTests
             ProgramFixture.Do("click " + list + "TorpedoList/BtnTorpedo2\nwait 0.5");
             Assert.Equal((held - 1).ToString(), ProgramFixture.TextOf(list + "TorpedoList/BtnTorpedo2/QWText"));
             Assert.True(ProgramFixture.RunUntil(() => ProgramFixture.TextOf(coins) == (before + worth).ToString(), 20), "no worth on the seat:\n" + EngineHost.Show());
+
+            // A reply that comes while the list is closed leaves the torpedo usable when it opens again.
+            ProgramFixture.Do("click " + list + "TorpedoList/BtnTorpedo2\nclick " + list + "BtnTorpedoOpen\nwait 1\nclick " + list + "BtnTorpedoOpen\n"
+                + "click " + list + "TorpedoList/BtnTorpedo2\nwait 0.5");
+            Assert.Equal((held - 3).ToString(), ProgramFixture.TextOf(list + "TorpedoList/BtnTorpedo2/QWText"));
         }
         finally
         {
