@@ -50,8 +50,8 @@ public class BackpackWindow : WindowBase
         // switch is on, even if the bag switch is also on.
         _goBag.SetActive(false);
         _goBank.SetActive(false);
-        ((Component)_toggleBag).gameObject.SetActive(_bBag);
-        ((Component)_toggleBank).gameObject.SetActive(_bBank);
+        _toggleBag.gameObject.SetActive(_bBag);
+        _toggleBank.gameObject.SetActive(_bBank);
         if (_bBank)
         {
             _toggleBank.isOn = true;

@@ -302,7 +302,7 @@ public class GameFishMgr : QWMonoBehaviour, IGameFishMgr
             {
                 // Destroy is deferred to the end of the frame, so for that frame the old component
                 // is still attached next to the new one.
-                GameObject.Destroy((Component)cfish);
+                GameObject.Destroy(cfish);
             }
         }
         return fish.AddComponent<T>();

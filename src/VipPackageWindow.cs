@@ -99,14 +99,14 @@ public class VipPackageWindow : WindowBase
 				remain,
 				vipLevel + 1
 			});
-			((Component)_sliderLabel).gameObject.SetActive(true);
-			((Component)_vipExpLabel).gameObject.SetActive(true);
+			_sliderLabel.gameObject.SetActive(true);
+			_vipExpLabel.gameObject.SetActive(true);
 		}
 		else
 		{
 			_vipExpSlider.value = 1f;
-			((Component)_sliderLabel).gameObject.SetActive(false);
-			((Component)_vipExpLabel).gameObject.SetActive(false);
+			_sliderLabel.gameObject.SetActive(false);
+			_vipExpLabel.gameObject.SetActive(false);
 		}
 	}
 

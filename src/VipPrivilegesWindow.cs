@@ -154,20 +154,20 @@ public class VipPrivilegesWindow : WindowBase
 			if (_tempVipLevel >= _maxVipLevel)
 			{
 				_tempVipLevel = _maxVipLevel;
-				((Component)_btnPreLevel).gameObject.SetActive(value: true);
-				((Component)_btnNextLevel).gameObject.SetActive(value: false);
+				_btnPreLevel.gameObject.SetActive(value: true);
+				_btnNextLevel.gameObject.SetActive(value: false);
 			}
 			else
 			{
-				((Component)_btnPreLevel).gameObject.SetActive(value: true);
-				((Component)_btnNextLevel).gameObject.SetActive(value: true);
+				_btnPreLevel.gameObject.SetActive(value: true);
+				_btnNextLevel.gameObject.SetActive(value: true);
 			}
 		}
 		else
 		{
 			_tempVipLevel = 1;
-			((Component)_btnPreLevel).gameObject.SetActive(value: false);
-			((Component)_btnNextLevel).gameObject.SetActive(_maxVipLevel > 1);
+			_btnPreLevel.gameObject.SetActive(value: false);
+			_btnNextLevel.gameObject.SetActive(_maxVipLevel > 1);
 		}
 	}
 

@@ -127,21 +127,21 @@ public class VipPrivilegesWindow_Yuenan : WindowBase
 		{
 			if (_tempVipLevel < _maxVipLevel)
 			{
-				((Component)_btnPreLevel).gameObject.SetActive(value: true);
-				((Component)_btnNextLevel).gameObject.SetActive(value: true);
+				_btnPreLevel.gameObject.SetActive(value: true);
+				_btnNextLevel.gameObject.SetActive(value: true);
 			}
 			else
 			{
 				_tempVipLevel = _maxVipLevel;
-				((Component)_btnPreLevel).gameObject.SetActive(value: true);
-				((Component)_btnNextLevel).gameObject.SetActive(value: false);
+				_btnPreLevel.gameObject.SetActive(value: true);
+				_btnNextLevel.gameObject.SetActive(value: false);
 			}
 		}
 		else
 		{
 			_tempVipLevel = 1;
-			((Component)_btnPreLevel).gameObject.SetActive(value: false);
-			((Component)_btnNextLevel).gameObject.SetActive(value: _maxVipLevel > 1);
+			_btnPreLevel.gameObject.SetActive(value: false);
+			_btnNextLevel.gameObject.SetActive(value: _maxVipLevel > 1);
 		}
 	}
 
