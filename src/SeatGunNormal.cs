@@ -11,81 +11,69 @@ public class SeatGunNormal : SeatGunBase
 
    protected override string loadGunResName(string gunResPath)
    {
-      string result;
       // No skin, or no skin object: the resource name is only the "_self" suffix or empty.
       if (base.curUser.gunSkinType == SeatGunSkinType.None || SystemObjectEx.IsNullOrDestroyed(base.curUser.gunSKin))
       {
-         string text;
+         string suffix;
          if (this.isSelf)
          {
-            text = "_self";
+            suffix = "_self";
          }
          else
          {
-            text = string.Empty;
+            suffix = string.Empty;
          }
-         result = text;
-         return result;
+         return suffix;
       }
       // A skin with no current gun also falls back to the plain suffix.
       if (SystemObjectEx.IsNullOrDestroyed(base.curUser.gunSKin.curGun))
       {
-         string text;
+         string suffix;
          if (this.isSelf)
          {
-            text = "_self";
+            suffix = "_self";
          }
          else
          {
-            text = string.Empty;
+            suffix = string.Empty;
          }
-         result = text;
-         return result;
+         return suffix;
       }
-      result = base.curUser.gunSKin.curGun.Gun_Res;
-      return result;
+      return base.curUser.gunSKin.curGun.Gun_Res;
    }
 
    protected override string loadGunResPath(string gunResPath)
    {
-      string result;
       if (base.curUser.gunSkinType == SeatGunSkinType.None || SystemObjectEx.IsNullOrDestroyed(base.curUser.gunSKin))
       {
          // Unskinned path, e.g. gunResPath "Gun_1" for your own seat gives
          // "GameScene/Guns/Gun_1/Gun_1_self".
-         string format = "GameScene/Guns/{0}/{0}{1}";
-         string arg = gunResPath;
-         string arg2;
+         string suffix;
          if (this.isSelf)
          {
-            arg2 = "_self";
+            suffix = "_self";
          }
          else
          {
-            arg2 = string.Empty;
+            suffix = string.Empty;
          }
-         result = string.Format(format, arg, arg2);
-         return result;
+         return string.Format("GameScene/Guns/{0}/{0}{1}", gunResPath, suffix);
       }
       if (SystemObjectEx.IsNullOrDestroyed(base.curUser.gunSKin.curGun))
       {
-         string format = "GameScene/Guns/{0}/{0}{1}";
-         string arg = gunResPath;
-         string arg2;
+         string suffix;
          if (this.isSelf)
          {
-            arg2 = "_self";
+            suffix = "_self";
          }
          else
          {
-            arg2 = string.Empty;
+            suffix = string.Empty;
          }
-         result = string.Format(format, arg, arg2);
-         return result;
+         return string.Format("GameScene/Guns/{0}/{0}{1}", gunResPath, suffix);
       }
       // A skinned gun uses the skin's Gun_Res with no "_self" suffix.
-      result = string.Format("GameScene/Guns/{0}/{0}", base.curUser.gunSKin.curGun.Gun_Res);
-      return result;
+      return string.Format("GameScene/Guns/{0}/{0}", base.curUser.gunSKin.curGun.Gun_Res);
    }
 
    protected override void setCurGunConfig(LanvoVex.tDictGun gunConfig)

@@ -78,27 +78,23 @@ namespace QWData
 			// Ids with no PropsType value fall back to TYPE_UNKNOWN, so the lookup then searches
 			// for that type.
 			PropsType type = GlobalTool.getEnumValue(itemTypeID, PropsType.TYPE_UNKNOWN);
-			PropsInfo propsInfoByPropsType = GetPropsInfoByPropsType(type);
-			return propsInfoByPropsType;
+			return GetPropsInfoByPropsType(type);
 		}
 
 		public PropsInfo GetPropsInfoByItemTypeID(uint itemTypeID)
 		{
-			PropsInfo propsInfoByItemTypeID = GetPropsInfoByItemTypeID((int)itemTypeID);
-			return propsInfoByItemTypeID;
+			return GetPropsInfoByItemTypeID((int)itemTypeID);
 		}
 
 		public PropsInfo GetPropsInfoByPropsType(PropsType type)
 		{
 			// Returns the first match, or null when the item details have not been loaded.
-			PropsInfo target = _propsInfoList.Find((PropsInfo o) => (o.propsType == type));
-			return target;
+			return _propsInfoList.Find((PropsInfo o) => (o.propsType == type));
 		}
 
 		public SeatGunSkinType GetSelfSeatGunSkinType()
 		{
-			SeatGunSkinType barbetteGunID = GetBarbetteGunID(EquipBarbetteType);
-			return barbetteGunID;
+			return GetBarbetteGunID(EquipBarbetteType);
 		}
 
 		/// <summary>
