@@ -65,8 +65,7 @@ public class MultipleRankWindow : WindowBase
             {
                 defaltRankType = (QWData.MULTIPLE_RANK_TYPE)data;
             }
-            // _toggleList is never created in this class. Clear and Add here need it assigned
-            // before the first show.
+            // _toggleList, created with the window, is emptied before the toggles are added.
             _toggleList.Clear();
 
             // The call order sets the fallback priority in SetDefaltRankType. Barbette comes
