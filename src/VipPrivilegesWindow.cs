@@ -82,9 +82,9 @@ public class VipPrivilegesWindow : WindowBase
 
 	private void RefreshVipExp()
 	{
-		float num = 0f;
-		float num2 = 1f;
-		float num3 = 0f;
+		float progress = 0f;
+		float span = 1f;
+		float shortfall = 0f;
 		_txtVipLevel.text = _curVipLevel.ToString();
 		// At the top level there is no next threshold, so the bar is shown full and the shortfall
 		// text is hidden.
@@ -100,27 +100,27 @@ public class VipPrivilegesWindow : WindowBase
 				{
 					// Progress spans this level's VIP_EXP up to VIP_EXP_Interval; e.g. 100 to 300
 					// with 150 recharged gives 50/200 = 0.25 on the slider.
-					num2 = vipData.VIP_EXP_Interval - vipData.VIP_EXP;
-					num = DataUser.instance.totalRechge - vipData.VIP_EXP;
-					num3 = vipData.VIP_EXP_Interval - DataUser.instance.totalRechge;
+					span = vipData.VIP_EXP_Interval - vipData.VIP_EXP;
+					progress = DataUser.instance.totalRechge - vipData.VIP_EXP;
+					shortfall = vipData.VIP_EXP_Interval - DataUser.instance.totalRechge;
 				}
 			}
 			else
 			{
 				tDictVip dictVip = DataVip.instance.GetVipData(1);
-				num = (float)DataUser.instance.totalRechge;
-				num2 = dictVip.VIP_EXP;
-				num3 = (float)(num2 - num);
+				progress = DataUser.instance.totalRechge;
+				span = dictVip.VIP_EXP;
+				shortfall = span - progress;
 			}
-			// num2 starts at 1 so a missing row leaves 0/1 instead of dividing by zero.
-			_vipExpSlider.value = num / num2;
-			_txtNeedRecharge.text = num3.ToString();
+			// span starts at 1 so a missing row leaves 0/1 instead of dividing by zero.
+			_vipExpSlider.value = progress / span;
+			_txtNeedRecharge.text = shortfall.ToString();
 			_txtVip.text = LanguageManager.getValue(150140) + (_curVipLevel + 1);
 			// The offset is added to the original anchored position, so the block sits half the
 			// text width from where it started.
-			float num6 = _txtNeedRecharge.preferredWidth;
+			float textWidth = _txtNeedRecharge.preferredWidth;
 			Vector2 anchoredPosition = _vipExpBasePos;
-			_goVipExp.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(anchoredPosition.x + num6 / 2f, anchoredPosition.y);
+			_goVipExp.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(anchoredPosition.x + textWidth / 2f, anchoredPosition.y);
 		}
 		else
 		{

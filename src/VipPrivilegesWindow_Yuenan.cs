@@ -70,9 +70,9 @@ public class VipPrivilegesWindow_Yuenan : WindowBase
 
 	private void RefreshVipExp()
 	{
-		float num = 0f;
-		float num2 = 1f;
-		float num3 = 0f;
+		float progress = 0f;
+		float span = 1f;
+		float shortfall = 0f;
 		_txtVipLevel.text = _curVipLevel.ToString();
 		// At the top level the whole progress text is hidden and nothing else is computed.
 		if (_curVipLevel == _maxVipLevel)
@@ -85,25 +85,25 @@ public class VipPrivilegesWindow_Yuenan : WindowBase
 			// Unlike the default window, a missing row here is not checked before its fields are
 			// read.
 			tDictVip vipData = DataVip.instance.GetVipData(_curVipLevel);
-			num2 = vipData.VIP_EXP_Interval - vipData.VIP_EXP;
-			num = DataUser.instance.totalRechge - vipData.VIP_EXP;
-			num3 = vipData.VIP_EXP_Interval - DataUser.instance.totalRechge;
+			span = vipData.VIP_EXP_Interval - vipData.VIP_EXP;
+			progress = DataUser.instance.totalRechge - vipData.VIP_EXP;
+			shortfall = vipData.VIP_EXP_Interval - DataUser.instance.totalRechge;
 		}
 		else
 		{
 			tDictVip dictVip = DataVip.instance.GetVipData(1);
-			num = (float)DataUser.instance.totalRechge;
-			num2 = dictVip.VIP_EXP;
-			num3 = (float)(num2 - num);
+			progress = DataUser.instance.totalRechge;
+			span = dictVip.VIP_EXP;
+			shortfall = span - progress;
 		}
 		// Same rounding as the privilege text: shortfall divided by 0.0003 and cut down to a
 		// multiple of 100; e.g. 3 gives 10000.
-		long num4 = (long)(num3 / 0.0003f - num3 / 0.0003f % 100f);
+		long roundedFigure = (long)(shortfall / 0.0003f - shortfall / 0.0003f % 100f);
 		// Shortfall divided by 6.625, shown with two decimals and a trailing space.
-		string text = string.Format("{0:N2} ", (double)(num3 / 6.625f));
+		string twoDecimalFigure = string.Format("{0:N2} ", (double)(shortfall / 6.625f));
 		// Template placeholders: 0 shortfall, 1 next level, 2 rounded figure, 3 two-decimal
 		// figure.
-		_txtVipExp.text = string.Format(NGui2UGui.ConvertColor(LanguageManager.getValue(140882)), num3, _curVipLevel + 1, num4, text);
+		_txtVipExp.text = string.Format(NGui2UGui.ConvertColor(LanguageManager.getValue(140882)), shortfall, _curVipLevel + 1, roundedFigure, twoDecimalFigure);
 		_txtVipExp.gameObject.SetActive(value: true);
 	}
 
