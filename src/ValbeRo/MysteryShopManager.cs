@@ -34,18 +34,18 @@ using IxbeRa;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public long GetNowServerTime()
         {
-            long num = 0L;
+            long nowServerTime = 0L;
             // Elapsed time is measured on the local clock since the last goods-list reply. With
             // server time 1000 and 30 local seconds elapsed, this returns 1030.
-            TimeSpan span = (TimeSpan) (DateTime.Now - this._startTime);
-            long num2 = (long) span.TotalSeconds;
+            TimeSpan span = DateTime.Now - this._startTime;
+            long elapsed = (long) span.TotalSeconds;
             // A negative span means the local clock moved backwards since the reply, and the
             // method then returns 0 instead of an earlier time. Callers must treat 0 as "unknown".
-            if (num2 >= 0L)
+            if (elapsed >= 0L)
             {
-                num = this._serverTime + num2;
+                nowServerTime = this._serverTime + elapsed;
             }
-            return num;
+            return nowServerTime;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -62,7 +62,7 @@ using IxbeRa;
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnReqMysteryShopNoticeCallback(HttpResult ret, string result)
         {
-            string str;
+            string notice;
             JsonData data = null;
             // Only a success code raises the notice event. A parsed reply with any other code is
             // dropped silently, and only transport failures or empty bodies are logged.
@@ -71,8 +71,8 @@ using IxbeRa;
                 data = CParseJsonData.ToJsonData(result);
                 if ((data != null) && ErrorCodeDefine.SUCCESS_CODE_STR.Equals(CParseJsonData.GetString(data, "code")))
                 {
-                    str = CParseJsonData.GetString(data, "notice");
-                    EventSystem.sendEvent(Event_UI.recvMysteryShopNoticeGottenNotify, str);
+                    notice = CParseJsonData.GetString(data, "notice");
+                    EventSystem.sendEvent(Event_UI.recvMysteryShopNoticeGottenNotify, notice);
                 }
             }
             else
@@ -124,28 +124,28 @@ using IxbeRa;
                 JsonData data = CParseJsonData.ToJsonData(result);
                 if (data != null)
                 {
-                    string str = CParseJsonData.GetString(data, "code");
-                    if (ErrorCodeDefine.SUCCESS_CODE_STR.Equals(str))
+                    string code = CParseJsonData.GetString(data, "code");
+                    if (ErrorCodeDefine.SUCCESS_CODE_STR.Equals(code))
                     {
                         item.HttpResult = HttpResult.Succ;
                         // Local time and server time are captured together so GetNowServerTime can
                         // add the elapsed local seconds to the server clock. Both are reset on
                         // every successful goods-list reply.
                         this._startTime = DateTime.Now;
-                        string str2 = CParseJsonData.GetString(data, "svrTime");
-                        if (!StringTools.IsNullOrEmpty(str2))
+                        string svrTime = CParseJsonData.GetString(data, "svrTime");
+                        if (!StringTools.IsNullOrEmpty(svrTime))
                         {
                             // If the server time does not parse, TryParse sets _serverTime to 0,
                             // so the estimate then counts from zero instead of keeping the earlier
                             // server time.
-                            long.TryParse(str2, out this._serverTime);
+                            long.TryParse(svrTime, out this._serverTime);
                         }
-                        string str3 = CParseJsonData.GetString(data, "md5");
+                        string md5 = CParseJsonData.GetString(data, "md5");
                         // The list is parsed and the checksum stored only when the server sends a
                         // non-empty checksum that differs from the cached one. An empty or equal
                         // checksum leaves the cached list in place and still reports success, so
                         // the UI keeps showing the data from the last parse.
-                        if (!StringTools.IsNullOrEmpty(str3) && !str3.Equals(this.GetMd5(style)))
+                        if (!StringTools.IsNullOrEmpty(md5) && !md5.Equals(this.GetMd5(style)))
                         {
                             if (this.AnalyticGoodsModelList(data, style))
                             {
@@ -153,7 +153,7 @@ using IxbeRa;
                                 // parsing throws, the old checksum stays and the next request asks
                                 // for the full list again instead of treating the broken data as
                                 // current.
-                                this._md5Dict[(int) style] = str3;
+                                this._md5Dict[(int) style] = md5;
                             }
                             else
                             {
@@ -164,10 +164,10 @@ using IxbeRa;
                     else
                     {
                         item.HttpResult = HttpResult.Error;
-                        string str4 = CParseJsonData.GetString(data, "msg");
-                        if (!StringTools.IsNullOrEmpty(str4))
+                        string msg = CParseJsonData.GetString(data, "msg");
+                        if (!StringTools.IsNullOrEmpty(msg))
                         {
-                            item.ErrorMsg = str4;
+                            item.ErrorMsg = msg;
                         }
                     }
                 }
@@ -306,8 +306,8 @@ using IxbeRa;
                 }
                 else
                 {
-                    string str = CParseJsonData.GetString(data2, "code");
-                    if (ErrorCodeDefine.SUCCESS_CODE_STR.Equals(str))
+                    string code = CParseJsonData.GetString(data2, "code");
+                    if (ErrorCodeDefine.SUCCESS_CODE_STR.Equals(code))
                     {
                         // Fields are read only on a success code. Any field the server omits keeps
                         // whatever default the parser returns for it.
@@ -363,10 +363,10 @@ using IxbeRa;
                 else if (!ErrorCodeDefine.SUCCESS_CODE_STR.Equals(CParseJsonData.GetString(data2, "code")))
                 {
                     data.HttpResult = HttpResult.Error;
-                    string str = CParseJsonData.GetString(data2, "msg");
-                    if (!StringTools.IsNullOrEmpty(str))
+                    string msg = CParseJsonData.GetString(data2, "msg");
+                    if (!StringTools.IsNullOrEmpty(msg))
                     {
-                        data.ErrorMsg = str;
+                        data.ErrorMsg = msg;
                     }
                 }
             }
@@ -417,23 +417,23 @@ using IxbeRa;
                 {
                     // If the server omits "code" and GetString returns null, the Equals call here
                     // throws before the event is sent.
-                    string str = CParseJsonData.GetString(data2, "code");
+                    string code = CParseJsonData.GetString(data2, "code");
                     // Code "2" is not an error. The order needs payment, so NeedPay is set and the
                     // payment fields below are read for both success and "2".
-                    data.NeedPay = str.Equals("2");
+                    data.NeedPay = code.Equals("2");
                     data.lottery = CParseJsonData.GetInt(data2, "lottery");
                     data.rmb = CParseJsonData.GetInt(data2, "rmb");
                     data.exchangeId = CParseJsonData.GetInt(data2, "exchangeId");
                     data.rechargeId = (uint) CParseJsonData.GetInt(data2, "rechargeId");
                     // Only codes other than success and "2" are errors. For those, the server
                     // message replaces the default text when the server sends one.
-                    if (!ErrorCodeDefine.SUCCESS_CODE_STR.Equals(str) && !str.Equals("2"))
+                    if (!ErrorCodeDefine.SUCCESS_CODE_STR.Equals(code) && !code.Equals("2"))
                     {
                         data.HttpResult = HttpResult.Error;
-                        string str2 = CParseJsonData.GetString(data2, "msg");
-                        if (!StringTools.IsNullOrEmpty(str2))
+                        string msg = CParseJsonData.GetString(data2, "msg");
+                        if (!StringTools.IsNullOrEmpty(msg))
                         {
-                            data.ErrorMsg = str2;
+                            data.ErrorMsg = msg;
                         }
                     }
                 }
@@ -465,17 +465,17 @@ using IxbeRa;
                 }
                 else
                 {
-                    string str = CParseJsonData.GetString(data3, "code");
-                    if (ErrorCodeDefine.SUCCESS_CODE_STR.Equals(str))
+                    string code = CParseJsonData.GetString(data3, "code");
+                    if (ErrorCodeDefine.SUCCESS_CODE_STR.Equals(code))
                     {
-                        string str4 = CParseJsonData.GetString(data3, "resupplyBoostCharge");
+                        string boostCharge = CParseJsonData.GetString(data3, "resupplyBoostCharge");
                         // When the server gives no value, "6" is used so the formatted description
                         // always has its placeholder filled.
-                        if (StringTools.IsNullOrEmpty(str4))
+                        if (StringTools.IsNullOrEmpty(boostCharge))
                         {
-                            str4 = "6";
+                            boostCharge = "6";
                         }
-                        data.Description = string.Format(LanguageManager.getValue(130607), str4);
+                        data.Description = string.Format(LanguageManager.getValue(130607), boostCharge);
                     }
                     else
                     {
