@@ -10,12 +10,7 @@ public class CountDownItem : MonoBehaviour
 		label = transform.GetComponentInChildren<Text>();
 	}
 	
-	void Start()
-	{
-		if( !IsInvoking("updateText") )
-			InvokeRepeating("updateText", 0.0f, 0.5f);
-	}
-	
+	// Runs on the first enable and on each reuse from the pool, so a reused item refreshes again.
 	void OnEnable()
 	{
 		if( !IsInvoking("updateText") )
