@@ -66,7 +66,7 @@ public class ActivityButton : QWMonoBehaviour
 
 				ImageEx.setPic(_iconImg,"Atlas/Activity/Activity",_itemData.config.strButtonPicture);
 			}
-			// A red dot is made on every show call, so calling Init again can add another one.
+			// A red dot is set up on every show call; calling Init again reuses the button's receiver.
 			if (_itemData.config.redDot != RedDotType.None){
 				Vector2 offset = new Vector2(-10,-20);
 				ValbeRo.ManagerBase<RedDotManager,IRedDotManager>.instance.CreateRecver(_itemData.config.redDot,_transform,offset,RedDotGroup.Activity);

@@ -58,6 +58,7 @@ public class GameDiamondEffectMgr : BaseEffectMgr, IGameDiamondEffectMgr
             effect.transform.position = from;
             // Draws the gem above its siblings so it is not hidden behind other effects.
             effect.transform.SetAsLastSibling();
+            effect.MoveTo();
         }
     }
 }

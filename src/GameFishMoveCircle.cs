@@ -27,9 +27,13 @@ public class GameFishMoveCircle : GameFishMove
 	// 角度速度
 	private float _a_velocity;
 
+	// Run time at the last setPosition, from which angle and radius grow.
+	private float _prePositionTime;
+
     protected override void InitData(DataFish data)
     {
 		base.InitData(data);
+		this._prePositionTime = 0f;
 		tDictFormation tDict = null;
 		// Takes the formation entry whose FormationIndex matches this fish's index; with no array
 		// or no match, radius and velocities keep their current values.
@@ -80,10 +84,11 @@ public class GameFishMoveCircle : GameFishMove
 		this._preCenter = this._center;
 		this._center = this._pathSourceList.Length == 2 ? Vector3.Lerp(this._pathSourceList[0], this._pathSourceList[1], curPercent) : Singleton<MovePathTools>.instance.Interp(this._pathList, curPercent);
 		this.prePos = this._thisTransform.position;
-		// Angle and radius grow by elapsed time since the last rotation time, e.g. 30 deg/s over
+		// Angle and radius grow by elapsed time since the last placement, e.g. 30 deg/s over
 		// 0.5 s adds 15 degrees.
-		this._angular += this._a_velocity * (this._runtime - this._preRatationtime);
-		this._radius += this._r_velocity * (this._runtime - this._preRatationtime);
+		this._angular += this._a_velocity * (this._runtime - this._prePositionTime);
+		this._radius += this._r_velocity * (this._runtime - this._prePositionTime);
+		this._prePositionTime = this._runtime;
 		this._thisTransform.position = new Vector3(-this._radius * Mathf.Cos(this._angular * ((float)Math.PI / 180f)) + this._center.x, this._radius * Mathf.Sin(this._angular * ((float)Math.PI / 180f)) + this._center.y, 0.0f);
     }
 

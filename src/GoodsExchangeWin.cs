@@ -79,11 +79,10 @@ public class GoodsExchangeWin : QWMonoBehaviour {
 		if (_goodsExchangeConfirm == null) {
 			_goGoodsExchangeConfirm.AddComponent<GoodsExchangeConfirm>();
 			_goodsExchangeConfirm = _goGoodsExchangeConfirm.GetComponent<GoodsExchangeConfirm>();
-
-			// ParentWin is only set when the component is added here; a confirmation already on
-			// the prefab keeps whatever ParentWin it had.
-			_goodsExchangeConfirm.ParentWin = this;
 		}
+		// Set for a confirmation already on the prefab as well, since the property is not saved
+		// with it.
+		_goodsExchangeConfirm.ParentWin = this;
 	} 
 
 	// ------------------ Outer Invocation Begin ----------------------

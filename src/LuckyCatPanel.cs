@@ -95,6 +95,15 @@ public class LuckyCatPanel : ActivityPanelBase
                 }
 
                 RewardData.RewardItem info = rewardData.rewardItem;
+                // For an item the data holds its id, and the name comes from the server.
+                if (info.type == RewardData.RewardType.Item)
+                {
+                    ManagerBase<ItemsManager, IItemsManager>.instance.GetBackpackItemFromServer((uint)info.data, (item) =>
+                    {
+                        package.text.text = string.Format("{0}{1}", info.amount, item.itemName);
+                    });
+                    return;
+                }
                 Currency currency = info.data as Currency;
                 package.text.text = string.Format("{0}{1}", info.amount, currency.name);
             });

@@ -18,10 +18,10 @@ public class MatchRankWindow : QWMonoBehaviour
 	/// </summary>
 	private List<MatchRankCell> _rankCellList = new List<MatchRankCell>(5);
 
-	private Color _normalTopColor;
-	private Color _normalBottomColor;
-	private Color _warnTopColor;
-	private Color _warnBottomColor;
+	private Color _normalTopColor = Color.white;
+	private Color _normalBottomColor = Color.white;
+	private Color _warnTopColor = Color.red;
+	private Color _warnBottomColor = Color.red;
 
 	/// <summary>
 	/// Starts at the default DateTime, so the first Update always passes the one-second throttle.

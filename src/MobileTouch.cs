@@ -31,10 +31,10 @@ public class MobileTouch : TouchBase
     {
         int count =  Input.touchCount;        
 
-        // Only down and press lists are reset per frame; _upPt is never cleared here, so onUp may
-        // receive a release point left over from an earlier frame.
+        // All three lists are reset per frame, so onUp gets only a release from this frame.
         _downPt.clear();
         _pressPt.clear();
+        _upPt.clear();
 
         for(int i=0;i<count;++i){
             Touch touch = Input.GetTouch(i);

@@ -70,8 +70,7 @@ InitSubViewScript();
 }
 /// <summary>
 /// Reuses a sub-view component when the prefab already has one, otherwise adds it. The goods style
-/// and ParentWindow are assigned only for components added here, so prefab components must carry
-/// their own settings.
+/// and ParentWindow are properties that a prefab does not save, so they are set on either.
 /// </summary>
 private void InitSubViewScript()
 {
@@ -88,29 +87,29 @@ if (hotgoods == null)
 {
 _goHotGoods.AddComponent<GoodsListPanel>();
 hotgoods = _goHotGoods.GetComponent<GoodsListPanel>();
-hotgoods.CurGoodsStyle = GoodsStyle.Hot;
 }
+hotgoods.CurGoodsStyle = GoodsStyle.Hot;
 var specialgoods = _goNormalGoods.GetComponent<GoodsListPanel>();
 if (specialgoods == null)
 {
 _goNormalGoods.AddComponent<GoodsListPanel>();
 specialgoods = _goNormalGoods.GetComponent<GoodsListPanel>();
-specialgoods.CurGoodsStyle = GoodsStyle.Normal;
 }
+specialgoods.CurGoodsStyle = GoodsStyle.Normal;
 var milegoods = _goMileGoods.GetComponent<GoodsListPanel>();
 if (milegoods == null)
 {
 _goMileGoods.AddComponent<GoodsListPanel>();
 milegoods = _goMileGoods.GetComponent<GoodsListPanel>();
-milegoods.CurGoodsStyle = GoodsStyle.Mile;
 }
+milegoods.CurGoodsStyle = GoodsStyle.Mile;
 _goodsExchangeWin = _goGoodsExchangeWin.GetComponent<GoodsExchangeWin>();
 if (_goodsExchangeWin == null)
 {
 _goGoodsExchangeWin.AddComponent<GoodsExchangeWin>();
 _goodsExchangeWin = _goGoodsExchangeWin.GetComponent<GoodsExchangeWin>();
-_goodsExchangeWin.ParentWindow = this;
 }
+_goodsExchangeWin.ParentWindow = this;
 
 }
 protected override void onShow()

@@ -21,9 +21,9 @@ public static class StringTools
         return string.Equals(obj, str);
     }
 
-    public static void setLangKey(this string obj,int code)
+    public static string setLangKey(this string obj,int code)
     {
-        obj = LanguageManager.instance.getString(code);
+        return LanguageManager.instance.getString(code);
     }
 
 

@@ -20,14 +20,13 @@ namespace DaldaDor
                 }
             }
 
-            // The wait window is hidden only when desc is non-empty, so a failure with no desc
-            // leaves it showing.
+            // The wait window is hidden on every failure; the notice shows only when desc is
+            // non-empty.
             if (!StringTools.IsNullOrEmpty(msg.desc))
             {
                 MessageNotify.instance.showMessageNotify(msg.desc,null);
-
-                WaitWindow.instance.hide();
             }
+            WaitWindow.instance.hide();
 
             return true;
         }

@@ -166,6 +166,10 @@ namespace ValbeRo
                             }
                         }
                     }
+                    // The manifest below is saved before the downloads, so a stale copy is removed
+                    // now; an interrupted update then finds the file missing and fetches it again.
+                    if (File.Exists(fileItem.filePath))
+                        File.Delete(fileItem.filePath);
                     _downList.Add(fileItem);
                 }
 

@@ -55,7 +55,8 @@ namespace ValbeRo
             if (!_clientList.TryGetValue(type, out client))
             {
                 client = new NetClient();
-                _clientList[type] = client;
+                lock (_clientList)
+                    _clientList[type] = client;
             }
             return client;
         }
@@ -83,7 +84,8 @@ namespace ValbeRo
             // The client is kept in _disconnectList after it leaves the map. That list is emptied
             // only in onLogin.
             _disconnectList.Add(client);
-            _clientList.Remove(type);
+            lock (_clientList)
+                _clientList.Remove(type);
             client.close();
         }
 
@@ -173,7 +175,8 @@ namespace ValbeRo
                 {
                     all[i].close();
                 }
-                _clientList.Clear();
+                lock (_clientList)
+                    _clientList.Clear();
                 break;
             }
         }
@@ -233,7 +236,8 @@ namespace ValbeRo
                     _disconnectList.Add(client);
                     // Removing the client from the map mid-loop works only because the loop walks
                     // a snapshot array.
-                    _clientList.Remove(client.server.nType);
+                    lock (_clientList)
+                        _clientList.Remove(client.server.nType);
                     continue;
                 }
                 else if (client.status == NET_STATE.CONNECTSUCC)
@@ -294,7 +298,11 @@ namespace ValbeRo
         }
         void threadRecvPack()
         {
-            NetClient[] all = _clientList.Values.ToArray();
+            // The worker thread takes its snapshot under the lock that guards the main thread's
+            // changes to the map.
+            NetClient[] all;
+            lock (_clientList)
+                all = _clientList.Values.ToArray();
             int max = all.Length;
             for (int i = 0; i < max; ++i)
             {
@@ -311,7 +319,9 @@ namespace ValbeRo
 
             if (_clientList == null)
                     return;
-            NetClient[] all = _clientList.Values.ToArray();
+            NetClient[] all;
+            lock (_clientList)
+                all = _clientList.Values.ToArray();
             int max = all.Length;
             for (int i = 0; i < max; ++i)
             {

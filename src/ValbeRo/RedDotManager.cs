@@ -222,12 +222,16 @@ namespace ValbeRo
             if (trans.IsNullOrDestroyed())
                 return null;
 
-            // Reuses an existing component, so calling this twice on one object adds the same
-            // receiver to the list twice.
+            // Reuses an existing component, taking it off the list of its earlier type first, so a
+            // second call on one object leaves it listed once, under the new type.
             RedDotRecver recver = trans.gameObject.GetComponent<RedDotRecver>();
             if (recver == null)
             {
                 recver = trans.gameObject.AddComponent<RedDotRecver>();
+            }
+            else if (_recverDict.ContainsKey(recver.dotType))
+            {
+                _recverDict[recver.dotType].Remove(recver);
             }
             recver.dotType = type;
             recver.pos = pos;

@@ -16,6 +16,7 @@ namespace ValbeRo
         {
             if (_dictKey.ContainsKey(name))
             {
+                _dictKey[name].init(name);
                 return _dictKey[name];
             }
 
