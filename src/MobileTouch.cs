@@ -63,10 +63,10 @@ public class MobileTouch : TouchBase
                 }
             }
             onDown(_downPt.points[0]);
+            return;
         }
 
-        // No held touch this frame ends the press, even if a Began touch was just handled above,
-        // so onUp runs every idle frame.
+        // No held touch this frame ends the press, so onUp runs every idle frame.
         if(_pressPt.count <= 0){
             _isPress = false;
             _isJoystick = false;

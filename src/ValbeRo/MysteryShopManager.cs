@@ -592,6 +592,10 @@ using IxbeRa;
             {
                 this.ReqGoodsExchangeOrderList();
             }
+            else
+            {
+                MessageNotify.instance.showMessageNotify(data.ErrorMsg);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -614,6 +618,10 @@ using IxbeRa;
             if (ret == HttpResult.Succ)
             {
                 this.ReqGoodsExchangeOrderList();
+            }
+            else
+            {
+                MessageNotify.instance.showMessageNotify(data.ErrorMsg);
             }
         }
 

@@ -125,13 +125,18 @@ public class FishingTests
         // Held at a corner, away from most fish: the bullets that miss bounce off the screen's edges
         // until they meet a fish, so the gun shoots on past 50 and never stops for too many flying.
         uint start = LastShot(), most = 0;
-        int nets = 0;
+        int nets = 0, downs = 0;
+        // The held touch goes down once, on its first frame.
+        ValbeRo.onEventFunc down = (id, param) => downs++;
+        ValbeRo.EventSystem.register(Event_GAME.UserTouchInput, down);
         ProgramFixture.Do("touch 20 700");
         bool fired = ProgramFixture.RunUntil(() => { most = Math.Max(most, (uint)GameController.getSceneMgr().BulletMgr.getSelfCount()); nets = Math.Max(nets, NetsAndCoins()); return LastShot() > start + 50; }, 40);
         ProgramFixture.Do("release");
+        ValbeRo.EventSystem.unregEvent(Event_GAME.UserTouchInput, down);
         try
         {
             Assert.True(fired && most < 50, "shots " + (LastShot() - start) + ", flying at most " + most + ":\n" + EngineHost.Show());
+            Assert.Equal(1, downs);
             // Each net goes when its animation ends, and each coin of a catch when it has flown to the seat.
             Landed();
             Assert.True(nets > 0 && ProgramFixture.RunUntil(() => NetsAndCoins() == 0, 5), "nets and coins left:\n" + EngineHost.Show());
